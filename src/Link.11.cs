@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using fea_22;
 
 namespace sonar
 {

@@ -7,7 +7,7 @@ namespace sonar
 /// <summary>
 /// link belongs to one class, has two objects and has a link constant
 /// </summary>
-    public class Link
+    public partial class Link
     {
     /// <summary>
     /// Types of the two objects joined by this link; the setEmodul_* methods compare both against

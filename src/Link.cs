@@ -7,14 +7,7 @@ namespace sonar
 {
     public partial class Link
     {
-        public linkType lType;
         public linkUtilization utilization;
-        public linkFunction fct;
-        public objectClass class1;
-        public objectClass class2;
-        public int obj1;
-        public int obj2;
-        public int link1;
         public int link2;
         //------------------ GEOMETRY -----------------------
         public double dist_abs;
@@ -27,12 +20,8 @@ namespace sonar
         public double wind;
         //--------------- dynamics -----------------------
         public double yieldCriterion;	      // linear dynamics
-        public double kc;
         public double dc;
         public double dr;
-        public double dx;
-        public double dy;
-        public double dz;
         public double dr1;
         public double dx1;
         public double dy1;
@@ -48,7 +37,6 @@ namespace sonar
         public double M_propOmg;
         public bool selected;
         //---------- macro model -----------------
-        public bool inUse;
         public string name;
         public System.Drawing.Color objColor;
         //--------- structural limits -------------

@@ -2,7 +2,6 @@ using System.Windows.Forms;
 using System;
 using System.IO;
 using System.Drawing;
-using ModelInterface;
 
 namespace sonar
 {

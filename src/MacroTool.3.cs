@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using System.Windows;
 using System.IO; // for text file
-using valtalio_sonar_Win32system;
 
 namespace sonar
 {

@@ -1,8 +1,5 @@
 using System;
 using System.Linq;
-using System.NumericsX.Native;
-using System.NumericsX.OpenGL;
-using System.NumericsX;
 
 namespace sonar
 {

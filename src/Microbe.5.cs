@@ -9,7 +9,7 @@ namespace sonar
     /// one view window. The class keeps no state of its own; everything it reads comes from the
     /// static Model tables.
     /// </summary>
-    public class Microbe
+    public partial class Microbe
     {
         /// <summary>
         /// viewNr indexes Model.viewWindow. Only mode 1 draws; any other mode creates and disposes

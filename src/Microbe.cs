@@ -2,7 +2,7 @@ using System.Windows.Forms;
 
 namespace sonar {
     //--------------------------------------
-    public class Microbe {
+    public partial class Microbe {
         /// <summary>
         /// Resets this body to a generic unit body at the origin. It has no primitive shape, volume
         /// 1, density 1 and mass 1, and it takes part in the simulation under external gravity as

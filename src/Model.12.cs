@@ -11,56 +11,6 @@ namespace sonar
 	///</summary>
 	public partial class Model : System.Windows.Forms.Form
 	{
-		#region fields
-
-		#region public
-
-		/// <summary>Information about the model.</summary>
-		public static modelParameter modelParam;
-
-		/// <summary>Index to last (non-zero) microbe that was created.</summary>
-		public static int lastMicrobe;
-
-		/// <summary>Index to currently selected object.</summary>
-		public static int selectedObj;
-
-		/// <summary>Angle step which is used to calculate surfaces.</summary>
-		public static double Pref_Drawing_SnapOnGrad;
-
-		/// <summary>Flag to indicate whether a sufficient movement has
-		/// occurred when a module is rotatated.</summary>
-		public static bool hasMoved;
-
-		/// <summary>Angular segement of torus.</summary>
-		public static double actualPrimSweepAng;
-
-		/// <summary>Contains the last used stretching direction.</summary>
-		public static int stretchDir;
-
-		/// <summary>Last points for an object to restore values.</summary>
-		private static ext3D oldPos;
-
-		/// <summary>Contains all view windows and their type.</summary>
-		public static List<Viewname> viewWindow;
-
-		/// <summary>Contains all microbes which are already
-		/// created.  Each items contains a complete model with all
-		/// objects.</summary>
-		public static List<Microbe> objM;
-
-		/// <summary>Pixels per inch, default 96.</summary>
-		public static double ppi;
-
-		/// <summary>Pixels per inch, less or bigger for more precise
-		/// drawings.</summary>
-		public static double inch;
-
-		/// <summary>Contains all grid lines which are drawn on the screen.</summary>
-		public static zeigerData[] zeiger;
-
-		#endregion public
-		
-		#endregion fields
 		
 		#region methods
 

@@ -8,25 +8,8 @@ namespace sonar
     /// vertices from pData, append links to objK, and use pointDataBuffer as scratch space for the
     /// face polygon that calc3D.Polygon_Area measures.
     /// </summary>
-    public class Model : Form
+    public partial class Model : Form
 	{
-		/// <summary>
-		/// Index in objK of the most recently created link. The join methods assume that each
-		/// CreateNew_FromParameters call leaves it on the new link, so lastLink - 1, lastLink - 2
-		/// and so on are the links created just before it.
-		/// </summary>
-		public static int lastLink;
-		public static List<Microbe> objM;
-		public static List<ElemData> objED;
-		public static List<ext3D> pData;
-		public static List<Link> objK;
-		public static functions_3D calc3D;
-		public static Function_General fctGeneral;
-		/// <summary>
-		/// Polygon scratch buffer. Slot 0 is never written here: vertices start at slot 1, and the
-		/// first vertex is repeated after the last to close the ring.
-		/// </summary>
-		public static ext3D[] pointDataBuffer;
 
 
 		/// <summary>

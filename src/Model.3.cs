@@ -9,105 +9,6 @@ namespace sonar
     /// </summary>
     public partial class Model : Form
     {
-        /// <summary>
-        /// Contains last Idx of objM, objK
-        /// </summary>
-        public static int lastMicrobe = 0,
-            lastLink = 0,
-            // Idx of last rule in iActRule
-            lastiActRule = 0,
-            // Idx of last rule in iActRuleGrp
-            lastiActRuleGrp = 0,
-            lastFrictRule = 0,
-            lastCtrlSystem_Auto = 0,
-            // Idx of last element in objED
-            lastobjED = 0,
-            // Idx of last element in objGD
-            lastobjGD = 0,
-            // Idx of last element in objSD
-            lastobjSD = 0,
-            // Idx of last element in objCD
-            lastobjCD = 0,
-            // Idx of last element in pData
-            last_pData = 0,
-            // Idx of last element in tData
-            last_tData = 0,
-            lastGraphic = 0,
-            lastPointCurve = 0,
-            lastPointCurveExt = 0,
-            lastActuator = 0,
-            lastDamper = 0,
-            lastCtrlSysFormula = 0,
-            lastCtrlSystem_ConMov = 0;
-
-        /// <summary>
-        /// List of microbe objects and groups
-        /// </summary>
-        public static List<Microbe> objM;
-        /// <summary>
-        /// Movable fix point
-        /// </summary>
-        public static List<Fixpoint> objF;
-        /// <summary>
-        /// Element data definition
-        /// </summary>
-        public static List<ElemData> objED;
-        /// <summary>
-        /// Data for grids
-        /// </summary>
-        public static List<GridData> objGD;
-        /// <summary>
-        /// Definition of segments 
-        /// </summary>
-        public static List<stripData> objSD;
-        /// <summary>
-        /// Definition of contours
-        /// </summary>
-        public static List<Contour> objCD;
-        /// <summary>
-        /// Storage for the point data of a contour list
-        /// </summary>
-        public static List<ext3D> pData;
-        /// <summary>
-        /// Storage for the point data of the strips in a cross sections
-        /// </summary>
-        public static List<ext3D> tData;
-        /// <summary>
-        /// List of interactions
-        /// </summary>
-        public static List<Link> objK;
-        /// <summary>
-        /// List of interaction rules
-        /// </summary>
-        public static List<InteractionRule> iActRule;
-        /// <summary>
-        /// List of group interaction rules
-        /// </summary>
-        public static List<InteractionRule_Group> iActRuleGrp;
-        /// <summary>
-        /// List of friction rules
-        /// </summary>
-        public static List<FrictionRule> frictRule;
-        /// <summary>
-        /// List of control systems
-        /// </summary>
-        public static List<CtrlSystem_Auto> ctrlSytem_auto;
-        public static List<PointCurve> ptCurve;
-        public static List<PointCurve_External> ptCurveExt;
-        public static List<GroupProperties> groupProp;
-        /// <summary>
-        /// List of actuators
-        /// </summary>
-        public static List<CreateActuator> actrPtr;
-        public static List<CreateDamper> dampPtr;
-        public static List<ControlSystem_byFormula> ctrlSysPtr;
-        public static List<CtrlSystem_Constraint_Movement> ctrlSystem_ConMovPtr;
-
-        /// <summary>
-        /// Case of scrolled measurement views, update strored object indices 
-        /// up to (from) the actual position
-        /// </summary>
-        public static graphicParameter[] gParam;
 
         /// <summary>
         /// Glättung der Liste der Objekte in der Microbe-Verwaltungsliste.
@@ -596,6 +497,5 @@ namespace sonar
             return;
         }
 
-        public Model() { InitializeComponent(); }
     }
 }

@@ -208,7 +208,7 @@ namespace sonar
             standardColor_Text[25] = "Black";
             // The last-item counters for these text tables hold the item count, one past the
             // highest filled index: 26 colors fill indices 0 to 25.
-            this.lastStdColorTextItem = 26;
+            Model.lastStdColorTextItem = 26;
 
             standardMaterial_Text[0] = "custom material";
             standardMaterial_Text[1] = "Steel (St)";
@@ -233,7 +233,7 @@ namespace sonar
             standardMaterial_Text[20] = "Glass";
             standardMaterial_Text[21] = "Ceramic";
             // 22 materials fill indices 0 to 21, so lastStdMaterialTextItem is 22.
-            this.lastStdMaterialTextItem = 22;
+            Model.lastStdMaterialTextItem = 22;
 
             iActConst_Text[0] = "custom";
             iActConst_Text[1] = "very hard";
@@ -652,7 +652,7 @@ namespace sonar
 
             // A file name shorter than 3 characters is treated as an unsaved model, so the user
             // must save it before merging.
-            if (this.modelFileName.Length < 3) {
+            if (Model.modelFileName.Length < 3) {
                 System.Windows.Forms.DialogResult msgboxResult = MessageBox.Show("before you continue you have to save the new model under a new name", "sonar", MessageBoxButtons.OKCancel, MessageBoxIcon.Asterisk);
                 if (msgboxResult == System.Windows.Forms.DialogResult.OK) {
                     succes_save = saveModel();

@@ -516,6 +516,7 @@ public partial class Model : System.Windows.Forms.Form
 
         public Model()
         {
+            InitializeComponent();
             // The icon is set before the layout is applied, so it is in place whatever setLayout
             // changes on the form.
             this.Icon = sonar.Properties.Resources.SONAR_Icon;

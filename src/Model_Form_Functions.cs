@@ -9,45 +9,6 @@
 		
 		public partial class Model : System.Windows.Forms.Form
 		{
-			private System.IO.BinaryReader r;
-			public static openGL_Form1 openGLwnd;
-			public static ObjectTool objectTool;
-			public static MacroTool macroTool;
-		    public static modelParameter modelParam;
-		    public static gravitationField gField;
-            
-		    public static int ZZ;
-            public static int lastMicrobe;
-            public static int lastMicrobeSPH;
-			public static int lastMicrobeGroupNr;
-		    public static int lastLink;
-		    public static int lastFrictRule;
-			public static int lastobjED;
-			public static int selectedObj;
-		    public static int selectedObj2;
-		    public static int selectedElem;
-
-            public static int selectedActuator;
-            public static int selectedDamper;
-
-			public static int lastViewWindow;
-			public static List<Viewname> viewWindow;
-			public static int activeLayoutIndex;
-
-			
-			private System.Windows.Forms.ToolStripMenuItem menuExtForces_FrictionEnable;
-        
-            public static List<Microbe> objM;
-            public static List<Microbe_SPH> objSPH;
-            public static List<ElemData> objED;
-		    public static List<Link> objK;
-            public static List<FrictionRule> frictRule;
-
-            public static List<CreateActuator> actrPtr;
-            public static List<CreateDamper> dampPtr;
-            
-		    public static Rectangle screenBitsBounds;
-		    public static Form viewWindowOwner;
 
 		  	void menuExtForces_GravitationLab_Edit_Click(System.Object sender, System.EventArgs e)
 			{

@@ -9,7 +9,6 @@ namespace sonar {
 	/// </summary>
 	public partial class Viewname : System.Windows.Forms.Form {
 
-		public static int  viewNr;
 		/// <summary>
 		/// This is static, so the shift state is shared by all view windows.
 		/// </summary>

@@ -7,7 +7,6 @@ namespace sonar
     public partial class Viewname : Form
 
     {
-        public viewData theViewData;
 
         public void Draw_View_Microbes(Object sender, PaintEventArgs e)
         {

@@ -4,10 +4,9 @@ using System.Windows.Forms;
 
 namespace sonar
 {
-    public class Viewname : Form
+    public partial class Viewname : Form
     {
         #region Zeiger
-        public viewData theViewData;
         /// <summary>
         /// Returns true and records a hit in the pointer history when the mouse lies within the
         /// snap distance of either end of a drawn link. Only front, left side and top views are

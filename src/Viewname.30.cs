@@ -7,7 +7,6 @@ namespace sonar
     public partial class Viewname : Form
     {
 
-        public viewData theViewData;
 
 
         /// <summary>

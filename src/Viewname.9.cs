@@ -6,10 +6,6 @@ namespace sonar
 {
 	public partial class Viewname : Form
 	{
-		public static int viewNr;
-
-		private static bool shiftKeyPressed;
-
 		private static bool arrowKeyPressed;
 
 		/// <summary>
