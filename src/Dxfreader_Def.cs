@@ -231,6 +231,13 @@ namespace sonar {
         public double y;
         public double z;
         public bool inUse;    //to find out if it is used or not
+
+        public ext3D(double x, double y, double z) {
+            this.x = x;
+            this.y = y;
+            this.z = z;
+            inUse = true;
+        }
     }
 
     //defines a point in 2D (2 doubles)

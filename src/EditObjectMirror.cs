@@ -414,8 +414,8 @@ namespace sonar
 					rotZ.RotZ(-angles.z);
 					m.Reset();
 					m *= rotZ;
-					m *= rotX;
 					m *= rotY;
+					m *= rotX;
 					Model.objM[oNr].RT = m;
 					Model.objM[oNr].RT_INV = m.Clone();
 					Model.objM[oNr].RT_INV.Invert();
@@ -454,8 +454,8 @@ namespace sonar
 					m.Reset();
 					m *= turnY;
 					m *= rotZ;
-					m *= rotX;
 					m *= rotY;
+					m *= rotX;
 					Model.objM[oNr].RT = m;
 					Model.objM[oNr].RT_INV = m.Clone();
 					Model.objM[oNr].RT_INV.Invert();
