@@ -15,9 +15,9 @@ namespace sonar
 
 		private int e1 = 0;
 
-		private ext3D pt1 = null;
+		private ext3D pt1;
 
-		private ext3D pt2 = null;
+		private ext3D pt2;
 
 		private double SL = 0.0;
 
@@ -66,12 +66,12 @@ namespace sonar
 		public int CDL_e1 = 0;
 
 		/// <summary>
-		/// pt1 and pt2 hold these same references, so coordinate edits write straight into the
-		/// caller's objects.
+		/// pt1 and pt2 get copies of these values on Load (ext3D is a struct), so coordinate edits
+		/// do not write back into CDL_p1 and CDL_p2.
 		/// </summary>
-		public ext3D CDL_p1 = null;
+		public ext3D CDL_p1;
 
-		public ext3D CDL_p2 = null;
+		public ext3D CDL_p2;
 
 		private System.ComponentModel.IContainer components = null;
 

@@ -496,7 +496,7 @@ namespace sonar
 	    	switch( cbo_elementType.SelectedIndex ) 
 	    	{
 		    case 0:
-				elemType = (int)elementType.EMPTY ;
+				elemType = (int)elementType.NO_ELEMENT ;
 				break;
 		    case 1:
 				elemType = (int)elementType.POINT ;

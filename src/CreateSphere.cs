@@ -279,10 +279,10 @@ namespace sonar {
 		}
 
 		void setupAllUnits() {
-			// The case values come from unitSystem_Model and must match the order of the
+			// The case values come from unitSystem_model and must match the order of the
 			// cbo_UnitSystem items. Any other index leaves the unit labels unchanged.
 			switch (dlgUnitSystem) {
-				case ((int)unitSystem_Model.MKS): {
+				case ((int)unitSystem_model.M_KG_S): {
 					// unit of center is [cm] or [m]
 					txt_unit_Center.Text = "[m]";
 
@@ -297,7 +297,7 @@ namespace sonar {
 					txt_unit_ExtForce.Text = "[N]";
 				}
 					break;
-				case ((int)unitSystem_Model.CgusMicroSeconds): {
+				case ((int)unitSystem_model.CM_G_US): {
 					txt_unit_Center.Text = "[cm]";
 					txt_unit_Density.Text = "[g/cm3]";
 					txt_unit_Mass.Text = "[g]";
@@ -309,7 +309,7 @@ namespace sonar {
 					txt_unit_ExtForce.Text = "[g cm/µs2]";
 				}
 					break;
-				case ((int)unitSystem_Model.CgusSeconds): {
+				case ((int)unitSystem_model.CM_G_S): {
 					txt_unit_Center.Text = "[cm]";
 					txt_unit_Density.Text = "[g/cm3]";
 					txt_unit_Mass.Text = "[g]";

@@ -613,7 +613,7 @@ namespace sonar
         {
             // The factor runs from the calculation system to the dialog system; the Leave handlers
             // use the reverse direction.
-            var factor = SystemFactor.SysFactor(Model.calcSystem, dlgUnitSystem);
+            var factor = SystemFactor.SysFactor(Model.calcSystem, dlgUnitSystem, 3);
 
             fld_x1.Text = ((float)(pt1.x * factor)).ToString();
             fld_y1.Text = ((float)(pt1.y * factor)).ToString();
@@ -659,7 +659,7 @@ namespace sonar
         /// </summary>
         private void cbo_n_SelectedIndexChanged(object sender, EventArgs e)
         {
-            var factor = SystemFactor.SysFactor(Model.calcSystem, dlgUnitSystem);
+            var factor = SystemFactor.SysFactor(Model.calcSystem, dlgUnitSystem, 3);
             int index = cbo_n.SelectedIndex;
 
             fld_eL.Enabled = false;
@@ -683,7 +683,7 @@ namespace sonar
         {
             if (double.TryParse(fld_x1.Text, out var r))
             {
-                pt1.x = r * SystemFactor.SysFactor(dlgUnitSystem, Model.calcSystem);
+                pt1.x = r * SystemFactor.SysFactor(dlgUnitSystem, Model.calcSystem, 3);
             }
         }
 
@@ -691,7 +691,7 @@ namespace sonar
         {
             if (double.TryParse(fld_y1.Text, out var r))
             {
-                pt1.y = r * SystemFactor.SysFactor(dlgUnitSystem, Model.calcSystem);
+                pt1.y = r * SystemFactor.SysFactor(dlgUnitSystem, Model.calcSystem, 3);
             }
         }
 
@@ -699,7 +699,7 @@ namespace sonar
         {
             if (double.TryParse(fld_z1.Text, out var r))
             {
-                pt1.z = r * SystemFactor.SysFactor(dlgUnitSystem, Model.calcSystem);
+                pt1.z = r * SystemFactor.SysFactor(dlgUnitSystem, Model.calcSystem, 3);
             }
         }
 
@@ -707,7 +707,7 @@ namespace sonar
         {
             if (double.TryParse(fld_x2.Text, out var r))
             {
-                pt2.x = r * SystemFactor.SysFactor(dlgUnitSystem, Model.calcSystem);
+                pt2.x = r * SystemFactor.SysFactor(dlgUnitSystem, Model.calcSystem, 3);
             }
         }
 
@@ -715,7 +715,7 @@ namespace sonar
         {
             if (double.TryParse(fld_y2.Text, out var r))
             {
-                pt2.y = r * SystemFactor.SysFactor(dlgUnitSystem, Model.calcSystem);
+                pt2.y = r * SystemFactor.SysFactor(dlgUnitSystem, Model.calcSystem, 3);
             }
         }
 
@@ -723,7 +723,7 @@ namespace sonar
         {
             if (double.TryParse(fld_z2.Text, out var r))
             {
-                pt2.z = r * SystemFactor.SysFactor(dlgUnitSystem, Model.calcSystem);
+                pt2.z = r * SystemFactor.SysFactor(dlgUnitSystem, Model.calcSystem, 3);
             }
         }
 
@@ -731,7 +731,7 @@ namespace sonar
         {
             if (double.TryParse(fld_d0.Text, out var r))
             {
-                wd0 = r * SystemFactor.SysFactor(dlgUnitSystem, Model.calcSystem);
+                wd0 = r * SystemFactor.SysFactor(dlgUnitSystem, Model.calcSystem, 3);
             }
         }
 
@@ -739,7 +739,7 @@ namespace sonar
         {
             if (double.TryParse(fld_eL.Text, out var r))
             {
-                eL = r * SystemFactor.SysFactor(dlgUnitSystem, Model.calcSystem);
+                eL = r * SystemFactor.SysFactor(dlgUnitSystem, Model.calcSystem, 3);
             }
         }
 
@@ -747,7 +747,7 @@ namespace sonar
         {
             if (double.TryParse(fld_SL.Text, out var r))
             {
-                SL = r * SystemFactor.SysFactor(dlgUnitSystem, Model.calcSystem);
+                SL = r * SystemFactor.SysFactor(dlgUnitSystem, Model.calcSystem, 3);
             }
         }
 
@@ -837,37 +837,37 @@ namespace sonar
                 int outerElements = 0;
                 if (double.TryParse(fld_x1.Text, out var r))
                 {
-                    pt1.x = r * SystemFactor.SysFactor(dlgUnitSystem, Model.calcSystem);
+                    pt1.x = r * SystemFactor.SysFactor(dlgUnitSystem, Model.calcSystem, 3);
                 }
 
                 if (double.TryParse(fld_y1.Text, out r))
                 {
-                    pt1.y = r * SystemFactor.SysFactor(dlgUnitSystem, Model.calcSystem);
+                    pt1.y = r * SystemFactor.SysFactor(dlgUnitSystem, Model.calcSystem, 3);
                 }
 
                 if (double.TryParse(fld_z1.Text, out r))
                 {
-                    pt1.z = r * SystemFactor.SysFactor(dlgUnitSystem, Model.calcSystem);
+                    pt1.z = r * SystemFactor.SysFactor(dlgUnitSystem, Model.calcSystem, 3);
                 }
 
                 if (double.TryParse(fld_x2.Text, out r))
                 {
-                    pt2.x = r * SystemFactor.SysFactor(dlgUnitSystem, Model.calcSystem);
+                    pt2.x = r * SystemFactor.SysFactor(dlgUnitSystem, Model.calcSystem, 3);
                 }
 
                 if (double.TryParse(fld_y2.Text, out r))
                 {
-                    pt2.y = r * SystemFactor.SysFactor(dlgUnitSystem, Model.calcSystem);
+                    pt2.y = r * SystemFactor.SysFactor(dlgUnitSystem, Model.calcSystem, 3);
                 }
 
                 if (double.TryParse(fld_z2.Text, out r))
                 {
-                    pt2.z = r * SystemFactor.SysFactor(dlgUnitSystem, Model.calcSystem);
+                    pt2.z = r * SystemFactor.SysFactor(dlgUnitSystem, Model.calcSystem, 3);
                 }
 
                 if (double.TryParse(fld_SL.Text, out r))
                 {
-                    SL = r * SystemFactor.SysFactor(dlgUnitSystem, Model.calcSystem);
+                    SL = r * SystemFactor.SysFactor(dlgUnitSystem, Model.calcSystem, 3);
                 }
 
                 if (int.TryParse(fld_e0.Text, out var elementanzahl_strand))
@@ -877,17 +877,17 @@ namespace sonar
 
                 if (double.TryParse(fld_d0.Text, out r))
                 {
-                    wd0 = r * SystemFactor.SysFactor(dlgUnitSystem, Model.calcSystem);
+                    wd0 = r * SystemFactor.SysFactor(dlgUnitSystem, Model.calcSystem, 3);
                 }
 
                 if (double.TryParse(fld_YarnDiam.Text, out r))
                 {
-                    dGarn = r * SystemFactor.SysFactor(dlgUnitSystem, Model.calcSystem);
+                    dGarn = r * SystemFactor.SysFactor(dlgUnitSystem, Model.calcSystem, 3);
                 }
 
                 if (double.TryParse(fld_eL.Text, out r))
                 {
-                    eL = r * SystemFactor.SysFactor(dlgUnitSystem, Model.calcSystem);
+                    eL = r * SystemFactor.SysFactor(dlgUnitSystem, Model.calcSystem, 3);
                 }
 
                 // SR is +1 for a left lay and -1 for a right lay, the same encoding setupAllText

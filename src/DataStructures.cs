@@ -269,6 +269,20 @@ namespace sonar
     }
 
     /// <summary>
+    /// data structure: SysType numbers the unit systems that SystemFactor.SysFactor converts between, in the
+    /// order of unitSystem_model and of the unit-system combo boxes ("m-kg-s", "cm-g-µs", "cm-g-s")
+    /// </summary>
+    public static class SysType
+    {
+        /// <summary>m, kg, s</summary>
+        public const int SI = (int)unitSystem_model.M_KG_S;
+        /// <summary>cm, g, µs (the calculation system, Model.calcSystem = 1)</summary>
+        public const int RAD = (int)unitSystem_model.CM_G_US;
+        /// <summary>cm, g, s</summary>
+        public const int SPH = (int)unitSystem_model.CM_G_S;
+    }
+
+    /// <summary>
     /// data structure: unitSystem_screen that defines the unit system of screen displays: MM..., CM..., M...
     /// </summary>
     public enum unitSystem_length
@@ -339,6 +353,8 @@ namespace sonar
         BOUNDARY,
         /// <summary/>
         MICROBE_SPH,
+        /// <summary>drawn by no view yet (Viewname.3 has an empty case for it)</summary>
+        AXIS,
     }
 
     /// <summary>
@@ -364,6 +380,8 @@ namespace sonar
         CONTOUR,
         /// <summary/>
         POINTCURVEEXT,
+        /// <summary>normal vector attached at a link end; the link chain walks (microbe.9) pass over it</summary>
+        FACE_NORMAL,
     }
 
     /// <summary>
@@ -634,6 +652,97 @@ namespace sonar
     }
 
     /// <summary>
+    /// data structure: SIvar names the quantity argument (theVar) of SystemFactor.SysFactor. The numbers are
+    /// those of oVar, which the callers pass as literals (3 for a length, 16 for a modulus, ...); the names are
+    /// the symbols of the factor tables. r, D and A carry the same factor in every table (force times length),
+    /// so the tables do not decide which of 4, 9 and 11 each one takes.
+    /// </summary>
+    public static class SIvar
+    {
+        /// <summary>force</summary>
+        public const int Length = (int)oVar.oFORCE;
+        /// <summary>acceleration</summary>
+        public const int X = (int)oVar.oACCELERATION;
+        /// <summary>velocity</summary>
+        public const int L = (int)oVar.oVELOCITY;
+        /// <summary>length, position</summary>
+        public const int l = (int)oVar.oPOSITION;
+        /// <summary>moment of force</summary>
+        public const int r = (int)oVar.oMOMENT_OF_FORCE;
+        /// <summary>angular acceleration</summary>
+        public const int E = (int)oVar.oANGULAR_ACCELERATION;
+        /// <summary>angular velocity</summary>
+        public const int SigmaT = (int)oVar.oANGULAR_VELOCITY;
+        /// <summary>angle</summary>
+        public const int d = (int)oVar.oANGLE;
+        /// <summary>momentum</summary>
+        public const int R = (int)oVar.oMOMENTUM;
+        /// <summary>kinetic energy</summary>
+        public const int D = (int)oVar.oENERGY_KIN;
+        /// <summary>angular momentum</summary>
+        public const int a = (int)oVar.oANGULAR_MOMENTUM;
+        /// <summary>rotational energy</summary>
+        public const int A = (int)oVar.oENERGY_ROT;
+        /// <summary>moment of inertia</summary>
+        public const int kt = (int)oVar.oMOMENT_OF_INERTIA;
+        /// <summary>density</summary>
+        public const int B = (int)oVar.oDENSITY;
+        /// <summary>mass</summary>
+        public const int k = (int)oVar.oMASS;
+        /// <summary>volume</summary>
+        public const int kn = (int)oVar.oVOLUME;
+        /// <summary>E-modulus</summary>
+        public const int Sigma = (int)oVar.oEMODUL;
+        /// <summary>tension</summary>
+        public const int c11 = (int)oVar.oTENSION;
+        /// <summary>pressure</summary>
+        public const int c12 = (int)oVar.oPRESSURE;
+        /// <summary>spring constant</summary>
+        public const int p = (int)oVar.oSPRING_CONSTANT;
+        /// <summary>damping constant</summary>
+        public const int P = (int)oVar.oDAMPING_CONSTANT;
+        /// <summary>moment of force per angular velocity</summary>
+        public const int w = (int)oVar.oMOF_PROP_OMEGA;
+        /// <summary>time</summary>
+        public const int q = (int)oVar.oTIME;
+    }
+
+    /// <summary>
+    /// data structure: quantityType names SysFactor quantities (oVar numbers) used by the element and primitive dialogs
+    /// </summary>
+    public enum quantityType
+    {
+        /// <summary/>
+        LENGTH = (int)oVar.oPOSITION,
+        /// <summary>coordinates are lengths</summary>
+        coordinateType = (int)oVar.oPOSITION,
+    }
+
+    /// <summary>
+    /// data structure: FTYPE names SysFactor quantities (oVar numbers) of the filament properties dialog
+    /// </summary>
+    public enum FTYPE
+    {
+        /// <summary/>
+        DENSITY = (int)oVar.oDENSITY,
+        /// <summary>E- and G-modulus</summary>
+        STRESS = (int)oVar.oEMODUL,
+    }
+
+    /// <summary>
+    /// data structure: UnitType names SysFactor quantities (oVar numbers) of the cable stiffness dialog
+    /// </summary>
+    public enum UnitType
+    {
+        /// <summary/>
+        MOMENT = (int)oVar.oMOMENT_OF_FORCE,
+        /// <summary>moduli</summary>
+        STRESS = (int)oVar.oEMODUL,
+        /// <summary>link constants c0 to c3</summary>
+        SPRING_CONSTANT = (int)oVar.oSPRING_CONSTANT,
+    }
+
+    /// <summary>
     /// data structure: mainPlane enumerator for a selectable, fix main plane of the model
     /// </summary>
     public enum mainPlane
@@ -707,6 +816,41 @@ namespace sonar
         FRUSTUM,
         /// <summary/>
         POLYEDER,
+    }
+
+    /// <summary>
+    /// data structure: primitives names the primitive kinds of CollectiveChange_Calc_MomentOfInertia's switch on
+    /// primitiveType. The five PRIM_ kinds are the primitiveType members of the same shape; the imported meshes and
+    /// the drawing kinds have no primitiveType, so they get values outside its range that no object carries.
+    /// </summary>
+    public static class primitives
+    {
+        /// <summary/>
+        public const primitiveType PRIM_BOX = primitiveType.CUBOID;
+        /// <summary/>
+        public const primitiveType PRIM_CYLINDER = primitiveType.CYLINDER;
+        /// <summary/>
+        public const primitiveType PRIM_SPHERE = primitiveType.SPHERE;
+        /// <summary/>
+        public const primitiveType PRIM_TUBE = primitiveType.TUBE;
+        /// <summary/>
+        public const primitiveType PRIM_CONE = primitiveType.CONE;
+        /// <summary/>
+        public const primitiveType INPUT_3DS = (primitiveType)101;
+        /// <summary/>
+        public const primitiveType INPUT_OBJ = (primitiveType)102;
+        /// <summary/>
+        public const primitiveType DRAW_TRIANGLE_3D = (primitiveType)103;
+        /// <summary/>
+        public const primitiveType DRAW_TRIANGLE_2D = (primitiveType)104;
+        /// <summary/>
+        public const primitiveType DRAW_LINE_3D = (primitiveType)105;
+        /// <summary/>
+        public const primitiveType DRAW_LINE_2D = (primitiveType)106;
+        /// <summary/>
+        public const primitiveType DRAW_POINT_3D = (primitiveType)107;
+        /// <summary/>
+        public const primitiveType DRAW_POINT_2D = (primitiveType)108;
     }
 
     /// <summary>

@@ -121,6 +121,23 @@ namespace sonar {
     }
 
     /// <summary>
+    /// Display mode written to every microbe at start-up. 30 is the plain drawing mode each Microbe
+    /// constructor sets (DISPLAY_MODE_NO_MODE): only 31 (overlaid) is drawn apart, so any other value
+    /// would draw the same; 30 keeps the object in its ordinary state.
+    /// </summary>
+    public static class DisplayMode {
+        public const int copy = (int)Mode.DISPLAY_MODE_NO_MODE;    //30
+    }
+
+    /// <summary>
+    /// Display mode of an object whose transparency was set; the same 42 the properties dialog writes
+    /// when transparency is checked.
+    /// </summary>
+    public static class prefDisplay {
+        public const int SELECTION_ALPHA = (int)ModeDisp.MODE_DSP_TRANSPARENT;    //42
+    }
+
+    /// <summary>
     /// A default Quaternion has all four components at zero, including w, so it is not the identity
     /// rotation.
     /// </summary>
@@ -174,6 +191,15 @@ namespace sonar {
         SELECTION_RECT_LINK                     //	Shift + L
     }
 
+    /// <summary>
+    /// Status numbers of a mouse drag as passed to the Translate methods (status is an int).
+    /// </summary>
+    public static class mouseStatus {
+        public const int DOWN = 1;      // MOUSEDOWN
+        public const int DRAG = 2;      // MOUSEMOVE
+        public const int UP = 3;        // MOUSEUP
+    }
+
     public enum angleType {
         NO_ANGLETYPE,
         TYPE_GRAD,
@@ -191,7 +217,23 @@ namespace sonar {
         POLYLINE,
         QUAD_STRIP,
         ARC2,	
-        CONTOUR
+        CONTOUR,
+        /// <summary>
+        /// The members from here on have no counterpart among the elements the program creates; they
+        /// are appended so that the values above keep their numbers.
+        /// </summary>
+        VECTOR,
+        QUAD,
+        TRIANGLE,
+        PLANE,
+        LSQ_PLANE,
+        POINTLIST,
+        CUBE,
+        SPHERE,
+        ELLIPSOID,
+        ARROW,
+        DICH,
+        FUNCTION
     };
 
     public enum elementUse {
@@ -492,6 +534,20 @@ namespace sonar {
         public pointTriple h2;
     }
 
+    /// <summary>
+    /// Result modes of operation_3D.Edge_d_Plane_V_N (edge against plane): P = the edge crosses the
+    /// plane, IM = both end points inside, TOM / TOP = one end point on the plane and the other
+    /// inside / outside, TO = both end points outside, no_cut = edge parallel to the plane and outside.
+    /// </summary>
+    public enum inter3D {
+        IM = -2,
+        TOM = -1,
+        P = 0,
+        TOP = 1,
+        TO = 2,
+        no_cut = 3
+    };
+
     public enum heading {
         NO_HEADING,
         NORTH,
@@ -728,7 +784,13 @@ namespace sonar {
         MACRO_TRANSFORM,
         MACRO_TRANSLATE,
         MACRO_TWIST,
-        MACRO_UNGROUP
+        MACRO_UNGROUP,
+        /// <summary>
+        /// No word in Macro_Command maps to ADD or DELETE; Macro_ExecuteLine only names them as
+        /// empty cases.
+        /// </summary>
+        MACRO_ADD = 1058,
+        MACRO_DELETE = 1059
     };
 
     /// <summary>
@@ -773,6 +835,44 @@ namespace sonar {
         dir_Z,
         allDir
     };
+
+    /// <summary>
+    /// Stretch handle of a primitive (Model.stretchDir, an int): the radius or a length along the
+    /// object's x, y or z axis, as Microbe.stretchObj reads it.
+    /// </summary>
+    public static class orthoDir {
+        public const int ORTHO_RADIUS = 0;
+        public const int ORTHO_X = 1;
+        public const int ORTHO_Y = 2;
+        public const int ORTHO_Z = 3;
+    }
+
+    /// <summary>
+    /// Model.stretchDir as the 2D stretch scales test it, with the numbers of orthoDir: SETPPTN is the
+    /// radial handle, which the sibling views write as a plain 0.
+    /// </summary>
+    public enum stretchDirection {
+        SETPPTN = 0,
+        XDIR = 1,
+        YDIR = 2,
+        ZDIR = 3
+    };
+
+    /// <summary>
+    /// Grabbed corner of a primitive's bounding box (Model.dirVecVertex, an int), numbered as in
+    /// Model.Stretch: 1 to 4 on the +Z face, 5 to 8 (the _CLOSEST corners) on the -Z face. U/L is
+    /// +Y/-Y, T/B is +X/-X, so NUT = (+X,+Y,+Z) and NLB_CLOSEST = (-X,-Y,-Z).
+    /// </summary>
+    public static class vertex {
+        public const int NUT = 1;
+        public const int NUB = 2;
+        public const int NLB = 3;
+        public const int NLT = 4;
+        public const int NUB_CLOSEST = 5;
+        public const int NUT_CLOSEST = 6;
+        public const int NLT_CLOSEST = 7;
+        public const int NLB_CLOSEST = 8;
+    }
     /// <summary>
     /// defines what some parameters at a specific time will be
     /// </summary>

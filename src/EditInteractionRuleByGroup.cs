@@ -1056,13 +1056,13 @@ namespace sonar{
       	
       	m1=(int)Model.objM[Model.iActRuleGrp[0].obj1].iActMode;
       	m2=(int)Model.objM[Model.iActRuleGrp[0].obj2].iActMode;
-         if      (m1==(int)Model.iActModeType.Active  && m2==(int)Model.iActModeType.Active) {
+         if      (m1==(int)interactionMode.ACTIVE  && m2==(int)interactionMode.ACTIVE) {
          	iAct = true;
          }
-         else if (m1==(int)Model.iActModeType.Active  && m2==(int)Model.iActModeType.Passive) {
+         else if (m1==(int)interactionMode.ACTIVE  && m2==(int)interactionMode.PASSIVE) {
          	iAct = true;
          }
-         else if (m1==(int)Model.iActModeType.Passive && m2==(int)Model.iActModeType.Active ) {
+         else if (m1==(int)interactionMode.PASSIVE && m2==(int)interactionMode.ACTIVE ) {
          	iAct = true;
          }
       	else {

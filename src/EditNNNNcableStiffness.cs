@@ -848,7 +848,7 @@ namespace sonar
                 sysFact = SystemFactor.SysFactor(m.calcSystem, dlgUnitSystem, (int)UnitType.STRESS);  // MODULI
                 fld_E.Text = ((float)(sysFact * Emodul)).ToString();
 
-                sysFact = SystemFactor.SysFactor(m.calcSystem, dlgUnitSystem, (int)UnitType.ACCELERATION);
+                sysFact = SystemFactor.SysFactor(m.calcSystem, dlgUnitSystem, (int)UnitType.SPRING_CONSTANT);
                 fld_C0.Text = ((float)(sysFact * c0)).ToString();
                 fld_C1.Text = ((float)(sysFact * c1)).ToString();
                 fld_C2.Text = ((float)(sysFact * c2)).ToString();
@@ -859,7 +859,7 @@ namespace sonar
 
                     switch (dlgUnitSystem)
                     {
-                        // For an index outside 0..2, sysFact keeps the MOMENT-free ACCELERATION
+                        // For an index outside 0..2, sysFact keeps the SPRING_CONSTANT
                         // factor assigned above.
                         case (0): sysFact = 1E-8; break;
                         case (1): sysFact = 1; break;

@@ -268,7 +268,7 @@ namespace sonar
                     
 					// cPt is local to the object. It is rotated by RT and then shifted by bPt to
 					// get the global position that is shown.
-					v.x = Model.objM[0].cPt.x; v.y = Model.objM[0].cPt.y; v.z = Model.objM[0].cPt.z;
+					v.x = Model.objM[0].cPt.x; v.y = Model.objM[0].cPt.y; v.z = Model.objM[0].cPt.z; v.inUse = true;
 					v = Model.objM[0].RT.TransformCoord(v);
 					v.x = v.x + Model.objM[0].bPt.x; v.y = v.y + Model.objM[0].bPt.y; v.z = v.z + Model.objM[0].bPt.z;
 
@@ -308,7 +308,7 @@ namespace sonar
 					if (radio_Grad.Checked == true) { fld_phi.Text =  ((float)(180 * Model.objM[0].primData.sweepAngle / Math.PI)).ToString();}
                     else { fld_phi.Text =  ((float)Model.objM[0].primData.sweepAngle).ToString(); }
 					
-					v.x = Model.objM[0].cPt.x; v.y = Model.objM[0].cPt.y; v.z = Model.objM[0].cPt.z;
+					v.x = Model.objM[0].cPt.x; v.y = Model.objM[0].cPt.y; v.z = Model.objM[0].cPt.z; v.inUse = true;
 					v = Model.objM[0].RT.TransformCoord(v);
 					v.x = v.x + Model.objM[0].bPt.x; v.y = v.y + Model.objM[0].bPt.y; v.z = v.z + Model.objM[0].bPt.z;
 

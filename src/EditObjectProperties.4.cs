@@ -77,7 +77,7 @@ namespace sonar {
 			int idx = Model.objM[k].primData.contourDataIdx;
 
 			switch (drwType) {
-				case (int)PrimitiveTypes.BLOCK:
+				case (int)primitiveType.CUBOID:
 					p1.x = Model.objM[k].primData.size.x;
 					p1.y = Model.objM[k].primData.size.y;
 					p1.z = Model.objM[k].primData.size.z;
@@ -138,7 +138,7 @@ namespace sonar {
 					break;
 				// The sphere is always drawn as a fixed 100 px circle at the panel center. The
 				// scale computed above is unused, so the preview size does not depend on objSize.
-				case (int)PrimitiveTypes.SPHERE:
+				case (int)primitiveType.SPHERE:
 					by = Model.objM[k].objSize;
 					scaleX = nx / by;
 					scale = scaleX;
@@ -153,9 +153,9 @@ namespace sonar {
 					g.DrawLine(drawPen, i, j, (i + 8), (j + 8));
 					g.DrawLine(drawPen, (i + 8), j, i, (j + 8));
 					break;
-				case (int)PrimitiveTypes.CYLINDER:
-				case (int)PrimitiveTypes.CONE:
-				case (int)PrimitiveTypes.CONE2:
+				case (int)primitiveType.CYLINDER:
+				case (int)primitiveType.CONE:
+				case (int)primitiveType.CYLINDER_BEVELLED:
 					by = Model.objM[k].primData.radius;
 					bz = Model.objM[k].primData.radius2;
 					p1.z = Model.objM[k].primData.basisPt.z;
@@ -186,7 +186,7 @@ namespace sonar {
 						g.DrawEllipse(drawPen, (float)i, (float)j, (float)(2.0 * scale * by), (float)(2.0 * scale * by));
 						// The second circle is drawn only for CONE. CONE2 shows a single circle in
 						// the top view.
-						if (drwType == (int)PrimitiveTypes.CONE) {
+						if (drwType == (int)primitiveType.CONE) {
 							i = (int)((nx / 2) + scale * (p1.x - bz));
 							j = (int)((ny / 2) - scale * (p1.y + bz));
 							g.DrawEllipse(drawPen, (float)i, (float)j, (float)(2.0 * scale * bz), (float)(2.0 * scale * bz));
@@ -228,7 +228,7 @@ namespace sonar {
 					g.DrawLine(drawPen, i, j, (i + 2 * eyeDotDia), (j + 2 * eyeDotDia));
 					g.DrawLine(drawPen, (i + 2 * eyeDotDia), j, i, (j + 2 * eyeDotDia));
 					break;
-				case (int)PrimitiveTypes.CONE_SECTION:
+				case (int)primitiveType.TUBE_SEGMENT:
 					by = Model.objM[k].primData.radius;
 					bz = Model.objM[k].primData.radius2;
 					cx = Model.objM[k].primData.sweepAngle;
@@ -317,7 +317,7 @@ namespace sonar {
 					g.DrawEllipse(drawPen, i, j, (2 * eyeDotDia), (2 * eyeDotDia));
 					break;
 				//    Frustum at z axis with circular cross section.
-				case (int)PrimitiveTypes.FRUSTUM:
+				case (int)primitiveType.FRUSTUM:
 					by = Model.objM[k].primData.radius;
 					bz = Model.objM[k].primData.radius2;
 					p1.z = Model.objM[k].primData.basisPt.z;
@@ -346,7 +346,7 @@ namespace sonar {
 						// The TORUS test can never be true inside the FRUSTUM case. The inner
 						// circle is therefore drawn only when the top radius is positive, and a
 						// pointed frustum with radius2 = 0 shows one circle.
-						if ((drwType == (int)PrimitiveTypes.TORUS) || bz > 0) {
+						if ((drwType == (int)primitiveType.TORUS) || bz > 0) {
 							i = (int)(nx / 2 + scale * (p1.x - bz));
 							j = (int)(ny / 2 - scale * (p1.y + bz));
 							g.DrawEllipse(drawPen, (float)i, (float)j, (float)(2.0 * scale * bz), (float)(2.0 * scale * bz));
@@ -374,8 +374,8 @@ namespace sonar {
 					g.DrawLine(drawPen, i, j, (i + 2 * eyeDotDia), (j + 2 * eyeDotDia));
 					g.DrawLine(drawPen, (i + 2 * eyeDotDia), j, i, (j + 2 * eyeDotDia));
 					break;
-				case (int)PrimitiveTypes.SPHERE_SECTION:
-				case (int)PrimitiveTypes.EXTRUSION:
+				case (int)primitiveType.TWIST:
+				case (int)primitiveType.PRISM:
 					int crossSectDataIdx = Model.objM[k].primData.crossSectionIdx;
 					int pdataIdx = Model.objED[crossSectDataIdx].pDataIdx;
 					int lenElem = Model.objED[crossSectDataIdx].elemLength;
@@ -443,7 +443,7 @@ namespace sonar {
 					g.DrawLine(drawPen, i, j, (i + 2 * eyeDotDia), (j + 2 * eyeDotDia));
 					g.DrawLine(drawPen, (i + 2 * eyeDotDia), j, i, (j + 2 * eyeDotDia));
 					break;
-				case (int)PrimitiveTypes.MESH:
+				case (int)primitiveType.PRISM_QUAD_STRIP:
 					crossSectDataIdx = Model.objM[k].primData.crossSectionIdx;
 					pdataIdx = Model.objED[crossSectDataIdx].pDataIdx;
 					lenElem = Model.objED[crossSectDataIdx].elemLength;
@@ -537,7 +537,7 @@ namespace sonar {
 					g.DrawLine(drawPen, i, j, (i + 2 * eyeDotDia), (j + 2 * eyeDotDia));
 					g.DrawLine(drawPen, (i + 2 * eyeDotDia), j, i, (j + 2 * eyeDotDia));
 					break;
-				case (int)PrimitiveTypes.POLYGON:
+				case (int)primitiveType.PRISM_LINE_ARC:
 					// A polygon is a chain of contours starting at contourDataIdx. The first
 					// contour gives the fit, and the following ones reuse its scale.
 					crossSectDataIdx = Model.objCD[idx].polygonDataIdx;
@@ -612,7 +612,7 @@ namespace sonar {
 					g.DrawLine(drawPen, i, j, (i + 2 * eyeDotDia), (j + 2 * eyeDotDia));
 					g.DrawLine(drawPen, (i + 2 * eyeDotDia), j, i, (j + 2 * eyeDotDia));
 					break;
-				case (int)PrimitiveTypes.CONE_SECTION2:
+				case (int)primitiveType.TORUS:
 					by = Model.objM[k].primData.radius + Model.objM[k].primData.radius2;
 					bz = Model.objM[k].primData.radius - Model.objM[k].primData.radius2;
 					sinTheta = 2.0 * by;
@@ -666,8 +666,8 @@ namespace sonar {
 					g.DrawLine(drawPen, i, j, (i + 2 * eyeDotDia), (j + 2 * eyeDotDia));
 					g.DrawLine(drawPen, (i + 2 * eyeDotDia), j, i, (j + 2 * eyeDotDia));
 					break;
-				case (int)PrimitiveTypes.PART_TORUS:
-				case (int)PrimitiveTypes.PART_TORUS2:
+				case (int)primitiveType.TORUS_SEGMENT:
+				case (int)primitiveType.TORUS_SEGMENT_2:
 					by = Model.objM[k].primData.radius + Model.objM[k].primData.radius2;
 					bz = Model.objM[k].primData.radius - Model.objM[k].primData.radius2;
 					cx = Model.objM[k].primData.sweepAngle;
@@ -739,7 +739,7 @@ namespace sonar {
 					j = (int)(ny / 2.0 - scale * p1.y - eyeDotDia);
 					g.DrawEllipse(drawPen, i, j, (2 * eyeDotDia), (2 * eyeDotDia));
 					break;
-				case (int)PrimitiveTypes.GRID:
+				case (int)primitiveType.GRID4:
 					ptr = Model.objM[k].gridDataIdx;
 					double xMin, yMin, zMin, xMax, yMax, zMax;
 					// The grid bounds start from pt[0,0] so min and max are seeded with a real
@@ -845,7 +845,7 @@ namespace sonar {
 							break;
 					}
 					break;
-				case (int)PrimitiveTypes.OPEN_PIPE:
+				case (int)primitiveType.ROTATIONAL_LA:
 					crossSectDataIdx = Model.objM[k].primData.crossSectionIdx;
 					lenElem = Model.objED[crossSectDataIdx].elemLength;
 					Model.objED[crossSectDataIdx].EnclosedRect_crossection(out p1, out p2, lenElem);

@@ -24,17 +24,16 @@ namespace sonar
     private System.ComponentModel.IContainer components;
 
     /// <summary>
-    /// The four points and the centre start as null. Any code that reads them before they are
-    /// assigned must handle null.
+    /// The four points and the centre start as zero vectors (ext3D is a struct).
     /// </summary>
-    private ext3D p1 = null;
-    private ext3D p2 = null;
-    private ext3D p3 = null;
-    private ext3D p4 = null;
+    private ext3D p1;
+    private ext3D p2;
+    private ext3D p3;
+    private ext3D p4;
     /// <summary>
-    /// Centre point, kept apart from p1 to p4 and also null until set.
+    /// Centre point, kept apart from p1 to p4.
     /// </summary>
-    private ext3D ctr= null;
+    private ext3D ctr;
     /// <summary>
     /// Length and radius are held as plain doubles with no unit attached. Which unit they are in
     /// depends on how they were read, so convert them consistently when dlgUnitSystem changes.

@@ -372,7 +372,7 @@ namespace sonar
         //---------------------------------------------------------------------------
         private bool resize_microbe(int oNr, double fac)
 		{
-            int pType = Model.objM[oNr].primType;
+            int pType = (int)Model.objM[oNr].primType;
 
             Model.objM[oNr].objSize = Model.objM[oNr].objSize * fac;
 

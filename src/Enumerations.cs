@@ -762,6 +762,17 @@ namespace sonar
         MACRO_YIELD_MODEL = 3305,
         /// <summary/>
         MACRO_Z = 3306,
+        /// <summary>
+        /// From here on no word in the Macro_Parameter table maps to the code, so no 'P' token carries it
+        /// yet; the values go on past MACRO_Z so that they cannot be mistaken for a parameter that does.
+        /// </summary>
+        MACRO_SIM_TIMER = 3307,
+        /// <summary/>
+        MACRO_REPEAT_LAST_MICROBE = 3308,
+        /// <summary/>
+        MACRO_PARAMETER_NR = 3309,
+        /// <summary/>
+        MACRO_OPERATION_FLAG = 3310,
     }
 
     /// <summary>
@@ -835,6 +846,108 @@ namespace sonar
         MACRO_E_TOT = 4032,
         /// <summary/>
         MACRO_MOMENTUM_TOT = 4033,
+        /// <summary>
+        /// Object pressure and diameter: no word in the Macro_SimVar table maps to them yet.
+        /// </summary>
+        MACRO_PRESSURE = 4034,
+        /// <summary/>
+        MACRO_DIAMETER = 4035,
+    }
+
+    /// <summary>
+    /// enumeration: source of a simulation variable term in a macro line (object or link marker);
+    /// -1 (no source word found) selects the global simulation variables
+    /// </summary>
+    public enum macro_VarSource
+    {
+        /// <summary/>
+        VARSOURCE_OBJECT = 1,
+        /// <summary/>
+        VARSOURCE_MARKER = 2,
+    }
+
+    /// <summary>
+    /// enumeration: basic error codes of the macro syntax check, as set by the scanner (101) and by
+    /// Macro_DoTestSyntaxLine. They share one switch with Error_SynCode, so all values differ.
+    /// </summary>
+    public enum Error_Basic
+    {
+        /// <summary>unclosed string in the scanner</summary>
+        unknownName = 101,
+        /// <summary>a C C line that is not the header pair</summary>
+        UC_M_K = 1000,
+        /// <summary>a bare C Q line that is not one of the legal single-line commands</summary>
+        UC_P_P_digit = 1001,
+        /// <summary>scanner failed without its own error code</summary>
+        UC_P_P_comma = 1002,
+        /// <summary>DM SIZE line: a number expected</summary>
+        dataLine1_UC_P_P_char = 1003,
+        /// <summary>DM SIZE line: a comma expected</summary>
+        dataLine1_UC_P_P_comma = 1004,
+        /// <summary>DM SIZE line without its brackets</summary>
+        dataLine1_missing_braket = 1005,
+        /// <summary>parameter list of wrong structure</summary>
+        UC_P_P_others = 3001,
+    }
+
+    /// <summary>
+    /// enumeration: structural error codes of the macro syntax check (Macro_DoTestSyntaxLine)
+    /// </summary>
+    public enum Error_SynCode
+    {
+        /// <summary/>
+        synCode_1stNotCommand = 2001,
+        /// <summary/>
+        synCode_2ndNotQualifier = 2002,
+        /// <summary/>
+        synCode_3rdNot_P = 2003,
+        /// <summary/>
+        synCode_4thNot_K = 2004,
+        /// <summary>unbalanced round brackets</summary>
+        synCode_nrOf_P_K_wrong = 2005,
+        /// <summary>no syntax pattern matches the line</summary>
+        syntCode_illegalText = 1100,
+    }
+
+    /// <summary>
+    /// enumeration: image indices of the object tree icons (ObjectTool image list)
+    /// </summary>
+    public enum imageType
+    {
+        /// <summary>normal link</summary>
+        NORMAL = 4,
+        /// <summary/>
+        CUBOID = 9,
+        /// <summary/>
+        CYLINDER = 10,
+        /// <summary/>
+        SPHERE = 11,
+        /// <summary/>
+        TUBE = 12,
+        /// <summary>bending link</summary>
+        BEND = 13,
+        /// <summary>torsion link</summary>
+        TORSION = 14,
+        /// <summary/>
+        PRISM = 18,
+        /// <summary/>
+        CONE = 19,
+        /// <summary/>
+        SWEEP_C_CONST = 21,
+        /// <summary/>
+        ROTATIONAL_LA = 23,
+        /// <summary/>
+        TWIST = 25,
+        /// <summary/>
+        GRID4 = 27,
+        /// <summary/>
+        TUBE_SURFACE = 28,
+        /// <summary/>
+        TUBE_SEGMENT = 32,
+        /// <summary/>
+        TORUS_SEGMENT = 34,
+        /// <summary/>
+        POLYEDER = 51,
     }
 
     /// <summary>

@@ -1277,7 +1277,7 @@ namespace sonar
 
             if (gField.inUse)
             {
-                if (gField.fldType == fieldType.HOMOGENOUS)
+                if (gField.fldType == gravitationFieldType.UNIFORM)
                 {
                     sw.WriteLine("gravitation field = " + (10000000000 * gField.g).ToString() + "[m/s2]");
                 }

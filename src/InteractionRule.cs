@@ -201,13 +201,13 @@ namespace sonar
                 {
                     if (Model.iActRule[i].state == false)
                     {
-                        // The rule is dropped if either member is INACTIVE, tested on obj1 first
+                        // The rule is dropped if either member is NO_INTERACTION, tested on obj1 first
                         // and then obj2.
-                        if (Model.objM[Model.iActRule[i].obj1].iActMode == interactionMode.INACTIVE)
+                        if (Model.objM[Model.iActRule[i].obj1].iActMode == interactionMode.NO_INTERACTION)
                         {
                             Model.iActRule[i].inUse = false;
                         }
-                        else if (Model.objM[Model.iActRule[i].obj2].iActMode == interactionMode.INACTIVE)
+                        else if (Model.objM[Model.iActRule[i].obj2].iActMode == interactionMode.NO_INTERACTION)
                         {
                             Model.iActRule[i].inUse = false;
                         }

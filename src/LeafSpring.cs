@@ -160,8 +160,8 @@ namespace sonar
             width = 0; thickness = 0; ro = 7.8; Emodul = 2.12; G = 0.8;
             combo_C1.SelectedIndex = 3;
             combo_C2.SelectedIndex = 3;
-            combo_iActMode.SelectedIndex = (int)interactionMode.HERTZ_2D_3D;
-            combo_iActMethod.SelectedIndex = (int)interactionMethod.ELASTIC_DISSIPATIV;
+            combo_iActMode.SelectedIndex = (int)interactionMode.ACTIVE;
+            combo_iActMethod.SelectedIndex = (int)interactionMethod.EP_10_90;
             // Index 21 assumes the colour list holds at least 22 entries, that is,
             // Model.lastStdColorTextItem > 21.
             combo_color.SelectedIndex = 21;
@@ -264,8 +264,8 @@ namespace sonar
             width = 0.5; thickness = 0.1; length = 10; ro = 7.8; Emodul = 2.12; G = 0.8;
             combo_C1.SelectedIndex = 3;
             combo_C2.SelectedIndex = 3;
-            combo_iActMode.SelectedIndex = (int)interactionMode.HERTZ_2D_3D;
-            combo_iActMethod.SelectedIndex = (int)interactionMethod.ELASTIC_DISSIPATIV;
+            combo_iActMode.SelectedIndex = (int)interactionMode.ACTIVE;
+            combo_iActMethod.SelectedIndex = (int)interactionMethod.EP_10_90;
             combo_color.SelectedIndex = 21;
 
             setupAllText();

@@ -27,13 +27,13 @@ namespace sonar
 			// --------------------------
 			
 			int type_o1, type_o2;
-			type_o1 = Model.objM[o1].primType;
-			type_o2 = Model.objM[o2].primType;
+			type_o1 = (int)Model.objM[o1].primType;
+			type_o2 = (int)Model.objM[o2].primType;
 
 			bool ok = false;
 			// Both objects must be tube segments, because all corner geometry below reads primData
 			// radius, radius2 and sweepAngle.
-			if(type_o1 == primitiveType.TUBE_SEGMENT && type_o2 == primitiveType.TUBE_SEGMENT)
+			if(type_o1 == (int)primitiveType.TUBE_SEGMENT && type_o2 == (int)primitiveType.TUBE_SEGMENT)
 				ok = true;
 
 			if(! ok)
@@ -304,11 +304,11 @@ namespace sonar
 			double csum, nE;
 			// ---------------------------------
 			
-			type_o1 = Model.objM[o1].primType;
-			type_o2 = Model.objM[o2].primType;
+			type_o1 = (int)Model.objM[o1].primType;
+			type_o2 = (int)Model.objM[o2].primType;
 
 			bool ok = false;
-			if(type_o1 == primitiveType.TUBE_SEGMENT && type_o2 == primitiveType.TUBE_SEGMENT)
+			if(type_o1 == (int)primitiveType.TUBE_SEGMENT && type_o2 == (int)primitiveType.TUBE_SEGMENT)
 				ok = true;
 
 			if(! ok)

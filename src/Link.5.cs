@@ -1110,7 +1110,7 @@ namespace sonar
 
                     // Links that are not node-to-node are skipped in silence, even when they are
                     // in the group.
-                    if (obj1Class == (int)objectClass.NODE && obj2Class == (int)objectClass.NODE) // in 'linkType.NORMAL' nur Knoten möglich
+                    if (obj1Class == (int)objectClass.OBJECT && obj2Class == (int)objectClass.OBJECT) // in 'linkType.NORMAL' nur Knoten möglich
                     {
 
                         if (obj1Type == 3 ||

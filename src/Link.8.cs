@@ -11,7 +11,7 @@ namespace sonar
     {
     /// <summary>
     /// Types of the two objects joined by this link; the setEmodul_* methods compare both against
-    /// objectClass.MEMBRANE before a plain link's constant is set.
+    /// objectClass.OBJECT before a plain link's constant is set.
     /// </summary>
     public linkType lType;
     public linkFunction fct;
@@ -185,14 +185,14 @@ namespace sonar
                   MessageBox.Show("error: unexpected order of EXCL120-Links in function setEmodul_Group()", "sonar", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 }
                 break;
-              // All other plain links: only links between two MEMBRANE objects that are both
+              // All other plain links: only links between two OBJECT-class ends that are both
               // MICROBE and both in grNr are changed.
               default:
 
                 // hint: a system may also check the class of an object while its in-use flag is false, so don't trust those to lower values than minObjectNr!
                 c1 = (int)(Model.objK[a].class1);
                 c2 = (int)(Model.objK[a].class2);
-                if(c1 == (int)objectClass.MEMBRANE && c2 == (int)objectClass.MEMBRANE)
+                if(c1 == (int)objectClass.OBJECT && c2 == (int)objectClass.OBJECT)
                 {
                   o1 = Model.objK[a].obj1;
                   o2 = Model.objK[a].obj2;
@@ -438,7 +438,7 @@ namespace sonar
           // hint: a system may also check the class of an object while its in-use flag is false, so don't trust those to lower values than minObjectNr!
           c1 = (int)(Model.objK[a].class1);
           c2 = (int)(Model.objK[a].class2);
-          if(c1 != (int)objectClass.MEMBRANE || c2 != (int)objectClass.MEMBRANE) continue;
+          if(c1 != (int)objectClass.OBJECT || c2 != (int)objectClass.OBJECT) continue;
 
           o1 = Model.objK[a].obj1;
           o2 = Model.objK[a].obj2;
@@ -481,7 +481,7 @@ namespace sonar
           // hint: a system may also check the class of an object while its in-use flag is false, so don't trust those to lower values than minObjectNr!
           c1 = (int)(Model.objK[a].class1);
           c2 = (int)(Model.objK[a].class2);
-          if(c1 != (int)objectClass.MEMBRANE || c2 != (int)objectClass.MEMBRANE) continue;
+          if(c1 != (int)objectClass.OBJECT || c2 != (int)objectClass.OBJECT) continue;
 
           o1 = Model.objK[a].obj1;
           o2 = Model.objK[a].obj2;
@@ -519,7 +519,7 @@ namespace sonar
           // hint: a system may also check the class of an object while its in-use flag is false, so don't trust those to lower values than minObjectNr!
           c1 = (int)(Model.objK[a].class1);
           c2 = (int)(Model.objK[a].class2);
-          if(c1 != (int)objectClass.MEMBRANE || c2 != (int)objectClass.MEMBRANE) continue;
+          if(c1 != (int)objectClass.OBJECT || c2 != (int)objectClass.OBJECT) continue;
 
           o1 = Model.objK[a].obj1;
           o2 = Model.objK[a].obj2;
@@ -553,7 +553,7 @@ namespace sonar
           // hint: a system may also check the class of an object while its in-use flag is false, so don't trust those to lower values than minObjectNr!
           c1 = (int)(Model.objK[a].class1);
           c2 = (int)(Model.objK[a].class2);
-          if(c1 == (int)objectClass.MEMBRANE && c2 == (int)objectClass.MEMBRANE)
+          if(c1 == (int)objectClass.OBJECT && c2 == (int)objectClass.OBJECT)
           {
             o1 = Model.objK[a].obj1;
             o2 = Model.objK[a].obj2;
@@ -755,7 +755,7 @@ namespace sonar
               // hint: a system may also check the class of an object while its in-use flag is false, so don't trust those to lower values than minObjectNr!
               c1 = (int)(Model.objK[a].class1);
               c2 = (int)(Model.objK[a].class2);
-              if(c1 == (int)objectClass.MEMBRANE && c2 == (int)objectClass.MEMBRANE)
+              if(c1 == (int)objectClass.OBJECT && c2 == (int)objectClass.OBJECT)
               {
                 // The modulus is set for any MICROBE pair, before the shape checks.
                 if(Model.objM[o1].objType == objectType.MICROBE && Model.objM[o2].objType == objectType.MICROBE)
@@ -855,7 +855,7 @@ namespace sonar
             // hint: a system may also check the class of an object while its in-use flag is false, so don't trust those to lower values than minObjectNr!
             c1 = (int)(Model.objK[a].class1);
             c2 = (int)(Model.objK[a].class2);
-            if(c1 == (int)objectClass.MEMBRANE && c2 == (int)objectClass.MEMBRANE)
+            if(c1 == (int)objectClass.OBJECT && c2 == (int)objectClass.OBJECT)
             {
               o1 = Model.objK[a].obj1;
               o2 = Model.objK[a].obj2;
@@ -902,7 +902,7 @@ namespace sonar
                     // hint: a system may also check the class of an object while its in-use flag is false, so don't trust those to lower values than minObjectNr!
                     c1 = (int)(Model.objK[a].class1);
                     c2 = (int)(Model.objK[a].class2);
-                    if (c1 == (int)objectClass.MEMBRANE && c2 == (int)objectClass.MEMBRANE)
+                    if (c1 == (int)objectClass.OBJECT && c2 == (int)objectClass.OBJECT)
                     {
                         o1 = Model.objK[a].obj1;
                         o2 = Model.objK[a].obj2;
@@ -930,7 +930,7 @@ namespace sonar
             // hint: a system may also check the class of an object while its in-use flag is false, so don't trust those to lower values than minObjectNr!
             c1 = (int)(Model.objK[a].class1);
             c2 = (int)(Model.objK[a].class2);
-            if(c1 == (int)objectClass.MEMBRANE && c2 == (int)objectClass.MEMBRANE)
+            if(c1 == (int)objectClass.OBJECT && c2 == (int)objectClass.OBJECT)
             {
               o1 = Model.objK[a].obj1;
               o2 = Model.objK[a].obj2;

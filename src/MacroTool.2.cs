@@ -77,7 +77,7 @@ namespace sonar
 					return (int)Macro_Command[j].id;
 				}
 			}
-			return (int) macro_code_command.MACRO_UNKNOWN_COMMAND;
+			return (int) macro_code_command.MACRO_NO_COMMAND;
 		}
 
 		int Macro_isQualifier(string s)
@@ -93,7 +93,7 @@ namespace sonar
 					return (int)Macro_Qualifier[j].id;
 				}
 			}
-			return (int)macro_code_qualifier.MACRO_UNKNOWN_QUALIFIER;
+			return (int)macro_code_qualifier.MACRO_NO_QUALIFIER;
 		}
 
 		int Macro_isParameter(string s)
@@ -109,7 +109,7 @@ namespace sonar
 					return (int)Macro_Parameter[j].id;
 				}
 			}
-			return (int)macro_code_parameter.MACRO_UNKNOWN_PARAMETER;
+			return (int)macro_code_parameter.MACRO_NO_PARAMETER;
 		}
 
 		int Macro_isObjVariable(string s)
@@ -643,7 +643,7 @@ namespace sonar
 			int iPara=-1;
 			switch (c2)
 			{
-				case (int) macro_code_command.MACRO_IF:
+				case (int) parserType.CQE:
 				{
 					if (macro_IF_Counter==0) 
 					{
@@ -670,7 +670,7 @@ namespace sonar
 					}
 					break;
 				}
-				case (int) macro_code_command.MACRO_PART: 
+				case (int) parserType.CQP: 
 				{
 					if (macro_IF_Counter==0) 
 					{
@@ -717,7 +717,7 @@ namespace sonar
 					}
 					break;
 				}
-				case (int) macro_code_command.MACRO_WHILE:
+				case (int) parserType.CQPE:
 				{
 					if (macro_IF_Counter==0) 
 					{
@@ -725,7 +725,7 @@ namespace sonar
 						iErr=Macro_ConvertTo_UPN(4, iErr-1)+1;
 						if (iErr<0)
 						{
-							iPara=(int) macro_code_command.MACRO_INT_ERROR;
+							iPara=(int) macro_code_goTo.STOP;
 						}
 						else
 						{
@@ -744,13 +744,13 @@ namespace sonar
 					}
 					break;
 				}
-				case (int) macro_code_command.MACRO_GOTO: 
+				case (int) parserType.CQ: 
 				{
 					iErr=Macro_RemoveCommas(4, iErr-1)+1;
 					iPara=Macro_Execute_CQ(j, refNr);
 					break;
 				}
-				case (int) macro_code_command.MACRO_CALL: 
+				case (int) parserType.CVV: 
 				{
 
 					if (macro_LastParserType==(int) macro_code_command.MACRO_START) 
@@ -768,11 +768,11 @@ namespace sonar
 					else 
 					{
 						MessageBox.Show("Information:\rscript must be called from the command tool specifing the values of the parameters");
-						iPara=(int) macro_code_command.MACRO_INT_ERROR;
+						iPara=(int) macro_code_goTo.STOP;
 					}
 					break;
 				}
-				case (int) macro_code_command.MACRO_DISPLAY: 
+				case (int) parserType.D: 
 				{
 					if (macro_IF_Counter==0) 
 					{
@@ -794,11 +794,11 @@ namespace sonar
 			// to end and -1 to abort. Any other value is a jump target line.
 			switch (iPara)
 			{
-				case  (int) macro_code_command.MACRO_DONE: 
+				case  (int) macro_code_goTo.NEXT_LINE: 
 				{
 					return j+1;
 				}
-				case  (int) macro_code_command.MACRO_ERROR_RETURN: 
+				case  (int) macro_code_goTo.SAME_LINE: 
 				{
 					return j;
 				}
@@ -806,7 +806,7 @@ namespace sonar
 				{
 					return 0;
 				}
-				case  (int) macro_code_command.MACRO_INT_ERROR: 
+				case  (int) macro_code_goTo.STOP: 
 				{
 					return -1;
 				}
@@ -1043,9 +1043,9 @@ namespace sonar
 
 		void Macro_Test_IncrLoopCounter()
 		{
-			// An IF...ENDIF line inside a skipped block raises macro_IF_Counter, so that nested
-			// blocks are counted.
-			if ((iprTable[1].refNr==(int)macro_code_command.MACRO_IF)&&(iprTable[2].refNr==(int)macro_code_qualifier.MACRO_ENDIF))
+			// A DO IF line inside a skipped block raises macro_IF_Counter, so that nested blocks
+			// are counted; the matching END IF lowers it in Macro_Execute_CQ.
+			if ((iprTable[1].refNr==(int)macro_code_command.MACRO_DO)&&(iprTable[2].refNr==(int)macro_code_qualifier.MACRO_IF))
 			{
 				macro_IF_Counter++;
 			}		

@@ -365,7 +365,7 @@ namespace sonar
             Model.objM[dstIdx].primDataIdx = primDataIdx;
             Model.objM[dstIdx].primData = primData;
             // The destination gets the object's primType when its primitive data has none set.
-            if (Model.objM[dstIdx].primData.primType == primitiveType.NONE) Model.objM[dstIdx].primData.primType = primType;
+            if (Model.objM[dstIdx].primData.primType == primitiveType.NO_PRIMITIVE) Model.objM[dstIdx].primData.primType = primType;
             Model.objM[dstIdx].nk = nk;
             for (int y = 0; y < maxLinksPerMicrobe; y++)
             {

@@ -999,7 +999,8 @@ namespace sonar
         }
 
         /// <summary>
-        /// mode is compared with the Mode values as integers. Grid points are moved along with the
+        /// mode is the macro parameter code MACRO_RELATIVE (3218, shift by vec) or MACRO_ABSOLUTE
+        /// (3002, move the base point to vec), as the callers pass it. Grid points are moved along with the
         /// base point. Any other mode leaves everything unchanged.
         /// </summary>
         public void translate(int mode, ext3D vec)
@@ -1010,7 +1011,7 @@ namespace sonar
 
             switch (mode)
             {
-                case (int)Mode.TRANSLATE_RELATIVE:
+                case (int)macro_code_parameter.MACRO_RELATIVE:
                     pt = this.bPt;
                     pt.x += vec.x;
                     pt.y += vec.y;
@@ -1033,7 +1034,7 @@ namespace sonar
                     }
                     break;
 
-                case (int)Mode.TRANSLATE_ABSOLUTE:
+                case (int)macro_code_parameter.MACRO_ABSOLUTE:
                     pt.x = vec.x;
                     pt.y = vec.y;
                     pt.z = vec.z;

@@ -735,21 +735,21 @@ namespace sonar
                         // end of the link is the already selected microbe.
                         switch (cl1)       
                         {
-                            case (int)classID.Micro:       //class1 microbe?
+                            case (int)objectClass.OBJECT:       //class1 microbe?
                             {
                                 if (Model.objM[ob1].selected_asGroup)               //and selected?
                                     {
 
                                     switch (cl2)        //then this unchecked micro should be selected as well
                                         {
-                                            case (int)classID.Micro:       //class2 microbe?
+                                            case (int)objectClass.OBJECT:       //class2 microbe?
                                                 if (!Model.objM[ob2].selected_asGroup)
                                                     {
                                                         Model.objM[ob2].selected_asGroup = true;
                                                         done = false;
                                                     }
                                            break;
-                                            case (int)classID.Fix:       //class2 Fix?
+                                            case (int)objectClass.FIXPOINT:       //class2 Fix?
                                                 if (Model.objF[ob2].inUse)         //really fixed?
                                                     {
                                                         // Finding a fixed point sets the result, but the
@@ -775,21 +775,21 @@ namespace sonar
 
                         switch (cl2)
                         {
-                            case (int)classID.Micro:       //class2 microbe?
+                            case (int)objectClass.OBJECT:       //class2 microbe?
                             {
                                 if (Model.objM[ob2].selected_asGroup)              //and selected?
                                 {
 
                                     switch (cl1)        //then this unchecked micro should be selected as well
                                     {
-                                        case (int)classID.Micro:       //class1 microbe?
+                                        case (int)objectClass.OBJECT:       //class1 microbe?
                                             if (!Model.objM[ob1].selected_asGroup)
                                             {
                                                 Model.objM[ob1].selected_asGroup = true;
                                                 done = false;
                                             }
                                             break;
-                                        case (int)classID.Fix:       //class1 Fix?
+                                        case (int)objectClass.FIXPOINT:       //class1 Fix?
                                             if (Model.objF[ob1].inUse)         //really fixed?
                                             {
                                                 done = true;

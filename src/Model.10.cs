@@ -301,7 +301,7 @@ namespace sonar {
             bool isOK;
             ext3D lPtStart = new ext3D();
             ext3D lPtEnd = new ext3D();
-            ObjLink oLink;
+            Link oLink;
             Graphics g;
             for (int wNr = 0; wNr <= lastViewWindow; wNr++) {
             g = viewWindow[wNr].CreateGraphics();

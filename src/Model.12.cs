@@ -45,7 +45,7 @@ namespace sonar
 			// microbe is selected and nk is not positive. Otherwise the call does nothing and
 			// still returns true.
 			if (zeiger[0].objNr > 0 && zeiger[0].objClass == (int)objectClass.OBJECT &&
-				zeiger[0].objType == (int)objectType.PRIMITIVE && CountSelectedMicrobes() > 0
+				zeiger[0].objType == (int)objectType.MICROBE && CountSelectedMicrobes() > 0
 				&& objM[selectedObj].nk <= 0)
 			{
 				ext3D mPt = new ext3D();

@@ -500,12 +500,13 @@ namespace sonar
 			int n, vpNr = 0, idx, h, idxLimit; bool xFlag = false; bool vpFlag = false;
 			ext2D c1, c2; ext3D c, circ1, circ2;
 
-			// find vw with SIDE-VIEW , calc. new coordinates, draw mark
+			// find the front view (circles are picked only there, and the mouse is mapped to model x/y
+			// below), calc. new coordinates, draw mark
 			vpNr = 0; c.x = c.y = 0.0;
 
 			for (n = 0; n <= lastViewWindow; n++)
 			{
-				if (viewWindow[n].theViewData.viewType == viewtype.SIDE_VIEW) { vpNr = n; vpFlag = true; break; }
+				if (viewWindow[n].theViewData.viewType == viewDirection.FRONT_VIEW) { vpNr = n; vpFlag = true; break; }
 			}
 
 			if (vpFlag)
@@ -515,7 +516,7 @@ namespace sonar
 				double y0 = viewWindow[vpNr].theViewData.y0;
 				double scale = viewWindow[vpNr].theViewData.scale * ppi / inch;
 				int h2 = viewWindow[vpNr].Bounds.Height;
-				// Converts from screen pixels to model units in the side view. Screen y points
+				// Converts from screen pixels to model units in the front view. Screen y points
 				// down, so it is flipped against the window height.
 				double xMausC = (pt.X - x0) / scale;
 				double yMausC = (h2 - pt.Y - y0) / scale;

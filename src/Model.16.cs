@@ -793,12 +793,12 @@ namespace sonar
 
                         switch (c1)
                         {
-                            case (int) elementType.VERTEX:
+                            case (int) objectClass.OBJECT:
                                 if (objM[o1].selected)
                                 {
                                     switch (c2)
                                     {
-                                        case (int) elementType.VERTEX:
+                                        case (int) objectClass.OBJECT:
                                             if (!(objM[o2].selected))
                                             {
                                                 objM[o2].selected = true;
@@ -806,7 +806,7 @@ namespace sonar
                                             }
                                             break;
 
-                                        case (int) elementType.FIXPOINT:
+                                        case (int) objectClass.FIXPOINT:
                                             break;
 
                                         default:
@@ -822,12 +822,12 @@ namespace sonar
                         }
                         switch (c2)
                         {
-                            case (int) elementType.VERTEX:
+                            case (int) objectClass.OBJECT:
                                 if (objM[o2].selected)
                                 {
                                     switch (c1)
                                     {
-                                        case (int) elementType.VERTEX:
+                                        case (int) objectClass.OBJECT:
                                             if (!(objM[o1].selected))
                                             {
                                                 objM[o1].selected = true;
@@ -835,7 +835,7 @@ namespace sonar
                                             }
                                             break;
 
-                                        case (int) elementType.FIXPOINT:
+                                        case (int) objectClass.FIXPOINT:
                                             break;
 
                                         default:

@@ -601,7 +601,7 @@ namespace sonar
             // lastViewWindow is the highest view index, so the loop reaches every open view,
             // including index 0.
             for (a = 0; a <= lastViewWindow; a++) {
-                form.SetParameters(a, unitSystem_length.CENTIMETER, unitSystem_length.CENTIMETER, 1.0, 1.0, transitionMode.noTransition);
+                form.SetParameters(a, (int)unitSystem_length.CENTIMETER, (int)unitSystem_length.CENTIMETER, 1.0, 1.0, transitionMode.noTransition);
             }
 
             // 30.07.2014

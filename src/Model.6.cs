@@ -1045,7 +1045,7 @@ namespace sonar
         //-----------------------------41-----------------------------------
         public void zoomIn_All()
         {
-            unitSystem_screen unitScreen;
+            unitSystem_length unitScreen;
             unitSystem_length unitWorld;
             double facScreen, facWorld;
             ScaleAndUnit tempFunc = new ScaleAndUnit();
@@ -1061,7 +1061,7 @@ namespace sonar
                 // then has to run with that view's index so that its units and factors use the new
                 // scale before it is redrawn.
                 viewWindow[i].theViewData.scaleFactor = tempFunc.NextFactor(viewWindow[i].theViewData.scaleFactor, 1);
-                tempFunc.SetParameters(i, unitScreen, unitWorld, facScreen, facWorld, transitionMode.noTransition);
+                tempFunc.SetParameters(i, (int)unitScreen, (int)unitWorld, facScreen, facWorld, transitionMode.noTransition);
                 viewWindow[i].Invalidate();
             }
             setStatusBarInfo();
@@ -1073,7 +1073,7 @@ namespace sonar
         //-----------------------------42-----------------------------------
         public void zoomOut_All()
         {
-            unitSystem_screen unitScreen;
+            unitSystem_length unitScreen;
             unitSystem_length unitWorld;
             double facScreen, facWorld;
 
@@ -1087,7 +1087,7 @@ namespace sonar
             for (int i = 0; i <= lastViewWindow; i++)
             {
                 viewWindow[i].theViewData.scaleFactor = tempFunc.NextFactor(viewWindow[i].theViewData.scaleFactor, -1);
-                tempFunc.SetParameters(i, unitScreen, unitWorld, facScreen, facWorld, transitionMode.noTransition);
+                tempFunc.SetParameters(i, (int)unitScreen, (int)unitWorld, facScreen, facWorld, transitionMode.noTransition);
                 viewWindow[i].Invalidate();
             }
             setStatusBarInfo();

@@ -688,7 +688,7 @@ namespace sonar
 
         private void kBAsetDrehzahlToolStripMenuItem_Click(object sender, System.EventArgs e)
         {
-            fctGeneral.SetSelectionToRotation_ZENRAVIA();
+            fctGeneral.SetSelectionToRotation_KBA();
         }
 
         public static bool DoCopy(bool inPlace)
@@ -1057,6 +1057,179 @@ namespace sonar
             ObjectTool.RebuildObjectTool();
 
 
+            return true;
+        }
+
+        /// <summary>
+        /// Edit > Cut (also the view context menu): the selection is copied into the paste buffer
+        /// (the entries past the last* counters, where DoCopy leaves them) and then cleared, as
+        /// Microbe.cut() does for a single object. DoPaste brings the copy back.
+        /// </summary>
+        public static bool DoCut()
+        {
+            DoCopy(false);
+            DoClear();
+            return true;
+        }
+
+        /// <summary>
+        /// Edit > Clear (also the view context menu, the Object Tool's Del key and the macro command
+        /// CLEAR SELECTED): removes every selected element, contour, fixpoint, link and object.
+        /// These are only marked unused, so Undo can switch them back on; each kind gets its own
+        /// undo record, written while the selection still names the items (Redo repeats the same
+        /// calls). Selected actuators and dampers are removed from their lists, which renumbers
+        /// the tables, so their records (EVT_ACTUATOR_CLEAR, EVT_DAMPER_CLEAR) end the undo
+        /// history.
+        /// </summary>
+        public static bool DoClear()
+        {
+            int i;
+            bool found;
+            bool cleared = false;
+
+            // elements
+            found = false;
+            for (i = 1; i <= lastobjED; i++)
+                if (objED[i].inUse && objED[i].selected) found = true;
+            if (found)
+            {
+                Undo.NewEventLine(event_ID.EVT_ELEMENT_CLEAR, objectClass.ELEMENT, 0, 0, nullPoint_3D, nullPoint_3D, Matrix0, Matrix0, 0, 0, 0, 0, 0, undo_Method.EVENT_RECORD_MULTI);
+                for (i = 1; i <= lastobjED; i++)
+                {
+                    if (objED[i].inUse && objED[i].selected)
+                    {
+                        objED[i].setToUnused();
+                        objED[i].selected = false;
+                    }
+                }
+                selectedElem = 0;
+                cleared = true;
+            }
+
+            // contours
+            found = false;
+            for (i = 1; i <= lastobjCD; i++)
+                if (objCD[i].inUse && objCD[i].selected) found = true;
+            if (found)
+            {
+                Undo.NewEventLine(event_ID.EVT_CONTOUR_CLEAR, objectClass.CONTOUR, 0, 0, nullPoint_3D, nullPoint_3D, Matrix0, Matrix0, 0, 0, 0, 0, 0, undo_Method.EVENT_RECORD_MULTI);
+                for (i = 1; i <= lastobjCD; i++)
+                {
+                    if (objCD[i].inUse && objCD[i].selected)
+                    {
+                        objCD[i].setToUnused();
+                        objCD[i].selected = false;
+                    }
+                }
+                selectedContour = 0;
+                cleared = true;
+            }
+
+            // fixpoints
+            found = false;
+            for (i = 1; i <= lastFixpoint; i++)
+                if (objF[i].inUse && objF[i].selected) found = true;
+            if (found)
+            {
+                Undo.NewEventLine(event_ID.EVT_FIXPOINT_CLEAR, objectClass.FIXPOINT, 0, 0, nullPoint_3D, nullPoint_3D, Matrix0, Matrix0, 0, 0, 0, 0, 0, undo_Method.EVENT_RECORD_MULTI);
+                for (i = 1; i <= lastFixpoint; i++)
+                {
+                    if (objF[i].inUse && objF[i].selected)
+                    {
+                        objF[i].inUse = false;
+                        objF[i].selected = false;
+                    }
+                }
+                selectedFixpoint = 0;
+                cleared = true;
+            }
+
+            // links
+            found = false;
+            for (i = 1; i <= lastLink; i++)
+                if (objK[i].inUse && objK[i].selected) found = true;
+            if (found)
+            {
+                Undo.NewEventLine(event_ID.EVT_LINK_CLEAR, objectClass.LINK, 0, 0, nullPoint_3D, nullPoint_3D, Matrix0, Matrix0, 0, 0, 0, 0, 0, undo_Method.EVENT_RECORD_MULTI);
+                for (i = 1; i <= lastLink; i++)
+                {
+                    if (objK[i].inUse && objK[i].selected)
+                    {
+                        objK[i].inUse = false;
+                        objK[i].selected = false;
+                    }
+                }
+                selectedLink = 0;
+                cleared = true;
+            }
+
+            // objects: clear() also drops their links; the selected group properties go with
+            // them (Microbe.undoClear switches them back on)
+            found = false;
+            for (i = 1; i <= lastMicrobe; i++)
+                if (objM[i].inUse && objM[i].selected) found = true;
+            if (found)
+            {
+                Undo.NewEventLine(event_ID.EVT_OBJECT_CLEAR, objectClass.OBJECT, 0, 0, nullPoint_3D, nullPoint_3D, Matrix0, Matrix0, 0, 0, 0, 0, 0, undo_Method.EVENT_RECORD_MULTI);
+                for (i = 1; i <= lastMicrobe; i++)
+                {
+                    if (objM[i].inUse && objM[i].selected)
+                        objM[i].clear();
+                }
+                for (i = 1; i <= lastGroupProperty; i++)
+                {
+                    if (groupProp[i].inUse && groupProp[i].selected)
+                    {
+                        groupProp[i].inUse = false;
+                        groupProp[i].selected = false;
+                    }
+                }
+                selectedObj = 0;
+                selectedObj2 = 0;
+                cleared = true;
+            }
+
+            // actuators and dampers: clear() removes them and their bodies from the lists, so the
+            // loops run downwards
+            found = false;
+            for (i = lastActuator; i >= 1; i--)
+            {
+                if (actrPtr[i].inUse && actrPtr[i].selected)
+                {
+                    if (!found)
+                        Undo.NewEventLine(event_ID.EVT_ACTUATOR_CLEAR, objectClass.OBJECT, i, i, nullPoint_3D, nullPoint_3D, Matrix0, Matrix0, 0, 0, 0, 0, 0, undo_Method.NO_SAVEMETHOD);
+                    found = true;
+                    actrPtr[i].clear();
+                }
+            }
+            if (found)
+            {
+                selectedActuator = 0;
+                cleared = true;
+            }
+
+            found = false;
+            for (i = lastDamper; i >= 1; i--)
+            {
+                if (dampPtr[i].inUse && dampPtr[i].selected)
+                {
+                    if (!found)
+                        Undo.NewEventLine(event_ID.EVT_DAMPER_CLEAR, objectClass.OBJECT, i, i, nullPoint_3D, nullPoint_3D, Matrix0, Matrix0, 0, 0, 0, 0, 0, undo_Method.NO_SAVEMETHOD);
+                    found = true;
+                    dampPtr[i].clear();
+                }
+            }
+            if (found)
+            {
+                selectedDamper = 0;
+                cleared = true;
+            }
+
+            if (cleared)
+            {
+                viewWindow[0].Parent.Invalidate(true);
+                ObjectTool.RebuildObjectTool();
+            }
             return true;
         }
     }

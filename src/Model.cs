@@ -23,6 +23,10 @@ public partial class Model : System.Windows.Forms.Form
         /// At most 16 view windows; lastViewWindow is counted against this limit.
         /// </summary>
         public const int maxViewWindow = 16;
+        /// <summary>
+        /// π, as the 2D drawing code writes it (Model.PI).
+        /// </summary>
+        public const double PI = Math.PI;
 
         // eigene Resourcen
         private FileStream fs;

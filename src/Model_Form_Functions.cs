@@ -951,6 +951,15 @@
 			       answer = MessageBox.Show("do you really want to transform all related Links?", "sonar", MessageBoxButtons.OKCancel,MessageBoxIcon.Question);
 				   if (answer == DialogResult.OK) 
 				   {
+				      // The cable is the supergroup of the selected object (strands and braids,
+				      // mode 2) or else its group (helix wire, mode 1), as the cable dialogs pass it.
+				      if (objM[selectedObj].objGroupNr_S1 > 0)
+				         objK[0].Transform_NBT_2_CTR120(objM[selectedObj].objGroupNr_S1, 2);
+				      else if (objM[selectedObj].objGroupNr > 0)
+				         objK[0].Transform_NBT_2_CTR120(objM[selectedObj].objGroupNr, 1);
+				      else
+				         MessageBox.Show("the selected object is not a member of a cable group","sonar",MessageBoxButtons.OK,MessageBoxIcon.Warning);
+				      UpdateAllViews();
 				   }
 			    } 
 				else 

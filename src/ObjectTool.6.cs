@@ -232,7 +232,7 @@ namespace sonar {
 		}
 		/// <summary>
 		/// Only one gravitation field exists, so the tree holds at most one node. Field types other
-		/// than LAB and CENTRAL leave it empty.
+		/// than UNIFORM and CENTRAL leave it empty.
 		/// </summary>
 		public static void treeView1_setupFieldStructure() {
 
@@ -240,7 +240,7 @@ namespace sonar {
 
 			if (Model.gField.inUse == true) {
 				switch (Model.gField.fldType) {
-				case gravitationFieldType.LAB:
+				case gravitationFieldType.UNIFORM:
 					treeView1_AddField("Lab gravitation");
 					break;
 				case gravitationFieldType.CENTRAL:

@@ -495,7 +495,7 @@ namespace sonar
 		        
                 tempStr1 = "";
                 // tempStr1 stays empty for a state not listed here.
-                if(Model.iActRuleByName[idx].state==iActModeByName.MODE_IACT_NO)
+                if(Model.iActRuleByName[idx].state==iActModeByName.MODE_IACT_NO_DIRECTION)
 		        {
 		        	tempStr1="NO";
 		        }

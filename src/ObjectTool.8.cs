@@ -819,7 +819,7 @@ namespace sonar
             TreeNode node = new TreeNode();
 
             // Acts only when the last pointer type was OBJECT. Otherwise the call has no effect.
-            if (Model.lastZeigerType == zeigerType.OBJECT)
+            if (Model.lastZeigerType == zeigerType.OBJECT_ZEIGER)
             {
                 Model_Tree.Expand();
                 ObjectGroup_Tree.Expand();

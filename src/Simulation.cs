@@ -262,7 +262,7 @@ namespace sonar
             {
                 switch (gField.fldType)
                 {
-                    case fieldType.GRAVITATION:
+                    case gravitationFieldType.UNIFORM:
                         // Gravity is the normal vector scaled by g and is the same for every body,
                         // so it is added as an acceleration, not as a force.
                         c1 = gField.normVector.x * gField.g;

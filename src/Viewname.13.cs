@@ -88,20 +88,20 @@ namespace sonar {
       for (n = 1; n <= Model.lastMicrobe; n++)//**Microelement zeichnen*
       {               
         // The pen is chosen before the inUse and visible checks. An object flagged selected is
-        // drawn in magenta. Otherwise, with objM[0] in SEGMENT mode, STIEL objects are black and
-        // all others are skipped. In any other mode, STIEL objects are magenta and the rest are
-        // black. Contour2 and Contour3 are both magenta, so a selected object and a STIEL object
+        // drawn in magenta. Otherwise, with objM[0] in blank mode (32), overlaid objects (31) are black and
+        // all others are skipped. In any other mode, overlaid objects are magenta and the rest are
+        // black. Contour2 and Contour3 are both magenta, so a selected object and an overlaid object
         // look alike.
         if (Model.objM[n].selected == true) actualDrawingPenPrim = Contour3;
         else
         {
-          if (Model.objM[n].displayMode == (int)displayMode.STIEL)
+          if (Model.objM[n].displayMode == (int)Mode.DISPLAY_MODE_MAGENTA)
           {
-            if (Model.objM[0].displayMode == (int)displayMode.SEGMENT) actualDrawingPenPrim = Contour1; else actualDrawingPenPrim = Contour2;
+            if (Model.objM[0].displayMode == (int)Mode.DISPLAY_MODE_BLANK) actualDrawingPenPrim = Contour1; else actualDrawingPenPrim = Contour2;
           }
           else
           {
-            if (Model.objM[0].displayMode != (int)displayMode.SEGMENT) actualDrawingPenPrim = Contour1; else continue;
+            if (Model.objM[0].displayMode != (int)Mode.DISPLAY_MODE_BLANK) actualDrawingPenPrim = Contour1; else continue;
           }
         }
         if (Model.objM[n].inUse != true) continue;

@@ -208,7 +208,7 @@ namespace sonar
             Model.zeiger[0].zeigerType = zType;
             Model.lastZeigerType = (zeigerType)zType;
 
-            autoContextTool acT;
+            Tool_AutoContextInfo acT;
             if (Model.Pref_sonar_AutoContextInfo)
             {
                 Point attPoint;

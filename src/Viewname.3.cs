@@ -124,9 +124,9 @@ namespace sonar
 				{
 					pn = pensonar;
 				}
-				else if (Model.objM[n].displayMode == (int)displayMode.Select_Nimbus)
+				else if (Model.objM[n].displayMode == (int)Mode.DISPLAY_MODE_MAGENTA)
 				{
-					if (Model.objM[0].displayMode == (int)displayMode.Analyze_Microbes)
+					if (Model.objM[0].displayMode == (int)Mode.DISPLAY_MODE_BLANK)
 					{
 						pn = penBlack;
 					}
@@ -137,9 +137,9 @@ namespace sonar
 				}
 				else
 				{
-					// In Analyze_Microbes mode, only selected items and Select_Nimbus items get
+					// In blank mode (32), only selected items and overlaid items (31) get
 					// drawn.
-					if (Model.objM[0].displayMode == (int)displayMode.Analyze_Microbes)
+					if (Model.objM[0].displayMode == (int)Mode.DISPLAY_MODE_BLANK)
 					{
 						continue;
 					}

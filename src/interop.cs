@@ -49,6 +49,14 @@ namespace sonar {
 		/// </summary>
 		NOT_SPECIFIED_VIEW = 7
 	}
+	/// <summary>
+	/// Active view of the object properties drawing: 1 front (XY), 2 side (ZY), as its view buttons set it.
+	/// </summary>
+	public enum ViewIndex : int
+	{
+		XY = 1,
+		ZY = 2
+	}
 	public enum zeigerType : int
 	{
 		OBJECT_ZEIGER = 0,
@@ -65,6 +73,52 @@ namespace sonar {
 		PRIM_STRETCH_ZEIGER,
 		ELEMENT_POINT_ZEIGER,
 		PRIM_SWEEP_ZEIGER
+	}
+	/// <summary>
+	/// Kinds of a zeiger entry (zeigerData, all plain ints) as the view's mouse handling compares them:
+	/// objClass with OBJECT, objType with the *_ORIG values (objectType numbers) and zeigerType with the
+	/// sign values (zeigerType numbers of the rotate, stretch and sweep markers).
+	/// </summary>
+	public static class defines
+	{
+		public const int OBJECT = (int)objectClass.OBJECT;
+		public const int M_ORIG = (int)objectType.MICROBE;
+		public const int DAMP_ORIG = (int)objectType.DAMPER;
+		public const int ACTR_ORIG = (int)objectType.ACTUATOR;
+		public const int ROTATATE_SIGN_PRIM = (int)zeigerType.PRIM_ROTATION_ZEIGER;
+		public const int STRETCH_SIGN = (int)zeigerType.PRIM_STRETCH_ZEIGER;
+		public const int SWEEP_SIGN_PRIM = (int)zeigerType.PRIM_SWEEP_ZEIGER;
+		/// <summary>
+		/// No pushZeiger call writes an ANSATZ handle; -1 lies outside the zeigerType range, so the
+		/// test for it never holds back a rotate, sweep, stretch or drag.
+		/// </summary>
+		public const int ANSATZ = -1;
+	}
+	/// <summary>
+	/// zType of the stretch markers pushed by the edit page of a selected object: the stretch marker
+	/// zeiger type, which makes a click on a marker start doStretch.
+	/// </summary>
+	public enum pageType : int
+	{
+		objectEdit = (int)zeigerType.PRIM_STRETCH_ZEIGER
+	}
+	/// <summary>
+	/// oType passed to pushZeiger for a cursor over an object: the objectType numbers that
+	/// Tool_AutoContextInfo and the selection code test (1 microbe, 2 group, 4 damper, 5 actuator).
+	/// </summary>
+	public enum pointerType : int
+	{
+		CURSOR_ON_MICROBE = (int)objectType.MICROBE,
+		CURSOR_ON_GROUP = (int)objectType.MICROBE_GROUP,
+		CURSOR_ON_DAMPER = (int)objectType.DAMPER,
+		CURSOR_ON_ACTU = (int)objectType.ACTUATOR
+	}
+	/// <summary>
+	/// oClass passed to pushZeiger for a hit on an object: the object class.
+	/// </summary>
+	public enum vertexPriority : int
+	{
+		SELECTED = (int)objectClass.OBJECT
 	}
 	/// <summary>
 	/// structure to save zeiger description

@@ -264,7 +264,7 @@ namespace sonar {
                     j = 0;
                     intVarSource = -1;
                     iSim = (int)macro_code_simVar.MACRO_NO_SIMVAR;
-                    iCoo = (int)macro_code_coords.MACRO_NO_COORDS;
+                    iCoo = (int)macro_code_Coord.MACRO_NO_COORD;
                     intVar = 0;
                     // The scan stops at the first empty word. A term that starts with a delimiter
                     // therefore resolves nothing and keeps its previous value.
@@ -278,7 +278,7 @@ namespace sonar {
                             iSim = k1;
                         } else {
                             k1 = Macro_isCoord(words[j]);
-                            if (k1 != (int)macro_code_coords.MACRO_NO_COORDS) {
+                            if (k1 != (int)macro_code_Coord.MACRO_NO_COORD) {
                                 iCoo = k1;
                             } else {
                                 k1 = Macro_isObjVariable(words[j]);
@@ -305,7 +305,7 @@ namespace sonar {
                     }
 
                     macro_code_simVar k = (macro_code_simVar)iSim;
-                    macro_code_coords l = (macro_code_coords)iCoo;
+                    macro_code_Coord l = (macro_code_Coord)iCoo;
                     int intVarS = intVarSource;
                     // Only source value 1 reads object data through intVar. Source -1, meaning no
                     // object or marker word was found, reads global simulation time values. Every
@@ -314,18 +314,18 @@ namespace sonar {
                         case 1:
                             // object variable / distance, interaction force
                             switch (k) {
-                                case macro_code_simVar.MACRO_VARIABLE_STRING_distance:
+                                case macro_code_simVar.MACRO_POSITION:
                                     // Without an x, y or z word the coordinate stays
-                                    // MACRO_NO_COORDS. The default branch then returns the vector
+                                    // MACRO_NO_COORD. The default branch then returns the vector
                                     // magnitude. For example, (3, 4, 0) gives 5.
                                     switch (l) {
-                                        case macro_code_coords.MACRO_VARIABLE_X:
+                                        case macro_code_Coord.MACRO_X:
                                             iprTable[i].value = (double)Model.objM[intVar].bPt.x;
                                             break;
-                                        case macro_code_coords.MACRO_VARIABLE_Y:
+                                        case macro_code_Coord.MACRO_Y:
                                             iprTable[i].value = (double)Model.objM[intVar].bPt.y;
                                             break;
-                                        case macro_code_coords.MACRO_VARIABLE_Z:
+                                        case macro_code_Coord.MACRO_Z:
                                             iprTable[i].value = (double)Model.objM[intVar].bPt.z;
                                             break;
                                         default:
@@ -333,18 +333,18 @@ namespace sonar {
                                             break;
                                     }
                                     break;
-                                case macro_code_simVar.MACRO_VARIABLE_STRING_distance_body_mass:
+                                case macro_code_simVar.MACRO_CENTER_MASS:
                                     switch (l) {
-                                        case macro_code_coords.MACRO_VARIABLE_X:
+                                        case macro_code_Coord.MACRO_X:
                                             // This quantity is the sum of the bPt and sPt vectors
                                             // of the object, taken per component or as the length
                                             // of the sum.
                                             iprTable[i].value = (double)(Model.objM[intVar].bPt.x + Model.objM[intVar].sPt.x);
                                             break;
-                                        case macro_code_coords.MACRO_VARIABLE_Y:
+                                        case macro_code_Coord.MACRO_Y:
                                             iprTable[i].value = (double)(Model.objM[intVar].bPt.y + Model.objM[intVar].sPt.y);
                                             break;
-                                        case macro_code_coords.MACRO_VARIABLE_Z:
+                                        case macro_code_Coord.MACRO_Z:
                                             iprTable[i].value = (double)(Model.objM[intVar].bPt.z + Model.objM[intVar].sPt.z);
                                             break;
                                         default:
@@ -352,18 +352,18 @@ namespace sonar {
                                             break;
                                     }
                                     break;
-                                case macro_code_simVar.MACRO_VARIABLE_STRING_angle_body:
+                                case macro_code_simVar.MACRO_ANG:
                                     iprTable[i].value = (double)Model.objM[intVar].ang_abs;
                                     break;
-                                case macro_code_simVar.MACRO_VARIABLE_STRING_acceleration:
+                                case macro_code_simVar.MACRO_ACCELERATION:
                                     switch (l) {
-                                        case macro_code_coords.MACRO_VARIABLE_X:
+                                        case macro_code_Coord.MACRO_X:
                                             iprTable[i].value = (double)Model.objM[intVar].a.x;
                                             break;
-                                        case macro_code_coords.MACRO_VARIABLE_Y:
+                                        case macro_code_Coord.MACRO_Y:
                                             iprTable[i].value = (double)Model.objM[intVar].a.y;
                                             break;
-                                        case macro_code_coords.MACRO_VARIABLE_Z:
+                                        case macro_code_Coord.MACRO_Z:
                                             iprTable[i].value = (double)Model.objM[intVar].a.z;
                                             break;
                                         default:
@@ -371,15 +371,15 @@ namespace sonar {
                                             break;
                                     }
                                     break;
-                                case macro_code_simVar.MACRO_VARIABLE_STRING_force:
+                                case macro_code_simVar.MACRO_FORCE:
                                     switch (l) {
-                                        case macro_code_coords.MACRO_VARIABLE_X:
+                                        case macro_code_Coord.MACRO_X:
                                             iprTable[i].value = (double)Model.objM[intVar].f.x;
                                             break;
-                                        case macro_code_coords.MACRO_VARIABLE_Y:
+                                        case macro_code_Coord.MACRO_Y:
                                             iprTable[i].value = (double)Model.objM[intVar].f.y;
                                             break;
-                                        case macro_code_coords.MACRO_VARIABLE_Z:
+                                        case macro_code_Coord.MACRO_Z:
                                             iprTable[i].value = (double)Model.objM[intVar].f.z;
                                             break;
                                         default:
@@ -387,41 +387,41 @@ namespace sonar {
                                             break;
                                     }
                                     break;
-                                case macro_code_simVar.MACRO_VARIABLE_STRING_mass:
+                                case macro_code_simVar.MACRO_MOMENT_FORCE:
                                     iprTable[i].value = (double)Model.objM[intVar].dm_abs;
                                     break;
-                                case macro_code_simVar.MACRO_VARIABLE_STRING_angular_velocity:
+                                case macro_code_simVar.MACRO_OMG:
                                     iprTable[i].value = (double)Model.objM[intVar].omg_abs;
                                     break;
-                                case macro_code_simVar.MACRO_VARIABLE_STRING_angular_acceleration:
+                                case macro_code_simVar.MACRO_BETA:
                                     iprTable[i].value = (double)Model.objM[intVar].alfa_abs;
                                     break;
-                                case macro_code_simVar.MACRO_VARIABLE_STRING_pressure:
+                                case macro_code_simVar.MACRO_PRESSURE:
                                     iprTable[i].value = (double)Model.objM[intVar].p;
                                     break;
-                                case macro_code_simVar.MACRO_VARIABLE_STRING_rotation:
+                                case macro_code_simVar.MACRO_EROT:
                                     iprTable[i].value = (double)Model.objM[intVar].rot;
                                     break;
-                                case macro_code_simVar.MACRO_VARIABLE_STRING_kinetic:
+                                case macro_code_simVar.MACRO_EKIN:
                                     iprTable[i].value = (double)Model.objM[intVar].kin;
                                     break;
-                                case macro_code_simVar.MACRO_VARIABLE_STRING_total:
+                                case macro_code_simVar.MACRO_E_TOT:
                                     iprTable[i].value = (double)(Model.objM[intVar].kin + Model.objM[intVar].rot);
                                     break;
-                                case macro_code_simVar.MACRO_VARIABLE_STRING_interaction:
+                                case macro_code_simVar.MACRO_FORCE_INTERACTION:
                                     // No value is written for this quantity. A dialog is shown
                                     // each time such a term is evaluated.
                                     MessageBox.Show("Information: interaction force is not yet implemented");
                                     break;
-                                case macro_code_simVar.MACRO_VARIABLE_STRING_velocity:
+                                case macro_code_simVar.MACRO_VELOCITY:
                                     switch (l) {
-                                        case macro_code_coords.MACRO_VARIABLE_X:
+                                        case macro_code_Coord.MACRO_X:
                                             iprTable[i].value = (double)Model.objM[intVar].u.x;
                                             break;
-                                        case macro_code_coords.MACRO_VARIABLE_Y:
+                                        case macro_code_Coord.MACRO_Y:
                                             iprTable[i].value = (double)Model.objM[intVar].u.y;
                                             break;
-                                        case macro_code_coords.MACRO_VARIABLE_Z:
+                                        case macro_code_Coord.MACRO_Z:
                                             iprTable[i].value = (double)Model.objM[intVar].u.z;
                                             break;
                                         default:
@@ -429,15 +429,15 @@ namespace sonar {
                                             break;
                                     }
                                     break;
-                                case macro_code_simVar.MACRO_VARIABLE_STRING_force_extern:
+                                case macro_code_simVar.MACRO_FORCE_EXT:
                                     switch (l) {
-                                        case macro_code_coords.MACRO_VARIABLE_X:
+                                        case macro_code_Coord.MACRO_X:
                                             iprTable[i].value = (double)Model.objM[intVar].f_extern.x;
                                             break;
-                                        case macro_code_coords.MACRO_VARIABLE_Y:
+                                        case macro_code_Coord.MACRO_Y:
                                             iprTable[i].value = (double)Model.objM[intVar].f_extern.y;
                                             break;
-                                        case macro_code_coords.MACRO_VARIABLE_Z:
+                                        case macro_code_Coord.MACRO_Z:
                                             iprTable[i].value = (double)Model.objM[intVar].f_extern.z;
                                             break;
                                         default:
@@ -445,7 +445,7 @@ namespace sonar {
                                             break;
                                     }
                                     break;
-                                case macro_code_simVar.MACRO_VARIABLE_STRING_diameter:
+                                case macro_code_simVar.MACRO_DIAMETER:
                                     iprTable[i].value = (double)Model.objM[intVar].d;
                                     break;
                                 default:
@@ -457,10 +457,10 @@ namespace sonar {
                             // general simulation variables (no object variables)
                             macro_code_simVar m = (macro_code_simVar)iSim;
                             switch (m) {
-                                case macro_code_simVar.MACRO_VARIABLE_STRING_time_cycle:
+                                case macro_code_simVar.MACRO_CYCLE:
                                     iprTable[i].value = Model.modelParam.cycleNr;
                                     break;
-                                case macro_code_simVar.MACRO_VARIABLE_STRING_time_sim:
+                                case macro_code_simVar.MACRO_TIME:
                                     iprTable[i].value = Model.T_sim;
                                     break;
                                 default:
@@ -476,25 +476,25 @@ namespace sonar {
                     // Parameter entries are chosen by refNr, not by their term. Some of them
                     // receive fixed numbers (1, 2, 0) rather than model data.
                     switch (iprTable[i].refNr) {
-                        case (int)macro_code_parameter_string.MACRO_PARAMETER_STRING_repeat_last_microbe:
+                        case (int)macro_code_parameter.MACRO_REPEAT_LAST_MICROBE:
                         iprTable[i].value = 1;
                             break;
-                        case (int)macro_code_parameter_string.MACRO_PARAMETER_STRING_repeat_cycle:
+                        case (int)macro_code_parameter.MACRO_CYCLE:
                         iprTable[i].value = (double)Model.modelParam.cycleNr;
                             break;
-                        case (int)macro_code_parameter_string.MACRO_PARAMETER_STRING_last_microbe_nr_total:
+                        case (int)macro_code_parameter.MACRO_LAST_OBJECT:
                         iprTable[i].value = (double)Model.lastMicrobe;
                             break;
-                        case (int)macro_code_parameter_string.MACRO_PARAMETER_STRING_last_microbe_group_nr:
+                        case (int)macro_code_parameter.MACRO_LAST_GROUP_NR:
                         iprTable[i].value = (double)Model.lastMicrobeGroupNr;
                             break;
-                        case (int)macro_code_parameter_string.MACRO_PARAMETER_STRING_time:
+                        case (int)macro_code_parameter.MACRO_T:
                         iprTable[i].value = (double)Model.modelParam.t;
                             break;
-                        case (int)macro_code_parameter_string.MACRO_PARAMETER_STRING_parameter_nr:
+                        case (int)macro_code_parameter.MACRO_PARAMETER_NR:
                         iprTable[i].value = (double)2;
                             break;
-                        case (int)macro_code_parameter_string.MACRO_PARAMETER_STRING_operation_flag:
+                        case (int)macro_code_parameter.MACRO_OPERATION_FLAG:
                             iprTable[i].value = (double)(int)0;
                             break;
                         default:
@@ -577,7 +577,7 @@ namespace sonar {
                     return (int)Macro_Coord[i].id;
                 }
             }
-            return (int)macro_code_coords.MACRO_NO_COORDS;
+            return (int)macro_code_Coord.MACRO_NO_COORD;
         }
         #endregion
     }

@@ -393,6 +393,15 @@ namespace sonar.Properties
 			}
 		}
 
+		internal static Icon SONAR_Icon
+		{
+			get
+			{
+				object @object = Resources.ResourceManager.GetObject("SONAR_Icon", Resources.resourceCulture);
+				return (Icon)@object;
+			}
+		}
+
 		internal static Bitmap Schäkel_2
 		{
 			get
