@@ -873,6 +873,7 @@ namespace sonar {
         public const int NLT_CLOSEST = 7;
         public const int NLB_CLOSEST = 8;
     }
+
     /// <summary>
     /// defines what some parameters at a specific time will be
     /// </summary>

@@ -255,8 +255,9 @@ namespace sonar
         }
 
         /// <summary>
-        /// Rotation by angle (rad) about the axis through the origin in direction axis; for
-        /// axis (1,0,0) it is RotX(angle). The matrix is set to this rotation.
+        /// Rotation by angle (rad) about the axis through the origin in direction axis, turning
+        /// points counter-clockwise seen from the axis tip (the arc-ball drag turns the model with
+        /// the mouse); for axis (1,0,0) it is RotX(-angle). The matrix is set to this rotation.
         /// </summary>
         public void Rot_Angle_Axis(ext3D axis, double angle)
         {
@@ -268,9 +269,9 @@ namespace sonar
             }
             double x = axis.x / len, y = axis.y / len, z = axis.z / len;
             double c = Math.Cos(angle), s = Math.Sin(angle), t = 1.0 - c;
-            Coefficients(t * x * x + c, t * x * y - s * z, t * x * z + s * y, 0,
-                         t * x * y + s * z, t * y * y + c, t * y * z - s * x, 0,
-                         t * x * z - s * y, t * y * z + s * x, t * z * z + c, 0,
+            Coefficients(t * x * x + c, t * x * y + s * z, t * x * z - s * y, 0,
+                         t * x * y - s * z, t * y * y + c, t * y * z + s * x, 0,
+                         t * x * z + s * y, t * y * z - s * x, t * z * z + c, 0,
                          0, 0, 0, 1);
         }
 

@@ -6,7 +6,7 @@ namespace sonar
     /// Lookup of scale factors between the unit systems used by the simulation; holds no state and
     /// is only reached through the static SysFactor.
     /// </summary>
-    class SystemFactor : Model
+    public class SystemFactor : Model
     {
         //comvert one system to the other
         public static double SysFactor(int sysA, int sysB, int theVar)

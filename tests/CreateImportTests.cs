@@ -1,0 +1,211 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+namespace sonar.Tests
+{
+    /// <summary>
+    /// Create > New Cuboid, the shackle's torus, Modules > Create Cable / New Fabric and
+    /// Import/Export > Grid / Polyline, each through the dialog's own code on a model set up by
+    /// the program's start-up (Model.Form1_Load).
+    /// </summary>
+    [Collection("Model")]
+    public class CreateImportTests
+    {
+        private static readonly object startLock = new object();
+        private static Model app;
+
+        private static void StartUp()
+        {
+            // Showing the main window runs Form1_Load, which fills the static tables (objM[0],
+            // objGD[0], text tables) and opens the views the dialogs redraw; once per process.
+            lock (startLock)
+            {
+                if (Model.viewWindow.Count == 0)
+                {
+                    app = new Model();
+                    app.Show();
+                }
+            }
+        }
+
+        // Types into a dialog field and leaves it, as the user does.
+        private static void Type(Form dlg, string field, string text)
+        {
+            BindingFlags bf = BindingFlags.NonPublic | BindingFlags.Instance;
+            TextBox tb = (TextBox)dlg.GetType().GetField(field, bf).GetValue(dlg);
+            tb.Text = text;
+            dlg.GetType().GetMethod(field + "_Leave", bf).Invoke(dlg, new object[] { tb, EventArgs.Empty });
+        }
+
+        private static string TempFile(string text)
+        {
+            string f = Path.GetTempFileName();
+            File.WriteAllText(f, text);
+            return f;
+        }
+
+        [Fact]
+        public void CuboidDialogCreatesBoxOfEnteredSizeAtEnteredCentre()
+        {
+            StartUp();
+            CreateCuboid dlg = new CreateCuboid(0);
+            dlg.Show();
+            Type(dlg, "fld_Center_x", "1");
+            Type(dlg, "fld_Center_y", "2");
+            Type(dlg, "fld_Center_z", "3");
+            Type(dlg, "fld_dx", "2");
+            Type(dlg, "fld_dy", "4");
+            Type(dlg, "fld_dz", "6");
+            int n = dlg.Transfer_toModel();
+            dlg.Close();
+
+            double f = SystemFactor.SysFactor(Model.Pref_userUnitSystem, Model.calcSystem, 3);
+            Microbe m = Model.objM[n];
+            Assert.Equal(Model.lastMicrobe, n);
+            Assert.Equal(primitiveType.CUBOID, m.primType);
+            Assert.Equal(2 * f, m.primData.size.x, 9);
+            Assert.Equal(4 * f, m.primData.size.y, 9);
+            Assert.Equal(6 * f, m.primData.size.z, 9);
+            Assert.Equal(1 * f, m.bPt.x, 9);
+            Assert.Equal(2 * f, m.bPt.y, 9);
+            Assert.Equal(3 * f, m.bPt.z, 9);
+            Assert.Equal(48 * f * f * f, m.V, 9);
+            // faces from the size: top face corner (+dx/2, +dy/2, +dz/2), half diagonal as size
+            Assert.Equal(3 * f, m.primData.surface.s1.pt1.z, 9);
+            Assert.Equal(Math.Sqrt(14) * f, m.objSize, 9);
+        }
+
+        [Fact]
+        public void TorusFromParametersAppendsFullTorus()
+        {
+            StartUp();
+            int before = Model.lastMicrobe;
+            CreateTorus.CreateTorusFromParam(3.0, 1.0);
+
+            Microbe m = Model.objM[Model.lastMicrobe];
+            Assert.Equal(before + 1, Model.lastMicrobe);
+            Assert.Equal(primitiveType.TORUS, m.primType);
+            Assert.Equal(3.0, m.primData.radius);
+            Assert.Equal(1.0, m.primData.radius2);
+            Assert.Equal(2.0 * Math.PI, m.primData.sweepAngle);
+            Assert.Equal(4.0, m.objSize);
+            // V = 2πR·πr², axial moment M(4R² + 3r²)/4
+            Assert.Equal(6.0 * Math.PI * Math.PI, m.V, 9);
+            Assert.Equal(m.M * 39.0 / 4.0, m.tta.z, 9);
+        }
+
+        [Fact]
+        public void CableLaysOuterStrandsAroundCoreStrand()
+        {
+            StartUp();
+            int before = Model.lastMicrobe, linksBefore = Model.lastLink;
+            ext3D p1 = new ext3D(0, 0, 0), p2 = new ext3D(0, 0, 2);
+            Model.macroExecution = true;   // no message box from the NBT -> CTR120 transformation
+            try
+            {
+                // core strand and outer strands alike: 1 + 3 wires of 0.1, 4 elements per lay 1.0
+                CreateDrahtSeil.CreateSeil(p1, p2, 4.0, 1, 3,
+                    1.0, 1, 0.1, 1, 4, 0.1, 3, 4, 0.0, 0, 0,
+                    1.0, 1, 0.1, 1, 4, 0.1, 3, 4, 0.0, 0, 0,
+                    7.8, 2.12, 0.8, 0.01, 0.01, 3, 6, 1, 0);
+            }
+            finally
+            {
+                Model.macroExecution = false;
+            }
+
+            // core strand: 8 + 3 x 8 elements; each of 3 outer strands: 8 + 3 x 8
+            Assert.Equal(before + 128, Model.lastMicrobe);
+            Assert.True(Model.lastLink > linksBefore);
+            for (int i = before + 1; i <= Model.lastMicrobe; i++)
+                Assert.Equal(Model.lastMicrobeGroupNr_S1, Model.objM[i].objGroupNr_S1);
+            // the first wire of the first outer strand starts on the strand helix: core strand and
+            // outer strand are 0.3 thick, so the strand centres lie 0.3 off the axis
+            ext3D c = Model.objM[before + 33].bPt;
+            Assert.InRange(Math.Sqrt(c.x * c.x + c.y * c.y), 0.28, 0.32);
+        }
+
+        [Fact]
+        public void FabricWeavesWarpOverAndUnderWeft()
+        {
+            StartUp();
+            int before = Model.lastMicrobe, linksBefore = Model.lastLink;
+            CreateDrahtGewebe.CreateGewebe(new ext3D(0, 0, 0), 2, 1.0, 3, 1.0, 0.2, 4,
+                                           0.318, 0.04, 0.04 / 3, 0.01, 0.01, 3, 6, 1, 0);
+
+            // 2 warp yarns of 3 x 4 elements, 3 weft yarns of 2 x 4; NORMAL, BEND, TORSION per joint
+            Assert.Equal(before + 48, Model.lastMicrobe);
+            Assert.Equal(linksBefore + 3 * (2 * 11 + 3 * 7), Model.lastLink);
+            // at the first crossing warp 0 lies on top of weft 0, one yarn diameter apart
+            double zc = 0.1 * (1.0 + Math.Sqrt(0.5)) / 2.0;
+            Microbe warp = Model.objM[before + 2], weft = Model.objM[before + 26];
+            Assert.Equal(zc, warp.bPt.z, 9);
+            Assert.Equal(-zc, weft.bPt.z, 9);
+            Assert.Equal(0.0, warp.bPt.x, 9);
+            Assert.Equal(-0.125, warp.bPt.y, 9);
+            Assert.Equal(-0.125, weft.bPt.x, 9);
+        }
+
+        [Fact]
+        public void ExportedGridImportsBackToSamePoints()
+        {
+            StartUp();
+            // 3 columns, 2 rows in mm
+            string file = TempFile("3 2\n0 0 0\n10 0 0\n20 0 5\n0 10 0\n10 10 0.3\n20 10 5\n");
+            string file2 = Path.GetTempFileName();
+            ImportGrid dlg = new ImportGrid();
+            int g = dlg.DoImport_Grid(file);
+            Assert.Equal(Model.lastobjGD, g);
+            GridData gd = Model.objGD[g];
+            Assert.Equal(3, gd.nx);
+            Assert.Equal(2, gd.ny);
+            Assert.Equal(2.0, gd.pt[1, 2].x, 12);
+            Assert.Equal(1.0, gd.pt[1, 2].y, 12);
+            Assert.Equal(elementUse.RAWDATA, gd.gridUse);
+            // one unit normal per cell, off the cell centre; Inside/Outside turns it round
+            Assert.Equal(1.0, gd.normalVec[0, 0].pt2.z - gd.normalVec[0, 0].pt1.z, 9);
+            gd.ChangeSurfaceOrientation();
+            Assert.Equal(-1.0, gd.normalVec[0, 0].pt2.z - gd.normalVec[0, 0].pt1.z, 9);
+
+            Model.selectedGrid = g;
+            dlg.ExportGridFile(g, file2);
+            Model.selectedGrid = 0;
+            int g2 = dlg.DoImport_Grid(file2);
+            Assert.Equal(g + 1, g2);
+            for (int j = 0; j < 2; j++)
+                for (int i = 0; i < 3; i++)
+                {
+                    Assert.Equal(gd.pt[j, i].x, Model.objGD[g2].pt[j, i].x, 12);
+                    Assert.Equal(gd.pt[j, i].y, Model.objGD[g2].pt[j, i].y, 12);
+                    Assert.Equal(gd.pt[j, i].z, Model.objGD[g2].pt[j, i].z, 12);
+                }
+            File.Delete(file);
+            File.Delete(file2);
+        }
+
+        [Fact]
+        public void PolylineFileBecomesPolylineElementAndFewerThanFourPointsAreRefused()
+        {
+            StartUp();
+            ImportPolyline dlg = new ImportPolyline();
+            string file = TempFile("0 0\n10 0 0\n10 10; 0\n0, 10\n");
+            Assert.True(dlg.DoImport_Polyline(file));
+            ElemData el = Model.objED[Model.lastobjED];
+            Assert.Equal(elementType.POLYLINE, el.elemType);
+            Assert.Equal(4, el.elemLength);
+            Assert.Equal(1.0, Model.pData[el.pDataIdx + 2].x, 12);
+            Assert.Equal(1.0, Model.pData[el.pDataIdx + 2].y, 12);
+
+            // Create > New Element refuses a polyline of fewer than 4 points; so does the import
+            int count = Model.objED.Count;
+            string file3 = TempFile("0 0\n10 0\n10 10\n");
+            Assert.False(dlg.DoImport_Polyline(file3));
+            Assert.Equal(count, Model.objED.Count);
+            File.Delete(file);
+            File.Delete(file3);
+        }
+    }
+}

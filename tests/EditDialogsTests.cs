@@ -1,0 +1,256 @@
+using System;
+using Xunit;
+
+namespace sonar.Tests
+{
+    // The dialogs work on Model's static tables, so these tests must not run beside other tests
+    // that touch them.
+    [Collection("sonar Model statics")]
+    public class EditDialogsTests
+    {
+        private static readonly object startLock = new object();
+
+        /// <summary>
+        /// Fills Model's tables the way the program starts (Model.Form1_Load, once per process)
+        /// and clears the selection; lengths are entered in the calculation unit system.
+        /// </summary>
+        private static void StartUp()
+        {
+            lock (startLock)
+            {
+                if (Model.objM.Count == 0)
+                {
+                    Model m = new Model();
+                    m.Form1_Load(m, EventArgs.Empty);
+                }
+            }
+            Model.DeselectAll();
+            Model.Pref_userUnitSystem = Model.calcSystem;
+        }
+
+        private static ext3D P(double x, double y, double z)
+        {
+            return new ext3D(x, y, z);
+        }
+
+        private static void Near(ext3D e, ext3D a)
+        {
+            Assert.Equal(e.x, a.x, 9);
+            Assert.Equal(e.y, a.y, 9);
+            Assert.Equal(e.z, a.z, 9);
+        }
+
+        private static int AddSphere(double x, double y, double z, bool select)
+        {
+            Model.objM.Add(new Microbe(++Model.microbeID));
+            Model.lastMicrobe = Model.objM.Count - 1;
+            Model.objM[Model.lastMicrobe].setupNewSphere(x, y, z, 0.5);
+            Model.objM[Model.lastMicrobe].selected = select;
+            if (select) Model.selectedObj = Model.lastMicrobe;
+            return Model.lastMicrobe;
+        }
+
+        // a closed unit square in the plane z (raw data polygon)
+        private static int AddSquare(double z)
+        {
+            Model.pointDataBuffer[1] = P(0, 0, z);
+            Model.pointDataBuffer[2] = P(1, 0, z);
+            Model.pointDataBuffer[3] = P(1, 1, z);
+            Model.pointDataBuffer[4] = P(0, 1, z);
+            Model.pointDataBuffer[5] = P(0, 0, z);
+            Model.objED.Add(new ElemData(++Model.elemDataID));
+            Model.lastobjED = Model.objED.Count - 1;
+            Model.objED[Model.lastobjED].setupNewPolygon(5);
+            return Model.lastobjED;
+        }
+
+        [Fact]
+        public void RotationOf90DegreesAboutZTurnsSelectionCounterClockwiseAndUndoes()
+        {
+            StartUp();
+            int a = AddSphere(1, 0, 0, true);
+            int b = AddSphere(0, 2, 0, true);
+            using (EditRotation dlg = new EditRotation(a))
+            {
+                Assert.Null(dlg.ApplyRotation("90", 3, "0", "0", "0"));
+            }
+            Near(P(0, 1, 0), Model.objM[a].bPt);
+            Near(P(-2, 0, 0), Model.objM[b].bPt);
+            // the body turns with its position: its own x axis now points along y
+            Near(P(0, 1, 0), Model.objM[a].RT.TransformCoord(P(1, 0, 0)));
+            Near(P(1, 0, 0), Model.objM[a].RT_INV.TransformCoord(P(0, 1, 0)));
+
+            // two selected objects: one undo line turns both back about the centre
+            Undo.ExecuteEventLine();
+            Near(P(1, 0, 0), Model.objM[a].bPt);
+            Near(P(0, 2, 0), Model.objM[b].bPt);
+            Near(P(1, 0, 0), Model.objM[a].RT.TransformCoord(P(1, 0, 0)));
+        }
+
+        [Fact]
+        public void RotationRefusesAngleThatIsNoNumberAndUnknownAxis()
+        {
+            StartUp();
+            int a = AddSphere(1, 0, 0, true);
+            using (EditRotation dlg = new EditRotation(a))
+            {
+                Assert.NotNull(dlg.ApplyRotation("ninety", 3, "0", "0", "0"));
+                Assert.NotNull(dlg.ApplyRotation("90", 0, "0", "0", "0"));
+            }
+            Assert.False(EditRotation.rotateObjectSelection(P(0, 0, 0), 4, 1.0));
+            Near(P(1, 0, 0), Model.objM[a].bPt);
+        }
+
+        [Fact]
+        public void StaticRotationKeepsMatrixSignThatMirrorPairsNeed()
+        {
+            // EditObjectMirror turns a line onto the y axis with -ang and back with +ang: a
+            // positive angle turns clockwise, as RotZ does, about the given centre.
+            StartUp();
+            int a = AddSphere(2, 1, 0, true);
+            Assert.True(EditRotation.rotateObjectSelection(P(1, 1, 0), 3, Math.PI / 2));
+            Near(P(1, 0, 0), Model.objM[a].bPt);
+            Assert.True(EditRotation.rotateObjectSelection(P(1, 1, 0), 3, -Math.PI / 2));
+            Near(P(2, 1, 0), Model.objM[a].bPt);
+            Assert.True(Model.objM[a].selected);
+        }
+
+        [Fact]
+        public void PositionDialogSetsPositionAndAnglesAndRefusesText()
+        {
+            StartUp();
+            int a = AddSphere(0, 0, 0, true);
+            using (EditObjectPosition dlg = new EditObjectPosition(a))
+            {
+                Assert.Null(dlg.ApplyPosition("1", "2", "3", "0", "0", "90"));
+                Near(P(1, 2, 3), Model.objM[a].bPt);
+                ext3D ang;
+                Model.objM[a].RT.getAnglesFromMatrix(out ang);
+                Near(P(0, 0, Math.PI / 2), ang);
+                Near(P(1, 0, 0), Model.objM[a].RT_INV.TransformCoord(Model.objM[a].RT.TransformCoord(P(1, 0, 0))));
+
+                Assert.NotNull(dlg.ApplyPosition("1", "2", "x", "0", "0", "0"));
+                Near(P(1, 2, 3), Model.objM[a].bPt);
+            }
+            Undo.ExecuteEventLine();
+            Near(P(0, 0, 0), Model.objM[a].bPt);
+            Near(P(1, 0, 0), Model.objM[a].RT.TransformCoord(P(1, 0, 0)));
+        }
+
+        [Fact]
+        public void SupergroupGroupsSelectionUngroupsByMemberAndRefusesBadRange()
+        {
+            StartUp();
+            int a = AddSphere(0, 0, 0, true);
+            int b = AddSphere(1, 0, 0, true);
+            int c = AddSphere(2, 0, 0, false);
+            int k = Model.lastMicrobeGroupNr_S1 + 1;
+            using (EditObjSupergroup dlg = new EditObjSupergroup())
+            {
+                Assert.Null(dlg.GroupToSupergroup(2, "", ""));
+                Assert.Equal(k, Model.objM[a].objGroupNr_S1);
+                Assert.Equal(k, Model.objM[b].objGroupNr_S1);
+                Assert.Equal(0, Model.objM[c].objGroupNr_S1);
+                Assert.Equal(k, Model.lastMicrobeGroupNr_S1);
+
+                Assert.NotNull(dlg.GroupToSupergroup(1, "first", "last"));
+                Assert.NotNull(dlg.GroupToSupergroup(1, c.ToString(), a.ToString()));
+                Assert.Equal(k, Model.lastMicrobeGroupNr_S1);
+                Assert.Equal(0, Model.objM[c].objGroupNr_S1);
+
+                Model.selectedObj = a;
+                Assert.Null(dlg.UngroupSupergroup(4, "", ""));
+                Assert.Equal(0, Model.objM[a].objGroupNr_S1);
+                Assert.Equal(0, Model.objM[b].objGroupNr_S1);
+            }
+        }
+
+        [Fact]
+        public void ExtrudeMakesPrismFromSelectedPolygonAndRefusesZeroDepth()
+        {
+            StartUp();
+            int n = Model.objM.Count;
+            using (EditExtrude dlg = new EditExtrude())
+            {
+                Assert.NotNull(dlg.ApplyExtrude("2"));      // nothing selected
+                Model.selectedElem = AddSquare(0);
+                Assert.NotNull(dlg.ApplyExtrude("0"));
+                Assert.Equal(n, Model.objM.Count);
+                Assert.Null(dlg.ApplyExtrude("2"));
+            }
+            Assert.Equal(n + 1, Model.objM.Count);
+            Assert.Equal(primitiveType.PRISM, Model.objM[Model.lastMicrobe].primType);
+        }
+
+        [Fact]
+        public void RevolveMakesRotationalBodyFromSelectedContour()
+        {
+            StartUp();
+            int n = Model.objM.Count;
+            using (EditRevolveSimple dlg = new EditRevolveSimple())
+            {
+                Assert.NotNull(dlg.ApplyRevolve());         // no contour selected
+                Assert.Equal(n, Model.objM.Count);
+
+                // a closed rectangle of four chained lines in the x-y plane, one element group
+                double[,] c = { { 0, 1 }, { 1, 1 }, { 1, 2 }, { 0, 2 } };
+                int g = ++Model.modelParam.lastElemGrNr;
+                int first = 0, prev = 0;
+                for (int i = 0; i < 4; i++)
+                {
+                    Model.objED.Add(new ElemData(++Model.elemDataID));
+                    int e = Model.lastobjED = Model.objED.Count - 1;
+                    Model.objED[e].setupNewLine(c[i, 0], c[i, 1], 0, c[(i + 1) % 4, 0], c[(i + 1) % 4, 1], 0);
+                    Model.objED[e].elemGroup = g;
+                    Model.objED[e].prevElemIdx = prev;
+                    if (prev > 0) Model.objED[prev].nextElemIdx = e; else first = e;
+                    prev = e;
+                }
+                Assert.True(Model.objCD[0].calcIntermediatePoints(first));
+                Model.selectedContour = Model.lastobjCD;
+
+                Assert.Null(dlg.ApplyRevolve());
+            }
+            Assert.Equal(n + 1, Model.objM.Count);
+            Assert.Equal(primitiveType.ROTATIONAL_LA, Model.objM[Model.lastMicrobe].primType);
+        }
+
+        [Fact]
+        public void SweepJoinsTwoSelectedElementGroupsAndRefusesWithoutThem()
+        {
+            StartUp();
+            int n = Model.objM.Count;
+            using (EditSweep dlg = new EditSweep())
+            {
+                Assert.NotNull(dlg.ApplySweep());
+                Assert.Equal(n, Model.objM.Count);
+
+                int e1 = AddSquare(0);
+                int e2 = AddSquare(3);
+                Model.objED[e1].elemGroup = ++Model.modelParam.lastElemGrNr;
+                Model.objED[e2].elemGroup = ++Model.modelParam.lastElemGrNr;
+                Model.objED[e1].selected = Model.objED[e1].selected_asGroup = true;
+                Model.objED[e2].selected = Model.objED[e2].selected_asGroup = true;
+                Model.selectedElem = e1;
+
+                Assert.Null(dlg.ApplySweep());
+            }
+            Assert.Equal(n + 1, Model.objM.Count);
+            Assert.Equal(primitiveType.SWEEP_LA, Model.objM[Model.lastMicrobe].primData.primType);
+        }
+
+        [Fact]
+        public void ViewAngleIsSetForThe3DViewAndRefusedOutside0To180()
+        {
+            StartUp();
+            using (EditViewAngle dlg = new EditViewAngle())
+            {
+                Assert.Null(dlg.ApplyViewAngle("45"));
+                Assert.Equal(45.0, Model.modelParam.Pref_3D_ViewAngle);
+                Assert.NotNull(dlg.ApplyViewAngle("180"));
+                Assert.NotNull(dlg.ApplyViewAngle("wide"));
+            }
+            Assert.Equal(45.0, Model.modelParam.Pref_3D_ViewAngle);
+        }
+    }
+}

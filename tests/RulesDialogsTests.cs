@@ -1,0 +1,340 @@
+using System;
+using System.Globalization;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+namespace sonar.Tests
+{
+    /// <summary>
+    /// The rule, friction, viscosity, sketch and cable dialogs, each driven through its own OK
+    /// logic after Show() has run its Load handler. The tests share Model's static tables.
+    /// </summary>
+    [Collection("Model")]
+    public class RulesDialogsTests : IDisposable
+    {
+        private static readonly object startLock = new object();
+        private static Model app;
+        private readonly System.Collections.Generic.List<Form> shown = new System.Collections.Generic.List<Form>();
+
+        /// <summary>
+        /// Starts the main window once per process as Program.Main does: showing it runs
+        /// Model.Form1_Load, which fills index 0 of the static tables and opens the views the
+        /// dialogs redraw. Every test then works on objects of its own, so it counts from the
+        /// tables' current ends.
+        /// </summary>
+        public RulesDialogsTests()
+        {
+            Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
+            lock (startLock)
+            {
+                if (Model.objM.Count == 0)
+                {
+                    // start-up may ask for the preference file it does not find
+                    using (new MessageBoxes())
+                    {
+                        app = new Model();
+                        app.Show();
+                    }
+                }
+            }
+            Model.DeselectAll();
+        }
+
+        public void Dispose()
+        {
+            foreach (Form f in shown) { f.Close(); }
+        }
+
+        /// <summary>A sphere made as CreateSphere makes one.</summary>
+        private static int NewSphere(string name, double x, double r, int groupNr)
+        {
+            Model.objM.Add(new Microbe(++Model.microbeID));
+            Model.lastMicrobe = Model.objM.Count - 1;
+            Model.objM[Model.lastMicrobe].setupNewSphere(x, 0.0, 0.0, r);
+            Model.objM[Model.lastMicrobe].name = name;
+            Model.objM[Model.lastMicrobe].objGroupNr = groupNr;
+            return Model.lastMicrobe;
+        }
+
+        /// <summary>
+        /// Answers (closes) the message boxes the code shows on this thread and counts them.
+        /// </summary>
+        private sealed class MessageBoxes : IDisposable
+        {
+            private readonly System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
+            public int Count;
+
+            public MessageBoxes()
+            {
+                timer.Interval = 50;
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form f in Application.OpenForms)
+                    {
+                        if (f.Modal && !f.InvokeRequired) { Count++; f.Close(); return; }
+                    }
+                };
+                timer.Start();
+            }
+
+            public void Dispose() { timer.Stop(); timer.Dispose(); }
+        }
+
+        // shows a dialog, which runs its Load handler
+        private T Shown<T>(T dlg) where T : Form
+        {
+            dlg.Show();
+            shown.Add(dlg);
+            return dlg;
+        }
+
+        [Fact]
+        public void InteractionRuleIsCreatedChangedAndDeleted()
+        {
+            int a = Model.selectedObj = NewSphere("A", 0, 1, 0);
+            int b = Model.selectedObj2 = NewSphere("B", 5, 1, 0);
+            int n0 = Model.lastiActRule;
+
+            Assert.True(Shown(new EditInteractionRule(0)).SetRule(true, true));
+            int r = Model.lastiActRule;
+            Assert.Equal(n0 + 1, r);
+            Assert.Equal(a, Model.iActRule[r].obj1);
+            Assert.Equal(b, Model.iActRule[r].obj2);
+            Assert.True(Model.iActRule[r].state);
+
+            // the Object Tool opens rule r; the opposite state replaces it
+            Assert.True(Shown(new EditInteractionRule(r)).SetRule(true, false));
+            Assert.Equal(n0 + 1, Model.lastiActRule);
+            Assert.Equal(a, Model.iActRule[n0 + 1].obj1);
+            Assert.False(Model.iActRule[n0 + 1].state);
+
+            // the menu finds the pair's rule; "no rule" removes it
+            Assert.True(Shown(new EditInteractionRule(0)).SetRule(false, false));
+            Assert.Equal(n0, Model.lastiActRule);
+        }
+
+        [Fact]
+        public void InteractionRuleOfAnObjectWithItselfIsRefused()
+        {
+            Model.selectedObj = Model.selectedObj2 = NewSphere("A", 0, 1, 0);
+            int n0 = Model.lastiActRule;
+            using (MessageBoxes boxes = new MessageBoxes())
+            {
+                Assert.False(Shown(new EditInteractionRule(0)).SetRule(true, true));
+                Assert.Equal(1, boxes.Count);
+            }
+            Assert.Equal(n0, Model.lastiActRule);
+        }
+
+        [Fact]
+        public void RuleByNameIsAddedAndDeletedOnOk()
+        {
+            NewSphere("BOLT_rd", 0, 1, 0);
+            NewSphere("WHEEL_rd", 5, 1, 0);
+            int n0 = Model.lastiActRuleByName;
+
+            EditInteractionRuleByName dlg = Shown(new EditInteractionRuleByName());
+            Assert.True(dlg.AddRule("BOLT_rd", "WHEEL_rd", iActModeByName.MODE_IACT_RADIAL));
+            Assert.Equal(n0, Model.lastiActRuleByName);   // nothing is written before OK
+            dlg.SetRules();
+            Assert.Equal(n0 + 1, Model.lastiActRuleByName);
+            Assert.Equal("BOLT_rd", Model.iActRuleByName[n0 + 1].name1);
+            Assert.Equal("WHEEL_rd", Model.iActRuleByName[n0 + 1].name2);
+            Assert.Equal(iActModeByName.MODE_IACT_RADIAL, Model.iActRuleByName[n0 + 1].state);
+
+            // the new rule is the last line of the list
+            int line = -1;
+            for (int i = 1; i <= Model.lastiActRuleByName; i++)
+            {
+                if (Model.iActRuleByName[i].inUse) { line++; }
+            }
+            dlg = Shown(new EditInteractionRuleByName());
+            Assert.True(dlg.DeleteRule(line));
+            dlg.SetRules();
+            Assert.Equal(n0, Model.lastiActRuleByName);
+        }
+
+        [Fact]
+        public void RuleByNameWithoutNameOrLineIsRefused()
+        {
+            int n0 = Model.lastiActRuleByName;
+            EditInteractionRuleByName dlg = Shown(new EditInteractionRuleByName());
+            using (MessageBoxes boxes = new MessageBoxes())
+            {
+                Assert.False(dlg.AddRule(" ", "WHEEL_rd", iActModeByName.MODE_IACT_AXIAL));
+                Assert.Equal(1, boxes.Count);
+            }
+            Assert.False(dlg.DeleteRule(-1));
+            dlg.SetRules();
+            Assert.Equal(n0, Model.lastiActRuleByName);
+        }
+
+        [Fact]
+        public void BilateralFrictionRuleIsCreatedChangedAndDeleted()
+        {
+            Model.selectedObj = NewSphere("A", 0, 1, 0);
+            int b = Model.selectedObj2 = NewSphere("B", 5, 1, 0);
+            int n0 = Model.lastFrictRule;
+
+            Assert.True(Shown(new EditFrictionBilateral(0)).SetFriction("0.4", "0.2"));
+            int r = Model.lastFrictRule;
+            Assert.Equal(n0 + 1, r);
+            Assert.False(Model.frictRule[r].unilateral);
+            Assert.Equal(b, Model.frictRule[r].obj2);
+            Assert.Equal(0.2, Model.frictRule[r].coeff2);
+
+            Assert.True(Shown(new EditFrictionBilateral(r)).SetFriction("0.5", "0.25"));
+            Assert.Equal(r, Model.lastFrictRule);
+            Assert.Equal(0.5, Model.frictRule[r].coeff1);
+
+            Assert.True(Shown(new EditFrictionBilateral(r)).DeleteFriction());
+            Assert.Equal(n0, Model.lastFrictRule);
+        }
+
+        [Fact]
+        public void UnilateralFrictionRuleIsCreatedAndDeleted()
+        {
+            int a = Model.selectedObj = NewSphere("A", 0, 1, 0);
+            int n0 = Model.lastFrictRule;
+
+            Assert.True(Shown(new EditFrictionUnilateral(0)).SetFriction("0.7", "0.6"));
+            int r = Model.lastFrictRule;
+            Assert.Equal(n0 + 1, r);
+            Assert.True(Model.frictRule[r].unilateral);
+            Assert.Equal(a, Model.frictRule[r].obj1);
+            Assert.Equal(a, Model.frictRule[r].obj2);
+
+            Assert.True(Shown(new EditFrictionUnilateral(r)).DeleteFriction());
+            Assert.Equal(n0, Model.lastFrictRule);
+        }
+
+        [Fact]
+        public void FrictionCoefficientThatIsNoNumberOrNegativeIsRefused()
+        {
+            Model.selectedObj = NewSphere("A", 0, 1, 0);
+            Model.selectedObj2 = NewSphere("B", 5, 1, 0);
+            int n0 = Model.lastFrictRule;
+            double global0 = Model.modelParam.global_friction_static;
+            using (MessageBoxes boxes = new MessageBoxes())
+            {
+                Assert.False(Shown(new EditFrictionBilateral(0)).SetFriction("abc", "0.2"));
+                Assert.False(Shown(new EditFrictionUnilateral(0)).SetFriction("0.3", "-1"));
+                Assert.False(Shown(new EditFrictionSimple()).SetFriction("-0.1", "0.2"));
+                Assert.Equal(3, boxes.Count);
+            }
+            Assert.Equal(n0, Model.lastFrictRule);
+            Assert.Equal(global0, Model.modelParam.global_friction_static);
+        }
+
+        [Fact]
+        public void GlobalFrictionIsStored()
+        {
+            Assert.True(Shown(new EditFrictionSimple()).SetFriction("0.6", "0.4"));
+            Assert.Equal(0.6, Model.modelParam.global_friction_static);
+            Assert.Equal(0.4, Model.modelParam.global_friction_sliding);
+        }
+
+        [Fact]
+        public void ViscosityIsStoredAndANegativeValueRefused()
+        {
+            EditViscosity dlg = Shown(new EditViscosity());
+            Assert.True(dlg.SetViscosity("0.001", "0.5"));
+            Assert.Equal(0.001, Model.modelParam.viscosity_Const);
+            Assert.Equal(0.5, Model.modelParam.viscosity_distMax);
+            using (MessageBoxes boxes = new MessageBoxes())
+            {
+                Assert.False(dlg.SetViscosity("-2", "0.5"));
+                Assert.Equal(1, boxes.Count);
+            }
+            Assert.Equal(0.001, Model.modelParam.viscosity_Const);
+        }
+
+        [Fact]
+        public void ViscousMaterialIsLinkedToTheNearSpheresOnly()
+        {
+            // far from the other tests' objects, in a group of its own
+            int g = ++Model.lastMicrobeGroupNr;
+            int obj = NewSphere("counterpart", 1000, 1, 0);
+            int near = NewSphere("viscous", 1001.5, 0.5, g);
+            NewSphere("viscous", 1010, 0.5, g);
+            int l0 = Model.lastLink;
+
+            Assert.True(EditViscosity.Attach(g, obj));
+            Assert.Equal(l0 + 1, Model.lastLink);
+            Assert.Equal(linkType.NORMAL, Model.objK[l0 + 1].lType);
+            Assert.Equal(obj, Model.objK[l0 + 1].obj1);
+            Assert.Equal(near, Model.objK[l0 + 1].obj2);
+        }
+
+        [Fact]
+        public void NumberOfTeethSetsZZAndAWrongNumberIsRefused()
+        {
+            EditNumberOfTeeth dlg = Shown(new EditNumberOfTeeth());
+            Assert.True(dlg.SetNumberOfTeeth("12"));
+            Assert.Equal(12, Model.ZZ);
+            using (MessageBoxes boxes = new MessageBoxes())
+            {
+                Assert.False(dlg.SetNumberOfTeeth("0"));
+                Assert.False(dlg.SetNumberOfTeeth("x"));
+                Assert.Equal(2, boxes.Count);
+            }
+            Assert.Equal(12, Model.ZZ);
+        }
+
+        [Fact]
+        public void CableCorrectionsAreStoredAndAZeroFactorRefused()
+        {
+            string[] h = { "1.1", "1.2", "1.3", "2.1", "2.2", "2.3", "3.1", "3.2", "3.3", "3.4" };
+            EditCableCorrections dlg = Shown(new EditCableCorrections());
+            Assert.True(dlg.SetCorrections(h, true, false, true));
+            Assert.Equal(1.3, EditCableCorrections.cableCorrFactor_h02);
+            Assert.Equal(3.4, EditCableCorrections.cableCorrFactor_h23);
+            Assert.True(EditCableCorrections.cableCorrFactor_a10);
+            Assert.True(EditCableCorrections.cableCorrFactor_activated);
+            Assert.True(EditCableCorrections.cableCorrFactor_initialized);
+
+            h[4] = "0";
+            using (MessageBoxes boxes = new MessageBoxes())
+            {
+                Assert.False(dlg.SetCorrections(h, false, false, false));
+                Assert.Equal(1, boxes.Count);
+            }
+            Assert.Equal(2.2, EditCableCorrections.cableCorrFactor_h11);
+            Assert.True(EditCableCorrections.cableCorrFactor_a10);
+        }
+
+        [Fact]
+        public void CableResolutionDividesTheSelectedElements()
+        {
+            // a cable of four CTR120-linked elements, away from the other tests' objects
+            int m0 = Model.lastMicrobe;
+            Draht.CreateDrahtLine_NNNN(new ext3D(0, 500, 0), new ext3D(4, 500, 0), 4, 0.2, 1.0, 1.0, 0.35, 1.0, 1.0);
+            int cylinders0 = CountCylinders();
+
+            EditCableResolution dlg = Shown(new EditCableResolution());
+            using (MessageBoxes boxes = new MessageBoxes())
+            {
+                Assert.False(dlg.EnhanceResolution("2"));   // nothing selected
+                Model.objM[m0 + 2].selected = Model.objM[m0 + 3].selected = true;
+                Assert.False(dlg.EnhanceResolution("1"));
+                Assert.Equal(2, boxes.Count);
+            }
+            // the two inner elements become two elements each
+            Assert.True(dlg.EnhanceResolution("2"));
+            Assert.False(Model.objM[m0 + 2].inUse);
+            Assert.False(Model.objM[m0 + 3].inUse);
+            Assert.Equal(cylinders0 + 2, CountCylinders());
+        }
+
+        private static int CountCylinders()
+        {
+            int n = 0;
+            for (int i = 1; i <= Model.lastMicrobe; i++)
+            {
+                if (Model.objM[i].inUse && Model.objM[i].primType == primitiveType.CYLINDER) { n++; }
+            }
+            return n;
+        }
+    }
+}

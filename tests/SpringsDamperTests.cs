@@ -1,0 +1,180 @@
+using System;
+using System.Windows.Forms;
+using Xunit;
+
+namespace sonar.Tests
+{
+    // Create > New Damper, Edit > Edit Damper > Properties, Create > New Link > Normal (damper
+    // between two bodies), Create > New Spring > Helical Extension / Compression Spring and
+    // Edit > Edit Spring, each through the dialog's own OK logic. The model tables are static
+    // and set up once by the start-up code (Model.Form1_Load).
+    public class SpringsDamperTests
+    {
+        private static readonly object gate = new object();
+
+        private static void StartUp()
+        {
+            lock (gate)
+            {
+                if (Model.objM.Count > 0) return;
+                Model model = new Model();
+                model.Form1_Load(model, EventArgs.Empty);
+            }
+        }
+
+        private static T Ctl<T>(Form f, string name) where T : Control
+        {
+            return (T)f.Controls.Find(name, true)[0];
+        }
+
+        // Shows the dialog in the calculation unit system (cm-g-us, factor 1) and fills the fields.
+        private static void Fill(Form dlg, params string[] nameValue)
+        {
+            dlg.Show();
+            Ctl<ComboBox>(dlg, "cbo_UnitSystem").SelectedIndex = 1;
+            for (int i = 0; i < nameValue.Length; i += 2)
+                Ctl<TextBox>(dlg, nameValue[i]).Text = nameValue[i + 1];
+        }
+
+        private static int Body(double z1, double z2)
+        {
+            Draht.CreateDrahtElement(new ext3D(0, 0, z1), new ext3D(0, 0, z2), 1.0, 7.8, 2.12, 0.01, 0.01,
+                                     1.0, 1.0, 1.0, 0.1, 0, false, false);
+            return Model.lastMicrobe;
+        }
+
+        // Create > New Link > Normal with a body, the damper and a point at the damper's end selected.
+        private static bool LinkBodyToDamper(int body, int damper, double z)
+        {
+            Model.objED.Add(new ElemData(Model.elemDataID = Model.elemDataID + 1));
+            Model.lastobjED = Model.objED.Count - 1;
+            Model.objED[Model.lastobjED].setupNewPoint(0, 0, z);
+            Model.objED[Model.lastobjED].selected = true;
+            Model.objM[body].selected = true;
+            Model.dampPtr[damper].selected = true;
+            return Model.objK[0].CreateNew_FromSelection(linkType.NORMAL);
+        }
+
+        [Fact]
+        public void NewDamperLinkedBetweenTwoBodiesBecomesDamperLinkAndPropertiesEditIt()
+        {
+            StartUp();
+            Model.DeselectAll();
+            int bodyA = Body(-7, -5), bodyB = Body(5, 7);
+            int before = Model.lastDamper;
+
+            // the dialog centres the damper body (L0 = 10) on the origin along z
+            CreateDamper dlg = new CreateDamper(0);
+            Fill(dlg, "fld_L1", "10", "fld_L0", "10", "fld_dc", "0.5", "fld_name", "damper A");
+            Assert.True(dlg.CreateOrChangeDamper());
+
+            int n = Model.lastDamper;
+            CreateDamper rec = Model.dampPtr[n];
+            Assert.Equal(before + 1, n);
+            Assert.True(rec.inUse);
+            Assert.Equal("damper A", rec.name);
+            Assert.Equal(10.0, rec.L0, 9);
+            Assert.Equal(0.5, rec.dc, 9);
+            int body = rec.bObj;
+            Assert.Equal(objectType.DAMPER, Model.objM[body].objType);
+
+            // the first link keeps the free damper, the second turns it into a damper link
+            Assert.True(LinkBodyToDamper(bodyA, n, -5));
+            Assert.Equal(body, rec.bObj);
+            Assert.True(LinkBodyToDamper(bodyB, n, 5));
+            Assert.Equal(0, rec.bObj);
+            Assert.False(Model.objM[body].inUse);
+            Link k = Model.objK[rec.kIndex];
+            Assert.Equal(linkType.DAMPER, k.lType);
+            Assert.Equal(bodyA, k.obj1);
+            Assert.Equal(bodyB, k.obj2);
+            Assert.Equal(0.5, k.dc, 9);
+
+            // Edit > Edit Damper > Properties: the constant of a linked damper goes to its link
+            CreateDamper edit = new CreateDamper(n);
+            Fill(edit, "fld_dc", "0.25");
+            Assert.False(Ctl<TextBox>(edit, "fld_L0").Enabled);
+            Assert.True(edit.CreateOrChangeDamper());
+            Assert.Equal(0.25, rec.dc, 9);
+            Assert.Equal(0.25, Model.objK[rec.kIndex].dc, 9);
+        }
+
+        [Fact]
+        public void NewDamperWithActualLengthBelowMinLengthIsRefused()
+        {
+            StartUp();
+            Model.DeselectAll();
+            int before = Model.lastDamper;
+            CreateDamper dlg = new CreateDamper(0);
+            Fill(dlg, "fld_L1", "5", "fld_L0", "10", "fld_dc", "0.5");
+
+            Assert.False(dlg.CreateOrChangeDamper());
+            Assert.Equal(before, Model.lastDamper);
+            Assert.StartsWith("error: L0 > L ?", Ctl<TextBox>(dlg, "fld_message").Text);
+            Assert.True(dlg.Visible);
+            dlg.Close();
+        }
+
+        [Fact]
+        public void HelicalExtensionSpringIsBuiltFromLinkedElementsAndCanBeRenamed()
+        {
+            StartUp();
+            int m0 = Model.lastMicrobe, k0 = Model.lastLink, g0 = Model.lastGroupProperty;
+
+            // n is left open: n = G d^4 / (8 D^3 c) with c = (Fn - F0) / (Ln - L0) = 5e-6 gives 4
+            CreateSpringHelical dlg = new CreateSpringHelical(0);
+            Fill(dlg, "fld_D", "2", "fld_L0", "8", "fld_Ln", "9", "fld_dw", "0.2", "fld_n", "",
+                 "fld_F0", "0", "fld_Fn", "0.000005", "fld_ro", "7.8", "fld_Emodul", "2.12",
+                 "fld_Gmodul", "0.8", "fld_nElem", "4", "fld_name", "extension spring");
+            Assert.True(dlg.CreateOrChangeSpring());
+
+            Assert.Equal(g0 + 1, Model.lastGroupProperty);
+            GroupProperties g = Model.groupProp[Model.lastGroupProperty];
+            Assert.Equal(groupType.GROUP_SPRING_HELICAL_TENSION, g.grpType);
+            Assert.Equal("extension spring", g.grpName);
+            Assert.Equal(5e-6, g.dVar7, 12);
+            // 4 coils of 4 elements and two eyes of 1 + 4 elements, each element linked to the
+            // one before it by a normal, a bending and a torsion link
+            Assert.Equal(26, Model.lastMicrobe - m0);
+            Assert.Equal(26, g.iVar3);
+            Assert.Equal(3 * 25, Model.lastLink - k0);
+            for (int i = m0 + 1; i <= Model.lastMicrobe; i++)
+                Assert.Equal(g.grpNr, Model.objM[i].objGroupNr);
+
+            // Edit > Edit Spring shows the spring; only the name is taken
+            CreateSpringHelical edit = new CreateSpringHelical(Model.lastGroupProperty);
+            edit.Show();
+            Assert.False(Ctl<TextBox>(edit, "fld_D").Enabled);
+            Ctl<TextBox>(edit, "fld_name").Text = "renamed spring";
+            Assert.True(edit.CreateOrChangeSpring());
+            Assert.Equal("renamed spring", g.grpName);
+            Assert.Equal(26, Model.lastMicrobe - m0);
+        }
+
+        [Fact]
+        public void HelicalCompressionSpringIsBuiltFromLinkedElements()
+        {
+            StartUp();
+            int m0 = Model.lastMicrobe, k0 = Model.lastLink, g0 = Model.lastGroupProperty;
+
+            // c = (Fn - F0) / (L0 - Ln) = 5e-6 gives n = 4 coils
+            CreateSpringCompression dlg = new CreateSpringCompression(0);
+            Fill(dlg, "fld_D", "2", "fld_L0", "9", "fld_Ln", "8", "fld_dw", "0.2", "fld_n", "",
+                 "fld_F0", "0", "fld_Fn", "0.000005", "fld_ro", "7.8", "fld_Emodul", "2.12",
+                 "fld_Gmodul", "0.8", "fld_nElem", "4", "fld_name", "compression spring");
+            Assert.True(dlg.CreateOrChangeSpring());
+
+            Assert.Equal(g0 + 1, Model.lastGroupProperty);
+            GroupProperties g = Model.groupProp[Model.lastGroupProperty];
+            Assert.Equal(groupType.GROUP_SPRING_HELICAL_COMPRESSION, g.grpType);
+            Assert.Equal(9.0, g.dVar3, 9);
+            Assert.Equal(16, Model.lastMicrobe - m0);
+            Assert.Equal(3 * 15, Model.lastLink - k0);
+            for (int i = m0 + 1; i <= Model.lastMicrobe; i++)
+            {
+                Assert.Equal(g.grpNr, Model.objM[i].objGroupNr);
+                Assert.True(Model.objM[i].hasGroupProperty);
+            }
+        }
+    }
+}
