@@ -13,6 +13,12 @@ namespace sonar
     public class EditPreferences : System.Windows.Forms.Form
     {
         /// <summary>
+        /// Root of the sonarLab folders (preferences, undo, redo, log files, resources, import):
+        /// next to the program, so the paths work on every system.
+        /// </summary>
+        public static readonly string sonarLabFolder = System.IO.Path.Combine(Application.StartupPath, "sonarLab");
+
+        /// <summary>
         /// true means the wheel acts on the model, false means it acts on the window frame.
         /// setupData maps this to the two wheel radio buttons.
         /// </summary>
@@ -430,12 +436,12 @@ namespace sonar
             Pref_GEN_calcResolution = 1000;
             Pref_GEN_LayoutIdx = 1;
             // Files
-            Pref_FIL_Resources = "C:\\sonarLab\\Resources";
-            Pref_FIL_Logfile = "C:\\sonarLab\\Logfiles";
-            Pref_FIL_Import = "C:\\sonarLab\\Import";
-            Pref_FIL_Undo = "C:\\sonarLab\\Undo";
-            Pref_FIL_Redo = "C:\\sonarLab\\Redo";
-            Pref_FIL_Preferences = "C:\\sonarLab\\Preferences";
+            Pref_FIL_Resources = System.IO.Path.Combine(sonarLabFolder, "Resources");
+            Pref_FIL_Logfile = System.IO.Path.Combine(sonarLabFolder, "Logfiles");
+            Pref_FIL_Import = System.IO.Path.Combine(sonarLabFolder, "Import");
+            Pref_FIL_Undo = System.IO.Path.Combine(sonarLabFolder, "Undo");
+            Pref_FIL_Redo = System.IO.Path.Combine(sonarLabFolder, "Redo");
+            Pref_FIL_Preferences = System.IO.Path.Combine(sonarLabFolder, "Preferences");
             Pref_FIL_LogfileEvt = true;
             Pref_DRA_snapActive = true;
             Pref_DRA_contextWnd = true;
@@ -647,14 +653,14 @@ namespace sonar
         public static bool Preferences_DoRead()
         {
             // Folder
-            string preferences_path = "C:\\sonarLab\\Preferences";
+            string preferences_path = System.IO.Path.Combine(sonarLabFolder, "Preferences");
 
             // Filename
             string preferencesFile = preferences_path + "\\Preferences_0.txt";
 
             if (!System.IO.Directory.Exists(preferences_path))
             {
-                MessageBox.Show("preference file directory unknown?\nA new preference file will be created\n(C:\\sonarLab\\Preferences\\Preference_0.txt)",
+                MessageBox.Show("preference file directory unknown?\nA new preference file will be created\n(" + preferencesFile + ")",
                     "sonar", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 
                 setupDefaultData();
@@ -669,7 +675,7 @@ namespace sonar
 
             if (!System.IO.File.Exists(preferencesFile))
             {
-                MessageBox.Show("The preference file was not found?\nA new preference file will be created\n(C:\\sonarLab\\Preferences\\Preference_0.txt)",
+                MessageBox.Show("The preference file was not found?\nA new preference file will be created\n(" + preferencesFile + ")",
                     "sonar", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 
                 setupDefaultData();

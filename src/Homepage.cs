@@ -96,7 +96,7 @@ namespace sonar{
             "program folder :",
             "   " + folder,
             "description (build, start, files) :",
-            "   " + (readme != null ? readme : "README.md was not found beside the program"),
+            "   " + (readme != null ? readme : "README.md was not found in the program folder or above it"),
          };
       }
 

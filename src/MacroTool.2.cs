@@ -375,7 +375,15 @@ namespace sonar
 
 		private void Dlg_OpenMacro_FileOk(object sender, System.ComponentModel.CancelEventArgs e)
 		{
-			string f=Dlg_OpenMacro.FileName;
+			LoadMacroFile(Dlg_OpenMacro.FileName);
+		}
+
+		/// <summary>
+		/// Loads a macro file (.txt) into the text box, as File > Open Macro does; a new file
+		/// starts a new run. Returns false for any other file.
+		/// </summary>
+		public bool LoadMacroFile(string f)
+		{
 			System.IO.FileInfo fi=new FileInfo(f);
 			if (fi.Extension==".txt")
 			{
@@ -385,19 +393,45 @@ namespace sonar
 				Macro_textBox_macro.Text=fr.ReadToEnd();
 				Macro_textBox_macro.Select(0,0);
 				fr.Close();
+				macro_NextLine=0;
+				return true;
 			}
 			else
 			{
 				MessageBox.Show("only textfiles are allowed as macros");
+				return false;
 			}
+		}
+
+		/// <summary>
+		/// sonar -macro FILE: loads the file and executes it as Macro > Execute does.
+		/// </summary>
+		public bool ExecuteMacroFile(string f)
+		{
+			if (!LoadMacroFile(f))
+			{
+				return false;
+			}
+			return ExecuteMacro();
 		}
 
 		private void MacroMenuMacro_Execute_Click(object sender, System.EventArgs e)
 		{
+			ExecuteMacro();
+		}
+
+		/// <summary>
+		/// Macro > Execute: checks the syntax of the text (if the preference says so) and executes
+		/// it line by line; a run begun with Step goes on from its next line. Returns true when the
+		/// run reached its end without an error.
+		/// </summary>
+		public bool ExecuteMacro()
+		{
+			bool ret=false;
 			Model.macroExecution=true;
 			if (Model.lastViewWindow>0)
 			{
-				bool ret=false, syntax_ok=true;
+				bool syntax_ok=true;
 
 				this.Invalidate();
 				this.Update();
@@ -415,9 +449,10 @@ namespace sonar
 					emptyModel=false;
 				}
 
-				// syntax analysis
+				// syntax analysis (a run begun with Step was checked at its first step; the check
+				// would also reset its object references)
 				int nL=Macro_ConvertTextToLines();
-				if ((Model.Pref_MacroSyntaxAnalysis_active) && (nL>0))
+				if ((Model.Pref_MacroSyntaxAnalysis_active) && (nL>0) && (macro_NextLine==0))
 				{
 					syntax_ok=Macro_DoSyntax(nL);
 				}
@@ -467,44 +502,28 @@ namespace sonar
 			// This is cleared on every exit path so the model leaves macro mode even when no view
 			// was open.
 			Model.macroExecution=false;
+			return ret;
 		}
 
+		/// <summary>
+		/// Executes the lines from macro_NextLine on until the end, an error or a cleared
+		/// Model.macroExecution (Macro > Stop). A new run (macro_NextLine 0) starts at line 1;
+		/// a run begun with Step goes on from its next line. Returns false after an error.
+		/// </summary>
 		bool Macro_DoExecute(int nL)
 		{
-			// loop over all lines of the textbox
-
-			const string l1="C:\\sonar LogFiles";
-			const string l2=l1+"\\LogFile_Macro.txt";
-
-			int i, j;
-			string s;
+			int i;
 			bool flag=true;
 
-			// This preference is forced on, so every run records an undo file event before the
-			// script changes the model.
-			Model.Pref_Macro_setupUndoFile=true;
-			if (Model.Pref_Macro_setupUndoFile)
+			bool newRun=(macro_NextLine==0);
+			if (newRun)
 			{
-				ext3D L0=new ext3D();
-				L0.x=0.0;
-				L0.y=0.0;
-				L0.z=0.0;
-				L0.inUse=true;
-
-				Matrix3D A=new Matrix3D();
-				A.Reset();
-
-				Undo.NewEventLine(event_ID.EVT_FILE_MERGE, objectClass.NO_CLASS,0, 0, L0, L0, A, A, 0, 0, 0, 0, 0, undo_Method.STATUS_FILE);
-
+				Macro_BeginRun();
 			}
-
-
-			// should be not necessary but ensures reproducibility
-			Macro_ResetRefTable();
 			
 			// Logfile
-			string fn_dir=l1;
-			string fn_file=l2;
+			string fn_dir=Macro_LogDirectory();
+			string fn_file=Path.Combine(fn_dir, "LogFile_Macro.txt");
 			if (!Directory.Exists(fn_dir)) 
 			{
 				Directory.CreateDirectory(fn_dir);
@@ -514,51 +533,22 @@ namespace sonar
 				MessageBox.Show("error: unable to create a directory for the macro-logfile?");
 				return false;
 			}
-			// The log file is overwritten on every run. Each line adds its non-empty table entries
-			// followed by a blank separator line.
-			StreamWriter macroLogFile=new System.IO.StreamWriter(fn_file);
+			// The log file is overwritten at the start of every run (a run begun with Step adds
+			// to it). Each line adds its non-empty table entries followed by a blank separator
+			// line.
+			StreamWriter macroLogFile=new System.IO.StreamWriter(fn_file, !newRun);
 
 			Model.macroExecution=true;
 
-			i=1;
 			this.Invalidate();
 			this.Update();
-			if (nL>0)
+			// Clearing Model.macroExecution elsewhere also stops the loop.
+			while ((macro_NextLine>0)&&(Model.macroExecution==true))
 			{
-				// Execution runs from line 1 up to nL. A return of 0 jumps past the end, and -1
-				// stops with a failure. Clearing Model.macroExecution elsewhere also stops the
-				// loop.
-				while ((i<=nL)&&(i!=-1)&&(Model.macroExecution==true))
+				if (!Macro_ExecuteNextLine(nL, macroLogFile))
 				{
-					j=i;
-					s=string.Copy(macroTextline[j]);
-					Macro_textBox_activeLine.Text=s.TrimStart();
-					Macro_textBox_activeLine.Refresh();
-					i=Macro_ExecuteLine(j, s, 1, false);
-
-					//output interpreter table
-					for (int k=1; k<iprTableLength; k++)
-					{
-						if (iprTable[k].code>(char)0)
-						{
-							macroLogFile.Write(iprTable[k].code);
-							macroLogFile.Write("\t");
-							macroLogFile.WriteLine(iprTable[k].term);
-						}
-					}
-					macroLogFile.WriteLine("");
-
-					// i == 0 means no error but return of loop terminator) or generated by function macro_code_command.MACRO_LOOP_DONE 
-					// i == -1 means return to avoid infinite loop condition
-					if (i==0)
-					{
-						i=nL+1;
-					}
-					if (i==-1)
-					{
-						flag=false;
-					}
-				} 
+					flag=false;
+				}
 			}
 			Model.macroExecution=false;
 
@@ -578,6 +568,90 @@ namespace sonar
 			}
 
 			return false;
+		}
+
+		/// <summary>
+		/// Starts a run at line 1: records the undo file event and resets the macro's references.
+		/// </summary>
+		void Macro_BeginRun()
+		{
+			// This preference is forced on, so every run records an undo file event before the
+			// script changes the model.
+			Model.Pref_Macro_setupUndoFile=true;
+			if (Model.Pref_Macro_setupUndoFile)
+			{
+				ext3D L0=new ext3D();
+				L0.x=0.0;
+				L0.y=0.0;
+				L0.z=0.0;
+				L0.inUse=true;
+
+				Matrix3D A=new Matrix3D();
+				A.Reset();
+
+				Undo.NewEventLine(event_ID.EVT_FILE_MERGE, objectClass.NO_CLASS,0, 0, L0, L0, A, A, 0, 0, 0, 0, 0, undo_Method.STATUS_FILE);
+
+			}
+
+			// should be not necessary but ensures reproducibility
+			Macro_ResetRefTable();
+			macro_NextLine=1;
+		}
+
+		/// <summary>
+		/// Executes line macro_NextLine, writes its interpreter table to the log file and sets
+		/// macro_NextLine to the line to execute next, or to 0 at the end of the macro and after
+		/// an error. Returns false after an error.
+		/// </summary>
+		bool Macro_ExecuteNextLine(int nL, StreamWriter macroLogFile)
+		{
+			int j=macro_NextLine;
+			if (j>nL)
+			{
+				macro_NextLine=0;
+				return true;
+			}
+			string s=string.Copy(macroTextline[j]);
+			Macro_textBox_activeLine.Text=s.TrimStart();
+			Macro_textBox_activeLine.Refresh();
+			int i=Macro_ExecuteLine(j, s, 1, false);
+
+			//output interpreter table
+			for (int k=1; k<iprTableLength; k++)
+			{
+				if (iprTable[k].code>(char)0)
+				{
+					macroLogFile.Write(iprTable[k].code);
+					macroLogFile.Write("\t");
+					macroLogFile.WriteLine(iprTable[k].term);
+				}
+			}
+			macroLogFile.WriteLine("");
+
+			// i == 0 means the end of the macro (END, RETURN or the loop terminator), a line past
+			// nL too; i == -1 means an error (reported), which stops the run
+			if (i<0)
+			{
+				macro_NextLine=0;
+				return false;
+			}
+			if ((i==0)||(i>nL))
+			{
+				macro_NextLine=0;
+			}
+			else
+			{
+				macro_NextLine=i;
+			}
+			return true;
+		}
+
+		/// <summary>
+		/// The folder of the macro and syntax log files, "sonar LogFiles" next to the program.
+		/// </summary>
+		string Macro_LogDirectory()
+		{
+			return Path.Combine(Application.StartupPath, "sonar LogFiles");
 		}
 
 		/// <summary>
@@ -605,7 +679,9 @@ namespace sonar
 			}
 
 			// Input is converted to upper case before scanning. This is why the reserved words and
-			// LAST_OBJECT/LAST_ELEMENT are matched in upper case.
+			// LAST_OBJECT/LAST_ELEMENT are matched in upper case. Quoted texts (file and object
+			// names) are read from the line as written (Macro_Text).
+			macro_LineText=s;
 			s=s.ToUpper();
 
 			// Wörter mit Ziffern am Anfang sind nicht möglich (nur Zahlen!)
@@ -679,13 +755,16 @@ namespace sonar
 						while (n1<n2)
 						{
 							Macro_nextExpression(n1, n2, ref iRef, ref iEnd);
-							// Reference tokens such as objects, fixes, links, elements, grids, 'p'
-							// and 'a' are kept as they are. Other expressions, and the SIM_TIMER
+							// Reference tokens such as objects, fixes, links, elements, grids,
+							// contours, 'p' and 'a', quoted texts and the counter name of LOOP FOR
+							// are kept as they are. Other expressions, and the SIM_TIMER
 							// parameter, are evaluated and replaced by their result.
 							if ((iprTable[iRef].code!='o')&&(iprTable[iRef].code!='f')&&
 								(iprTable[iRef].code!='k')&&(iprTable[iRef].code!='e')&&
 								(iprTable[iRef].code!='p')&&(iprTable[iRef].code!='a')&&
-								(iprTable[iRef].code!='g'))
+								(iprTable[iRef].code!='g')&&(iprTable[iRef].code!='c')&&
+								(iprTable[iRef].code!='B')&&
+								!((iRef==4)&&(iprTable[1].refNr==(int)macro_code_command.MACRO_LOOP)))
 							{
 								if ((iprTable[iRef].code!='P')||(iprTable[iRef].refNr==(int)macro_code_parameter.MACRO_SIM_TIMER))
 								{
@@ -785,10 +864,46 @@ namespace sonar
 					}
 					break;
 				}
+				case (int) parserType.C:
+				{
+					if (macro_IF_Counter==0)
+					{
+						iPara=Macro_Execute_C(j);
+					}
+					break;
+				}
 				case (int) macro_code_command.MACRO_ADD: 
 					break;
 				case (int) macro_code_command.MACRO_DELETE: 
 					break;
+				default:
+				{
+					// The remaining kinds have no executor. NOTYPE is also what the parser gives
+					// for a first word that is no command (the scanner makes unknown words
+					// variables) and for a command with an unknown second word; only the header
+					// line "MACRO name" is meant. Inside a skipped IF block nothing is executed.
+					if (macro_IF_Counter!=0)
+					{
+						break;
+					}
+					if ((c2==(int) parserType.NOTYPE)&&(iprTable[1].code=='C')&&(iprTable[1].refNr==(int) macro_code_command.MACRO_MACRO)&&(iprTable[2].code=='V'))
+					{
+						break;
+					}
+					if (iprTable[1].code!='C')
+					{
+						iPara=Macro_ExecError(j, "unknown command '"+iprTable[1].term+"' (1st word)");
+					}
+					else if ((c2==(int) parserType.NOTYPE)&&(iprTable[2].code!='Q'))
+					{
+						iPara=Macro_ExecError(j, "unknown qualifier '"+iprTable[2].term+"' (2nd word)");
+					}
+					else
+					{
+						iPara=Macro_NotExecutable(j);
+					}
+					break;
+				}
 			}
 			// The result is mapped to the next line to run: j+1 to go on, j to repeat the line, 0
 			// to end and -1 to abort. Any other value is a jump target line.

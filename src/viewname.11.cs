@@ -27,6 +27,32 @@ namespace sonar {
 	     //#########################################################################################
 	     //Pick context.
 	     //########################################################################################
+    /// <summary>
+    /// The body the context menu acts on: the one under the pointer, else the selected one (the
+    /// menu's object items are enabled for either). 0 if there is none.
+    /// </summary>
+    private static int contextMenu2_PickedObject()
+    {
+             if ((Model.lastMicrobe > 0) && (Model.zeiger[0].objNr != 0) && (Model.zeiger[0].objClass == 1) && (Model.zeiger[0].objType == 1))
+                 return Model.zeiger[0].objNr;
+             return Model.selectedObj;
+    }
+
+
+
+    private void contextMenu2_Views_SelectObj_Click(object sender, System.EventArgs e)
+    {//EVENT-HANDLER
+             int i = contextMenu2_PickedObject();
+
+             if (i > 0) {
+                 Model.objM[i].selected = true;
+                 Model.selectedObj = i;
+                 Model.UpdateAllViews(); //a Model object select interaction
+             }
+    }
+
+
+
 	     private void contextMenu2_Views_SelectGroup_Click(object sender, System.EventArgs e){
         //EVENT-HANDLER
 	     int i;
@@ -828,6 +854,15 @@ namespace sonar {
 	     int iter;
 	     int selObj;
 	 
+	      // A right-click on a fixpoint opens the fixpoint menu (Edit..., Fix Object, Unfix All)
+	      // in place of this one; Fix Object needs a selected body.
+	      if ((Model.zeiger[0].objClass == (int)objectClass.FIXPOINT) && (Model.zeiger[0].objNr > 0)) {
+	         e.Cancel = true;
+	         ContextMenuViews_FixObject.Enabled = (Model.CountSelectedMicrobes() > 0);
+	         contextMenu_Views.Show(Control.MousePosition);
+	         return;
+	      }
+
 	      if ((Model.lastMicrobe > 0) && (Model.zeiger[0].objNr != 0 ) && (Model.zeiger[0].objClass == 1) && (Model.zeiger[0].objType == 1) ){
 	         selObj = Model.zeiger[0].objNr;
 		//ext                
@@ -908,6 +943,138 @@ namespace sonar {
                           Model.objM[i].displayMode = 31;
              }
       
+             Model.UpdateAllViews();
+    }
+
+
+
+
+
+    // Disable 'Show': every body back to the plain drawing mode, and record 0 (the view's
+    // overlay flag) out of blank mode.
+    private void contextMenu2_Views_Reset_Click(object sender, System.EventArgs e)
+    {//EVENT-HANDLER
+	     int i;
+
+             for (i = 0; i <= Model.lastMicrobe; i++){
+                Model.objM[i].displayMode = (int)Mode.DISPLAY_MODE_NO_MODE;   //30
+             }
+             Model.UpdateAllViews();
+    }
+
+
+
+    // Blank all others: only the bodies shown (31) and the selected ones stay drawn.
+    private void contextMenu2_Views_BlankOthers_Click(object sender, System.EventArgs e)
+    {//EVENT-HANDLER
+             Model.objM[0].displayMode = (int)Mode.DISPLAY_MODE_BLANK;        //32
+             Model.UpdateAllViews();
+    }
+
+
+
+    private void contextMenu2_Views_ShowObj_Click(object sender, System.EventArgs e)
+    {//EVENT-HANDLER
+	     int i = contextMenu2_PickedObject();
+
+             if (i > 0) {
+                Model.objM[i].displayMode = 31;
+                Model.UpdateAllViews();
+             }
+    }
+
+
+
+    private void contextMenu2_Views_ShowGroup_Click(object sender, System.EventArgs e)
+    {//EVENT-HANDLER
+	     int i;
+	     int o = contextMenu2_PickedObject();
+
+             // Group number 0 means the body belongs to no group, so nothing is shown.
+             if (o > 0 && Model.objM[o].objGroupNr > 0) {
+                for (i = 1; i <= Model.lastMicrobe; i++){
+                   if (Model.objM[i].objGroupNr == Model.objM[o].objGroupNr)
+       			  Model.objM[i].displayMode = 31;
+                }
+                Model.UpdateAllViews();
+             }
+    }
+
+
+
+    private void contextMenu2_Views_ShowSupergroup_Click(object sender, System.EventArgs e)
+    {//EVENT-HANDLER
+	     int i;
+	     int o = contextMenu2_PickedObject();
+
+             if (o > 0 && Model.objM[o].objGroupNr_S1 > 0) {
+                for (i = 1; i <= Model.lastMicrobe; i++){
+                   if (Model.objM[i].objGroupNr_S1 == Model.objM[o].objGroupNr_S1)
+       			  Model.objM[i].displayMode = 31;
+                }
+                Model.UpdateAllViews();
+             }
+    }
+
+
+
+    private void contextMenu2_Views_SameName_Click(object sender, System.EventArgs e)
+    {//EVENT-HANDLER
+	     int i;
+	     int o = contextMenu2_PickedObject();
+
+             if (o > 0) {
+                for (i = 1; i <= Model.lastMicrobe; i++){
+                   if (Model.objM[i].name == Model.objM[o].name)
+       			  Model.objM[i].displayMode = 31;
+                }
+                Model.UpdateAllViews();
+             }
+    }
+
+
+
+    private void contextMenu2_Views_SameMaterial_Click(object sender, System.EventArgs e)
+    {//EVENT-HANDLER
+	     int i;
+	     int o = contextMenu2_PickedObject();
+
+             if (o > 0) {
+                for (i = 1; i <= Model.lastMicrobe; i++){
+                   if (Model.objM[i].material == Model.objM[o].material)
+       			  Model.objM[i].displayMode = 31;
+                }
+                Model.UpdateAllViews();
+             }
+    }
+
+
+
+    private void contextMenu2_Views_SameDensity_Click(object sender, System.EventArgs e)
+    {//EVENT-HANDLER
+	     int i;
+	     int o = contextMenu2_PickedObject();
+
+             if (o > 0) {
+                for (i = 1; i <= Model.lastMicrobe; i++){
+                   if (Model.objM[i].ro == Model.objM[o].ro)
+       			  Model.objM[i].displayMode = 31;
+                }
+                Model.UpdateAllViews();
+             }
+    }
+
+
+
+    // Bodies with an external force (f_extern); the external moment is not looked at.
+    private void contextMenu2_Views_ExtForces_Click_1(object sender, System.EventArgs e)
+    {//EVENT-HANDLER
+	     int i;
+
+             for (i = 1; i <= Model.lastMicrobe; i++){
+                if (Model.objM[i].f_extern.x != 0 || Model.objM[i].f_extern.y != 0 || Model.objM[i].f_extern.z != 0)
+       			  Model.objM[i].displayMode = 31;
+             }
              Model.UpdateAllViews();
     }
 

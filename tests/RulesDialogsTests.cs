@@ -38,7 +38,7 @@ namespace sonar.Tests
                     }
                 }
             }
-            Model.DeselectAll();
+            Model.DeselectAllMicrobes();
         }
 
         public void Dispose()

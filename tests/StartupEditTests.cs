@@ -9,8 +9,9 @@ namespace sonar.Tests
         private static Model started;
 
         // Starts the main window as Program.Main does (Form1_Load runs on Show). Form1_Load fills
-        // index 0 of the static tables, so it may run only once per test process.
-        private static Model Start()
+        // index 0 of the static tables, so it may run only once per test process: other test
+        // classes that need the started program call this too.
+        internal static Model Start()
         {
             lock (gate)
             {

@@ -1,0 +1,199 @@
+using System;
+using System.Drawing;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+namespace sonar.Tests
+{
+    /// <summary>
+    /// Mouse gestures and context menus of a 2D view (Viewname), driven through the view's own
+    /// MouseDown/MouseMove/MouseUp handlers with synthetic events on the front view that the
+    /// program's start-up (Model.Form1_Load) opens.
+    /// </summary>
+    [Collection("Model")]
+    public class ViewGestureTests
+    {
+        private const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
+        private static readonly object startLock = new object();
+        private static Model app;
+        private readonly Viewname view;
+
+        public ViewGestureTests()
+        {
+            lock (startLock)
+            {
+                if (Model.objM.Count == 0)
+                {
+                    // start-up may ask for the preference file it does not find
+                    using (new MessageBoxes())
+                    {
+                        app = new Model();
+                        app.Show();
+                    }
+                }
+            }
+            view = Model.viewWindow.Find(v => v.theViewType == viewDirection.FRONT_VIEW);
+            Model.DeselectAll();
+            Model.activeOperation = activeEditOperation.NO_OPERATION;
+            Model.status_activeOperation = 0;
+        }
+
+        private double PixelsPerUnit()
+        {
+            return view.theViewData.scale * Model.ppi / Model.inch;
+        }
+
+        // a sphere centred on pixel (px, py) of the front view with a radius of r pixels
+        private int Sphere(int px, int py, int r)
+        {
+            double d = PixelsPerUnit();
+            Model.FlushAllCopies();
+            Model.objM.Add(new Microbe(++Model.microbeID));
+            Model.lastMicrobe = Model.objM.Count - 1;
+            Model.objM[Model.lastMicrobe].setupNewSphere((px - view.theViewData.x0) / d,
+                (view.Bounds.Height - py - view.theViewData.y0) / d, 0.0, r / d);
+            return Model.lastMicrobe;
+        }
+
+        private void Mouse(string handler, MouseButtons button, int x, int y)
+        {
+            typeof(Viewname).GetMethod(handler, Any).Invoke(view, new object[] { view, new MouseEventArgs(button, 1, x, y, 0) });
+        }
+
+        private void Drag(int x1, int y1, int x2, int y2)
+        {
+            Mouse("Viewname_MouseDown", MouseButtons.Left, x1, y1);
+            Mouse("Viewname_MouseMove", MouseButtons.Left, x2, y2);
+            Mouse("Viewname_MouseUp", MouseButtons.Left, x2, y2);
+        }
+
+        private T Field<T>(string name)
+        {
+            return (T)typeof(Viewname).GetField(name, Any).GetValue(view);
+        }
+
+        [Fact]
+        public void SelectionRectangleSelectsTheBodiesInside()
+        {
+            int inside = Sphere(50, 50, 5);
+            int outside = Sphere(50, 100, 5);
+            Model.activeOperation = activeEditOperation.SELECTION_RECT;
+
+            Drag(30, 30, 70, 70);
+
+            Assert.True(Model.objM[inside].selected);
+            Assert.False(Model.objM[outside].selected);
+            // the toolbar mode stays on for the next rectangle
+            Assert.Equal(activeEditOperation.SELECTION_RECT, Model.activeOperation);
+            Model.activeOperation = activeEditOperation.NO_OPERATION;
+        }
+
+        [Fact]
+        public void SphereDragAddsASphereOfTheDraggedSizeThatUndoRemoves()
+        {
+            int before = Model.lastMicrobe;
+            Model.activeOperation = activeEditOperation.NEW_OBJ_OPERATION_SPHERE;
+
+            // 40 x 20 pixels: the wider side is the diameter
+            Drag(30, 30, 70, 50);
+            int n = Model.lastMicrobe;
+            Assert.Equal(before + 1, n);
+            Assert.Equal(primitiveType.SPHERE, Model.objM[n].primType);
+            Assert.Equal(20 / PixelsPerUnit(), Model.objM[n].objSize, 6);
+
+            // a drag under 4 pixels makes no body
+            Drag(30, 30, 32, 31);
+            Model.activeOperation = activeEditOperation.NO_OPERATION;
+            Assert.Equal(n, Model.lastMicrobe);
+            Assert.Equal(n, Model.objM.Count - 1);
+
+            Undo.ExecuteEventLine();
+            Assert.False(Model.objM[n].inUse);
+        }
+
+        [Fact]
+        public void DragOnASelectedBodyMovesItAndEndsTheOperation()
+        {
+            int n = Sphere(50, 40, 20);
+            view.Scanner(new Point(70, 40));            // the pointer on its outline
+            Assert.Equal(n, Model.zeiger[0].objNr);
+            Model.objM[n].selected = true;
+            Model.selectedObj = n;
+            double x = Model.objM[n].bPt.x, y = Model.objM[n].bPt.y;
+
+            Drag(70, 40, 110, 70);
+
+            Assert.Equal(activeEditOperation.NO_OPERATION, Model.activeOperation);
+            Assert.Equal(x + 40 / PixelsPerUnit(), Model.objM[n].bPt.x, 6);
+            Assert.Equal(y - 30 / PixelsPerUnit(), Model.objM[n].bPt.y, 6);
+        }
+
+        [Fact]
+        public void ShowMarksThePickedBodyBlankHidesTheRestAndResetUndoesBoth()
+        {
+            int a = Sphere(40, 40, 10);
+            int b = Sphere(40, 80, 10);
+            view.Scanner(new Point(50, 40));
+            Mouse("Viewname_MouseDown", MouseButtons.Right, 50, 40);
+            Field<ContextMenuStrip>("contextMenu2_Views").Close();
+
+            Field<ToolStripMenuItem>("contextMenu2_Views_ShowObj").PerformClick();
+            Assert.Equal((int)Mode.DISPLAY_MODE_MAGENTA, Model.objM[a].displayMode);
+            Assert.Equal((int)Mode.DISPLAY_MODE_NO_MODE, Model.objM[b].displayMode);
+            Field<ToolStripMenuItem>("contextMenu2_Views_BlankOthers").PerformClick();
+            Assert.Equal((int)Mode.DISPLAY_MODE_BLANK, Model.objM[0].displayMode);
+
+            Field<ToolStripMenuItem>("contextMenu2_Views_Reset").PerformClick();
+            Assert.Equal((int)Mode.DISPLAY_MODE_NO_MODE, Model.objM[a].displayMode);
+            Assert.Equal((int)Mode.DISPLAY_MODE_NO_MODE, Model.objM[0].displayMode);
+        }
+
+        [Fact]
+        public void RightClickOnAFixpointOpensTheFixMenuWhoseItemsFixAndUnfixBodies()
+        {
+            int a = Sphere(100, 30, 10);
+            Model.objM[a].selected = true;
+            Model.selectedObj = a;
+            Model.objF.Add(new Fixpoint(++Model.fixpointID));
+            Model.lastFixpoint = Model.objF.Count - 1;
+            Model.objF[Model.lastFixpoint].SetupNewFixpoint();
+            Model.objF[Model.lastFixpoint].bPt = new ext3D((30 - view.theViewData.x0) / PixelsPerUnit(),
+                (view.Bounds.Height - 30 - view.theViewData.y0) / PixelsPerUnit(), 0.0);
+
+            view.Scanner(new Point(30, 30));
+            Mouse("Viewname_MouseDown", MouseButtons.Right, 30, 30);
+            ContextMenuStrip fixMenu = Field<ContextMenuStrip>("contextMenu_Views");
+            Assert.True(fixMenu.Visible);
+            Assert.False(Field<ContextMenuStrip>("contextMenu2_Views").Visible);
+            fixMenu.Close();
+
+            Field<ToolStripMenuItem>("ContextMenuViews_FixObject").PerformClick();
+            Assert.True(Model.objM[a].fix);
+            Field<ToolStripMenuItem>("ContextMenuViews_UnfixAll").PerformClick();
+            Assert.False(Model.objM[a].fix);
+            Model.objF[Model.lastFixpoint].inUse = false;
+        }
+
+        /// <summary>Closes the message boxes the code shows on this thread.</summary>
+        private sealed class MessageBoxes : IDisposable
+        {
+            private readonly Timer timer = new Timer();
+
+            public MessageBoxes()
+            {
+                timer.Interval = 50;
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form f in Application.OpenForms)
+                    {
+                        if (f.Modal && !f.InvokeRequired) { f.Close(); return; }
+                    }
+                };
+                timer.Start();
+            }
+
+            public void Dispose() { timer.Stop(); timer.Dispose(); }
+        }
+    }
+}
