@@ -16,7 +16,7 @@ namespace sonar
         /// Root of the sonarLab folders (preferences, undo, redo, log files, resources, import):
         /// next to the program, so the paths work on every system.
         /// </summary>
-        public static readonly string sonarLabFolder = System.IO.Path.Combine(Application.StartupPath, "sonarLab");
+        public static readonly string sonarLabFolder = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "sonarLab");
 
         /// <summary>
         /// true means the wheel acts on the model, false means it acts on the window frame.

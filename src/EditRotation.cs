@@ -32,7 +32,6 @@ namespace sonar
         private RadioButton radio_Y;
         private RadioButton radio_Z;
         private string[] unitsystem = new string[3];
-        private int objNr;
         private int dlgUnitSystem;
         // rotation centre in Model.calcSystem; the fields show it in the dialog's unit system
         private ext3D center;
@@ -40,7 +39,6 @@ namespace sonar
         public EditRotation(int nr)
         {
             this.InitializeComponent();
-            objNr = nr;
             this.dlgUnitSystem = Model.Pref_userUnitSystem;
             // The centre starts at the base point of the object the dialog was opened for.
             if ((nr > 0) && (nr <= Model.lastMicrobe))

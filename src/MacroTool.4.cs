@@ -8,13 +8,62 @@ namespace sonar
 	{
         private void MacroMenuMacro_Stop_Click(object sender, System.EventArgs e)
         {
-            // Clearing this flag stops a running macro: the syntax loop in Macro_DoSyntax checks
-            // it before each line and breaks out.
+            // Clearing this flag stops a running macro: the syntax loop in Macro_DoSyntax and the
+            // execution loop in Macro_DoExecute check it before each line and break out. A run
+            // begun with Step ends too, so the next Execute or Step starts again at line 1. A RUN
+            // line the macro waits for is stopped with it.
             Model.macroExecution = false;
+            macro_NextLine = 0;
+            if (Model.Flag_Run) Model.sim.Stop();
         }
 
         private void MacroMenuMacro_Step_Click(object sender, System.EventArgs e)
         {
+            StepMacro();
+        }
+
+        /// <summary>
+        /// Macro > Step: executes the next line of the macro (the first step checks the syntax,
+        /// if the preference says so, and starts the run at line 1); Execute goes on from the
+        /// line after. Returns false when the text is empty, fails the check or the line fails.
+        /// </summary>
+        public bool StepMacro()
+        {
+            if (Model.lastViewWindow <= 0)
+            {
+                MessageBox.Show("open a new or an existing model prior executing a macro.", "sonar", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                return false;
+            }
+            int nL = Macro_ConvertTextToLines();
+            if (nL <= 0) return false;
+
+            bool newRun = (macro_NextLine == 0);
+            if (newRun)
+            {
+                if (Model.Pref_MacroSyntaxAnalysis_active && !Macro_DoSyntax(nL)) return false;
+                Macro_BeginRun();
+            }
+
+            string fn_dir = Macro_LogDirectory();
+            if (!Directory.Exists(fn_dir)) { Directory.CreateDirectory(fn_dir); }
+            if (!Directory.Exists(fn_dir))
+            {
+                MessageBox.Show("error: unable to create a directory for the macro-logfile?");
+                return false;
+            }
+            StreamWriter macroLogFile = new StreamWriter(Path.Combine(fn_dir, "LogFile_Macro.txt"), !newRun);
+
+            Model.macroExecution = true;
+            bool ok = Macro_ExecuteNextLine(nL, macroLogFile);
+            Model.macroExecution = false;
+            macroLogFile.Close();
+
+            ObjectTool.RebuildObjectTool();
+            for (int i = 0; i <= Model.lastViewWindow; i++)
+            {
+                Model.viewWindow[i].Invalidate();
+            }
+            return ok;
         }
 
         private void MacroMenuFile_Close_Click(object sender, System.EventArgs e)
@@ -58,8 +107,8 @@ namespace sonar
             // test if the LogFile-directory exists ?
             // and create it if not existing :
 
-            string dirPath = @"C:\sonar LogFiles";
-            string filePath = dirPath + @"\LogFile_Syntax.txt";
+            string dirPath = Macro_LogDirectory();
+            string filePath = Path.Combine(dirPath, "LogFile_Syntax.txt");
 
             if (!System.IO.Directory.Exists(dirPath)) { System.IO.Directory.CreateDirectory(dirPath); }
             // Checked a second time because CreateDirectory may not have produced the folder;
@@ -319,6 +368,10 @@ namespace sonar
 
                 if (iprTable[1].refNr == 1020
                      && iprTable[2].refNr == 2023) { errorID = 0; return true; }
+
+                // STEP SIMULATION, STOP SIMULATION
+                if ((iprTable[1].refNr == 1050 || iprTable[1].refNr == 1051)
+                     && iprTable[2].refNr == 2056) { errorID = 0; return true; }
 
                 if (errorID > 0) { syntax_showError_Dlg(errorID, lineNr); return false; }
             }
@@ -598,9 +651,10 @@ namespace sonar
             stx[113] = "CQKNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNK";
             stx[41] = "CQKPMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNK";
             stx[126] = "CQKPMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNMNK";
+            stx[150] = "CQKPMBK";
             // Must be the highest index assigned above; Macro_CompareSyntaxCode searches only up
             // to this bound.
-            lastSyntaxCode = 149;
+            lastSyntaxCode = 150;
 
             return true;
         }

@@ -96,12 +96,18 @@ namespace sonar
                     {
                         return true;
                     }
+                    // COPY, CUT, PASTE OBJECT (SELECTION)
+                    if (((iprTable[1].refNr == 1011) || (iprTable[1].refNr == 1013) || (iprTable[1].refNr == 1037)) && (iprTable[2].refNr == 2033) && (iprTable[4].refNr == 3227))
+                    {
+                        return true;
+                    }
                     break;
 
                 case 5:
                     // Kind 5 tests slot 6 rather than slot 4. The first three alternatives differ
-                    // only in slot 2 and share the same two allowed slot 6 values.
-                    if (((iprTable[1].refNr == 1055) && (iprTable[2].refNr == 2033)) && ((iprTable[6].refNr == 3002) || (iprTable[6].refNr == 3218)))
+                    // only in slot 2 and share the same two allowed slot 6 values; the first also
+                    // takes MOVE for TRANSLATE.
+                    if ((((iprTable[1].refNr == 1055) || (iprTable[1].refNr == 1034)) && (iprTable[2].refNr == 2033)) && ((iprTable[6].refNr == 3002) || (iprTable[6].refNr == 3218)))
                     {
                         return true;
                     }
@@ -340,6 +346,15 @@ namespace sonar
 
                 case 0x11:
                     if ((iprTable[1].refNr == 1017) && (iprTable[2].refNr == 2029))
+                    {
+                        return true;
+                    }
+                    // RUN SIMULATION (time), SAVE MODEL ("file"), OPEN MODEL ("file")
+                    if ((iprTable[1].refNr == 1043) && (iprTable[2].refNr == 2056))
+                    {
+                        return true;
+                    }
+                    if (((iprTable[1].refNr == 1044) || (iprTable[1].refNr == 1036)) && (iprTable[2].refNr == 2032) && (iprTable[4].code == 'B'))
                     {
                         return true;
                     }
@@ -1328,7 +1343,7 @@ namespace sonar
                     {
                         return true;
                     }
-                    if ((((iprTable[1].refNr == 1055) && (iprTable[2].refNr == 2033)) && (iprTable[4].refNr == 3227)) && ((iprTable[6].refNr == 3002) || (iprTable[6].refNr == 3218)))
+                    if (((((iprTable[1].refNr == 1055) || (iprTable[1].refNr == 1034)) && (iprTable[2].refNr == 2033)) && (iprTable[4].refNr == 3227)) && ((iprTable[6].refNr == 3002) || (iprTable[6].refNr == 3218)))
                     {
                         return true;
                     }
@@ -1619,7 +1634,7 @@ namespace sonar
                 case 0x90:
                     // Slot 4 may match either on its code character 'o' or on refNr 3227. The
                     // other two alternatives do not read slot 4 at all.
-                    if ((((iprTable[1].refNr == 1055) && (iprTable[2].refNr == 2033)) && ((iprTable[4].code == 'o') || (iprTable[4].refNr == 3227))) && ((iprTable[6].refNr == 3002) || (iprTable[6].refNr == 3218)))
+                    if (((((iprTable[1].refNr == 1055) || (iprTable[1].refNr == 1034)) && (iprTable[2].refNr == 2033)) && ((iprTable[4].code == 'o') || (iprTable[4].refNr == 3227))) && ((iprTable[6].refNr == 3002) || (iprTable[6].refNr == 3218)))
                     {
                         return true;
                     }
@@ -1663,6 +1678,14 @@ namespace sonar
 
                 case 0x95:
                     if ((((iprTable[1].refNr == 1012) && (iprTable[2].refNr == 2028)) && ((iprTable[4].refNr == 3148) && (iprTable[6].refNr == 3148))) && ((iprTable[10].refNr == 3266) || (iprTable[10].refNr == 3101)))
+                    {
+                        return true;
+                    }
+                    break;
+
+                case 150:
+                    // SELECT OBJECT (NAME, "name")
+                    if ((iprTable[1].refNr == 1045) && (iprTable[2].refNr == 2033) && (iprTable[4].refNr == 3174))
                     {
                         return true;
                     }

@@ -132,6 +132,8 @@ namespace sonar
 			this.MacroMenuFile_Close = new System.Windows.Forms.ToolStripMenuItem();
 			this.MacroMenuMacro = new System.Windows.Forms.ToolStripMenuItem();
 			this.MacroMenuMacro_Execute = new System.Windows.Forms.ToolStripMenuItem();
+			this.MacroMenuMacro_Step = new System.Windows.Forms.ToolStripMenuItem();
+			this.MacroMenuMacro_Stop = new System.Windows.Forms.ToolStripMenuItem();
 			this.Dlg_OpenMacro = new System.Windows.Forms.OpenFileDialog();
 			this.Macro_textBox_activeLine = new System.Windows.Forms.TextBox();
 			this.menuStrip1.SuspendLayout();
@@ -209,7 +211,9 @@ namespace sonar
 			// MacroMenuMacro
 			// 
 			this.MacroMenuMacro.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-									this.MacroMenuMacro_Execute});
+									this.MacroMenuMacro_Execute,
+									this.MacroMenuMacro_Step,
+									this.MacroMenuMacro_Stop});
 			this.MacroMenuMacro.Name = "MacroMenuMacro";
 			this.MacroMenuMacro.Size = new System.Drawing.Size(53, 20);
 			this.MacroMenuMacro.Text = "Macro";
@@ -220,6 +224,20 @@ namespace sonar
 			this.MacroMenuMacro_Execute.Size = new System.Drawing.Size(114, 22);
 			this.MacroMenuMacro_Execute.Text = "Execute";
 			this.MacroMenuMacro_Execute.Click += new System.EventHandler(this.MacroMenuMacro_Execute_Click);
+			// 
+			// MacroMenuMacro_Step
+			// 
+			this.MacroMenuMacro_Step.Name = "MacroMenuMacro_Step";
+			this.MacroMenuMacro_Step.Size = new System.Drawing.Size(114, 22);
+			this.MacroMenuMacro_Step.Text = "Step";
+			this.MacroMenuMacro_Step.Click += new System.EventHandler(this.MacroMenuMacro_Step_Click);
+			// 
+			// MacroMenuMacro_Stop
+			// 
+			this.MacroMenuMacro_Stop.Name = "MacroMenuMacro_Stop";
+			this.MacroMenuMacro_Stop.Size = new System.Drawing.Size(114, 22);
+			this.MacroMenuMacro_Stop.Text = "Stop";
+			this.MacroMenuMacro_Stop.Click += new System.EventHandler(this.MacroMenuMacro_Stop_Click);
 			// 
 			// Dlg_OpenMacro
 			// 
@@ -652,6 +670,21 @@ namespace sonar
 						if (macro_IF_Counter<0) macro_IF_Counter = 0;
 						break;
 				}
+				break;
+
+				// STEP SIMULATION: one time step; STOP SIMULATION: stops a running simulation
+				case 1050:
+				case 1051:
+				if ((macro_IF_Counter==0) && (iprTable[2].refNr==2056))
+							{
+							if (iprTable[1].refNr==1050) Model.sim.Step();
+							else Model.sim.Stop();
+							}
+							break;
+
+				// any other command-qualifier line has no executor
+				default:
+				if (macro_IF_Counter==0) jJump = Macro_NotExecutable(j);
 				break;
 			}
 		return jJump;

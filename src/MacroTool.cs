@@ -44,6 +44,10 @@ namespace sonar
         int macro_LastParam;
         int macro_LastVar;
         int macro_LastParserType;
+        // the line Execute or Step executes next; 0 = no run in progress, the next starts at line 1
+        int macro_NextLine;
+        // the line being executed as written, before it is upper-cased for the scanner
+        string macro_LineText = "";
 
         public static bool Active = false;
         int lastSyntaxCode;
@@ -58,6 +62,8 @@ namespace sonar
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator1;
         private System.Windows.Forms.ToolStripMenuItem MacroMenuFile_Close;
         private System.Windows.Forms.ToolStripMenuItem MacroMenuMacro_Execute;
+        private System.Windows.Forms.ToolStripMenuItem MacroMenuMacro_Step;
+        private System.Windows.Forms.ToolStripMenuItem MacroMenuMacro_Stop;
         private System.Windows.Forms.OpenFileDialog Dlg_OpenMacro;
         private System.Windows.Forms.TextBox Macro_textBox_activeLine;
 

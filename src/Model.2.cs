@@ -22,8 +22,10 @@ namespace sonar
             fileName = modelFileName;
 
             // Both branches below write the file the same way. The only difference is that the
-            // undo folder is created first when it does not exist.
-            string undoDir = "C:\\sonarLab\\Undo";
+            // folder of the file is created first when it does not exist: the undo and redo
+            // snapshots (Undo, Redo) go to C:\sonarLab\Undo, C:\sonarLab\Redo and C:\sonar Redo.
+            // Backslashes count as separators here, as MONO_IOMAP reads them for the file itself.
+            string undoDir = Path.GetDirectoryName(Path.GetFullPath(fileName.Replace('\\', Path.DirectorySeparatorChar)));
             if (Directory.Exists(undoDir) == false)
             {
                 Directory.CreateDirectory(undoDir);

@@ -169,6 +169,9 @@ namespace sonar
             gField.bPt.y = -1.0;
             gField.bPt.z = 0.0;
 
+            // the simulation of the model (Run, Step, Stop)
+            sim = new Simulation();
+
             unitSystem_model_Text[0] = "m-kg-s System (SI-System)";
             unitSystem_model_Text[1] = "cm-g-µs System (calc.-System)";
             unitSystem_model_Text[2] = "cm-g-s System";

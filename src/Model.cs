@@ -530,6 +530,15 @@ public partial class Model : System.Windows.Forms.Form
             LayoutProc.setLayout(activeLayoutIndex);
         }
 
+        /// <summary>
+        /// sonar -macro FILE: the window opens as with Model(); once it is shown (Form1_Load has
+        /// filled the tables and opened the Macro Tool and the views) the macro file is executed.
+        /// </summary>
+        public Model(string macroFile) : this()
+        {
+            this.Shown += (sender, e) => macroTool.ExecuteMacroFile(macroFile);
+        }
+
         // --------------------------------------------------------------------
 
         /// <summary>

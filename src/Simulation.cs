@@ -26,7 +26,11 @@ namespace sonar
         public double eps_global;
 
         /// <summary>
-        /// Starts the worker thread and returns T_sim at once, before any stepping has happened.
+        /// Runs the simulation until the model time T_sim (in seconds, as the status bar shows it)
+        /// passes t, or until Stop. The steps run on the worker thread t1; the caller waits for
+        /// it and keeps its window messages going meanwhile, so the draw timer of the main window
+        /// redraws the views and the status bar, and a macro RUN line ends before the next line
+        /// runs. Returns T_sim at the end of the run.
         /// </summary>
         public double Run(double t)
         {
@@ -34,7 +38,25 @@ namespace sonar
             Flag_Run = true;
             t1 = new Thread(Simulate);
             t1.Start();
+            while (!t1.Join(10))
+            {
+                Application.DoEvents();
+            }
+            // the draw timer redraws only while Flag_Run is set: the final state is drawn here
+            for (int i = 0; i <= lastViewWindow; i++)
+            {
+                viewWindow[i].Invalidate();
+            }
             return T_sim;
+        }
+
+        /// <summary>
+        /// Exactly one time step, on the caller's thread (macro STEP).
+        /// </summary>
+        public void Step()
+        {
+            init_Simulation();
+            do_Simulation();
         }
 
         public void Stop()
@@ -42,8 +64,8 @@ namespace sonar
             Flag_Run = false;
             timer_drawIntervall.Stop();
             // Interrupt only affects the thread while it is blocked. The cleared Flag_Run is what
-            // ends the loop.
-            t1.Interrupt();
+            // ends the loop. Before the first Run there is no thread.
+            if (t1 != null) t1.Interrupt();
         }
 
         public void Kill()
@@ -59,23 +81,56 @@ namespace sonar
 
             // The single & evaluates both operands, and the loop ends when T_sim passes T_stop or
             // Flag_Run is cleared.
+            // The window messages are handled by the thread that waits in Run, not here.
             while (T_sim <= T_stop & Flag_Run)
             {
-                Application.DoEvents();
+                do_Simulation();
             }
+            // the run is over, also when T_stop was reached
+            Flag_Run = false;
         }
 
         private void init_Simulation()
         {
             Simulation_matrix_static();
+            T_sim = 1.0e-6 * modelParam.t;
         }
 
+        /// <summary>
+        /// One time step: the automatic time step (Preferences, every Pref_Timestep_testPeriod
+        /// cycles) and the user's maximum time step, then the cleared forces with the advanced
+        /// time and cycle count, then the calculation. T_sim follows modelParam.t (µs) in seconds.
+        /// </summary>
         private void do_Simulation()
         {
+            if (Pref_autoTimestepActive && (modelParam.cycleNr % modelParam.Pref_Timestep_testPeriod) == 0)
+            {
+                Simulation_timestep();
+            }
+            if (Pref_maxTimestepActive && modelParam.Pref_dtMaxUser > 0 && modelParam.dt > modelParam.Pref_dtMaxUser)
+            {
+                modelParam.dt = modelParam.Pref_dtMaxUser;
+            }
+            Simulation_aquisition();
+            Simulation_calc();
+            T_sim = 1.0e-6 * modelParam.t;
         }
 
+        /// <summary>
+        /// Gathers the forces of the time step (contacts, when interaction is switched on in the
+        /// Preferences; the gravitation is added in Acceleration) and integrates acceleration,
+        /// velocity, position and rotation.
+        /// </summary>
         private void Simulation_calc()
         {
+            if (Pref_interactionCalc)
+            {
+                Interaction();
+            }
+            Acceleration();
+            Velocity();
+            Position();
+            Simulation_matrix_dynamic();
         }
 
         /// <summary>
@@ -105,11 +160,37 @@ namespace sonar
             }
         }
 
+        /// <summary>
+        /// Keeps the rotation RT of each moved body a rotation after the Euler step in Position:
+        /// its rows are made orthonormal again (Gram-Schmidt), so that RT_INV, the transpose of
+        /// RT, stays its inverse for Acceleration and the contact routines. The inertia stays in
+        /// the body frame (Ibody, Ibody_INV from Simulation_matrix_static); Acceleration turns the
+        /// torque into that frame with RT_INV.
+        /// </summary>
         private void Simulation_matrix_dynamic()
         {
             int a;
+            double l, s1, s2;
+            Matrix3D R;
             for (a = 1; a <= lastMicrobe; a++)
             {
+                if (objM[a].simMember && objM[a].objType != objectType.COMPLEX && objM[a].primType != primitiveType.MAIN_PLANE)
+                {
+                    R = objM[a].RT;
+                    l = Math.Sqrt(R.m11 * R.m11 + R.m12 * R.m12 + R.m13 * R.m13);
+                    R.m11 /= l; R.m12 /= l; R.m13 /= l;
+                    s1 = R.m21 * R.m11 + R.m22 * R.m12 + R.m23 * R.m13;
+                    R.m21 -= s1 * R.m11; R.m22 -= s1 * R.m12; R.m23 -= s1 * R.m13;
+                    l = Math.Sqrt(R.m21 * R.m21 + R.m22 * R.m22 + R.m23 * R.m23);
+                    R.m21 /= l; R.m22 /= l; R.m23 /= l;
+                    s1 = R.m31 * R.m11 + R.m32 * R.m12 + R.m33 * R.m13;
+                    s2 = R.m31 * R.m21 + R.m32 * R.m22 + R.m33 * R.m23;
+                    R.m31 -= s1 * R.m11 + s2 * R.m21; R.m32 -= s1 * R.m12 + s2 * R.m22; R.m33 -= s1 * R.m13 + s2 * R.m23;
+                    l = Math.Sqrt(R.m31 * R.m31 + R.m32 * R.m32 + R.m33 * R.m33);
+                    R.m31 /= l; R.m32 /= l; R.m33 /= l;
+                    objM[a].RT_INV.CopyCoeffFrom(R);
+                    objM[a].RT_INV.Transpose();
+                }
             }
         }
 
@@ -285,7 +366,8 @@ namespace sonar
         }
 
         /// <summary>
-        /// Explicit Euler update of speed and spin, using the current dt.
+        /// Explicit Euler update of speed and spin (with omg_abs, which Velocity_InteractionPoint
+        /// reads), using the current dt.
         /// </summary>
         private void Velocity()
         {
@@ -301,6 +383,7 @@ namespace sonar
                     objM[a].omg.x += objM[a].alfa.x * modelParam.dt;
                     objM[a].omg.y += objM[a].alfa.y * modelParam.dt;
                     objM[a].omg.z += objM[a].alfa.z * modelParam.dt;
+                    objM[a].omg_abs = Math.Sqrt(objM[a].omg.x * objM[a].omg.x + objM[a].omg.y * objM[a].omg.y + objM[a].omg.z * objM[a].omg.z);
                 }
             }
         }
@@ -327,8 +410,10 @@ namespace sonar
                     double omg_z = objM[a].omg.z;
                     m.Reset();
                     // m is the skew-symmetric matrix of omg, so m * RT is the rate of change of
-                    // the rotation. RT then takes one explicit Euler step of length dt.
-                    m.Coefficients(0, -objM[a].omg.z, objM[a].omg.y, 0, objM[a].omg.z, 0, -objM[a].omg.x, 0, -objM[a].omg.y, objM[a].omg.x, 0, 0, 0, 0, 0, 1);
+                    // the rotation: a body point p turns with p x omg, the sense of the point
+                    // velocity in Velocity_InteractionPoint. RT then takes one explicit Euler step
+                    // of length dt. m44 is 0, so the homogeneous m44 of RT stays 1.
+                    m.Coefficients(0, -objM[a].omg.z, objM[a].omg.y, 0, objM[a].omg.z, 0, -objM[a].omg.x, 0, -objM[a].omg.y, objM[a].omg.x, 0, 0, 0, 0, 0, 0);
                     M.Reset();
                     M = m * objM[a].RT;
 
@@ -349,9 +434,8 @@ namespace sonar
                     objM[a].RT.m43 += M.m43 * modelParam.dt;
                     objM[a].RT.m44 += M.m44 * modelParam.dt;
 
-                    // RT_INV is rebuilt as the transpose of RT. Nothing here re-orthonormalises RT
-                    // after the Euler step, so this transpose is the inverse only as far as RT
-                    // stays a pure rotation.
+                    // RT_INV is rebuilt as the transpose of RT, the inverse of a pure rotation;
+                    // Simulation_matrix_dynamic re-orthonormalises RT after this Euler step.
                     objM[a].RT_INV.m11 = objM[a].RT.m11;
                     objM[a].RT_INV.m12 = objM[a].RT.m12;
                     objM[a].RT_INV.m13 = objM[a].RT.m13;
@@ -485,8 +569,9 @@ namespace sonar
                             nb = count;
                         }
                         // Only partners in PASSIVE mode are taken in this pass, so pairs of two
-                        // passive bodies never interact here.
-                        if (nb > a && nb != 0 && nb <= lastMicrobe)
+                        // passive bodies never interact here. Each such pair is met only from its
+                        // active body, so a passive partner with a lower index counts as well.
+                        if (nb != a && nb != 0 && nb <= lastMicrobe)
                         {
                             if (objM[nb].inUse && objM[nb].iAct && !objM[nb].iActRules &&
                             objM[nb].iActMode == interactionMode.PASSIVE &&
@@ -598,11 +683,12 @@ namespace sonar
                                 return false;
                             }
                         case primitiveType.MAIN_PLANE:
-                            // The wall's axis is the first of x, y, z whose sPt component exceeds
-                            // eps_global. An all-zero sPt never counts as a hit.
-                            p.x = Math.Abs(objM[b].sPt.x);
-                            p.y = Math.Abs(objM[b].sPt.y);
-                            p.z = Math.Abs(objM[b].sPt.z);
+                            // The wall's axis is the first of x, y, z whose normal component exceeds
+                            // eps_global. An all-zero normal never counts as a hit.
+                            p = MainPlaneNormal(b);
+                            p.x = Math.Abs(p.x);
+                            p.y = Math.Abs(p.y);
+                            p.z = Math.Abs(p.z);
                             if (p.x > eps_global)
                             {
                                 if (Math.Abs(objM[a].bPt.x - objM[b].bPt.x) < objM[a].objSize)
@@ -649,14 +735,14 @@ namespace sonar
                     {
                         case primitiveType.SPHERE:
                         case primitiveType.CUBOID:
-                            p.x = Math.Abs(objM[a].sPt.x);
-                            p.y = Math.Abs(objM[a].sPt.y);
-                            p.z = Math.Abs(objM[a].sPt.z);
+                            p = MainPlaneNormal(a);
+                            p.x = Math.Abs(p.x);
+                            p.y = Math.Abs(p.y);
+                            p.z = Math.Abs(p.z);
                             if (p.x > eps_global)
                             {
-                                // Here a is the wall, so the objSize compared is the wall's own
-                                // size, not the sphere's.
-                                if (Math.Abs(objM[a].bPt.x - objM[b].bPt.x) < objM[a].objSize)
+                                // Here a is the wall; the size compared is the sphere's, as above.
+                                if (Math.Abs(objM[a].bPt.x - objM[b].bPt.x) < objM[b].objSize)
                                 {
                                     return true;
                                 }
@@ -667,7 +753,7 @@ namespace sonar
                             }
                             else if (p.y > eps_global)
                             {
-                                if (Math.Abs(objM[a].bPt.y - objM[b].bPt.y) < objM[a].objSize)
+                                if (Math.Abs(objM[a].bPt.y - objM[b].bPt.y) < objM[b].objSize)
                                 {
                                     return true;
                                 }
@@ -678,7 +764,7 @@ namespace sonar
                             }
                             else if (p.z > eps_global)
                             {
-                                if (Math.Abs(objM[a].bPt.z - objM[b].bPt.z) < objM[a].objSize)
+                                if (Math.Abs(objM[a].bPt.z - objM[b].bPt.z) < objM[b].objSize)
                                 {
                                     return true;
                                 }
@@ -845,17 +931,23 @@ namespace sonar
             return returnValue;
         }
 
+        /// <summary>
+        /// The world normal of a wall: its local sPt turned by RT (createMainPlane keeps the
+        /// orientation in RT and sPt = (0,0,1); setupNewMainPlane has RT = identity).
+        /// </summary>
+        private ext3D MainPlaneNormal(int w)
+        {
+            return objM[w].RT.TransformCoord(objM[w].sPt);
+        }
+
         private int Int_Sphere_MainPlane(int a, int b)
         {
             testInteraction.Clear();
             int returnValue = 0, idx;
             double epsilon = 1E-10;
             double d;
-            // The wall's normal axis is taken from sPt, as in IntObjObj.
-            ext3D n = new ext3D();   // normal vector
-            n.x = objM[b].sPt.x;
-            n.y = objM[b].sPt.y;
-            n.z = objM[b].sPt.z;
+            // The wall's normal axis is taken from its normal, as in IntObjObj.
+            ext3D n = MainPlaneNormal(b);   // normal vector
             if (Math.Abs(n.x) > epsilon)
             { // main plane parallel to x-direction
                 d = objM[b].bPt.x - objM[a].bPt.x;
@@ -1506,7 +1598,8 @@ namespace sonar
                                             break;
                                         case primitiveType.MAIN_PLANE:
                                             bool main_interactive = false;
-                                            if (Math.Abs(objM[idx2].sPt.x) > eps_global)
+                                            ext3D n = MainPlaneNormal(idx2);
+                                            if (Math.Abs(n.x) > eps_global)
                                             { // main plane parallel to x-direction
                                                 // This wall check uses the signed difference. Any
                                                 // sphere on the negative side of the wall along that
@@ -1516,14 +1609,14 @@ namespace sonar
                                                     main_interactive = true;
                                                 }
                                             }
-                                            else if (Math.Abs(objM[idx2].sPt.y) > eps_global)
+                                            else if (Math.Abs(n.y) > eps_global)
                                             {
                                                 if (objM[idx1].bPt.y - objM[idx2].bPt.y < eps_factor * objM[idx1].objSize)
                                                 {
                                                     main_interactive = true;
                                                 }
                                             }
-                                            else if (Math.Abs(objM[idx2].sPt.z) > eps_global)
+                                            else if (Math.Abs(n.z) > eps_global)
                                             {
                                                 if (objM[idx1].bPt.z - objM[idx2].bPt.z < eps_factor * objM[idx1].objSize)
                                                 {
@@ -1577,21 +1670,22 @@ namespace sonar
                                     {
                                         case primitiveType.SPHERE:
                                             bool main_interactive = false;
-                                            if (Math.Abs(objM[idx1].sPt.x) > eps_global)
+                                            ext3D n = MainPlaneNormal(idx1);
+                                            if (Math.Abs(n.x) > eps_global)
                                             { // main plane parallel to x-direction
                                                 if (objM[idx2].bPt.x - objM[idx1].bPt.x < eps_factor * objM[idx2].objSize)
                                                 {
                                                     main_interactive = true;
                                                 }
                                             }
-                                            else if (Math.Abs(objM[idx1].sPt.y) > eps_global)
+                                            else if (Math.Abs(n.y) > eps_global)
                                             {
                                                 if (objM[idx2].bPt.y - objM[idx1].bPt.y < eps_factor * objM[idx2].objSize)
                                                 {
                                                     main_interactive = true;
                                                 }
                                             }
-                                            else if (Math.Abs(objM[idx1].sPt.z) > eps_global)
+                                            else if (Math.Abs(n.z) > eps_global)
                                             {
                                                 if (objM[idx2].bPt.z - objM[idx1].bPt.z < eps_factor * objM[idx2].objSize)
                                                 {

@@ -1,4 +1,6 @@
 using System;
+using System.IO;
+using System.Reflection;
 using Xunit;
 
 namespace sonar.Tests
@@ -20,6 +22,14 @@ namespace sonar.Tests
             {
                 if (Model.objM.Count == 0)
                 {
+                    // A first start finds no preference file, says so in a message box and writes
+                    // the defaults; write them the same way beforehand so start-up reads them.
+                    if (!Directory.Exists(Path.Combine(EditPreferences.sonarLabFolder, "Preferences")))
+                    {
+                        EditPreferences.setupDefaultData();
+                        typeof(EditPreferences).GetMethod("Preferences_DoSave", BindingFlags.NonPublic | BindingFlags.Instance)
+                            .Invoke(new EditPreferences(), null);
+                    }
                     Model m = new Model();
                     m.Form1_Load(m, EventArgs.Empty);
                 }

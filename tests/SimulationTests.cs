@@ -1,0 +1,175 @@
+using System;
+using System.Collections.Generic;
+using System.Threading;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using Xunit;
+
+namespace sonar.Tests
+{
+    /// <summary>
+    /// The simulation the start-up (Model.Form1_Load) keeps in Model.sim, through its own steps
+    /// (Step, Run, Stop). The main window is started once per process as Program.Main does. The
+    /// bodies other tests left in the static tables are taken out of the simulation meanwhile
+    /// (objType COMPLEX) and given back afterwards; the own bodies leave it at the end.
+    /// </summary>
+    [Collection("Model")]
+    public class SimulationTests : IDisposable
+    {
+        private static readonly object startLock = new object();
+        private readonly Dictionary<int, objectType> parked = new Dictionary<int, objectType>();
+        private readonly modelParameter param;
+        private readonly gravitationField field;
+        private readonly int first;
+
+        public SimulationTests()
+        {
+            lock (startLock)
+            {
+                if (Model.objM.Count == 0)
+                {
+                    // start-up may ask for the preference file it does not find
+                    using (new MessageBoxes())
+                    {
+                        new Model().Show();
+                    }
+                }
+            }
+            param = Model.modelParam;
+            field = Model.gField;
+            for (int i = 1; i < Model.objM.Count; i++)
+            {
+                parked[i] = Model.objM[i].objType;
+                Model.objM[i].objType = objectType.COMPLEX;
+            }
+            first = Model.objM.Count;
+            Model.Pref_autoTimestepActive = false;
+            Model.Pref_maxTimestepActive = false;
+            Model.Pref_interactionCalc = true;
+            // Functions > Reset Simulation Cycle Counter and Reset Simulation Time
+            Model.modelParam.cycleNr = 0;
+            Model.modelParam.t = 0;
+        }
+
+        public void Dispose()
+        {
+            for (int i = first; i < Model.objM.Count; i++)
+            {
+                Model.objM[i].inUse = false;
+                Model.objM[i].objType = objectType.COMPLEX;
+            }
+            foreach (KeyValuePair<int, objectType> p in parked)
+            {
+                Model.objM[p.Key].objType = p.Value;
+            }
+            Model.modelParam.t = param.t;
+            Model.modelParam.dt = param.dt;
+            Model.modelParam.cycleNr = param.cycleNr;
+            Model.gField = field;
+        }
+
+        /// <summary>Closes the message boxes the code shows on this thread.</summary>
+        private sealed class MessageBoxes : IDisposable
+        {
+            private readonly System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
+
+            public MessageBoxes()
+            {
+                timer.Interval = 50;
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form f in Application.OpenForms)
+                    {
+                        if (f.Modal && !f.InvokeRequired) { f.Close(); return; }
+                    }
+                };
+                timer.Start();
+            }
+
+            public void Dispose() { timer.Stop(); timer.Dispose(); }
+        }
+
+        private static int Sphere(double x, double y, double z)
+        {
+            Model.objM.Add(new Microbe(++Model.microbeID));
+            Model.lastMicrobe = Model.objM.Count - 1;
+            Model.objM[Model.lastMicrobe].setupNewSphere(x, y, z, 1.0);
+            return Model.lastMicrobe;
+        }
+
+        // a ground plane through y = 0, as Create > New Plane makes it with the end point (0, 1, 0)
+        private static int Ground()
+        {
+            Model.objM.Add(new Microbe(++Model.microbeID));
+            Model.lastMicrobe = Model.objM.Count - 1;
+            Microbe w = Model.objM[Model.lastMicrobe];
+            w.setupNewMainPlane();
+            w.iActMode = interactionMode.ACTIVE;
+            w.RT = new Matrix3D().MatrixOfVector(new ext3D(0, 1, 0));
+            w.RT_INV = w.RT.Clone();
+            w.RT_INV.Invert();
+            w.sPt = new ext3D(0, 0, 1);
+            return Model.lastMicrobe;
+        }
+
+        [Fact]
+        public void ABodyFallsByHalfGTSquaredAndComesToRestOnTheGroundPlane()
+        {
+            Ground();
+            int ball = Sphere(0, 150, 0);
+            // Ext. Forces > Gravitation (Laboratory): 9.80665 m/s² downwards, in cm/µs²
+            Model.gField.fldType = gravitationFieldType.UNIFORM;
+            Model.gField.normVector = new ext3D(0, -1, 0);
+            Model.gField.g = 1e-10 * 9.80665;
+            Model.gField.simMember = true;
+            Model.gField.inUse = true;
+
+            Model.modelParam.dt = 1000;   // µs
+            for (int n = 0; n < 500; n++) Model.sim.Step();
+
+            Assert.Equal(500, Model.modelParam.cycleNr);
+            Assert.Equal(0.5, Model.T_sim, 9);
+            double t = 1e6 * Model.T_sim;
+            double fall = 150 - Model.objM[ball].bPt.y;
+            // the explicit steps give g·dt²·N(N+1)/2, g·t²/2 plus 1/N of it
+            Assert.InRange(fall / (0.5 * Model.gField.g * t * t), 1.0, 1.0 + 1.0 / 500 + 1e-9);
+
+            Model.modelParam.dt = 10;
+            Assert.True(Model.sim.Run(2.0) > 2.0);
+            Assert.False(Model.Flag_Run);
+            Assert.Equal(1.0, Model.objM[ball].bPt.y, 3);
+            Assert.True(Math.Abs(Model.objM[ball].u.y) < 1e-6);
+        }
+
+        [Fact]
+        public void TwoSpheresPushedIntoEachOtherMoveApart()
+        {
+            Model.gField.inUse = false;
+            int a = Sphere(0, 0, 0);
+            int b = Sphere(1.5, 0, 0);   // overlapping by 0.5
+
+            Model.modelParam.dt = 1;
+            for (int n = 0; n < 2000; n++) Model.sim.Step();
+
+            Assert.True(Model.objM[b].bPt.x - Model.objM[a].bPt.x > 2.0);
+            Assert.True(Model.objM[a].u.x < 0);
+            // equal and opposite contact forces on equal masses
+            Assert.Equal(-Model.objM[a].u.x, Model.objM[b].u.x, 12);
+        }
+
+        [Fact]
+        public void StopEndsARunEarly()
+        {
+            Sphere(0, 0, 0);
+            Model.modelParam.dt = 1000;
+            Task<double> run = Task.Run(() => Model.sim.Run(1e9));
+            Thread.Sleep(300);
+            Model.sim.Stop();
+
+            Assert.True(run.Wait(10000));
+            Assert.False(Model.Flag_Run);
+            Assert.True(Model.modelParam.cycleNr > 0);
+            Assert.True(run.Result < 1e9);
+        }
+    }
+}
