@@ -656,7 +656,7 @@ namespace sonar
             string preferences_path = System.IO.Path.Combine(sonarLabFolder, "Preferences");
 
             // Filename
-            string preferencesFile = preferences_path + "\\Preferences_0.txt";
+            string preferencesFile = System.IO.Path.Combine(preferences_path, "Preferences_0.txt");
 
             if (!System.IO.Directory.Exists(preferences_path))
             {
@@ -1047,7 +1047,7 @@ namespace sonar
             string preferences_path = Pref_FIL_Preferences;
 
             // Filename
-            string preferencesFile = preferences_path + "\\Preferences_0.txt";
+            string preferencesFile = System.IO.Path.Combine(preferences_path, "Preferences_0.txt");
             // CreateDirectory also creates missing parent folders. The check that follows catches
             // a folder that still does not exist.
             if (!System.IO.Directory.Exists(preferences_path))

@@ -1,4 +1,6 @@
 using System;
+using System.IO;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -7,7 +9,8 @@ namespace sonar.Tests
     // Create > New Damper, Edit > Edit Damper > Properties, Create > New Link > Normal (damper
     // between two bodies), Create > New Spring > Helical Extension / Compression Spring and
     // Edit > Edit Spring, each through the dialog's own OK logic. The model tables are static
-    // and set up once by the start-up code (Model.Form1_Load).
+    // and set up once by the start-up code (Model.Form1_Load, run by showing the main window).
+    [Collection("Model")]
     public class SpringsDamperTests
     {
         private static readonly object gate = new object();
@@ -17,8 +20,15 @@ namespace sonar.Tests
             lock (gate)
             {
                 if (Model.objM.Count > 0) return;
-                Model model = new Model();
-                model.Form1_Load(model, EventArgs.Empty);
+                // Without a preference file the start-up asks in a message box before it writes the
+                // default one; it is written beforehand the same way (defaults, then save).
+                if (!File.Exists(Path.Combine(EditPreferences.sonarLabFolder, "Preferences", "Preferences_0.txt")))
+                {
+                    EditPreferences.setupDefaultData();
+                    typeof(EditPreferences).GetMethod("Preferences_DoSave", BindingFlags.NonPublic | BindingFlags.Instance)
+                        .Invoke(new EditPreferences(), null);
+                }
+                new Model().Show();
             }
         }
 
