@@ -260,11 +260,10 @@ namespace sonar
             // A - Remove records created during a rule copy that were not copied successfully
             if (Model.iActRule.Count - 1 > Model.lastiActRule)
             {
-                // Removes the surplus entries from the end back to lastiActRule, including the
-                // entry at lastiActRule itself, and rolls back the ID counter once per removal.
-                // With Count 7 and lastiActRule 4, the loop removes indices 6, 5 and 4 and lowers
-                // iActRuleID by 3.
-                for (int i = Model.iActRule.Count - 1; i >= Model.lastiActRule; i--)
+                // Removes the surplus entries from the end back to the one after lastiActRule,
+                // and rolls back the ID counter once per removal. With Count 7 and lastiActRule 4,
+                // the loop removes indices 6 and 5 and lowers iActRuleID by 2.
+                for (int i = Model.iActRule.Count - 1; i > Model.lastiActRule; i--)
                 {
                     Model.iActRule[i].ClearRecord();
                     --Model.iActRuleID;

@@ -650,10 +650,9 @@ namespace sonar {
 
 			// cut rest
 			if ((Model.objK.Count - 1) > Model.lastLink) {
-				// This loop removes index lastLink as well, not only the surplus above it. For
-				// example, with Count 10 and lastLink 7, it removes entries 9, 8 and 7 and lowers
-				// linkID three times, leaving lastLink at 6.
-				for (i = (Model.objK.Count - 1); i >= Model.lastLink; i--) {
+				// Removes the surplus above lastLink. For example, with Count 10 and lastLink 7,
+				// it removes entries 9 and 8 and lowers linkID twice.
+				for (i = (Model.objK.Count - 1); i > Model.lastLink; i--) {
 					Model.objK[i].ClearRecord();
 					Model.linkID--;
 					Model.objK.RemoveAt(i);

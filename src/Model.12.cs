@@ -216,7 +216,7 @@ namespace sonar
 							// centre of mass stays where it was on screen.
 							double ycm = objM[selectedObj].cPt.y;
 							objM[selectedObj].setCenterOfMass();
-							objM[lastMicrobe].setMomentOfInertia();						
+							objM[selectedObj].setMomentOfInertia();
 							switch(viewWindow[viewNr].theViewType)
 							{
 								case viewDirection.FRONT_VIEW:
@@ -387,7 +387,7 @@ namespace sonar
 							// in the same way as for the tube segment.
 							double ycm = objM[selectedObj].cPt.y;
 							objM[selectedObj].setCenterOfMass();
-							objM[lastMicrobe].setMomentOfInertia();						
+							objM[selectedObj].setMomentOfInertia();
 							switch(viewWindow[viewNr].theViewType)
 							{
 								case viewDirection.FRONT_VIEW:

@@ -673,7 +673,7 @@ namespace sonar
             // file is chosen, so the merge starts from the saved state.
             if (open_success) {
                 fileName_8merge = modelFileName;
-                fs = new System.IO.FileStream(fileName_8merge, System.IO.FileMode.OpenOrCreate);
+                fs = new System.IO.FileStream(fileName_8merge, System.IO.FileMode.Create);
                 w = new System.IO.BinaryWriter(fs);
                 succes_save = doSaveModel();
                 w.Close();

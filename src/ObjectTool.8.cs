@@ -76,10 +76,11 @@ namespace sonar
             {
                 // Only the third child of each link group is reset, because that is the slot
                 // treeView1_SelectLink_Group overwrites and highlights. A group with fewer than
-                // three children throws here.
+                // three children has no such slot.
                 node_super = LinkGroup_Tree.Nodes[i].FirstNode;
-                node_super = node_super.NextNode;
-                node_super = node_super.NextNode;
+                if (node_super != null) node_super = node_super.NextNode;
+                if (node_super != null) node_super = node_super.NextNode;
+                if (node_super == null) continue;
                 node_super.BackColor = Color.White;
                 node_super.ForeColor = Color.Black;
             }
@@ -88,11 +89,11 @@ namespace sonar
             for (i = 0; i < x12; i++)
             {
                 // Each group's first two child nodes are passed over and only the third child is
-                // reset. A group with fewer than three children makes NextNode return null, and
-                // the colour assignment then throws.
+                // reset; a group with fewer than three children has none.
                 node_super = ObjectGroup_Tree.Nodes[i].FirstNode;
-                node_super = node_super.NextNode;
-                node_super = node_super.NextNode;
+                if (node_super != null) node_super = node_super.NextNode;
+                if (node_super != null) node_super = node_super.NextNode;
+                if (node_super == null) continue;
                 node_super.BackColor = Color.White;
                 node_super.ForeColor = Color.Black;
             }

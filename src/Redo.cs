@@ -517,7 +517,14 @@ namespace sonar
                     newModel = new Model();
                     newModel.openModel(Mode.LOAD_MODE);
 
+                    // the reload named the snapshot in the title; it names the model again, as
+                    // Undo does after its reload
                     Model.modelFileName = tmp_fileName;
+                    if (Model.lastViewWindow >= 0)
+                        if (tmp_fileName.Length <= 0)
+                            Model.viewWindow[0].ParentForm.Text = "sonar-3D-LAB - (unsaved)";
+                        else
+                            Model.viewWindow[0].ParentForm.Text = "sonar-3D-LAB - " + Model.modelFileName;
                     break;
 
 

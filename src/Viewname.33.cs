@@ -194,9 +194,10 @@ namespace sonar
 
 		/// <summary>
 		/// Moves the middle of the dragged rectangle to the middle of the window (as the pan moves
-		/// the origin) and raises the view's scale factor until the rectangle fills the window;
-		/// ScaleAndUnit.SetParameters then sets the scale and marks and keeps the middle in place.
-		/// A rectangle under 4 pixels on either axis changes nothing.
+		/// the origin) and raises the view's scale factor step by step along the zoom ladder of
+		/// ScaleAndUnit.NextFactor (so Zoom In/Out go on from it) to the last step at which the
+		/// rectangle still fits the window; SetParameters then sets the scale and marks and keeps
+		/// the middle in place. A rectangle under 4 pixels on either axis changes nothing.
 		/// </summary>
 		private void ZoomToRect(Point p1, Point p2)
 		{
@@ -224,8 +225,15 @@ namespace sonar
 				theViewData.z0 += dy;
 				break;
 			}
-			theViewData.scaleFactor *= Math.Min((double)ClientSize.Width / width, (double)ClientSize.Height / height);
-			new ScaleAndUnit().SetParameters(theViewData.viewNr, (int)Model.modelParam.unitScreen, (int)Model.modelParam.unitWorld,
+			ScaleAndUnit scaleAndUnit = new ScaleAndUnit();
+			double fit = theViewData.scaleFactor * Math.Min((double)ClientSize.Width / width, (double)ClientSize.Height / height);
+			double next = scaleAndUnit.NextFactor(theViewData.scaleFactor, 1);
+			while (next <= fit && next != theViewData.scaleFactor)
+			{
+				theViewData.scaleFactor = next;
+				next = scaleAndUnit.NextFactor(theViewData.scaleFactor, 1);
+			}
+			scaleAndUnit.SetParameters(theViewData.viewNr, (int)Model.modelParam.unitScreen, (int)Model.modelParam.unitWorld,
 				Model.modelParam.facScreen, Model.modelParam.facWorld, transitionMode.noTransition);
 			Refresh();
 		}

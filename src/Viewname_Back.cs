@@ -281,8 +281,8 @@ namespace sonar
             Pen p = new Pen(Color.Blue);
             Pen p2 = new Pen(Color.Magenta);
 
-            // objGD and objED are read at the same index k, so grid k takes its element type from
-            // element k. The loop starts at 1, so index 0 is never drawn.
+            // Grids are drawn as quads by their own grid type. The loop starts at 1, so index 0 is
+            // never drawn.
             for (k = 1; k < Model.objGD.Count; k++)
             {
                 if (Model.objGD[k].inUse)
@@ -292,12 +292,12 @@ namespace sonar
 
                         m = Model.objGD[k].nx;
                         n = Model.objGD[k].ny;
-                        elementType TT = Model.objED[k].elemType;
+                        gridType TT = Model.objGD[k].grdType;
 
                         switch (TT)
                         {
-                            case elementType.POINT:
-                            case elementType.LINE:
+                            case gridType.QUADRILATERAL_GRID_TYPE1:
+                            case gridType.QUADRILATERAL_GRID_TYPE2:
                                 x0 = theViewData.x0;
                                 y0 = theViewData.y0;
                                 s = theViewData.scale * Model.ppi / Model.inch;
@@ -826,12 +826,12 @@ namespace sonar
 
                         m = Model.objGD[k].nx;
                         n = Model.objGD[k].ny;
-                        elementType TT = Model.objED[k].elemType;
+                        gridType TT = Model.objGD[k].grdType;
 
                         switch (TT)
                         {
-                            case elementType.POINT:
-                            case elementType.LINE:
+                            case gridType.QUADRILATERAL_GRID_TYPE1:
+                            case gridType.QUADRILATERAL_GRID_TYPE2:
 
                                 x0 = theViewData.x0;
                                 y0 = theViewData.z0;
@@ -1171,14 +1171,12 @@ namespace sonar
 
                         m = Model.objGD[k].nx;
                         n = Model.objGD[k].ny;
-                        // As in the front view, grid k is paired with element k for its type; only
-                        // POINT and LINE grids are drawn.
-                        elementType TT = Model.objED[k].elemType;
+                        gridType TT = Model.objGD[k].grdType;
 
                         switch (TT)
                         {
-                            case elementType.POINT:
-                            case elementType.LINE:
+                            case gridType.QUADRILATERAL_GRID_TYPE1:
+                            case gridType.QUADRILATERAL_GRID_TYPE2:
 
                                 x0 = theViewData.z0;
                                 y0 = theViewData.y0;

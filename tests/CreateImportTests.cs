@@ -25,6 +25,14 @@ namespace sonar.Tests
             {
                 if (Model.viewWindow.Count == 0)
                 {
+                    // Without a preference file start-up asks in a message box before it writes
+                    // the default one; it is written beforehand the same way (defaults, save).
+                    if (!File.Exists(Path.Combine(EditPreferences.sonarLabFolder, "Preferences", "Preferences_0.txt")))
+                    {
+                        EditPreferences.setupDefaultData();
+                        typeof(EditPreferences).GetMethod("Preferences_DoSave", BindingFlags.NonPublic | BindingFlags.Instance)
+                            .Invoke(new EditPreferences(), null);
+                    }
                     app = new Model();
                     app.Show();
                 }
@@ -154,7 +162,7 @@ namespace sonar.Tests
         {
             StartUp();
             // 3 columns, 2 rows in mm
-            string file = TempFile("3 2\n0 0 0\n10 0 0\n20 0 5\n0 10 0\n10 10 0.3\n20 10 5\n");
+            string file = TempFile("3 2\n0 0 0\n10 0 0\n20 0 5\n0 10 0\n10 10 0\n20 10 5.3\n");
             string file2 = Path.GetTempFileName();
             ImportGrid dlg = new ImportGrid();
             int g = dlg.DoImport_Grid(file);

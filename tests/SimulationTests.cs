@@ -112,11 +112,18 @@ namespace sonar.Tests
             return Model.lastMicrobe;
         }
 
+        // Run from a thread of its own: Run keeps the caller's window messages going while it
+        // waits, and this test thread still holds the messages of the windows earlier tests made.
+        private static Task<double> RunUntil(double t)
+        {
+            return Task.Run(() => Model.sim.Run(t));
+        }
+
         [Fact]
         public void ABodyFallsByHalfGTSquaredAndComesToRestOnTheGroundPlane()
         {
             Ground();
-            int ball = Sphere(0, 150, 0);
+            int ball = Sphere(0, 125, 0);
             // Ext. Forces > Gravitation (Laboratory): 9.80665 m/s² downwards, in cm/µs²
             Model.gField.fldType = gravitationFieldType.UNIFORM;
             Model.gField.normVector = new ext3D(0, -1, 0);
@@ -130,12 +137,14 @@ namespace sonar.Tests
             Assert.Equal(500, Model.modelParam.cycleNr);
             Assert.Equal(0.5, Model.T_sim, 9);
             double t = 1e6 * Model.T_sim;
-            double fall = 150 - Model.objM[ball].bPt.y;
+            double fall = 125 - Model.objM[ball].bPt.y;
             // the explicit steps give g·dt²·N(N+1)/2, g·t²/2 plus 1/N of it
             Assert.InRange(fall / (0.5 * Model.gField.g * t * t), 1.0, 1.0 + 1.0 / 500 + 1e-9);
 
             Model.modelParam.dt = 10;
-            Assert.True(Model.sim.Run(2.0) > 2.0);
+            Task<double> run = RunUntil(1.3);
+            Assert.True(run.Wait(60000));
+            Assert.True(run.Result > 1.3);
             Assert.False(Model.Flag_Run);
             Assert.Equal(1.0, Model.objM[ball].bPt.y, 3);
             Assert.True(Math.Abs(Model.objM[ball].u.y) < 1e-6);
@@ -162,7 +171,7 @@ namespace sonar.Tests
         {
             Sphere(0, 0, 0);
             Model.modelParam.dt = 1000;
-            Task<double> run = Task.Run(() => Model.sim.Run(1e9));
+            Task<double> run = RunUntil(1e9);
             Thread.Sleep(300);
             Model.sim.Stop();
 

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
@@ -17,6 +18,8 @@ namespace sonar.Tests
 
         private static void StartUp()
         {
+            // the entries below are typed with a decimal point
+            System.Threading.Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
             lock (gate)
             {
                 if (Model.objM.Count > 0) return;

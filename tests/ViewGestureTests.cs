@@ -17,6 +17,7 @@ namespace sonar.Tests
         private const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
         private static readonly object startLock = new object();
         private static Model app;
+        private static int tests;
         private readonly Viewname view;
 
         public ViewGestureTests()
@@ -34,6 +35,10 @@ namespace sonar.Tests
                 }
             }
             view = Model.viewWindow.Find(v => v.theViewType == viewDirection.FRONT_VIEW);
+            // panned far from the model origin and from the bodies of the earlier tests, so
+            // nothing else lies under the pointer
+            view.theViewData.x0 = -100000 - 1000 * ++tests;
+            view.theViewData.y0 = -100000;
             Model.DeselectAll();
             Model.activeOperation = activeEditOperation.NO_OPERATION;
             Model.status_activeOperation = 0;
@@ -127,6 +132,55 @@ namespace sonar.Tests
             Assert.Equal(activeEditOperation.NO_OPERATION, Model.activeOperation);
             Assert.Equal(x + 40 / PixelsPerUnit(), Model.objM[n].bPt.x, 6);
             Assert.Equal(y - 30 / PixelsPerUnit(), Model.objM[n].bPt.y, 6);
+        }
+
+        [Fact]
+        public void PanMovesTheOriginAndZoomRectangleCentresItOnTheZoomLadder()
+        {
+            viewData before = view.theViewData;
+            long x0 = view.theViewData.x0, y0 = view.theViewData.y0;
+            Model.activeOperation = activeEditOperation.PAN_OPERATION;
+            Drag(50, 50, 70, 40);
+            Assert.Equal(x0 + 20, view.theViewData.x0);
+            Assert.Equal(y0 + 10, view.theViewData.y0);
+
+            double factor = view.theViewData.scaleFactor;
+            double x = (30 - view.theViewData.x0) / PixelsPerUnit();   // model x under the rectangle's middle
+            Model.activeOperation = activeEditOperation.ZOOM2RECT_OPERATION;
+            Drag(20, 20, 40, 40);
+            Model.activeOperation = activeEditOperation.NO_OPERATION;
+
+            double f = view.theViewData.scaleFactor;
+            Assert.True(f > factor);
+            Assert.NotEqual(f, new ScaleAndUnit().NextFactor(f, -1));   // Zoom Out steps down from it
+            Assert.InRange(view.theViewData.x0 + PixelsPerUnit() * x, view.Bounds.Width / 2 - 2, view.Bounds.Width / 2 + 2);
+            view.theViewData = before;
+        }
+
+        [Fact]
+        public void LineAndArcAreDrawnAsElementsOfTheFrontView()
+        {
+            bool snap = Model.modelParam.snapGrid;
+            Model.modelParam.snapGrid = false;
+            int e0 = Model.lastobjED;
+            Model.activeOperation = activeEditOperation.NEW_ELEM_OPERATION_LINE;
+            Drag(30, 30, 60, 30);
+            Model.activeOperation = activeEditOperation.NEW_ELEM_OPERATION_ARC;
+            Drag(30, 60, 60, 60);                                   // centre, then start point
+            Mouse("Viewname_MouseMove", MouseButtons.None, 30, 90); // the arc follows the pointer
+            Mouse("Viewname_MouseDown", MouseButtons.Left, 30, 90);
+            Mouse("Viewname_MouseUp", MouseButtons.Left, 30, 90);   // end point
+            Model.activeOperation = activeEditOperation.NO_OPERATION;
+            Model.modelParam.snapGrid = snap;
+
+            Assert.Equal(e0 + 2, Model.lastobjED);
+            Assert.Equal(elementType.LINE, Model.objED[e0 + 1].elemType);
+            int l = Model.objED[e0 + 1].pDataIdx;
+            Assert.Equal(30 / PixelsPerUnit(), Model.pData[l + 1].x - Model.pData[l].x, 6);
+            Assert.Equal(elementType.ARC, Model.objED[e0 + 2].elemType);
+            int a = Model.objED[e0 + 2].pDataIdx;
+            Assert.Equal(30 / PixelsPerUnit(), Model.pData[a + 1].x - Model.pData[a].x, 6);
+            Assert.Equal(-30 / PixelsPerUnit(), Model.pData[a + 2].y - Model.pData[a].y, 6);
         }
 
         [Fact]
