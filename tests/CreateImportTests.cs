@@ -14,29 +14,9 @@ namespace sonar.Tests
     [Collection("Model")]
     public class CreateImportTests
     {
-        private static readonly object startLock = new object();
-        private static Model app;
-
         private static void StartUp()
         {
-            // Showing the main window runs Form1_Load, which fills the static tables (objM[0],
-            // objGD[0], text tables) and opens the views the dialogs redraw; once per process.
-            lock (startLock)
-            {
-                if (Model.viewWindow.Count == 0)
-                {
-                    // Without a preference file start-up asks in a message box before it writes
-                    // the default one; it is written beforehand the same way (defaults, save).
-                    if (!File.Exists(Path.Combine(EditPreferences.sonarLabFolder, "Preferences", "Preferences_0.txt")))
-                    {
-                        EditPreferences.setupDefaultData();
-                        typeof(EditPreferences).GetMethod("Preferences_DoSave", BindingFlags.NonPublic | BindingFlags.Instance)
-                            .Invoke(new EditPreferences(), null);
-                    }
-                    app = new Model();
-                    app.Show();
-                }
-            }
+            TestApp.Start();
         }
 
         // Types into a dialog field and leaves it, as the user does.

@@ -7,33 +7,16 @@ namespace sonar.Tests
 {
     // The dialogs work on Model's static tables, so these tests must not run beside other tests
     // that touch them.
-    [Collection("sonar Model statics")]
+    [Collection("Model")]
     public class EditDialogsTests
     {
-        private static readonly object startLock = new object();
-
         /// <summary>
-        /// Fills Model's tables the way the program starts (Model.Form1_Load, once per process)
-        /// and clears the selection; lengths are entered in the calculation unit system.
+        /// The program started as Program.Main does; the selection cleared, lengths entered in the
+        /// calculation unit system.
         /// </summary>
         private static void StartUp()
         {
-            lock (startLock)
-            {
-                if (Model.objM.Count == 0)
-                {
-                    // A first start finds no preference file, says so in a message box and writes
-                    // the defaults; write them the same way beforehand so start-up reads them.
-                    if (!Directory.Exists(Path.Combine(EditPreferences.sonarLabFolder, "Preferences")))
-                    {
-                        EditPreferences.setupDefaultData();
-                        typeof(EditPreferences).GetMethod("Preferences_DoSave", BindingFlags.NonPublic | BindingFlags.Instance)
-                            .Invoke(new EditPreferences(), null);
-                    }
-                    Model m = new Model();
-                    m.Form1_Load(m, EventArgs.Empty);
-                }
-            }
+            TestApp.Start();
             Model.DeselectAll();
             Model.Pref_userUnitSystem = Model.calcSystem;
         }

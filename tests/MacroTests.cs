@@ -17,46 +17,12 @@ namespace sonar.Tests
     [Collection("Model")]
     public class MacroTests
     {
-        private static readonly object startLock = new object();
-
         public MacroTests()
         {
-            Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
-            lock (startLock)
-            {
-                if (Model.objM.Count == 0)
-                {
-                    // start-up may ask for the preference file it does not find
-                    using (new MessageBoxes())
-                    {
-                        new Model().Show();
-                    }
-                }
-            }
+            TestApp.Start();
             Model.DeselectAll();
         }
 
-        /// <summary>Closes the message boxes the code shows on this thread and counts them.</summary>
-        private sealed class MessageBoxes : IDisposable
-        {
-            private readonly System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
-            public int Count;
-
-            public MessageBoxes()
-            {
-                timer.Interval = 50;
-                timer.Tick += (s, e) =>
-                {
-                    foreach (Form f in Application.OpenForms)
-                    {
-                        if (f.Modal && !f.InvokeRequired) { Count++; f.Close(); return; }
-                    }
-                };
-                timer.Start();
-            }
-
-            public void Dispose() { timer.Stop(); timer.Dispose(); }
-        }
 
         // a macro file (.txt) holding the lines, loaded into the Macro Tool as File > Open Macro does
         private static void Load(params string[] lines)

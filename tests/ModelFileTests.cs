@@ -15,46 +15,15 @@ namespace sonar.Tests
     [Collection("Model")]
     public class ModelFileTests
     {
-        private static readonly object startLock = new object();
         private static Model app;
         private static readonly string file = Path.Combine(Path.GetTempPath(), "sonar_ModelFileTests.snr");
 
         public ModelFileTests()
         {
-            lock (startLock)
-            {
-                if (Model.objM.Count == 0)
-                {
-                    using (new MessageBoxes())
-                    {
-                        new Model().Show();
-                    }
-                }
-                if (app == null) app = new Model();
-            }
+            TestApp.Start();
+            if (app == null) app = new Model();
         }
 
-        /// <summary>Closes the message boxes the code shows on this thread and counts them.</summary>
-        private sealed class MessageBoxes : IDisposable
-        {
-            private readonly Timer timer = new Timer();
-            public int Count;
-
-            public MessageBoxes()
-            {
-                timer.Interval = 50;
-                timer.Tick += (s, e) =>
-                {
-                    foreach (Form f in Application.OpenForms)
-                    {
-                        if (f.Modal && !f.InvokeRequired) { Count++; f.Close(); return; }
-                    }
-                };
-                timer.Start();
-            }
-
-            public void Dispose() { timer.Stop(); timer.Dispose(); }
-        }
 
         private static int Sphere(double x, double r)
         {

@@ -13,31 +13,14 @@ namespace sonar.Tests
     [Collection("Model")]
     public class RulesDialogsTests : IDisposable
     {
-        private static readonly object startLock = new object();
-        private static Model app;
         private readonly System.Collections.Generic.List<Form> shown = new System.Collections.Generic.List<Form>();
 
         /// <summary>
-        /// Starts the main window once per process as Program.Main does: showing it runs
-        /// Model.Form1_Load, which fills index 0 of the static tables and opens the views the
-        /// dialogs redraw. Every test then works on objects of its own, so it counts from the
-        /// tables' current ends.
+        /// Every test works on objects of its own, so it counts from the tables' current ends.
         /// </summary>
         public RulesDialogsTests()
         {
-            Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
-            lock (startLock)
-            {
-                if (Model.objM.Count == 0)
-                {
-                    // start-up may ask for the preference file it does not find
-                    using (new MessageBoxes())
-                    {
-                        app = new Model();
-                        app.Show();
-                    }
-                }
-            }
+            TestApp.Start();
             Model.DeselectAllMicrobes();
         }
 
@@ -57,29 +40,6 @@ namespace sonar.Tests
             return Model.lastMicrobe;
         }
 
-        /// <summary>
-        /// Answers (closes) the message boxes the code shows on this thread and counts them.
-        /// </summary>
-        private sealed class MessageBoxes : IDisposable
-        {
-            private readonly System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
-            public int Count;
-
-            public MessageBoxes()
-            {
-                timer.Interval = 50;
-                timer.Tick += (s, e) =>
-                {
-                    foreach (Form f in Application.OpenForms)
-                    {
-                        if (f.Modal && !f.InvokeRequired) { Count++; f.Close(); return; }
-                    }
-                };
-                timer.Start();
-            }
-
-            public void Dispose() { timer.Stop(); timer.Dispose(); }
-        }
 
         // shows a dialog, which runs its Load handler
         private T Shown<T>(T dlg) where T : Form

@@ -14,25 +14,9 @@ namespace sonar.Tests
     [Collection("Model")]
     public class SpringsDamperTests
     {
-        private static readonly object gate = new object();
-
         private static void StartUp()
         {
-            // the entries below are typed with a decimal point
-            System.Threading.Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
-            lock (gate)
-            {
-                if (Model.objM.Count > 0) return;
-                // Without a preference file the start-up asks in a message box before it writes the
-                // default one; it is written beforehand the same way (defaults, then save).
-                if (!File.Exists(Path.Combine(EditPreferences.sonarLabFolder, "Preferences", "Preferences_0.txt")))
-                {
-                    EditPreferences.setupDefaultData();
-                    typeof(EditPreferences).GetMethod("Preferences_DoSave", BindingFlags.NonPublic | BindingFlags.Instance)
-                        .Invoke(new EditPreferences(), null);
-                }
-                new Model().Show();
-            }
+            TestApp.Start();
         }
 
         private static T Ctl<T>(Form f, string name) where T : Control

@@ -3,26 +3,12 @@ using Xunit;
 
 namespace sonar.Tests
 {
+    [Collection("Model")]
     public class StartupEditTests
     {
-        private static readonly object gate = new object();
-        private static Model started;
-
-        // Starts the main window as Program.Main does (Form1_Load runs on Show). Form1_Load fills
-        // index 0 of the static tables, so it may run only once per test process: other test
-        // classes that need the started program call this too.
         internal static Model Start()
         {
-            lock (gate)
-            {
-                if (started == null)
-                {
-                    started = new Model();
-                    started.Show();
-                    Application.DoEvents();
-                }
-                return started;
-            }
+            return TestApp.Start();
         }
 
         // a unit sphere made the way the Create Sphere dialog makes a new one

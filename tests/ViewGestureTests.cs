@@ -15,25 +15,12 @@ namespace sonar.Tests
     public class ViewGestureTests
     {
         private const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
-        private static readonly object startLock = new object();
-        private static Model app;
         private static int tests;
         private readonly Viewname view;
 
         public ViewGestureTests()
         {
-            lock (startLock)
-            {
-                if (Model.objM.Count == 0)
-                {
-                    // start-up may ask for the preference file it does not find
-                    using (new MessageBoxes())
-                    {
-                        app = new Model();
-                        app.Show();
-                    }
-                }
-            }
+            TestApp.Start();
             view = Model.viewWindow.Find(v => v.theViewType == viewDirection.FRONT_VIEW);
             // panned far from the model origin and from the bodies of the earlier tests, so
             // nothing else lies under the pointer
@@ -229,25 +216,5 @@ namespace sonar.Tests
             Model.objF[Model.lastFixpoint].inUse = false;
         }
 
-        /// <summary>Closes the message boxes the code shows on this thread.</summary>
-        private sealed class MessageBoxes : IDisposable
-        {
-            private readonly Timer timer = new Timer();
-
-            public MessageBoxes()
-            {
-                timer.Interval = 50;
-                timer.Tick += (s, e) =>
-                {
-                    foreach (Form f in Application.OpenForms)
-                    {
-                        if (f.Modal && !f.InvokeRequired) { f.Close(); return; }
-                    }
-                };
-                timer.Start();
-            }
-
-            public void Dispose() { timer.Stop(); timer.Dispose(); }
-        }
     }
 }

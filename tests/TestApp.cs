@@ -1,0 +1,72 @@
+using System;
+using System.Globalization;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+// The program keeps its model in static tables (Model.objM, objK, ...): one start per process,
+// and no two tests at the same time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace sonar.Tests
+{
+    [CollectionDefinition("Model")]
+    public class ModelCollection
+    {
+    }
+
+    internal static class TestApp
+    {
+        private static readonly object gate = new object();
+        private static Model app;
+
+        /// <summary>
+        /// Starts the main window as Program.Main does: showing it runs Model.Form1_Load, which
+        /// fills index 0 of every table and opens the views, the 3D window and the tools. The
+        /// message boxes of a first start (no preference file yet) are closed.
+        /// </summary>
+        internal static Model Start()
+        {
+            lock (gate)
+            {
+                Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
+                if (app == null)
+                {
+                    using (new MessageBoxes())
+                    {
+                        app = new Model();
+                        app.Show();
+                        Application.DoEvents();
+                    }
+                }
+            }
+            return app;
+        }
+    }
+
+    /// <summary>Closes the message boxes the code shows on this thread and counts them.</summary>
+    internal sealed class MessageBoxes : IDisposable
+    {
+        private readonly System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
+        public int Count;
+
+        public MessageBoxes()
+        {
+            timer.Interval = 50;
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms)
+                {
+                    if (f.Modal && !f.InvokeRequired) { Count++; f.Close(); return; }
+                }
+            };
+            timer.Start();
+        }
+
+        public void Dispose()
+        {
+            timer.Stop();
+            timer.Dispose();
+        }
+    }
+}
