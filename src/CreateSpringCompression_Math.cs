@@ -363,7 +363,6 @@ namespace sonar
 					{
 						springName = "compression spring";
 					}
-					Model.groupProp[Model.lastGroupProperty].grpName = springName;
 
 					Model.FlushAllCopies();
 					// A wait cursor is shown while the spring objects are built.

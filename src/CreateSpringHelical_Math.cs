@@ -299,7 +299,6 @@ namespace sonar
 					{ 
 						springName = "math. tension spring";
 					}
-					Model.groupProp[Model.lastGroupProperty].grpName = springName;
 
 					Model.FlushAllCopies();
 					Cursor.Current = Cursors.WaitCursor;

@@ -543,8 +543,8 @@ namespace sonar
 
             cStr = "\t";
             rStr = "\r";
-            fPath = "C:\\sonar LogFiles";
-            fName = fPath + "\\" + "LogFile_Model_ObjGeometry_" + tStr + ".txt";
+            fPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "sonar LogFiles");
+            fName = Path.Combine(fPath, "LogFile_Model_ObjGeometry_" + tStr + ".txt");
 
             if (!Directory.Exists(fPath))
             {
@@ -694,8 +694,8 @@ namespace sonar
             tStr = tStr.Replace(':', '_');
             tStr = tStr.Replace('.', '_');
             tStr = tStr.Replace(' ', '_');
-            fPath = "C:\\sonar LogFiles";
-            fName = fPath + "\\" + "LogFile_Model_PhysProperties_" + tStr + ".txt";
+            fPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "sonar LogFiles");
+            fName = Path.Combine(fPath, "LogFile_Model_PhysProperties_" + tStr + ".txt");
 
             if (!Directory.Exists(fPath))
             {

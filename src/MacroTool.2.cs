@@ -651,7 +651,7 @@ namespace sonar
 		/// </summary>
 		string Macro_LogDirectory()
 		{
-			return Path.Combine(Application.StartupPath, "sonar LogFiles");
+			return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "sonar LogFiles");
 		}
 
 		/// <summary>

@@ -23,9 +23,8 @@ namespace sonar
 
             // Both branches below write the file the same way. The only difference is that the
             // folder of the file is created first when it does not exist: the undo and redo
-            // snapshots (Undo, Redo) go to C:\sonarLab\Undo, C:\sonarLab\Redo and C:\sonar Redo.
-            // Backslashes count as separators here, as MONO_IOMAP reads them for the file itself.
-            string undoDir = Path.GetDirectoryName(Path.GetFullPath(fileName.Replace('\\', Path.DirectorySeparatorChar)));
+            // snapshots (Undo, Redo) go to the Undo and Redo folders next to the program.
+            string undoDir = Path.GetDirectoryName(Path.GetFullPath(fileName));
             if (Directory.Exists(undoDir) == false)
             {
                 Directory.CreateDirectory(undoDir);

@@ -38,7 +38,7 @@ namespace sonar
         public int i1;
         public int i2;
 
-        private static String redoFolder = "C:\\sonar Redo\\";
+        private static String redoFolder = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "sonar Redo") + System.IO.Path.DirectorySeparatorChar;
 
         /// <summary>
         /// Numbers the model snapshots that file merges save. InitRedoStack resets it, so names

@@ -9,8 +9,8 @@ namespace sonar
 	/// </summary>
 	public class Undo
 	{
-        private static string undoFolder = "C:\\sonarLab\\Undo\\";
-        private static string redoFolder = "C:\\sonarLab\\Redo\\";
+        private static string undoFolder = System.IO.Path.Combine(EditPreferences.sonarLabFolder, "Undo") + System.IO.Path.DirectorySeparatorChar;
+        private static string redoFolder = System.IO.Path.Combine(EditPreferences.sonarLabFolder, "Redo") + System.IO.Path.DirectorySeparatorChar;
 
         /// <summary>
         /// Depth of the history. When all 16 lines are in use, PushStack drops line 15, so the
