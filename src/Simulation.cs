@@ -80,8 +80,7 @@ namespace sonar
             init_Simulation();
 
             // The single & evaluates both operands, and the loop ends when T_sim passes T_stop or
-            // Flag_Run is cleared.
-            // The window messages are handled by the thread that waits in Run, not here.
+            // Flag_Run is cleared. The window messages are handled by the thread waiting in Run.
             while (T_sim <= T_stop & Flag_Run)
             {
                 do_Simulation();

@@ -2,47 +2,33 @@ using System;
 using System.Collections.Generic;
 using System.Threading;
 using System.Threading.Tasks;
-using System.Windows.Forms;
 using Xunit;
 
 namespace sonar.Tests
 {
     /// <summary>
     /// The simulation the start-up (Model.Form1_Load) keeps in Model.sim, through its own steps
-    /// (Step, Run, Stop). The main window is started once per process as Program.Main does. The
-    /// bodies other tests left in the static tables are taken out of the simulation meanwhile
-    /// (objType COMPLEX) and given back afterwards; the own bodies leave it at the end.
+    /// (Step, Run, Stop), with the main window started as Program.Main does (TestApp). Each test
+    /// simulates its own bodies only: the bodies other tests left in Model.objM are taken out of
+    /// the table meanwhile and put back afterwards.
     /// </summary>
     [Collection("Model")]
     public class SimulationTests : IDisposable
     {
-        private static readonly object startLock = new object();
-        private readonly Dictionary<int, objectType> parked = new Dictionary<int, objectType>();
+        private readonly List<Microbe> others;
+        private readonly int lastOthers;
         private readonly modelParameter param;
         private readonly gravitationField field;
-        private readonly int first;
 
         public SimulationTests()
         {
-            lock (startLock)
-            {
-                if (Model.objM.Count == 0)
-                {
-                    // start-up may ask for the preference file it does not find
-                    using (new MessageBoxes())
-                    {
-                        new Model().Show();
-                    }
-                }
-            }
+            TestApp.Start();
             param = Model.modelParam;
             field = Model.gField;
-            for (int i = 1; i < Model.objM.Count; i++)
-            {
-                parked[i] = Model.objM[i].objType;
-                Model.objM[i].objType = objectType.COMPLEX;
-            }
-            first = Model.objM.Count;
+            lastOthers = Model.lastMicrobe;
+            others = Model.objM.GetRange(1, Model.objM.Count - 1);
+            Model.objM.RemoveRange(1, Model.objM.Count - 1);
+            Model.lastMicrobe = 0;
             Model.Pref_autoTimestepActive = false;
             Model.Pref_maxTimestepActive = false;
             Model.Pref_interactionCalc = true;
@@ -53,40 +39,13 @@ namespace sonar.Tests
 
         public void Dispose()
         {
-            for (int i = first; i < Model.objM.Count; i++)
-            {
-                Model.objM[i].inUse = false;
-                Model.objM[i].objType = objectType.COMPLEX;
-            }
-            foreach (KeyValuePair<int, objectType> p in parked)
-            {
-                Model.objM[p.Key].objType = p.Value;
-            }
+            Model.objM.RemoveRange(1, Model.objM.Count - 1);
+            Model.objM.AddRange(others);
+            Model.lastMicrobe = lastOthers;
             Model.modelParam.t = param.t;
             Model.modelParam.dt = param.dt;
             Model.modelParam.cycleNr = param.cycleNr;
             Model.gField = field;
-        }
-
-        /// <summary>Closes the message boxes the code shows on this thread.</summary>
-        private sealed class MessageBoxes : IDisposable
-        {
-            private readonly System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
-
-            public MessageBoxes()
-            {
-                timer.Interval = 50;
-                timer.Tick += (s, e) =>
-                {
-                    foreach (Form f in Application.OpenForms)
-                    {
-                        if (f.Modal && !f.InvokeRequired) { f.Close(); return; }
-                    }
-                };
-                timer.Start();
-            }
-
-            public void Dispose() { timer.Stop(); timer.Dispose(); }
         }
 
         private static int Sphere(double x, double y, double z)
@@ -97,7 +56,8 @@ namespace sonar.Tests
             return Model.lastMicrobe;
         }
 
-        // a ground plane through y = 0, as Create > New Plane makes it with the end point (0, 1, 0)
+        // a ground plane through y = 0 as Create > New Plane makes it with the end point (0, 1, 0):
+        // active, RT turns the local z axis onto that normal, sPt = (0, 0, 1)
         private static int Ground()
         {
             Model.objM.Add(new Microbe(++Model.microbeID));
@@ -142,9 +102,9 @@ namespace sonar.Tests
             Assert.InRange(fall / (0.5 * Model.gField.g * t * t), 1.0, 1.0 + 1.0 / 500 + 1e-9);
 
             Model.modelParam.dt = 10;
-            Task<double> run = RunUntil(1.3);
+            Task<double> run = RunUntil(1.8);
             Assert.True(run.Wait(60000));
-            Assert.True(run.Result > 1.3);
+            Assert.True(run.Result > 1.8);
             Assert.False(Model.Flag_Run);
             Assert.Equal(1.0, Model.objM[ball].bPt.y, 3);
             Assert.True(Math.Abs(Model.objM[ball].u.y) < 1e-6);
