@@ -1546,7 +1546,7 @@ namespace sonar
      			{	Model.objK[kIndex_2].inUse = false;
 				}
 			}
-			Model.objM.RemoveAt(objIdx);
+			if (objIdx > 0) Model.objM.RemoveAt(objIdx);	// a math. actuator has no body of its own
 			Model.actrPtr.RemoveAt(actuatorID);
 
 			//compute last index

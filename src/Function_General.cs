@@ -535,11 +535,12 @@ namespace sonar
             StreamWriter sw;
             DateTime aDate = DateTime.Now;
             tStr = aDate.ToString();
-            // ':', '.' and spaces are replaced so the timestamp is legal in a file name and one
+            // ':', '.', spaces and '/' are replaced so the timestamp is legal in a file name and one
             // report does not overwrite another.
             tStr = tStr.Replace(':', '_');
             tStr = tStr.Replace('.', '_');
             tStr = tStr.Replace(' ', '_');
+            tStr = tStr.Replace('/', '_');
 
             cStr = "\t";
             rStr = "\r";
@@ -690,10 +691,11 @@ namespace sonar
 
             DateTime aDate = DateTime.Now;
             tStr = aDate.ToString();
-            // ':', '.' and spaces are replaced so the timestamp is legal in a file name.
+            // ':', '.', spaces and '/' are replaced so the timestamp is legal in a file name.
             tStr = tStr.Replace(':', '_');
             tStr = tStr.Replace('.', '_');
             tStr = tStr.Replace(' ', '_');
+            tStr = tStr.Replace('/', '_');
             fPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "sonar LogFiles");
             fName = Path.Combine(fPath, "LogFile_Model_PhysProperties_" + tStr + ".txt");
 

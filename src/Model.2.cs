@@ -16,8 +16,7 @@ namespace sonar
         {
             if (modelFileName.Length == 0)
             {
-                saveFileAsDialog_Model.ShowDialog();
-                return true;
+                return saveFileAsDialog_Model.ShowDialog() == DialogResult.OK;
             }
             fileName = modelFileName;
 

@@ -55,10 +55,13 @@ namespace sonar.Tests
             timer.Interval = 50;
             timer.Tick += (s, e) =>
             {
+                // the innermost modal window: a message box shown over a modal dialog first
+                Form last = null;
                 foreach (Form f in Application.OpenForms)
                 {
-                    if (f.Modal && !f.InvokeRequired) { Count++; f.Close(); return; }
+                    if (f.Modal && !f.InvokeRequired) last = f;
                 }
+                if (last != null) { Count++; last.Close(); }
             };
             timer.Start();
         }
