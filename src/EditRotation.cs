@@ -412,35 +412,23 @@ namespace sonar
 
         /// <summary>
         /// Rotates every selected object (indices 1..Model.lastMicrobe) about the axis through
-        /// center, axis 1 = x, 2 = y, 3 = z: RT becomes RT * R, RT_INV its inverse, and the base
-        /// point is turned about center, as Model.rotateObjectGroup does. R is RotX/RotY/RotZ of
-        /// angleRad, so a positive angle turns clockwise seen from the positive axis. The selection
-        /// stays and no undo line is written (EditObjectMirror rotates, mirrors and rotates back).
-        /// Any other axis returns false with nothing changed.
+        /// center, axis 1 = x, 2 = y, 3 = z, with Microbe.rotate: its RotXYZ of one angle is
+        /// RotX/RotY/RotZ of angleRad, so a positive angle turns clockwise seen from the positive
+        /// axis. The selection stays and no undo line is written (EditObjectMirror rotates,
+        /// mirrors and rotates back). Any other axis returns false with nothing changed.
         /// </summary>
         public static bool rotateObjectSelection(ext3D center, int axis, double angleRad)
         {
-            Matrix3D R = axisRotation(axis, angleRad);
-            if (R == null)
+            if (axis < 1 || axis > 3)
             {
                 return false;
             }
-            ext3D dVec, v;
+            ext3D ang = new ext3D(axis == 1 ? angleRad : 0.0, axis == 2 ? angleRad : 0.0, axis == 3 ? angleRad : 0.0);
             for (int n = 1; n <= Model.lastMicrobe; n++)
             {
                 if (Model.objM[n].selected)
                 {
-                    Model.objM[n].RT = Model.objM[n].RT * R;
-                    Model.objM[n].RT_INV = Model.objM[n].RT.Clone();
-                    Model.objM[n].RT_INV.Invert();
-                    dVec.x = Model.objM[n].bPt.x - center.x;
-                    dVec.y = Model.objM[n].bPt.y - center.y;
-                    dVec.z = Model.objM[n].bPt.z - center.z;
-                    dVec.inUse = true;
-                    v = R.TransformCoord(dVec);
-                    Model.objM[n].bPt.x = center.x + v.x;
-                    Model.objM[n].bPt.y = center.y + v.y;
-                    Model.objM[n].bPt.z = center.z + v.z;
+                    Model.objM[n].rotate(center, ang);
                 }
             }
             return true;

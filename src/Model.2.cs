@@ -920,12 +920,7 @@ namespace sonar
             DeselectAll();
 
             // copies waiting for a paste would sit between the model and the merged records
-            objM[0].FlushCopy();
-            cutCopyBuffer(objK, lastLink);
-            cutCopyBuffer(iActRule, lastiActRule);
-            cutCopyBuffer(groupProp, lastGroupProperty);
-            cutCopyBuffer(actrPtr, lastActuator);
-            cutCopyBuffer(dampPtr, lastDamper);
+            FlushAllCopies();
 
             readOK = readModelFile(vNr, true);
             r.Close();
@@ -1037,17 +1032,6 @@ namespace sonar
             if (openGLwnd != null)
             {
                 openGLwnd.Invalidate(true);
-            }
-        }
-
-        /// <summary>
-        /// Drops the entries past the last counter (the copies DoCopy leaves for a paste).
-        /// </summary>
-        private static void cutCopyBuffer<T>(List<T> table, int last)
-        {
-            if (table.Count - 1 > last)
-            {
-                table.RemoveRange(last + 1, table.Count - last - 1);
             }
         }
 

@@ -14,11 +14,6 @@ namespace sonar.Tests
     [Collection("Model")]
     public class CreateImportTests
     {
-        private static void StartUp()
-        {
-            TestApp.Start();
-        }
-
         // Types into a dialog field and leaves it, as the user does.
         private static void Type(Form dlg, string field, string text)
         {
@@ -38,7 +33,7 @@ namespace sonar.Tests
         [Fact]
         public void CuboidDialogCreatesBoxOfEnteredSizeAtEnteredCentre()
         {
-            StartUp();
+            TestApp.Start();
             CreateCuboid dlg = new CreateCuboid(0);
             dlg.Show();
             Type(dlg, "fld_Center_x", "1");
@@ -69,7 +64,7 @@ namespace sonar.Tests
         [Fact]
         public void TorusFromParametersAppendsFullTorus()
         {
-            StartUp();
+            TestApp.Start();
             int before = Model.lastMicrobe;
             CreateTorus.CreateTorusFromParam(3.0, 1.0);
 
@@ -88,7 +83,7 @@ namespace sonar.Tests
         [Fact]
         public void CableLaysOuterStrandsAroundCoreStrand()
         {
-            StartUp();
+            TestApp.Start();
             int before = Model.lastMicrobe, linksBefore = Model.lastLink;
             ext3D p1 = new ext3D(0, 0, 0), p2 = new ext3D(0, 0, 2);
             Model.macroExecution = true;   // no message box from the NBT -> CTR120 transformation
@@ -119,7 +114,7 @@ namespace sonar.Tests
         [Fact]
         public void FabricWeavesWarpOverAndUnderWeft()
         {
-            StartUp();
+            TestApp.Start();
             int before = Model.lastMicrobe, linksBefore = Model.lastLink;
             CreateDrahtGewebe.CreateGewebe(new ext3D(0, 0, 0), 2, 1.0, 3, 1.0, 0.2, 4,
                                            0.318, 0.04, 0.04 / 3, 0.01, 0.01, 3, 6, 1, 0);
@@ -140,7 +135,7 @@ namespace sonar.Tests
         [Fact]
         public void ExportedGridImportsBackToSamePoints()
         {
-            StartUp();
+            TestApp.Start();
             // 3 columns, 2 rows in mm
             string file = TempFile("3 2\n0 0 0\n10 0 0\n20 0 5\n0 10 0\n10 10 0\n20 10 5.3\n");
             string file2 = Path.GetTempFileName();
@@ -177,7 +172,7 @@ namespace sonar.Tests
         [Fact]
         public void PolylineFileBecomesPolylineElementAndFewerThanFourPointsAreRefused()
         {
-            StartUp();
+            TestApp.Start();
             ImportPolyline dlg = new ImportPolyline();
             string file = TempFile("0 0\n10 0 0\n10 10; 0\n0, 10\n");
             Assert.True(dlg.DoImport_Polyline(file));

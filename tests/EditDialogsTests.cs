@@ -35,9 +35,7 @@ namespace sonar.Tests
 
         private static int AddSphere(double x, double y, double z, bool select)
         {
-            Model.objM.Add(new Microbe(++Model.microbeID));
-            Model.lastMicrobe = Model.objM.Count - 1;
-            Model.objM[Model.lastMicrobe].setupNewSphere(x, y, z, 0.5);
+            TestApp.NewSphere(x, y, z, 0.5);
             Model.objM[Model.lastMicrobe].selected = select;
             if (select) Model.selectedObj = Model.lastMicrobe;
             return Model.lastMicrobe;

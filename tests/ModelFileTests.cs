@@ -27,10 +27,7 @@ namespace sonar.Tests
 
         private static int Sphere(double x, double r)
         {
-            Model.objM.Add(new Microbe(++Model.microbeID));
-            Model.lastMicrobe = Model.objM.Count - 1;
-            Model.objM[Model.lastMicrobe].setupNewSphere(x, 0.0, 0.0, r);
-            return Model.lastMicrobe;
+            return TestApp.NewSphere(x, 0.0, 0.0, r);
         }
 
         /// <summary>Two bodies (one turned, moving, in a group), a link, a line element, a rule.</summary>

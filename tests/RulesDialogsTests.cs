@@ -32,9 +32,7 @@ namespace sonar.Tests
         /// <summary>A sphere made as CreateSphere makes one.</summary>
         private static int NewSphere(string name, double x, double r, int groupNr)
         {
-            Model.objM.Add(new Microbe(++Model.microbeID));
-            Model.lastMicrobe = Model.objM.Count - 1;
-            Model.objM[Model.lastMicrobe].setupNewSphere(x, 0.0, 0.0, r);
+            TestApp.NewSphere(x, 0.0, 0.0, r);
             Model.objM[Model.lastMicrobe].name = name;
             Model.objM[Model.lastMicrobe].objGroupNr = groupNr;
             return Model.lastMicrobe;

@@ -50,10 +50,7 @@ namespace sonar.Tests
 
         private static int Sphere(double x, double y, double z)
         {
-            Model.objM.Add(new Microbe(++Model.microbeID));
-            Model.lastMicrobe = Model.objM.Count - 1;
-            Model.objM[Model.lastMicrobe].setupNewSphere(x, y, z, 1.0);
-            return Model.lastMicrobe;
+            return TestApp.NewSphere(x, y, z, 1.0);
         }
 
         // a ground plane through y = 0 as Create > New Plane makes it with the end point (0, 1, 0):

@@ -14,11 +14,6 @@ namespace sonar.Tests
     [Collection("Model")]
     public class SpringsDamperTests
     {
-        private static void StartUp()
-        {
-            TestApp.Start();
-        }
-
         private static T Ctl<T>(Form f, string name) where T : Control
         {
             return (T)f.Controls.Find(name, true)[0];
@@ -55,7 +50,7 @@ namespace sonar.Tests
         [Fact]
         public void NewDamperLinkedBetweenTwoBodiesBecomesDamperLinkAndPropertiesEditIt()
         {
-            StartUp();
+            TestApp.Start();
             Model.DeselectAll();
             int bodyA = Body(-7, -5), bodyB = Body(5, 7);
             int before = Model.lastDamper;
@@ -99,7 +94,7 @@ namespace sonar.Tests
         [Fact]
         public void NewDamperWithActualLengthBelowMinLengthIsRefused()
         {
-            StartUp();
+            TestApp.Start();
             Model.DeselectAll();
             int before = Model.lastDamper;
             CreateDamper dlg = new CreateDamper(0);
@@ -115,7 +110,7 @@ namespace sonar.Tests
         [Fact]
         public void HelicalExtensionSpringIsBuiltFromLinkedElementsAndCanBeRenamed()
         {
-            StartUp();
+            TestApp.Start();
             int m0 = Model.lastMicrobe, k0 = Model.lastLink, g0 = Model.lastGroupProperty;
 
             // n is left open: n = G d^4 / (8 D^3 c) with c = (Fn - F0) / (Ln - L0) = 5e-6 gives 4
@@ -151,7 +146,7 @@ namespace sonar.Tests
         [Fact]
         public void HelicalCompressionSpringIsBuiltFromLinkedElements()
         {
-            StartUp();
+            TestApp.Start();
             int m0 = Model.lastMicrobe, k0 = Model.lastLink, g0 = Model.lastGroupProperty;
 
             // c = (Fn - F0) / (L0 - Ln) = 5e-6 gives n = 4 coils

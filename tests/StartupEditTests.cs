@@ -6,18 +6,10 @@ namespace sonar.Tests
     [Collection("Model")]
     public class StartupEditTests
     {
-        internal static Model Start()
-        {
-            return TestApp.Start();
-        }
-
         // a unit sphere made the way the Create Sphere dialog makes a new one
         private static int NewSphere()
         {
-            Model.objM.Add(new Microbe(++Model.microbeID));
-            Model.lastMicrobe = Model.objM.Count - 1;
-            Model.objM[Model.lastMicrobe].setupNewSphere(0.0, 0.0, 0.0, 1.0);
-            return Model.lastMicrobe;
+            return TestApp.NewSphere(0.0, 0.0, 0.0, 1.0);
         }
 
         private static void SelectOnly(int n)
@@ -30,7 +22,7 @@ namespace sonar.Tests
         [Fact]
         public void StartupOpensViewsThe3DWindowAndTheTools()
         {
-            Model m = Start();
+            Model m = TestApp.Start();
 
             Assert.Equal(2, Model.lastViewWindow);
             Assert.Equal(viewDirection.SIDE_VIEW_LEFT, Model.viewWindow[0].theViewType);
@@ -49,7 +41,7 @@ namespace sonar.Tests
         [Fact]
         public void ClearRemovesTheSelectedBodyUndoBringsItBackAndCutKeepsItForPaste()
         {
-            Start();
+            TestApp.Start();
             int n = NewSphere();
             SelectOnly(n);
             Model.DoClear();
@@ -71,7 +63,7 @@ namespace sonar.Tests
         [Fact]
         public void ResetAllRotationsSetsTheRotationBackToIdentity()
         {
-            Start();
+            TestApp.Start();
             int n = NewSphere();
             Model.objM[n].RT.RotXYZ(0.3, -0.2, 0.5);
             Model.objM[n].RT_INV.RotInvXYZ(0.3, -0.2, 0.5);

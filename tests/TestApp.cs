@@ -42,6 +42,15 @@ namespace sonar.Tests
             }
             return app;
         }
+
+        /// <summary>A sphere made as the Create Sphere dialog makes a new one; returns its index.</summary>
+        internal static int NewSphere(double x, double y, double z, double r)
+        {
+            Model.objM.Add(new Microbe(++Model.microbeID));
+            Model.lastMicrobe = Model.objM.Count - 1;
+            Model.objM[Model.lastMicrobe].setupNewSphere(x, y, z, r);
+            return Model.lastMicrobe;
+        }
     }
 
     /// <summary>Closes the message boxes the code shows on this thread and counts them.</summary>

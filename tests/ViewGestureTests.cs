@@ -41,11 +41,8 @@ namespace sonar.Tests
         {
             double d = PixelsPerUnit();
             Model.FlushAllCopies();
-            Model.objM.Add(new Microbe(++Model.microbeID));
-            Model.lastMicrobe = Model.objM.Count - 1;
-            Model.objM[Model.lastMicrobe].setupNewSphere((px - view.theViewData.x0) / d,
+            return TestApp.NewSphere((px - view.theViewData.x0) / d,
                 (view.Bounds.Height - py - view.theViewData.y0) / d, 0.0, r / d);
-            return Model.lastMicrobe;
         }
 
         private void Mouse(string handler, MouseButtons button, int x, int y)
