@@ -503,7 +503,7 @@ namespace sonar {
                     else if (status == 2) {
                         viewWindow[viewNr].Refresh();
                         bIsOK = objM[selectedObj].Translate(viewNr, startMouse, oldMouse, mouse, status);
-                    } else if (status == 3) {
+                    } else if (status == 3 && hasMoved) {
                         // When Assembly_FindCoord gives a target coordinate, every selected object
                         // is shifted by it in relative mode 3218. Otherwise each object repeats
                         // its own mouse-based Translate.

@@ -476,12 +476,12 @@ namespace sonar
                         }
                     }
                 }
-                // Which link branch to use depends on the link under zeiger[0], not on oNr. The
+                // Which link branch to use depends on the type of link oNr. The
                 // two link blocks use opposite conditions, so exactly one of them runs for a link
                 // pointer.
                 if (Model.lastZeigerType == zeigerType.LINK_ZEIGER &&
-                    Model.objK[Model.zeiger[0].objNr].lType != linkType.SPRING_TENSION &&
-                    Model.objK[Model.zeiger[0].objNr].lType != linkType.SPRING_COMPRESSION)
+                    Model.objK[oNr].lType != linkType.SPRING_TENSION &&
+                    Model.objK[oNr].lType != linkType.SPRING_COMPRESSION)
                 {
                     Model_Tree.Expand();
                     Link_Tree.Expand();
@@ -511,8 +511,8 @@ namespace sonar
                 // Spring-type links are shown in MathSpring_Tree, not in Link_Tree. Their entry
                 // must therefore start with the link number.
                 if (Model.lastZeigerType == zeigerType.LINK_ZEIGER &&
-                    (Model.objK[Model.zeiger[0].objNr].lType == linkType.SPRING_TENSION ||
-                     Model.objK[Model.zeiger[0].objNr].lType == linkType.SPRING_COMPRESSION))
+                    (Model.objK[oNr].lType == linkType.SPRING_TENSION ||
+                     Model.objK[oNr].lType == linkType.SPRING_COMPRESSION))
                 {
                     Model_Tree.Expand();
                     MathSpring_Tree.Expand();

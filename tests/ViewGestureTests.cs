@@ -213,5 +213,47 @@ namespace sonar.Tests
             Model.objF[Model.lastFixpoint].inUse = false;
         }
 
+        [Fact]
+        public void ClickThenShiftClickKeepsTheBodiesInTheOrderPicked()
+        {
+            int a = Sphere(40, 40, 10);
+            int b = Sphere(100, 40, 10);
+            view.Scanner(new Point(50, 40));            // a plain click on a's outline
+            Drag(50, 40, 50, 40);
+            typeof(Viewname).GetMethod("Viewname_KeyDown", Any).Invoke(view, new object[] { view, new KeyEventArgs(Keys.ShiftKey | Keys.Shift) });
+            view.Scanner(new Point(110, 40));           // then a shift-click on b's
+            Drag(110, 40, 110, 40);
+
+            // a link combination or a bilateral rule is made from this pair
+            Assert.Equal(b, Model.selectedObj);
+            Assert.Equal(a, Model.selectedObj2);
+        }
+
+        [Fact]
+        public void SelectLinkByNumberSelectsTheLinkWhileABodyIsUnderThePointer()
+        {
+            int a = Sphere(40, 40, 10);
+            int b = Sphere(100, 40, 10);
+            Assert.True(Model.objK[0].CreateNew_FromParameters(linkType.NORMAL, objectClass.OBJECT, objectClass.OBJECT, a, b,
+                (Model.objM[a].bPt.x + Model.objM[b].bPt.x) / 2, Model.objM[a].bPt.y, 0.0));
+            int k = Model.lastLink;
+            // the body under the pointer is numbered past the last link, as body 2 beside link 1
+            while (Model.lastMicrobe + 1 < Model.objK.Count) TestApp.NewSphere(0.0, 0.0, 0.0, 1.0);
+            int c = Sphere(160, 40, 10);
+            view.Scanner(new Point(170, 40));
+            Assert.Equal(c, Model.zeiger[0].objNr);
+
+            SelectLink dlg = new SelectLink();
+            dlg.Show();
+            TextBox field = (TextBox)typeof(SelectLink).GetField("fld_objNr", Any).GetValue(dlg);
+            field.Text = k.ToString();
+            typeof(SelectLink).GetMethod("fld_objNr_Leave", Any).Invoke(dlg, new object[] { field, EventArgs.Empty });
+            typeof(SelectLink).GetMethod("btn_OK_Click", Any).Invoke(dlg, new object[] { dlg, EventArgs.Empty });
+
+            Assert.True(dlg.IsDisposed);
+            Assert.True(Model.objK[k].selected);
+            Assert.Equal(k, Model.selectedLink);
+        }
+
     }
 }
