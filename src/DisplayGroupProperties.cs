@@ -6,7 +6,7 @@ using System.Drawing.Drawing2D;
 namespace sonar
 {
     /// <summary>
-    /// Dialog that totals density, volume, mass, centre of mass and a mass-weighted distance sum
+    /// Dialog that totals density, volume, mass, centre of mass and moments of inertia (sum M d²)
     /// for one set of objects: the selection, the selected object's group or supergroup, or all
     /// objects in use. It reads Model directly and writes nothing back to it.
     /// </summary>
@@ -158,13 +158,13 @@ namespace sonar
                         displ_y = Model.objM[i].bPt.y + Model.objM[i].sPt.y;
                         displ_z = Model.objM[i].bPt.z + Model.objM[i].sPt.z;
 
-                        // Each axis sum adds M times the object's distance from that axis through
+                        // Each axis sum adds M times the squared distance from that axis through
                         // the origin, not through the centre of mass. For example, M 2 at (3, 4,
-                        // 0) adds 8 to x (distance 4), 6 to y (distance 3) and 10 to z (distance
+                        // 0) adds 32 to x (distance 4), 18 to y (distance 3) and 50 to z (distance
                         // 5).
-                        sigMOI_x += Model.objM[i].M * (Math.Sqrt((displ_y * displ_y) + (displ_z * displ_z)));
-                        sigMOI_y += Model.objM[i].M * (Math.Sqrt((displ_x * displ_x) + (displ_z * displ_z)));
-                        sigMOI_z += Model.objM[i].M * (Math.Sqrt((displ_x * displ_x) + (displ_y * displ_y)));
+                        sigMOI_x += Model.objM[i].M * ((displ_y * displ_y) + (displ_z * displ_z));
+                        sigMOI_y += Model.objM[i].M * ((displ_x * displ_x) + (displ_z * displ_z));
+                        sigMOI_z += Model.objM[i].M * ((displ_x * displ_x) + (displ_y * displ_y));
 
                     }
                 }
@@ -207,9 +207,9 @@ namespace sonar
                         displ_y = Model.objM[i].bPt.y + Model.objM[i].sPt.y;
                         displ_z = Model.objM[i].bPt.z + Model.objM[i].sPt.z;
 
-                        sigMOI_x += Model.objM[i].M * (Math.Sqrt((displ_y * displ_y) + (displ_z * displ_z)));
-                        sigMOI_y += Model.objM[i].M * (Math.Sqrt((displ_x * displ_x) + (displ_z * displ_z)));
-                        sigMOI_z += Model.objM[i].M * (Math.Sqrt((displ_x * displ_x) + (displ_y * displ_y)));
+                        sigMOI_x += Model.objM[i].M * ((displ_y * displ_y) + (displ_z * displ_z));
+                        sigMOI_y += Model.objM[i].M * ((displ_x * displ_x) + (displ_z * displ_z));
+                        sigMOI_z += Model.objM[i].M * ((displ_x * displ_x) + (displ_y * displ_y));
                     }
                 }
 
@@ -247,9 +247,9 @@ namespace sonar
                         displ_y = Model.objM[i].bPt.y + Model.objM[i].sPt.y;
                         displ_z = Model.objM[i].bPt.z + Model.objM[i].sPt.z;
 
-                        sigMOI_x += Model.objM[i].M * (Math.Sqrt((displ_y * displ_y) + (displ_z * displ_z)));
-                        sigMOI_y += Model.objM[i].M * (Math.Sqrt((displ_x * displ_x) + (displ_z * displ_z)));
-                        sigMOI_z += Model.objM[i].M * (Math.Sqrt((displ_x * displ_x) + (displ_y * displ_y)));
+                        sigMOI_x += Model.objM[i].M * ((displ_y * displ_y) + (displ_z * displ_z));
+                        sigMOI_y += Model.objM[i].M * ((displ_x * displ_x) + (displ_z * displ_z));
+                        sigMOI_z += Model.objM[i].M * ((displ_x * displ_x) + (displ_y * displ_y));
                     }
                 }
 
@@ -292,9 +292,9 @@ namespace sonar
                         displ_y = Model.objM[i].bPt.y + Model.objM[i].sPt.y;
                         displ_z = Model.objM[i].bPt.z + Model.objM[i].sPt.z;
 
-                        sigMOI_x += Model.objM[i].M * (Math.Sqrt((displ_y * displ_y) + (displ_z * displ_z)));
-                        sigMOI_y += Model.objM[i].M * (Math.Sqrt((displ_x * displ_x) + (displ_z * displ_z)));
-                        sigMOI_z += Model.objM[i].M * (Math.Sqrt((displ_x * displ_x) + (displ_y * displ_y)));
+                        sigMOI_x += Model.objM[i].M * ((displ_y * displ_y) + (displ_z * displ_z));
+                        sigMOI_y += Model.objM[i].M * ((displ_x * displ_x) + (displ_z * displ_z));
+                        sigMOI_z += Model.objM[i].M * ((displ_x * displ_x) + (displ_y * displ_y));
                     }
                 }
 

@@ -56,9 +56,12 @@ namespace sonar {
             // die editierten Daten werden am Ende in den Microbe[0] eingetragen
             Model.objM[microbeNr].copyToIndex_noNewData(0);
 
-            // The height is recomputed from the two end points so a buffer taken from any body
-            // starts with a size.z that matches them, e.g. topPt.z 5 and basisPt.z 2 give 3.
-            Model.objM[0].primData.size.z = Model.objM[0].primData.topPt.z - Model.objM[0].primData.basisPt.z;
+            // For the bodies defined by their two end points the height is recomputed from them,
+            // e.g. topPt.z 5 and basisPt.z 2 give 3; a cuboid or prism keeps its own size.z.
+            primitiveType t = Model.objM[0].primType;
+            if (t == primitiveType.CYLINDER || t == primitiveType.CYLINDER_BEVELLED || t == primitiveType.CONE
+                || t == primitiveType.FRUSTUM || t == primitiveType.TUBE || t == primitiveType.TUBE_SEGMENT)
+                Model.objM[0].primData.size.z = Model.objM[0].primData.topPt.z - Model.objM[0].primData.basisPt.z;
         }
 
 

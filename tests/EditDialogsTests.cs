@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Reflection;
+using System.Windows.Forms;
 using Xunit;
 
 namespace sonar.Tests
@@ -242,6 +243,58 @@ namespace sonar.Tests
                 Assert.NotNull(dlg.ApplyViewAngle("wide"));
             }
             Assert.Equal(45.0, Model.modelParam.Pref_3D_ViewAngle);
+        }
+
+        [Fact]
+        public void PropertiesOkKeepsDepthVolumeAndMassOfCuboidFromNewPrimitive()
+        {
+            StartUp();
+            BindingFlags bf = BindingFlags.NonPublic | BindingFlags.Instance;
+            CreatePrimitive_NullPos create = new CreatePrimitive_NullPos(0);
+            create.Show();
+            ((ComboBox)typeof(CreatePrimitive_NullPos).GetField("cbo_primitiveType", bf).GetValue(create)).SelectedIndex = 3;   // Cuboid
+            string[] size = { "3", "2", "1" }, name = { "fld_dx", "fld_dy", "fld_dz" };
+            for (int i = 0; i < 3; i++)
+            {
+                ((TextBox)typeof(CreatePrimitive_NullPos).GetField(name[i], bf).GetValue(create)).Text = size[i];
+                typeof(CreatePrimitive_NullPos).GetMethod(name[i] + "_Leave", bf).Invoke(create, new object[] { null, EventArgs.Empty });
+            }
+            typeof(CreatePrimitive_NullPos).GetMethod("btn_ok_Click", bf).Invoke(create, new object[] { null, EventArgs.Empty });
+            Microbe m = Model.objM[Model.lastMicrobe];
+            double V = m.V, M = m.M;
+
+            EditObjectProperties dlg = new EditObjectProperties(Model.lastMicrobe);
+            dlg.Show();
+            typeof(EditObjectProperties).GetMethod("btnOK_Click", bf).Invoke(dlg, new object[] { null, EventArgs.Empty });
+            Assert.Equal(1.0, m.primData.size.z, 9);
+            Assert.Equal(V, m.V, 9);
+            Assert.Equal(M, m.M, 9);
+            Assert.True(M > 0);
+        }
+
+        [Fact]
+        public void GroupPropertiesGiveMassTimesSquaredDistanceAboutEachAxis()
+        {
+            StartUp();
+            int a = AddSphere(2, 0, 0, true);
+            AddSphere(-2, 0, 0, true);
+            AddSphere(0, 2, 0, true);
+            AddSphere(0, -2, 0, true);
+            BindingFlags bf = BindingFlags.NonPublic | BindingFlags.Instance;
+            EditObjGroup grp = new EditObjGroup();
+            grp.Show();
+            typeof(EditObjGroup).GetMethod("btn_OK_Click", bf).Invoke(grp, new object[] { null, EventArgs.Empty });
+
+            DisplayGroupProperties dlg = new DisplayGroupProperties();
+            dlg.Show();
+            ((RadioButton)typeof(DisplayGroupProperties).GetField("radio_group", bf).GetValue(dlg)).Checked = true;
+            typeof(DisplayGroupProperties).GetMethod("radio_group_Click", bf).Invoke(dlg, new object[] { null, EventArgs.Empty });
+            Func<string, double> moi = f => double.Parse(((TextBox)typeof(DisplayGroupProperties).GetField(f, bf).GetValue(dlg)).Text);
+            double m = Model.objM[a].M;     // each sphere; two lie 2 off the x axis, all four 2 off z
+            Assert.Equal(8 * m, moi("fld_moi_x"), 4);
+            Assert.Equal(8 * m, moi("fld_moi_y"), 4);
+            Assert.Equal(16 * m, moi("fld_moi_z"), 4);
+            dlg.Close();
         }
     }
 }
