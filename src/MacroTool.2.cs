@@ -600,8 +600,8 @@ namespace sonar
 
 		/// <summary>
 		/// Executes line macro_NextLine, writes its interpreter table to the log file and sets
-		/// macro_NextLine to the line to execute next, or to 0 at the end of the macro and after
-		/// an error. Returns false after an error.
+		/// macro_NextLine to the line to execute next, or to 0 at the end of the macro, after
+		/// an error and after Macro > Stop. Returns false after an error.
 		/// </summary>
 		bool Macro_ExecuteNextLine(int nL, StreamWriter macroLogFile)
 		{
@@ -635,7 +635,7 @@ namespace sonar
 				macro_NextLine=0;
 				return false;
 			}
-			if ((i==0)||(i>nL))
+			if ((i==0)||(i>nL)||(!Model.macroExecution))
 			{
 				macro_NextLine=0;
 			}

@@ -863,10 +863,11 @@ namespace sonar
             clearModelTables();
 
             // After File > Close there are no views: File > New opens them and the 3D window
-            // again (with the tables empty it does not ask to save).
+            // again (with the tables empty it does not ask to save) and blanks the file name.
             if (theMode == Mode.OPEN_MODE && lastViewWindow < 0)
             {
                 newModel(Mode.NEW_MODE);
+                fileName = openFileDialog_Model.FileName;
             }
 
             readOK = readModelFile(vNr, false);

@@ -142,6 +142,42 @@ namespace sonar.Tests
         }
 
         [Fact]
+        public void StopDuringARunLineStartsTheNextExecuteAtLineOne()
+        {
+            int n0 = Model.lastMicrobe;
+            bool interaction = Model.Pref_interactionCalc;
+            Model.Pref_interactionCalc = false;     // no contacts: those of the cuboids other tests left end in a message box
+            Load("CREATE OBJECT (O1, SPHERE, 10, 0, 0, 1)",
+                 "RUN SIMULATION (0)",
+                 "RUN SIMULATION (1000000000)",
+                 "CREATE OBJECT (O2, SPHERE, 20, 0, 0, 1)");
+            // Macro > Stop while the long RUN line runs
+            MethodInfo stop = typeof(MacroTool).GetMethod("MacroMenuMacro_Stop_Click", BindingFlags.NonPublic | BindingFlags.Instance);
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 10 };
+            timer.Tick += (s, e) => { if (Model.Flag_Run && ActiveLine() == "RUN SIMULATION (1000000000)") stop.Invoke(Model.macroTool, new object[] { timer, EventArgs.Empty }); };
+            timer.Start();
+            try
+            {
+                using (MessageBoxes boxes = new MessageBoxes())
+                {
+                    Assert.True(Model.macroTool.ExecuteMacro());
+                    Assert.Equal(n0 + 1, Model.lastMicrobe);
+
+                    // again from line 1: the short RUN line ends by itself and the long one runs
+                    Assert.True(Model.macroTool.ExecuteMacro());
+                    Assert.Equal(0, boxes.Count);
+                }
+                Assert.Equal(n0 + 2, Model.lastMicrobe);
+                Assert.Equal("RUN SIMULATION (1000000000)", ActiveLine());
+            }
+            finally
+            {
+                timer.Stop();
+                Model.Pref_interactionCalc = interaction;
+            }
+        }
+
+        [Fact]
         public void StepRunsOneLineAtATimeAndExecuteGoesOnFromThere()
         {
             int n0 = Model.lastMicrobe;

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using Xunit;
@@ -147,6 +148,34 @@ namespace sonar.Tests
             }
             Model.modelFileName = file;
             Assert.Equal(before, Dump());
+        }
+
+        [Fact]
+        public void OpenAfterCloseModelTakesTheOpenedFileName()
+        {
+            Model main = TestApp.Start();
+            BindingFlags any = BindingFlags.NonPublic | BindingFlags.Instance;
+            Build();
+            Model.modelFileName = file;
+            main.saveModel();
+
+            // File > Close Model, "save open file?" answered No
+            Timer no = new Timer { Interval = 50 };
+            no.Tick += (s, e) => { foreach (Form f in Application.OpenForms) if (f.Modal) { f.DialogResult = DialogResult.No; break; } };
+            no.Start();
+            typeof(Model).GetMethod("menuFile_Close_Click", any).Invoke(main, new object[] { main, EventArgs.Empty });
+            no.Stop();
+            Assert.Equal(-1, Model.lastViewWindow);
+
+            // File > Open Model... with the file picked
+            ((OpenFileDialog)typeof(Model).GetField("openFileDialog_Model", any).GetValue(main)).FileName = file;
+            Assert.True(main.openModel(Mode.OPEN_MODE));
+            Assert.Equal("sonar-3D-LAB - " + file, main.Text);
+            using (MessageBoxes boxes = new MessageBoxes())
+            {
+                Assert.True(main.saveModel());                 // no Save As dialog
+                Assert.Equal(0, boxes.Count);
+            }
         }
 
         [Fact]
