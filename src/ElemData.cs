@@ -4231,11 +4231,7 @@ namespace sonar
 								
 							case elementType.CIRCLE:
 								pDataIdx = Model.objED[i].pDataIdx;
-								ePt1 = Model.pData[pDataIdx];
-								ePt2 = Model.pData[pDataIdx + 1];
-								ePt1.z = 0.0;
-								ePt2.z = 0.0;
-								if (Model.calc3D.Distance_Point_Point(ePt1, ePt2) < toleranz)
+								if (Math.Abs(Model.pData[pDataIdx + 2].x) < toleranz)
 								{
 									Model.objED[i].inUse = false;
 									anzCpy++;

@@ -450,6 +450,7 @@ namespace sonar
                         if (Model.objM[m].objGroupNr == Model.groupProp[groupNr].grpNr)
                         {
                             Model.objM[m].ro = ro;
+                            Model.objM[m].setMomentOfInertia();
                             Model.objM[m].iActMode = modeIdx;
                             Model.objM[m].iActMethod = (int)methodIdx;
                             Model.objM[m].colorIndex = colorIdx;

@@ -190,5 +190,23 @@ namespace sonar.Tests
             File.Delete(file);
             File.Delete(file3);
         }
+
+        [Fact]
+        public void RemoveWrongElementsKeepsCircleAtOriginAndRemovesZeroLengthLine()
+        {
+            TestApp.Start();
+            // Create > New Element: a circle of radius 2 at the origin and a line from (5,5) to (5,5)
+            Model.objED.Add(new ElemData(++Model.elemDataID));
+            ElemData circle = Model.objED[Model.lastobjED = Model.objED.Count - 1];
+            circle.setupNewCircle(0, 0, 0, 0, 0, 1, 2);
+            Model.objED.Add(new ElemData(++Model.elemDataID));
+            ElemData line = Model.objED[Model.lastobjED = Model.objED.Count - 1];
+            line.setupNewLine(5, 5, 0, 5, 5, 0);
+
+            // Sketch > Remove > All wrongly defined Elements
+            Model.objED[0].RemoveAllWrongElements();
+            Assert.True(circle.inUse);
+            Assert.False(line.inUse);
+        }
     }
 }

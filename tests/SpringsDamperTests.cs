@@ -168,5 +168,31 @@ namespace sonar.Tests
                 Assert.True(Model.objM[i].hasGroupProperty);
             }
         }
+
+        [Fact]
+        public void LeafSpringEditedDensityGivesEachLeafItsNewMass()
+        {
+            TestApp.Start();
+            MethodInfo ok = typeof(LeafSpring).GetMethod("btnOK_Click", BindingFlags.NonPublic | BindingFlags.Instance);
+            int m0 = Model.lastMicrobe;
+
+            // 4 leaves of 1 x 2 x 0.5 cm = 1 cm3 each, 7.8 g/cm3
+            LeafSpring dlg = new LeafSpring(0);
+            Fill(dlg, "fld_z2", "4", "fld_width", "2", "fld_thickness", "0.5", "fld_nElem", "4", "fld_density", "7.8");
+            ok.Invoke(dlg, new object[] { null, EventArgs.Empty });
+            Assert.Equal(m0 + 4, Model.lastMicrobe);
+
+            // Edit > Edit Spring: density 2.7 g/cm3
+            LeafSpring edit = new LeafSpring(Model.lastGroupProperty);
+            Fill(edit, "fld_density", "2.7");
+            ok.Invoke(edit, new object[] { null, EventArgs.Empty });
+            for (int i = m0 + 1; i <= Model.lastMicrobe; i++)
+            {
+                Assert.Equal(2.7, Model.objM[i].ro, 9);
+                Assert.Equal(2.7, Model.objM[i].M, 9);
+                // M (0.5^2 + 1^2) / 12 about x
+                Assert.Equal(2.7 * 1.25 / 12.0, Model.objM[i].tta.x, 9);
+            }
+        }
     }
 }
