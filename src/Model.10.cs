@@ -503,7 +503,7 @@ namespace sonar {
                     else if (status == 2) {
                         viewWindow[viewNr].Refresh();
                         bIsOK = objM[selectedObj].Translate(viewNr, startMouse, oldMouse, mouse, status);
-                    } else if (status == 3 && hasMoved) {
+                    } else if (status == 3) {
                         // When Assembly_FindCoord gives a target coordinate, every selected object
                         // is shifted by it in relative mode 3218. Otherwise each object repeats
                         // its own mouse-based Translate.
@@ -511,13 +511,13 @@ namespace sonar {
                         oldCoord = newCoord = objM[selectedObj].bPt;
                         var selFlag = false;
                         // Only the first selected object, the one with the lowest index, supplies
-                        // the old and new coordinates for the undo entry. selectedObj is moved to
-                        // that object, so the recorded move follows it and not the originally
-                        // clicked object.
+                        // the old and new coordinates for the undo entry. After a drag selectedObj
+                        // is moved to that object, so the recorded move follows it and not the
+                        // originally clicked object; a click that moved nothing keeps it.
                         for (gNr = 1; gNr <= lastMicrobe; gNr++) {
                             if (objM[gNr].selected) {
                                 if (!selFlag) {
-                                    selectedObj = gNr;
+                                    if (hasMoved) selectedObj = gNr;
                                     oldCoord = objM[selectedObj].bPt;
                                 }
                                 if (bIsOK) {
