@@ -21,7 +21,7 @@ namespace sonar
         public int xVarIdx, yVarIdx;
         public ext2D[] pt = new ext2D[maxCurvePoint];
         public int lastPoint;
-        public string name;
+        public string name = "";
         public double range_L, range_R;
         public ext3D direction = new ext3D();
         public Matrix3D refPosition = new Matrix3D();
@@ -32,7 +32,7 @@ namespace sonar
         private int dlgUnitSystem;
         private string[] unitsystem = new string[3];
         private double xp, yp;
-        private string[] theLines = new string[maxCurvePoint];
+        private string[] theLines = Array.ConvertAll(new string[maxCurvePoint], s => "");
         private bool initComplete;
         private bool saveFlag;
         private bool newPointCurve;

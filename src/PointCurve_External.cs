@@ -782,7 +782,7 @@ namespace sonar
       public int xVarIdx;              //index of x-values
       public int yVarIdx;              //index of y-values
       public int lastPoint;            //index for last point (usual lastIdx+1 = numberOfPoints)
-      public string name;              //name of curve
+      public string name = "";         //name of curve
       public ext2D[] pt = new ext2D[4096];//array of points, max. number of points is maxCurvePointExt
       public double range_L;           //left endpoint of range (x_Values)
       public double range_R;           //right endpoint of range (x_Values)
@@ -814,7 +814,7 @@ namespace sonar
     /// <summary>
     /// There is one display line per point, sized to maxCurvePointExt.
     /// </summary>
-    private string[] theLines = new string[4096];
+    private string[] theLines = Array.ConvertAll(new string[4096], s => "");
 
     public PointCurve_External()
     {
