@@ -1,6 +1,5 @@
 using System;
 using System.Drawing;
-using System.IO;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -47,14 +46,6 @@ namespace sonar.Tests
             return dlg;
         }
 
-        // Types into a dialog field and leaves it, as the user does.
-        private static void Type(Form dlg, string field, string text)
-        {
-            TextBox tb = (TextBox)dlg.GetType().GetField(field, Any).GetValue(dlg);
-            tb.Text = text;
-            Click(dlg, field + "_Leave");
-        }
-
         // the Object Tool's entry numbered nr under the Control Systems folder
         private static bool InObjectTool(string folder, int nr)
         {
@@ -77,8 +68,8 @@ namespace sonar.Tests
             Click(dlg, "btn_New_Click");
             foreach (double[] p in new[] { new[] { 0.0, 0.0 }, new[] { 1.0, 5.0 }, new[] { 2.0, 0.0 } })
             {
-                Type(dlg, "fld_px", p[0].ToString());
-                Type(dlg, "fld_py", p[1].ToString());
+                TestApp.Type(dlg, "fld_px", p[0].ToString());
+                TestApp.Type(dlg, "fld_py", p[1].ToString());
                 Click(dlg, "btn_NewPoint_Click");
             }
             Click(dlg, "btn_OK_Click");
@@ -100,8 +91,7 @@ namespace sonar.Tests
             view.theViewData.x0 = view.theViewData.y0 = -200000;   // far from the other tests' bodies
             int s = Model.selectedObj = TestApp.NewSphere((50 - view.theViewData.x0) / d,
                 (view.Bounds.Height - 40 - view.theViewData.y0) / d, 0.0, 20 / d);
-            string file = Path.GetTempFileName();
-            File.WriteAllText(file, "0 0\n0.5 1\n1 2\n1.5 1\n2 0\n");
+            string file = TestApp.TempFile("0 0\n0.5 1\n1 2\n1.5 1\n2 0\n");
 
             PointCurve_External dlg = Opened(new PointCurve_External());
             Click(dlg, "btn_New_Click");

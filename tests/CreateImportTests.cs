@@ -14,34 +14,18 @@ namespace sonar.Tests
     [Collection("Model")]
     public class CreateImportTests
     {
-        // Types into a dialog field and leaves it, as the user does.
-        private static void Type(Form dlg, string field, string text)
-        {
-            BindingFlags bf = BindingFlags.NonPublic | BindingFlags.Instance;
-            TextBox tb = (TextBox)dlg.GetType().GetField(field, bf).GetValue(dlg);
-            tb.Text = text;
-            dlg.GetType().GetMethod(field + "_Leave", bf).Invoke(dlg, new object[] { tb, EventArgs.Empty });
-        }
-
-        private static string TempFile(string text)
-        {
-            string f = Path.GetTempFileName();
-            File.WriteAllText(f, text);
-            return f;
-        }
-
         [Fact]
         public void CuboidDialogCreatesBoxOfEnteredSizeAtEnteredCentre()
         {
             TestApp.Start();
             CreateCuboid dlg = new CreateCuboid(0);
             dlg.Show();
-            Type(dlg, "fld_Center_x", "1");
-            Type(dlg, "fld_Center_y", "2");
-            Type(dlg, "fld_Center_z", "3");
-            Type(dlg, "fld_dx", "2");
-            Type(dlg, "fld_dy", "4");
-            Type(dlg, "fld_dz", "6");
+            TestApp.Type(dlg, "fld_Center_x", "1");
+            TestApp.Type(dlg, "fld_Center_y", "2");
+            TestApp.Type(dlg, "fld_Center_z", "3");
+            TestApp.Type(dlg, "fld_dx", "2");
+            TestApp.Type(dlg, "fld_dy", "4");
+            TestApp.Type(dlg, "fld_dz", "6");
             int n = dlg.Transfer_toModel();
             dlg.Close();
 
@@ -137,7 +121,7 @@ namespace sonar.Tests
         {
             TestApp.Start();
             // 3 columns, 2 rows in mm
-            string file = TempFile("3 2\n0 0 0\n10 0 0\n20 0 5\n0 10 0\n10 10 0\n20 10 5.3\n");
+            string file = TestApp.TempFile("3 2\n0 0 0\n10 0 0\n20 0 5\n0 10 0\n10 10 0\n20 10 5.3\n");
             string file2 = Path.GetTempFileName();
             ImportGrid dlg = new ImportGrid();
             int g = dlg.DoImport_Grid(file);
@@ -174,7 +158,7 @@ namespace sonar.Tests
         {
             TestApp.Start();
             ImportPolyline dlg = new ImportPolyline();
-            string file = TempFile("0 0\n10 0 0\n10 10; 0\n0, 10\n");
+            string file = TestApp.TempFile("0 0\n10 0 0\n10 10; 0\n0, 10\n");
             Assert.True(dlg.DoImport_Polyline(file));
             ElemData el = Model.objED[Model.lastobjED];
             Assert.Equal(elementType.POLYLINE, el.elemType);
@@ -184,7 +168,7 @@ namespace sonar.Tests
 
             // Create > New Element refuses a polyline of fewer than 4 points; so does the import
             int count = Model.objED.Count;
-            string file3 = TempFile("0 0\n10 0\n10 10\n");
+            string file3 = TestApp.TempFile("0 0\n10 0\n10 10\n");
             Assert.False(dlg.DoImport_Polyline(file3));
             Assert.Equal(count, Model.objED.Count);
             File.Delete(file);

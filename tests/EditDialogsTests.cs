@@ -253,12 +253,9 @@ namespace sonar.Tests
             CreatePrimitive_NullPos create = new CreatePrimitive_NullPos(0);
             create.Show();
             ((ComboBox)typeof(CreatePrimitive_NullPos).GetField("cbo_primitiveType", bf).GetValue(create)).SelectedIndex = 3;   // Cuboid
-            string[] size = { "3", "2", "1" }, name = { "fld_dx", "fld_dy", "fld_dz" };
-            for (int i = 0; i < 3; i++)
-            {
-                ((TextBox)typeof(CreatePrimitive_NullPos).GetField(name[i], bf).GetValue(create)).Text = size[i];
-                typeof(CreatePrimitive_NullPos).GetMethod(name[i] + "_Leave", bf).Invoke(create, new object[] { null, EventArgs.Empty });
-            }
+            TestApp.Type(create, "fld_dx", "3");
+            TestApp.Type(create, "fld_dy", "2");
+            TestApp.Type(create, "fld_dz", "1");
             typeof(CreatePrimitive_NullPos).GetMethod("btn_ok_Click", bf).Invoke(create, new object[] { null, EventArgs.Empty });
             Microbe m = Model.objM[Model.lastMicrobe];
             double V = m.V, M = m.M;

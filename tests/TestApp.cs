@@ -1,5 +1,7 @@
 using System;
 using System.Globalization;
+using System.IO;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -50,6 +52,22 @@ namespace sonar.Tests
             Model.lastMicrobe = Model.objM.Count - 1;
             Model.objM[Model.lastMicrobe].setupNewSphere(x, y, z, r);
             return Model.lastMicrobe;
+        }
+
+        /// <summary>Types into a dialog field and leaves it, as the user does.</summary>
+        internal static void Type(Form dlg, string field, string text)
+        {
+            BindingFlags bf = BindingFlags.NonPublic | BindingFlags.Instance;
+            TextBox tb = (TextBox)dlg.GetType().GetField(field, bf).GetValue(dlg);
+            tb.Text = text;
+            dlg.GetType().GetMethod(field + "_Leave", bf).Invoke(dlg, new object[] { tb, EventArgs.Empty });
+        }
+
+        internal static string TempFile(string text)
+        {
+            string f = Path.GetTempFileName();
+            File.WriteAllText(f, text);
+            return f;
         }
     }
 
