@@ -606,7 +606,7 @@ namespace sonar
 					}
 				}
 				// Fallback when no selected link led to a match: the first BEND link touching a
-				// selected object. This value is shown without unit conversion.
+				// selected object. This value is converted for display in the same way.
 				if ( !found ) {
 					for( i=0; i<=Model.lastMicrobe && !found; i++) {
 						if( Model.objM[i].selected ) {
@@ -614,6 +614,7 @@ namespace sonar
 								if( Model.objK[j].lType == linkType.BEND ) {
 									if( Model.objK[j].obj1 == i || Model.objK[j].obj2 == i ) {
 										kc = Model.objK[j].kc ;
+										kc *=  SystemFactor.SysFactor( Model.calcSystem, dlgUnitSystem, 4 );
 										found = true ;
 										fld_abs.Text = kc.ToString( ) ;
 										refLinkNr = j ;
@@ -1096,9 +1097,11 @@ namespace sonar
 		{
 			// Editing the absolute value switches to absolute mode: the preset and the multiplier
 			// are cleared so that only one mode stays filled.
+			string absText = fld_abs.Text;
 			if( cbo_Var.Enabled ) {
 				cbo_Var.SelectedIndex = 0;
 			}
+			fld_abs.Text = absText;
 			fld_Multiply.Text = "";
 			radioBtn_mult10.Checked = false;
 			radioBtn_div10.Checked = false;
@@ -1252,9 +1255,15 @@ namespace sonar
 
 				// object of a group selected..?
 				if( Model.selectedObj <= 0 && Model.selectedLink > 0 ) {
-					// When only a link is selected, its first end stands in as the object whose
-					// group is used.
-					refLinkObj = Model.objK[Model.selectedLink].obj1 ;
+					// When only a link is selected, its first end that is an object stands in as
+					// the object whose group is used.
+					if( Model.objK[Model.selectedLink].class1 == objectClass.OBJECT ) {
+						refLinkObj = Model.objK[Model.selectedLink].obj1 ;
+					} else if( Model.objK[Model.selectedLink].class2 == objectClass.OBJECT ) {
+						refLinkObj = Model.objK[Model.selectedLink].obj2 ;
+					} else {
+						refLinkObj = 0 ;
+					}
 				}
 				// The first object that is selected, or is the reference object, and has a group
 				// number above 0 defines groupIdx. When applying, links are matched by group
