@@ -3,6 +3,7 @@ using System.IO;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Drawing.Printing;
+using System.Globalization;
 
 
 namespace sonar
@@ -189,17 +190,16 @@ namespace sonar
                 // Loading only fills the text box. The elements are created by doImportData, which
                 // parses the box contents.
                 bool success = LoadContourFile(fileName);
-                if (success)
+                if (success && doImportData())
                 {
-                    doImportData();
                     fld_msg.Text = "press the 'ok' button to store the contour...";
+                    btn_ok.Enabled = true;
+                    btn_LoadTextFormat.Enabled = false;
                 }
             }
 
-            // These buttons are set whether or not a file was chosen or loaded.
-            btn_ok.Enabled = true;
+            // OK is only enabled once a file has been loaded and imported.
             btn_back2Elem.Enabled = false;
-            btn_LoadTextFormat.Enabled = false;
 
         }
 
@@ -662,11 +662,18 @@ namespace sonar
                             count = 0;
                             continue;
                         case 2:
-                            // double.Parse follows the current culture and allows the leading
+                            // Values are parsed with the invariant culture and allow the leading
                             // space that comes after the comma. Parsed points are always flat,
                             // with z = 0.
-                            Model.pointDataBuffer[count].x = double.Parse(tokens[0]);
-                            Model.pointDataBuffer[count].y = double.Parse(tokens[1]);
+                            double px, py;
+                            if (!double.TryParse(tokens[0], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out px) ||
+                                !double.TryParse(tokens[1], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out py))
+                            {
+                                MessageBox.Show("error: invalid coordinate in line " + (k + 1));
+                                return false;
+                            }
+                            Model.pointDataBuffer[count].x = px;
+                            Model.pointDataBuffer[count].y = py;
                             Model.pointDataBuffer[count].z = 0;
                             Model.pointDataBuffer[count].inUse = true;
                             count++;
