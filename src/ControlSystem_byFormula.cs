@@ -60,6 +60,7 @@ public class ControlSystem_byFormula : System.Windows.Forms.Form
         InitializeComponent();
 
         ctrlSysFormulaNr=nr;
+        ctrlSysFormulaID=nr;
     }
 
     public int countUnused(int i1, int i2)
