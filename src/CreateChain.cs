@@ -78,9 +78,9 @@ namespace sonar
 			int[] mc;
 			double l1, l2;
 
-			// Only o1 and o2 are mapped to parts, so nA above 2 is refused before any part is
-			// copied.
-			if (nA > 2)
+			// Only o1 and o2 (o3 and o4 for the inner section) are mapped to parts, so nA or nB
+			// above 2 is refused before any part is copied.
+			if ((nA > 2)||(nB > 2))
 			{
 				MessageBox.Show("error in function RollerChain(): only 2 objects per chain link are implemented so far");
 				return 0;
@@ -151,9 +151,9 @@ namespace sonar
 					Model.objM[Model.lastMicrobe].objGroupNr = g_Nr;
 			}
 		
-			// Spacing from the first two points of the whole point store, not of this path; this
+			// Spacing from the first two used points of this path; this
 			// value is overwritten by the per-segment value in the roll loops below.
-			l1 = Model.calc3D.Distance_Point_Point(Model.pData[2], Model.pData[1]);
+			l1 = Model.calc3D.Distance_Point_Point(Model.pData[dataIdx + 2], Model.pData[dataIdx + 1]);
 			defaultLinkConst = S;
 			defaultLinkConst *= 1.0E-9;
 			// Stiffness grows as the spacing shrinks: with S = 2000 and a spacing l1 = 10 the base
@@ -420,7 +420,7 @@ namespace sonar
 			double l1, l2;
 			int p1, p2;
 
-			if (nA > 4)
+			if ((nA > 4)||(nB > 4))
 			{
 				MessageBox.Show("error in function CreateChain(): only 4 objects per chain link are implemented so far");
 				return 0;
@@ -520,9 +520,7 @@ namespace sonar
 						Model.objM[ida[a]].objGroupNr = g_Nr;
 					}
 				}
-				// pu here still holds the segment midpoint, so l1 is half the segment length and
-				// the stiffness is about double that of Type1 before its halving.
-				l1 = Model.calc3D.Distance_Point_Point(pu, pv);
+				l1 = Model.calc3D.Distance_Point_Point(Model.pData[dataIdx + b], pv);
 				defaultLinkConst = S;
 				defaultLinkConst *= 1.0E-9;
 				defaultLinkConst *= 100.0 / l1;
@@ -598,7 +596,7 @@ namespace sonar
 						Model.objM[idb[a]].objGroupNr = g_Nr;
 					}
 				}
-				l1 = Model.calc3D.Distance_Point_Point(pu, pv);
+				l1 = Model.calc3D.Distance_Point_Point(Model.pData[dataIdx + b], pv);
 				defaultLinkConst = S;
 				defaultLinkConst *= 1.0E-9;
 				defaultLinkConst *= 100.0 / l1;
@@ -656,7 +654,7 @@ namespace sonar
 			int[] mc;
 			double l1, l2;
 
-			if (nA > 4)
+			if ((nA > 4)||(nB > 4))
 			{
 				MessageBox.Show("error in function CreateChain(): only 4 objects per chain link are implemented so far");
 				return 0;
