@@ -588,6 +588,7 @@ namespace sonar
             Model.objM[microbeNr].primData.normVector.n2.pt2.z = tmp_p2.z + 1;
             Model.objM[microbeNr].matRefNr = Model.objM[0].matRefNr;
             Model.objM[microbeNr].material = Model.objM[0].material;
+            Model.objM[microbeNr].Emodul = Model.objM[0].Emodul;
             Model.objM[microbeNr].ro = Model.objM[0].ro;
             Model.objM[microbeNr].M = Model.objM[0].M;
             Model.objM[microbeNr].V = Model.objM[0].V;
@@ -663,6 +664,7 @@ namespace sonar
             this.p2.z = this.ctr.z + Model.objM[0].primData.topPt.z;
             Model.objM[0].matRefNr = Model.objM[microbeNr].matRefNr;
             Model.objM[0].material = Model.objM[microbeNr].material;
+            Model.objM[0].Emodul = Model.objM[microbeNr].Emodul;
             Model.objM[0].ro = Model.objM[microbeNr].ro;
             Model.objM[0].M = Model.objM[microbeNr].M;
             Model.objM[0].tta.x = Model.objM[microbeNr].tta.x;
@@ -721,8 +723,9 @@ namespace sonar
             if (Double.TryParse(fld_R2.Text, out input))
             {
                 size_R2 = input * SystemFactor.SysFactor(dlgUnitSystem, Model.calcSystem, 3);
-                // Here the envelope uses R2, unlike every other place, which uses R1.
-                size_Envelope = Math.Sqrt(0.25 * size_Length * size_Length + size_R2 * size_R2);
+                // Here the envelope uses the larger of the two radii.
+                double rMax = MaxValue_2(size_R1, size_R2);
+                size_Envelope = Math.Sqrt(0.25 * size_Length * size_Length + rMax * rMax);
                 CalcData_Cone();
                 setupAllVariables();
             }
@@ -816,9 +819,12 @@ namespace sonar
             {
                 Model.objM[0].M = input * SystemFactor.SysFactor(dlgUnitSystem, Model.calcSystem, 14);
             }
-            // Density is derived from mass and volume. A volume of zero, as for a new cone with no
-            // size yet, gives infinity or NaN for density.
-            Model.objM[0].ro = Model.objM[0].M / Model.objM[0].V;
+            // Density is derived from mass and volume. While the volume is zero, as for a new cone
+            // with no size yet, the density is kept.
+            if (Model.objM[0].V > 0.0)
+            {
+                Model.objM[0].ro = Model.objM[0].M / Model.objM[0].V;
+            }
             cbo_Material.SelectedIndex = 0; //Custom
             Model.objM[0].matRefNr = cbo_Material.SelectedIndex;
             SetMaterialData(Model.objM[0].matRefNr);
@@ -1186,9 +1192,16 @@ namespace sonar
             {
                 Model.objM[0].tta.x = Model.objM[0].M * (3.0 * r2 * r1 + size_Length * size_Length) / 12.0;
                 Model.objM[0].tta.y = Model.objM[0].M * (3.0 * r2 * r1 + size_Length * size_Length) / 12.0;
-                // Axial moment 0.3*M*(r2⁵-r1⁵)/(r2³-r1³). When r1 equals r2 this divides zero by
-                // zero and gives NaN. For r1=0 it reduces to 0.3*M*r2² for a solid cone.
-                Model.objM[0].tta.z = Model.objM[0].M * 0.3 * (r2 * r2 * r2 * r2 * r2 - r1 * r1 * r1 * r1 * r1) / (r2 * r2 * r2 - r1 * r1 * r1);
+                // Axial moment 0.3*M*(r2⁵-r1⁵)/(r2³-r1³). When r1 equals r2 the cylinder limit
+                // 0.5*M*r² is used. For r1=0 it reduces to 0.3*M*r2² for a solid cone.
+                if (r1 == r2)
+                {
+                    Model.objM[0].tta.z = 0.5 * Model.objM[0].M * r2 * r2;
+                }
+                else
+                {
+                    Model.objM[0].tta.z = Model.objM[0].M * 0.3 * (r2 * r2 * r2 * r2 * r2 - r1 * r1 * r1 * r1 * r1) / (r2 * r2 * r2 - r1 * r1 * r1);
+                }
                 Model.objM[0].tta_abs = 0.0;
             }
             //------end AutoCalc uTensor ----------------
