@@ -744,6 +744,7 @@ namespace sonar
 			//physics-static
 			Model.objM [microbeNr].matRefNr 			= Model.objM [0].matRefNr;
 			Model.objM [microbeNr].material 			= Model.objM [0].material;
+			Model.objM [microbeNr].Emodul 			= Model.objM [0].Emodul;
 			Model.objM [microbeNr].ro 					= Model.objM [0].ro;
 			Model.objM [microbeNr].M 					= Model.objM [0].M;
 			Model.objM [microbeNr].V 					= Model.objM [0].V;
@@ -843,6 +844,7 @@ namespace sonar
 			//physics-static
 			Model.objM [0].matRefNr 					= Model.objM [microbeNr].matRefNr;
 			Model.objM [0].material 					= Model.objM [microbeNr].material;
+			Model.objM [0].Emodul 					= Model.objM [microbeNr].Emodul;
 			Model.objM [0].ro 							= Model.objM [microbeNr].ro;
 			Model.objM [0].M 							= Model.objM [microbeNr].M;
 			
@@ -1025,9 +1027,9 @@ namespace sonar
 			}
 
 				// Density is derived from the entered mass. CalcData_Cylinder then rebuilds M as
-				// ro * V, which gives the entered mass back. A volume of zero makes this quotient
-				// infinite or not a number.
-				Model.objM [0].ro = Model.objM [0].M / Model.objM [0].V ;
+				// ro * V, which gives the entered mass back. While the volume is zero the density
+				// is kept.
+				if (Model.objM [0].V > 0.0) Model.objM [0].ro = Model.objM [0].M / Model.objM [0].V ;
 			
 			
 			this.cbo_Material.SelectedIndex = 0;
@@ -1631,18 +1633,18 @@ namespace sonar
 			Model.objM [0].sPt.x = 0.0;
 			Model.objM [0].sPt.y = 0.0;
 			Model.objM [0].sPt.z = 0.0;
-			// With M 10, R 2, R_in 1 and L 3, each transverse value is 10 * (3 * 3 + 9) / 12 = 15.
+			// With M 10, R 2, R_in 1 and L 3, each transverse value is 10 * (3 * 5 + 9) / 12 = 20.
 			Model.objM [0].tta.x = Model.objM [0].M * 
-								(3.0 * (size_Radius * size_Radius - size_R_inside * size_R_inside) 
+								(3.0 * (size_Radius * size_Radius + size_R_inside * size_R_inside) 
 								+ size_Length * size_Length) / 12.0;
 								
 			Model.objM [0].tta.y = Model.objM [0].M * 
-								(3.0 * (size_Radius * size_Radius - size_R_inside * size_R_inside)
+								(3.0 * (size_Radius * size_Radius + size_R_inside * size_R_inside)
 								+ size_Length * size_Length) / 12.0;
 								
-			// With M 10, R 2 and R_in 1, the axial value is 10 * 3 * 0.5 = 15.
+			// With M 10, R 2 and R_in 1, the axial value is 10 * 5 * 0.5 = 25.
 			Model.objM [0].tta.z = Model.objM [0].M * 
-								((size_Radius * size_Radius - size_R_inside * size_R_inside) 
+								((size_Radius * size_Radius + size_R_inside * size_R_inside) 
 								* 0.5 );
 								
 			Model.objM [0].tta_abs = 0.0;
@@ -1868,6 +1870,7 @@ namespace sonar
 			this.check_SetDefaults.TabIndex = 74;
 			this.check_SetDefaults.Text = "(set all input to material specific values)";
 			this.check_SetDefaults.UseVisualStyleBackColor = true;
+			this.check_SetDefaults.CheckedChanged += new System.EventHandler(this.check_SetDefaults_CheckedChanged);
 			// 
 			// textBox1
 			// 
@@ -2505,6 +2508,7 @@ namespace sonar
 			this.check_Visibilty.Size = new System.Drawing.Size(15, 14);
 			this.check_Visibilty.TabIndex = 63;
 			this.check_Visibilty.UseVisualStyleBackColor = true;
+			this.check_Visibilty.CheckedChanged += new System.EventHandler(this.check_Visibilty_CheckedChanged);
 			// 
 			// cbo_Color
 			// 
