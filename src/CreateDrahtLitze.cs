@@ -984,8 +984,9 @@ namespace sonar
         int lm = Model.lastMicrobe;
 
         L = Model.calc3D.Distance_Point_Point(pt1, pt2);
-        // Number of lay turns over the axis length. SL of zero gives an infinite or NaN count
-        // here, and the int cast below then yields an undefined value.
+        // Number of lay turns over the axis length. A lay length of zero gives no turn count, so
+        // the dialog stays open and the lay length field gets the focus.
+        if (SL == 0.0) { fld_SL.Focus(); return; }
         Z = (L / SL);  // Windungen
 
         // Core element count scales with the number of turns. Example: L = 10, SL = 2, e0 = 20
