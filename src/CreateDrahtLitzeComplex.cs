@@ -1249,10 +1249,15 @@ namespace sonar
 				// von oben nach unten
 				// fertige 		1. nur Mittelleiter:
 				hoehe0            = Model.calc3D.Distance_Point_Point(pt1, pt2);
+				if(SL == 0)
+				{
+					System.Windows.Forms.Cursor.Current = this.Cursor;
+					MessageBox.Show(this, "Schlaglänge SL must not be zero.");
+					return;
+				}
 
 				// Faktor is how many lay lengths fit between the two axis points; for example an
-				// axis of 0.5 and SL 0.1 give Faktor 5. SL of zero makes Faktor infinite or NaN,
-				// and the cast to int on the next line then gives an undefined segment count.
+				// axis of 0.5 and SL 0.1 give Faktor 5.
 				Faktor            = hoehe0 / SL;
 				// The centre wire gets i0 segments per lay length times the number of lay lengths,
 				// truncated; for example i0 = 8 and Faktor 2.5 give k = 20, so the straight core
