@@ -1683,9 +1683,20 @@ namespace sonar {
 
             if (Double.TryParse(fld_R.Text, out d)) R = d * SystemFactor.SysFactor( dlgUnitSystem, Model.calcSystem, (int)quantityType.LENGTH );
 
-            // Only ring and tube shapes require R > r. For a sphere, cylinder, cuboid or cone, any
-            // R is accepted here, including zero or negative values.
+            // Only ring and tube shapes require R > r. For a sphere, cylinder or cone, R only has
+            // to be positive.
             switch (primType) {
+                case 1:     // -> SPHERE
+                case 3:     // -> CYLINDER
+                case 8:     // -> CONE
+                    {
+                        if (R <= 0.0) {
+                            Model.Beep();
+                            R = Rold;
+                            setupFields();
+                        }
+                        break;
+                    }
                 case 4:     // -> TUBE
                 case 16:    // -> TUBE_SEGMENT
                 case 22:    // -> TORUS
@@ -1745,10 +1756,12 @@ namespace sonar {
             double old = phi;
 
             // Parses in the unit that is currently selected. Text that fails to parse keeps the
-            // old value, but a degree value is still converted again here.
-            if (Double.TryParse( fld_phi.Text, out d )) phi = d;
+            // old value.
+            if (Double.TryParse( fld_phi.Text, out d )) {
+                phi = d;
 
-            if (dlgAngleSystem == angleType.TYPE_GRAD) phi = Math.PI * phi / 180.0;
+                if (dlgAngleSystem == angleType.TYPE_GRAD) phi = Math.PI * phi / 180.0;
+            }
 
             // Valid range is 0 < phi ≤ 2π. A value outside that range beeps and restores the last
             // angle.
@@ -2250,11 +2263,10 @@ namespace sonar {
                                     Model.objM[microbeNr].V   = V  = Math.PI * R*R * dz/3.0;
                                     Model.objM[microbeNr].M   = ro * V;
                                     Model.objM[microbeNr].setMomentOfInertia();
-                                    // This edit branch writes to the lastMicrobe slot, not
-                                    // microbeNr.
-                                    Model.objM[Model.lastMicrobe].sPt.x = Model.objM[Model.lastMicrobe].sPt.y = Model.objM[Model.lastMicrobe].sPt.z = 0.0;
-                                    Model.objM[Model.lastMicrobe].cPt.x = Model.objM[Model.lastMicrobe].cPt.y = 0.0;
-                                    Model.objM[Model.lastMicrobe].cPt.z = dz/4.0;
+                                    // This edit branch writes to the microbeNr slot.
+                                    Model.objM[microbeNr].sPt.x = Model.objM[microbeNr].sPt.y = Model.objM[microbeNr].sPt.z = 0.0;
+                                    Model.objM[microbeNr].cPt.x = Model.objM[microbeNr].cPt.y = 0.0;
+                                    Model.objM[microbeNr].cPt.z = dz/4.0;
                                     Model.objM[microbeNr].translateToOrigin();
                                 }
                                 break;
@@ -2309,9 +2321,8 @@ namespace sonar {
                     case 24:    // TORUS_SEGMENT_2
                         if (microbeNr == 0) {
                             Model.objM[Model.lastMicrobe].ro = ro = 1.0;
-                            // Volume of the segment, phi × π r². The factor R does not appear in
-                            // this formula.
-                            Model.objM[Model.lastMicrobe].V = V = phi * r * r * Math.PI;
+                            // Volume of the segment, phi × R × π r².
+                            Model.objM[Model.lastMicrobe].V = V = phi * R * r * r * Math.PI;
                             Model.objM[Model.lastMicrobe].M = ro * V;
                             // Centre of mass and inertia come from calc_SP_TM. setMomentOfInertia
                             // is not called on this path.
@@ -2325,7 +2336,7 @@ namespace sonar {
                         }
                         else {
                             ro = Model.objM[microbeNr].ro;
-                            Model.objM[microbeNr].V = V = phi * r * r * Math.PI;
+                            Model.objM[microbeNr].V = V = phi * R * r * r * Math.PI;
                             Model.objM[microbeNr].M = ro * V;
                             Model.objM[microbeNr].setMomentOfInertia();
                         }
@@ -2364,15 +2375,15 @@ namespace sonar {
                             Model.objM[Model.lastMicrobe].setMomentOfInertia();
                         }
                         else {
-                            // Editing resets the density to 1, and the calls below work on the
-                            // lastMicrobe slot, not microbeNr.
-                            Model.objM[microbeNr].ro  = ro = 1.0;
+                            // Editing keeps the stored density, and the calls below work on the
+                            // microbeNr slot.
+                            ro = Model.objM[microbeNr].ro;
                             Model.objM[microbeNr].V   = V  = 0.5 * phi*(R*R - r*r) * dz;
                             Model.objM[microbeNr].M   = ro * V;
-                            Model.objM[Model.lastMicrobe].setCenterOfMass();
-                            Model.objM[Model.lastMicrobe].translateToOrigin();
-                            Model.objM[Model.lastMicrobe].setCenterOfMass();
-                            Model.objM[Model.lastMicrobe].setMomentOfInertia();
+                            Model.objM[microbeNr].setCenterOfMass();
+                            Model.objM[microbeNr].translateToOrigin();
+                            Model.objM[microbeNr].setCenterOfMass();
+                            Model.objM[microbeNr].setMomentOfInertia();
                         }
                         break;
 
@@ -2384,8 +2395,7 @@ namespace sonar {
                 }
                 else setNormVectors(microbeNr);
 
-                // The dialog closes before the views refresh. btn_ok's Leave event is also wired
-                // to this handler.
+                // The dialog closes before the views refresh.
                 Close();
                 Model.UpdateAllViews();
             }
@@ -2702,7 +2712,6 @@ namespace sonar {
             this.btn_ok.Text = "OK";
             this.btn_ok.UseVisualStyleBackColor = true;
             this.btn_ok.Click += new System.EventHandler(this.btn_ok_Click);
-            this.btn_ok.Leave += new System.EventHandler(this.btn_ok_Click);
             //
             // label16
             //
