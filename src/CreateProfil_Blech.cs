@@ -712,6 +712,11 @@ namespace sonar
                                     newPosVec.z=(j+0.5)*z;
                                     Model.objM[mID].translate(3218, newPosVec);
                             }
+                            else
+                            {
+                                MessageBox.Show("error: ARC's with more than one element are not yet implemented");
+                                return false;
+                            }
                             break;
                     }
                 }
