@@ -392,11 +392,6 @@ namespace sonar
             area = d * s;
             len = c;
             kc = 0.25 * E * area / len;
-            if (kc > 1)
-            {
-                nz = (int)Math.Ceiling(kc);
-                d = L / (double)nz;
-            }
 
             // ----------------------------------------------
             for (k = 0; k < nz; k++)
@@ -944,11 +939,6 @@ namespace sonar
             area = d * s;
             len = c;
             kc = 0.25 * E * area / len;
-            if (kc > 1)
-            {
-                nz = (int)Math.Ceiling(kc);
-                d = L / (double)nz;
-            }
 
             // ----------------------------------------------
             for (k = 0; k < nz; k++)
