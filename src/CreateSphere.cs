@@ -213,7 +213,7 @@ namespace sonar {
 			
 			check_AutoMOF.Checked = true;
 			// Fires cbo_Material_SelectedIndexChanged when the index changes. That handler
-			// overwrites ro from the material table and recomputes V, M and tta.
+			// recomputes V, M and tta; it takes ro from the material table only outside this refresh.
 			cbo_Material.SelectedIndex = Model.objM[0].matRefNr;
 
 			fact = SystemFactor.SysFactor(Model.calcSystem, dlgUnitSystem, 2);
@@ -394,7 +394,7 @@ namespace sonar {
 
 		private void cbo_Material_SelectedIndexChanged(object sender, System.EventArgs e) {
 			Model.objM[0].matRefNr = cbo_Material.SelectedIndex;
-			SetMaterialData(Model.objM[0].matRefNr);
+			if (setupAllVar_active == false) {SetMaterialData(Model.objM[0].matRefNr);}
 			CalcData_Sphere();
 			if (setupAllVar_active == false) {setupAllVariables();}
 		}
@@ -523,6 +523,7 @@ namespace sonar {
 
 			Model.objM[microbeNr].matRefNr = Model.objM[0].matRefNr;
 			Model.objM[microbeNr].material = Model.objM[0].material;
+			Model.objM[microbeNr].Emodul = Model.objM[0].Emodul;
 
 			Model.objM[microbeNr].ro = Model.objM[0].ro;
 			Model.objM[microbeNr].M = Model.objM[0].M;
@@ -586,6 +587,7 @@ namespace sonar {
 
 			Model.objM[0].matRefNr = Model.objM[microbeNr].matRefNr;
 			Model.objM[0].material = Model.objM[microbeNr].material;
+			Model.objM[0].Emodul = Model.objM[microbeNr].Emodul;
 
 			Model.objM[0].ro = Model.objM[microbeNr].ro;
 			Model.objM[0].M = Model.objM[microbeNr].M;
@@ -700,7 +702,7 @@ namespace sonar {
 			}
 			// Density is derived from the entered mass. Example: M = 10 and V = 2 give ro = 5.
 			// CalcData_Sphere then recomputes M = ro*V, which returns the same mass.
-			Model.objM[0].ro = Model.objM[0].M/Model.objM[0].V;
+			if (Model.objM[0].V > 0.0) Model.objM[0].ro = Model.objM[0].M/Model.objM[0].V;
 			CalcData_Sphere();
 		}
 
