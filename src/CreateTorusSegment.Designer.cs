@@ -136,7 +136,7 @@ namespace sonar
             Model.objM[Model.lastMicrobe].primType = primitiveType.TORUS_SEGMENT_2;
             Model.objM[Model.lastMicrobe].primData.primType = primitiveType.TORUS_SEGMENT_2;
             Model.objM[Model.lastMicrobe].ro = ro = 1.0;
-            Model.objM[Model.lastMicrobe].V = V = phi_in_RAD * r * r * Math.PI;
+            Model.objM[Model.lastMicrobe].V = V = phi_in_RAD * Rm * r * r * Math.PI;
             Model.objM[Model.lastMicrobe].M = ro * V;
             //
             calc_SP_TM(Model.lastMicrobe, Rm, r, phi_in_RAD);
