@@ -563,6 +563,7 @@ namespace sonar
                 n0 = CDL_n0;
                 wd0 = CDL_d0;
                 e0 = CDL_e0;
+                cbo_n.SelectedIndex = cbo_n.Items.IndexOf(CDL_n0.ToString());
 
                 pt1 = CDL_p1;
                 pt2 = CDL_p2;
@@ -798,9 +799,9 @@ namespace sonar
         {
             bool flag = true;
 
-            // OK is refused until the material dialog has returned positive density, moduli and
-            // first interaction constant, which sets the indicator check box.
-            if (!checkBox_MatDat.Checked)
+            // Outside TRANSFER_MODE, OK is refused until the material dialog has returned positive
+            // density, moduli and first interaction constant, which sets the indicator check box.
+            if (theMode != Mode.TRANSFER_MODE && !checkBox_MatDat.Checked)
             {
                 flag = false;
                 var message = "Filament Properties are not set!";
