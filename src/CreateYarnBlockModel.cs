@@ -234,6 +234,7 @@ namespace sonar
 				SL = CDL_SL;
 				SR = CDL_SR;
 				n0 = CDL_n0;
+				cbo_n.SelectedIndex = cbo_n.Items.IndexOf(n0.ToString());
 				wd0 = CDL_d0;
 				e0 = CDL_e0;
 				pt1 = CDL_p1;
@@ -289,6 +290,7 @@ namespace sonar
 			fld_z2.Text = ((float)(pt2.z * num)).ToString();
 			fld_eL.Text = ((float)(eL * num)).ToString();
 			fld_YarnDiam.Text = ((float)(dGarn * num)).ToString();
+			fld_d0.Text = ((float)(wd0 * num)).ToString();
 		}
 
 		/// <summary>
@@ -406,7 +408,7 @@ namespace sonar
 		private void btnOK_Click(object sender, EventArgs e)
 		{
 			bool flag = true;
-			if (!checkBox_MatDat.Checked)
+			if (theMode != Mode.TRANSFER_MODE && !checkBox_MatDat.Checked)
 			{
 				flag = false;
 				string text = "Filament Properties are not set!";
@@ -425,6 +427,7 @@ namespace sonar
 				pt2.y = 0.0;
 				pt2.z = 0.0;
 				pt2.inUse = true;
+				double num8 = SL;
 				SL = 0.0;
 				wd0 = 0.0;
 				wd1 = 0.0;
@@ -535,22 +538,22 @@ namespace sonar
 				int lastMicrobe = Model.lastMicrobe;
 				if (theMode == Mode.TRANSFER_MODE)
 				{
-					CDL_SL = SL;
+					CDL_SL = num8;
 					CDL_SR = SR;
 					CDL_n0 = num5;
 					CDL_n1 = num;
 					CDL_n2 = num2;
 					CDL_n3 = num4;
 					CDL_d0 = wd0;
-					CDL_e0 = num3;
+					CDL_e0 = e0;
 				}
 				else if (theMode == Mode.CREATE_MODE)
 				{
-					// Element count comes from truncating distance/eL. With 0.3 and 0.025 this
+					// Element count comes from truncating distance/eL at float precision. With 0.3 and 0.025 this
 					// gives 12. A distance shorter than eL gives 0, and eL of zero gives an
 					// infinite quotient before the int cast.
 					double num9 = (Model.calc3D.Distance_Point_Point(pt1, pt2));
-					int nElem = (int)(num9 / eL);
+					int nElem = (int)(float)(num9 / eL);
 					CreateCylinderSphereLine(pt1, pt2, nElem, dGarn, ro, Emodul, G, iActConst_C, num7);
 					// Every object created by the call lies in lastMicrobe+1..num10, so the loop
 					// only touches the new yarn.
