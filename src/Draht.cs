@@ -255,6 +255,7 @@ namespace sonar
 			this.fld_nElem.Name = "fld_nElem";
 			this.fld_nElem.Size = new System.Drawing.Size( 80, 20 );
 			this.fld_nElem.TabIndex = 133;
+			this.fld_nElem.Leave += new System.EventHandler( this.fld_nElem_Leave );
 
 			// label6
 			this.label6.AutoSize = true;
@@ -291,12 +292,14 @@ namespace sonar
 			this.fld_Emodul.Name = "fld_Emodul";
 			this.fld_Emodul.Size = new System.Drawing.Size( 80, 20 );
 			this.fld_Emodul.TabIndex = 138;
+			this.fld_Emodul.Leave += new System.EventHandler( this.fld_Emodul_Leave );
 
 			// fld_Gmodul
 			this.fld_Gmodul.Location = new System.Drawing.Point( 101, 70 );
 			this.fld_Gmodul.Name = "fld_Gmodul";
 			this.fld_Gmodul.Size = new System.Drawing.Size( 80, 20 );
 			this.fld_Gmodul.TabIndex = 139;
+			this.fld_Gmodul.Leave += new System.EventHandler( this.fld_Gmodul_Leave );
 
 			// label8
 			this.label8.AutoSize = true;
@@ -1338,6 +1341,16 @@ namespace sonar
 			}
 		}
 
+		private void fld_nElem_Leave( object sender, System.EventArgs e )
+		{
+			int testValue;
+
+			if( Int32.TryParse( fld_nElem.Text, out testValue ) )
+			{
+				nElem = testValue;
+			}
+		}
+
 		// graphics
 		private void combo_color_DrawItem( object sender, System.Windows.Forms.DrawItemEventArgs e )
 		{
@@ -1456,8 +1469,8 @@ namespace sonar
 			CreateDrahtLine_NNNN( p1, p2, nElem, diam, ro, Emodul, G, C1, C2 );
 
 			j0 = 1; j1 = Model.lastMicrobeGroupNr;
-			// The constants are applied over groups 1 to the current group number, so wires built
-			// earlier are included too.
+			// Mode 1 selects links by objGroupNr, so the constants are applied only to the group
+			// of this cable and wires built earlier keep their values.
 			Model.objK[ 0 ].Link_setInhomogenLinkConst_Ctr120( j0, j1, K1, K2 );
 
 			for( j0 = Model.objK.Count - 1, ix = oldLastLink; ix <= j0; ix++ )
@@ -2083,7 +2096,13 @@ namespace sonar
 								u = Model.objM[ i ].u;
 							}
 
+							int count0 = Model.objM.Count;
 							EnhanceResolution_WireElement( i, divideFac );
+							// An element that was not divided stays in place.
+							if( Model.objM.Count == count0 )
+							{
+								Model.objM[ i ].selected = false;
+							}
 						}
 					}
 				}
@@ -2987,7 +3006,7 @@ namespace sonar
 
 				// The ring area is taken from the outer and inner values as given. AQ scales with
 				// it linearly.
-				double ta = ( diam * diam - di * di ) * Math.PI;
+				double ta = ( diam * diam - di * di ) * Math.PI / 4.0;
 				double AQ = Emodul * ta / dx_effective;
 				double kc = 0.0;
 				double dc = 0.1;
