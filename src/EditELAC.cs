@@ -648,12 +648,12 @@ namespace sonar
 							double x3, y3;
 							x3 = Model.pData[pd+2].x;
 							y3 = Model.pData[pd+2].y;
-							// An arc whose centre, start and end share the same x, or the same y,
-							// is skipped. These degenerate cases would give a zero or undefined
+							// An arc whose start and end coincide on a line with the centre (same
+							// x, or same y) is skipped. This degenerate case would give a zero
 							// sweep.
-							if(x1 == x2 && x1 == x3)
+							if(x1 == x2 && x1 == x3 && y2 == y3)
 								break;
-							if(y1 == y2 && y1 == y3)
+							if(y1 == y2 && y1 == y3 && x2 == x3)
 								break;
 							
 							C.x = x1;
@@ -1226,10 +1226,10 @@ namespace sonar
             
             // 031428
             
-            Model.objM[Model.lastMicrobe].setCenterOfMass();
-            Model.objM[Model.lastMicrobe].translateToOrigin();
-            Model.objM[Model.lastMicrobe].setCenterOfMass();
-			Model.objM[Model.lastMicrobe].setMomentOfInertia();
+            Model.objM[microbeNr].setCenterOfMass();
+            Model.objM[microbeNr].translateToOrigin();
+            Model.objM[microbeNr].setCenterOfMass();
+			Model.objM[microbeNr].setMomentOfInertia();
 			
 			// 031429
             
