@@ -193,13 +193,19 @@ namespace sonar
         {
             //get values in [calcSystem] from Dialog
             double vFactor = sonar.SystemFactor.SysFactor(dlgUnitSystem, Model.calcSystem, (int)FTYPE.DENSITY);
-            // Double.Parse throws on text that is empty or not a number in the current culture.
-            // The Leave handlers use TryParse instead and silently keep the previous value.
-            density = vFactor * Double.Parse(fld_density.Text);
+            // Text that is empty or not a number in the current culture keeps the dialog open.
+            // The Leave handlers use TryParse as well and silently keep the previous value.
+            Double valDensity, valEmodul, valGmodul;
+            if (!Double.TryParse(fld_density.Text, out valDensity) || !Double.TryParse(fld_Emodul.Text, out valEmodul) || !Double.TryParse(fld_Gmodul.Text, out valGmodul))
+            {
+                MessageBox.Show("Please enter a valid number in each property field.");
+                return;
+            }
+            density = vFactor * valDensity;
 
             vFactor = sonar.SystemFactor.SysFactor(dlgUnitSystem, Model.calcSystem, (int)FTYPE.STRESS);
-            Emodul = vFactor * Double.Parse(fld_Emodul.Text);
-            Gmodul = vFactor * Double.Parse(fld_Gmodul.Text);
+            Emodul = vFactor * valEmodul;
+            Gmodul = vFactor * valGmodul;
 
             iActMethod = (int)combo_iActMethod.SelectedIndex;
             iActMode = (int)combo_iActMode.SelectedIndex;
