@@ -610,6 +610,7 @@ namespace sonar
 		/// </summary>
 		private void btn_Cancel_Click(object sender, System.EventArgs e)
 		{
+			calc_unitVector_ext3D( Model.gField.bPt );
 			Close();
 		}
 
@@ -700,7 +701,11 @@ namespace sonar
 			grPict.DrawString( "x", fontText, brushClear, 125, 95 );
 			grPict.DrawString( "y", fontText, brushClear, 88, 18 );
 			grPict.DrawString( "z", fontText, brushClear, 41, 85 );
-			// we dispose the graphical context
+			// we dispose the drawing objects and the graphical context
+			fontText.Dispose();
+			brushClear.Dispose();
+			penClearT.Dispose();
+			penClear.Dispose();
 			grPict.Dispose();
 		}
 
