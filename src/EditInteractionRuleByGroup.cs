@@ -985,33 +985,18 @@ namespace sonar{
                   colNr1=colNr2=-1;
                   qualified=false;
                   // Column code 0 means object, 1 group and 2 supergroup, the same digits used in
-                  // grpLevel.
-                  if (radio_obj1.Checked){
-                     colNr1=0;
-                  }
-                  if (radio_obj2.Checked){
-                     colNr2=0;
-                  }
-                  if (radio_group1.Checked){
-                     colNr1=1;
-                  }
-                  if (radio_group2.Checked){
-                     colNr2=1;
-                  }
-                  if (radio_sGr1.Checked){
-                     colNr1=2;
-                  }
-                  if (radio_sGr2.Checked){
-                     colNr2=2;
-                  }
-                  if (radio_doInteract.Checked){
-                     qualified=true;
-                  }
-                  if (radio_doNotInteract.Checked){
-                     qualified=false;
-                  }
+                  // grpLevel. The codes and the interaction are read back from the line itself.
+                  colNr1=ColumnLevel(theLines[j-1], 8);
+                  colNr2=ColumnLevel(theLines[j-1], 34);
+                  qualified=theLines[j-1].Substring(60).StartsWith("yes");
                   k1=Model.iActRuleGrp[0].obj1;
                   k2=Model.iActRuleGrp[0].obj2;
+                  // When obj1 is the higher number, the first set of columns holds the choices
+                  // for object 2, as written by btn_Add.
+                  if (k1 > k2){
+                     k1=Model.iActRuleGrp[0].obj2;
+                     k2=Model.iActRuleGrp[0].obj1;
+                  }
                   m1=m2=0;
                   if (colNr1==1){
                      m1 = Model.objM[k1].objGroupNr;
@@ -1039,6 +1024,20 @@ namespace sonar{
          // This rebuilds the tree so it shows the changed rules.
          ObjectTool.treeView1_setupiActRuleStructure();
          Close();
+      }
+      
+      /// <summary>
+      /// This returns the level of one side of a rule line: 0 object, 1 group, 2 supergroup, or
+      /// -1 when all three 8-character columns from start hold "·".
+      /// </summary>
+      private static int ColumnLevel(string line, int start){
+         for(int c=0;c<3;c++){
+            string field=line.Substring(start+8*c, 8).Trim();
+            if (field.Length>0 && field!="·"){
+               return c;
+            }
+         }
+         return -1;
       }
       
       private void btn_Cancel_Click(object sender, System.EventArgs e){
@@ -1452,9 +1451,11 @@ namespace sonar{
       else {
       	newLine=(newLine+"·"+startLine).Substring(0, 58)+"¦ "+modus;
       }
-		// The list length is set from the new rule number. The line goes at index lineNr-1, and
-		// the entries after it are not changed here.
-		lastLine=lineNr;
+		// The line goes straight after the lines already listed, and the list grows by one.
+		if (lastLine<0){
+		   lastLine=0;
+		}
+		lastLine++;
       newLine=newLine+"\0";
       theLines[lastLine-1]=newLine;
       setupAllVariables();
