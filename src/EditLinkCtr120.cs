@@ -63,6 +63,7 @@ namespace sonar
         /// </summary>
         private void Transfer_toZeroRecord()
         {
+            Model.objK[0].name = Model.objK[linkNr].name;
             Model.objK[0].lType = Model.objK[linkNr].lType;
             Model.objK[0].fct = Model.objK[linkNr].fct;
             Model.objK[0].class1 = Model.objK[linkNr].class1;
@@ -78,11 +79,11 @@ namespace sonar
             Model.objK[0].dr = Model.objK[linkNr].dr;
             Model.objK[0].strength = Model.objK[linkNr].strength;
             Model.objK[0].strengthUnlimited = Model.objK[linkNr].strengthUnlimited;
+            Model.objK[0].criticalStrain = Model.objK[linkNr].criticalStrain;
+            Model.objK[0].matModel = Model.objK[linkNr].matModel;
             // The checkbox takes its state from the copied flag. Its CheckedChanged handler may
             // then force it back to checked, depending on the material model.
             checkBoxUnlimited.Checked = Model.objK[0].strengthUnlimited;
-            Model.objK[0].criticalStrain = Model.objK[linkNr].criticalStrain;
-            Model.objK[0].matModel = Model.objK[linkNr].matModel;
             Model.objK[0].yldModel = Model.objK[linkNr].yldModel;
             Model.objK[0].strength_0 = Model.objK[linkNr].strength_0;
             Model.objK[0].strength_max = Model.objK[linkNr].strength_max;
@@ -284,9 +285,8 @@ namespace sonar
             fld_Emodul.Text = ((float)(Model.objM[Model.objK[0].obj1].Emodul * fact)).ToString();
 
             fact = SystemFactor.SysFactor(Model.calcSystem, dlgUnitSystem, 3);
-            // The first elongation field shows dr from record 0. The other three fields read dr
-            // directly from records L2..L4.
-            fld_LinkElongation.Text = ((float)(Model.objK[0].dr * fact)).ToString(); 
+            // The four elongation fields read dr directly from records L1..L4.
+            fld_LinkElongation.Text = ((float)(Model.objK[L1].dr * fact)).ToString(); 
             fld_LinkElongation_r2.Text = ((float)(Model.objK[L2].dr * fact)).ToString();
             fld_LinkElongation_r3.Text = ((float)(Model.objK[L3].dr * fact)).ToString();
             fld_LinkElongation_r4.Text = ((float)(Model.objK[L4].dr * fact)).ToString();
