@@ -52,6 +52,7 @@ namespace sonar
 
 		private void Transfer_toZeroRecord()
 		{
+			Model.objK[0].name = Model.objK[EditLinkNormal.linkNr].name;
 			Model.objK[0].lType = Model.objK[EditLinkNormal.linkNr].lType;
 			Model.objK[0].class1 = Model.objK[EditLinkNormal.linkNr].class1;
 			Model.objK[0].class2 = Model.objK[EditLinkNormal.linkNr].class2;
