@@ -164,8 +164,8 @@ namespace sonar
         }
         else
         {
-           // This selection also runs SetMaterialData(0). That keeps density and E but replaces G
-           // with E/3.
+           // This selection also runs SetMaterialData(0). That keeps density and E, and replaces G
+           // with E/3 only when G is zero.
            this.cbo_Material.SelectedIndex = 0;     // other
         }
 
@@ -178,8 +178,8 @@ namespace sonar
 
         if (M_colorIdx > 0.0)
         {
-           // Both branches select entry 0, so a stored color index is not shown on open.
-           this.cbo_color.SelectedIndex = 0;        //  user defined color
+           // The stored index is used directly as the combo position.
+           this.cbo_color.SelectedIndex = (int) M_colorIdx;        //  user defined color
         }
         else
         {
@@ -246,9 +246,9 @@ namespace sonar
       //-------------------------
       private void SetMaterialData(int matIdx)
       {
-        // G is cleared first so that presets without a shear modulus fall through to the E/3 rule
-        // below. For example, case 3 has E = 1.052, which gives G ≈ 0.3507.
-        this.M_Gmodul = 0.0;
+        // G is cleared first for every index except 0, so that presets without a shear modulus fall
+        // through to the E/3 rule below. For example, case 3 has E = 1.052, which gives G ≈ 0.3507.
+        if (matIdx != 0) this.M_Gmodul = 0.0;
 
         // Preset values are assigned without a SystemFactor conversion, so they are taken as
         // calcSystem units. Index 0 and indices above 21 change neither density nor E.
@@ -394,7 +394,8 @@ namespace sonar
         double ssf = SystemFactor.SysFactor(this.dlgUnitSystem, Model.calcSystem, 13);
         this.M_density = ssf * double.Parse(this.fld_density.Text);
         // Editing a value marks the material as entry 0. If the index actually changes, the
-        // material handler runs SetMaterialData(0), which sets G to E/3 and redisplays all fields.
+        // material handler runs SetMaterialData(0), which sets a zero G to E/3 and redisplays all
+        // fields.
         this.cbo_Material.SelectedIndex = 0;
       }
 
@@ -501,7 +502,11 @@ namespace sonar
 
         // The caller reads its results from the public M_ fields after the dialog closes. The ref
         // parameters are only read in the constructors.
-        if (ok) this.Close();
+        if (ok)
+        {
+          this.DialogResult = DialogResult.OK;
+          this.Close();
+        }
       } // btn_OK_Click
 
 
