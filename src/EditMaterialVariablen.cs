@@ -167,7 +167,11 @@ namespace sonar
                 }
 
                 // initialize local variables
-                initLocalVar();
+                if (!initLocalVar())
+                {
+                    Close();
+                    return;
+                }
 
                 // setup data for the user interface
                 storeObjectCombination();
@@ -640,7 +644,8 @@ namespace sonar
                                 // An object outside the chosen group contributes 0, so a link
                                 // crossing the group boundary gets half the value. Example: (0.1 +
                                 // 0) * 0.5 = 0.05.
-                                Model.objK[i].strain_max = 0.5 * (deltaLength1 + deltaLength2);
+                                if (Model.objM[j].objGroupNr == gNr1 || Model.objM[k].objGroupNr == gNr2)
+                                    Model.objK[i].strain_max = 0.5 * (deltaLength1 + deltaLength2);
                             }
 
                             // super groupNr
@@ -656,7 +661,8 @@ namespace sonar
                                     length = Model.objM[k].GetObjectLength();
                                     deltaLength2 = criticalStrain * length / 100;
                                 }
-                                Model.objK[i].strain_max = 0.5 * (deltaLength1 + deltaLength2);
+                                if (Model.objM[j].objGroupNr_S1 == sNr1 || Model.objM[k].objGroupNr_S1 == sNr2)
+                                    Model.objK[i].strain_max = 0.5 * (deltaLength1 + deltaLength2);
                             }
                         }
                     }
@@ -732,7 +738,7 @@ namespace sonar
                             // material model
                             Model.objK[0].Link_SetMaterialModel(gObj, gObjNr, (int)matModel);
                         }
-                        else if (radio_Supergroup.Checked)
+                        else
                         {
                             MessageBox.Show("a combination of objects with different group- or supergroup-numbers is not yet implemented.\n" +
                                              "please cancel the task", "sonar",
@@ -1045,7 +1051,7 @@ namespace sonar
                             int striengthCode = 3234;
                             Model.objK[linkNr].Link_setStrength(gObj, gObjNr, striengthCode, strength_0, linkFactor);
                         }
-                        else if (radio_Supergroup.Checked)
+                        else
                         {
                             MessageBox.Show("a combination of objects with different group- or supergroup-numbers is not yet implemented.\n" +
                                              "please cancel the task", "sonar",
