@@ -1013,26 +1013,28 @@ public class EditMaterial_OneProperty : System.Windows.Forms.Form
    {int objNr,objNr1,kk;
     bool iAmDone=false;
    	
-    	// iAmDone is never reset inside the loop, so once one link lies inside the group, every
-    	// later link also counts as inside. With groupNr at 0, nothing matches and the check box
+    	// inGroup is worked out afresh for each link, and iAmDone records that at least one link
+    	// lies inside the group. With groupNr at 0, nothing matches and the check box
     	// value is taken as it is.
     	for(kk=1;kk<=Model.lastLink;kk++){
+    	   bool inGroup=false;
     	   objNr=Model.objK[kk].obj1;
     	   objNr1=Model.objK[kk].obj2;
     	   if(groupNr>0){
     	     if(Model.objM[objNr].objGroupNr==groupNr && Model.objM[objNr1].objGroupNr==groupNr){
-    	   	   iAmDone=true;
+    	   	   inGroup=true;
     	   	}
     	   	
     	   	  if(Model.objM[objNr].objGroupNr_S1==groupNr && Model.objM[objNr1].objGroupNr_S1==groupNr){
-    	   	   iAmDone=true;
+    	   	   inGroup=true;
     	   	}
     	   }
     	   
-    	   if(iAmDone){
-    	      // The model is read from link record 0, not from link kk. Models other than the
+    	   if(inGroup){
+    	      iAmDone=true;
+    	      // The model is read from link kk. Models other than the
     	      // three listed skip the forced check.
-    	      switch(Model.objK[0].matModel){
+    	      switch(Model.objK[kk].matModel){
     	   	   case materialModel.MATMODEL_000_NO_MATMODEL: break;
     	   	   case materialModel.MATMODEL_001_DEFAULT_MATMODEL: break;
     	   	   case materialModel.MATMODEL_002_LINEAR_ELASTIC: break;
