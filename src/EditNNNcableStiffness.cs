@@ -503,7 +503,7 @@ namespace sonar
                             flag = true;
                         }
                     }
-                    else if (o1 == obj1 || o1 == obj2)
+                    else if (index1 == kNr)
                     {
                         flag = true;
                     }
