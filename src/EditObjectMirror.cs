@@ -123,6 +123,7 @@ namespace sonar
 			this.radio_ZY.Text = "Z-Y-plane";
 			this.radio_ZY.UseVisualStyleBackColor = true;
 			this.radio_ZY.MouseClick += this.radio_ZY_MouseClick;
+			this.radio_ZY.CheckedChanged += (s, ev) => { if (this.radio_ZY.Checked) this.radio_line.Checked = false; };
 			this.radio_XY.AutoSize = true;
 			this.radio_XY.Location = new Point(78, 39);
 			this.radio_XY.Name = "radio_XY";
@@ -157,6 +158,7 @@ namespace sonar
 			this.radio_line.Text = "selected raw data line";
 			this.radio_line.UseVisualStyleBackColor = true;
 			this.radio_line.MouseClick += this.radio_line_MouseClick;
+			this.radio_line.CheckedChanged += (s, ev) => { if (this.radio_line.Checked) this.radio_ZY.Checked = false; };
 			this.groupBox2.Controls.Add(this.radio_line);
 			this.groupBox2.Location = new Point(16, 266);
 			this.groupBox2.Name = "groupBox2";
