@@ -9,8 +9,8 @@ namespace sonar {
         /// it closes.
         /// </summary>
         private void btnGetColor_Click(object sender, EventArgs e) {
+            if (this.colorDialog1.ShowDialog() != DialogResult.OK) return;
             cbo_Color.SelectedIndex = 1;
-            this.colorDialog1.ShowDialog();
             Color aColor = this.colorDialog1.Color;
             Model.objM[0].cRed = aColor.R;
             Model.objM[0].cGreen = aColor.G;
