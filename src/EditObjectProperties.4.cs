@@ -21,7 +21,7 @@ namespace sonar {
 			ext3D pp1, pp2, pp3;
 			double cosTheta, sinTheta;
 			double x11, y11, z11, x12, y12, z12, x13, y13, z13;
-			// None of the pens, brushes, fonts or this Graphics are disposed in this method. Each
+			// None of the pens, brushes or fonts are disposed in this method. Each
 			// paint creates new GDI objects.
 			Graphics g = pictureBox1.CreateGraphics();
 			Pen pen1 = new Pen(Color.FromArgb(255, 176, 176, 176));    // Gray
@@ -978,7 +978,7 @@ namespace sonar {
 								if (cy < cx) {
 									g.DrawArc(drawPen, ellips9, (float)cx, (float)(cy - cx));
 								} else {
-									g.DrawArc(drawPen, ellips9, (float)cx, (float)(cx - cy));
+									g.DrawArc(drawPen, ellips9, (float)cx, (float)(cy - cx));
 								}
 								bz = Math.Atan2((pp2.y - pp1.y), (pp2.z - pp1.z));
 								cy = (bz) * 180 / Math.PI;
@@ -990,7 +990,7 @@ namespace sonar {
 								if (cy < cx) {
 									g.DrawArc(drawPen, ellips9, (float)cx, (float)(cy - cx));
 								} else {
-									g.DrawArc(drawPen, ellips9, (float)cx, (float)(cx - cy));
+									g.DrawArc(drawPen, ellips9, (float)cx, (float)(cy - cx));
 								}
 							}
 						}
@@ -1023,6 +1023,7 @@ namespace sonar {
 			} else {
 				g.DrawString("z", theFont, textBrush1, 330, 180);
 			}
+			g.Dispose();
 		}
 	}
 }
