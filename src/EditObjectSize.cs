@@ -72,6 +72,7 @@ namespace sonar
             // Recomputes whether the single selected object may be resized in place; any condition
             // that fails leaves the flag false.
             Flag_resetPosition = false;
+            if (((CheckBox)sender).Checked == false) return;
             if (radio_selected.Checked == false) return;
             int n=Model.CountSelectedMicrobes();
             // In-place resizing applies only to exactly one selected object; zero or several
@@ -239,6 +240,7 @@ namespace sonar
                     {
                         for (i = 1; i <= Model.lastLink; ++i)
                         {
+                            if (Model.objK[i].inUse == false) continue;
                             c1 = Model.objK[i].class1;
                             c2 = Model.objK[i].class2;
                             int _1 = Model.objK[i].obj1;
