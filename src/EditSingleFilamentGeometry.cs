@@ -23,6 +23,8 @@ namespace sonar {
     public int ColorIdx;
     public string[] unitSystem = new string[3];
     private int dlgUnitSystem;
+    private int origElemPerCell;
+    private double origDiam;
     protected override void Dispose(bool disposing) {
       if (disposing && (components != null)) {
         components.Dispose();
@@ -154,6 +156,8 @@ namespace sonar {
       InitializeComponent();
       elemPerCell = ePerCell;
       Diam = D;
+      origElemPerCell = ePerCell;
+      origDiam = D;
       ColorIdx = C;
     }
     private void EditSingleFilamentGeometry_Load(object sender, EventArgs e) {
@@ -192,16 +196,22 @@ namespace sonar {
     }
 
     void btnOK_Click(object sender, EventArgs e) {
-      // Throws on text that is not an integer, unlike the Leave handler, which ignores it.
-      elemPerCell = Int32.Parse(fld_elemPerCell.Text);
-      // Divides by ten to undo the display scaling, so typing 2.5 stores 0.25. Non-numeric text
-      // throws here.
-      Diam = 0.1 * Double.Parse(fld_diam.Text);
+      int elemPerCell_requested;
+      double Diam_requested;
+      // Text that is not a number keeps the dialog open so it can be corrected.
+      if (!Int32.TryParse(fld_elemPerCell.Text, out elemPerCell_requested) || !Double.TryParse(fld_diam.Text, out Diam_requested)) {
+        return;
+      }
+      elemPerCell = elemPerCell_requested;
+      // Divides by ten to undo the display scaling, so typing 2.5 stores 0.25.
+      Diam = 0.1 * Diam_requested;
       ColorIdx = combo_color.SelectedIndex;
       this.Close();
     }
 
     void btnCancel_Click(object sender, EventArgs e) {
+      elemPerCell = origElemPerCell;
+      Diam = origDiam;
       this.Close();
     }
 
