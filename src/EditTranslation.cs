@@ -65,9 +65,12 @@ namespace sonar
 
         private void cbo_UnitSystem_SelectedIndexChanged(object sender, EventArgs e)
         {
-            // Changing the unit system does not reconvert transVec; only values entered afterwards
-            // use the new factor.
+            // Changing the unit system reconverts transVec from the shown field values with the
+            // new factor.
             this.dlgUnitSystem = this.cbo_UnitSystem.SelectedIndex;
+            this.fldX_Leave(sender, e);
+            this.fldY_Leave(sender, e);
+            this.fldZ_Leave(sender, e);
             this.setupAllVariables();
             this.setupAllUnits();
         }
