@@ -33,7 +33,7 @@ namespace sonar {
 			// --- 2. Kranz ---
 			bd = Math.Sqrt(wd0 * wd0 + 2 * wd0 * wd1) + Math.Sqrt(wd2 * wd2 + 2 * wd1 * wd2);
 			for (int dd = 1; dd <= n2; dd++) {
-				phi = (dd - 0.5) * 2 * Math.PI / n1;
+				phi = (dd - 0.5) * 2 * Math.PI / n2;
 				CreateDrahtHelix.CreateWireHelix(p1, p2, SL, SR, bd, e2, wd2, phi, ro, E, G, C1, C2);
 			}
 
@@ -251,8 +251,8 @@ namespace sonar {
 					pta.z = nVector.pt1.z; pta.inUse = true;
 
 					phi = i2 * Math.PI / Math.Sqrt(i2);
-					ptb.x = 0.5 * dr * Math.Sqrt(i1) * Math.Sin(phi);
-					ptb.y = 0.5 * dr * Math.Sqrt(i1) * Math.Cos(phi);
+					ptb.x = 0.5 * dr * Math.Sqrt(i2) * Math.Sin(phi);
+					ptb.y = 0.5 * dr * Math.Sqrt(i2) * Math.Cos(phi);
 					ptb.z = nVector.pt1.z; ptb.inUse = true;
 
 					nscr.x = nVector.pt2.x - nVector.pt1.x;
