@@ -137,7 +137,7 @@ namespace sonar
                     }
 
                 // Check if the selected element is a valid fixpoint element
-                if (Model.objED[objIdx].elemType != elementType.POINT)
+                if (objIdx == 0 || Model.objED[objIdx].elemType != elementType.POINT)
                 {
                     MessageBox.Show("information: the selected element is not a point!");
                     return false;
