@@ -176,7 +176,7 @@ namespace sonar
 			{
 				// New Fixpoint
 				// create new Record
-				var fp = new Fixpoint(++Model.objF[Model.lastFixpoint].fixpointID);
+				var fp = new Fixpoint(Model.objF[Model.lastFixpoint].fixpointID + 1);
 				Model.objF.Add(fp);
 				Model.lastFixpoint = Model.objF.Count - 1;
 				Model.objF[Model.lastFixpoint].SetupNewFixpoint();
