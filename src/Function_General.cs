@@ -10,6 +10,8 @@ namespace sonar
     public class Function_General : Model
     {
 
+        private static readonly Random gaussRand = new Random();
+
         #region public double getRandGauss()
         /// <summary>
         /// The result lies in [-xA, xA] and is found by rejection sampling. A uniform x in [0, xA]
@@ -28,9 +30,9 @@ namespace sonar
             double y2;           // normalized 
             double d;            // discriminator between + and - for x 
 
-            // A new Random is seeded from the clock on each call. Calls made in quick succession
-            // can therefore return the same number.
-            Random r = new Random();
+            // One Random instance is shared by all calls, so calls made in quick succession
+            // still return different numbers.
+            Random r = gaussRand;
 
             do
             {
@@ -627,8 +629,8 @@ namespace sonar
                                 }
                             }
 
-                            pIdx = objED[pIdx].nextElemIdx;
                         }
+                        pIdx = objED[pIdx].nextElemIdx;
                     }
 
                     // loop over second element array
@@ -659,12 +661,12 @@ namespace sonar
                                 }
                             }
 
-                            pIdx = objED[pIdx].nextElemIdx;
                         }
+                        pIdx = objED[pIdx].nextElemIdx;
                     }
 
-                    cIdx = objCD[cIdx].nextContour;
                 }
+                cIdx = objCD[cIdx].nextContour;
             }
 
             // closing report_file
