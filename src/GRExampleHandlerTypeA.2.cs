@@ -205,6 +205,8 @@ public partial class GRExampleHandlerTypeA
             // Both vectors have unit length, so their scalar product is the cosine of the rotation
             // angle.
             angel = Model.calc3D.SkalarProdukt(pCenter,pOrigin,pCenter,pTarget);
+            if (angel >= 1.0)
+             break;
             this.angle = System.Math.Acos(angel);
             Model.calc3D.VektorProdukt(pCenter, pOrigin, pCenter, pTarget, ref vAxis);
             Matrix3D rM = new Matrix3D();
