@@ -248,7 +248,9 @@ public partial class GRExampleHandlerTypeA
 						GRActiveContext.glTranslatef (cx, cy, cz);
 						// The sphere is only translated, not multiplied by modelViewRow, because
 						// rotating a sphere does not change its outline.
-						GRActiveContext.gluSphere (GRActiveContext.gluNewQuadric(), radius, 12, 12);
+						quadric = GRActiveContext.gluNewQuadric ();
+						GRActiveContext.gluSphere (quadric, radius, 12, 12);
+						GRActiveContext.gluDeleteQuadric (quadric);
 						GRActiveContext.glPopMatrix ();
 
 						break;
@@ -319,9 +321,9 @@ public partial class GRExampleHandlerTypeA
 							pR.y = 0.5 * (p1.y + p2.y);
 							pR.z = 0.5 * (p1.z + p2.z);
 
-							cx = (float) (openGL_sizeFac * pR.x * openGL_FF);
-							cy = (float) (openGL_sizeFac * pR.y * openGL_FF);
-							cz = (float) (openGL_sizeFac * pR.z * openGL_FF);
+							cx = (float) (openGL_sizeFac * p1.x * openGL_FF);
+							cy = (float) (openGL_sizeFac * p1.y * openGL_FF);
+							cz = (float) (openGL_sizeFac * p1.z * openGL_FF);
 
 							d = sonar.Model.calc3D.Distance_Point_Point (p1, p2);
 
@@ -355,8 +357,10 @@ public partial class GRExampleHandlerTypeA
 							GRActiveContext.glRotatef (alpha2Deg, 0.0f, 0.0f, -1.0f);
 							GRActiveContext.glRotatef (alpha1Deg, -1.0f, 0.0f, 0.0f);
 
-							GRActiveContext.gluCylinder (GRActiveContext.gluNewQuadric(), radius, radius, height, 
+							quadric = GRActiveContext.gluNewQuadric ();
+							GRActiveContext.gluCylinder (quadric, radius, radius, height, 
 								circleResolution, 1);
+							GRActiveContext.gluDeleteQuadric (quadric);
 
 							GRActiveContext.glPopMatrix ();
 
@@ -653,8 +657,10 @@ public partial class GRExampleHandlerTypeA
 							GRActiveContext.glTranslatef (0.0f, 0.0f, (float)(openGL_sizeFac * openGL_FF * sonar.Model.objM [a].primData.basisPt.z));
 						else
 							GRActiveContext.glTranslatef (0.0f, 0.0f, (float)(-height / 4.0));
-						GRActiveContext.gluCylinder (GRActiveContext.gluNewQuadric(), radius, radiusN1, height,
+						quadric = GRActiveContext.gluNewQuadric ();
+						GRActiveContext.gluCylinder (quadric, radius, radiusN1, height,
 							circleResolution, 1);
+						GRActiveContext.gluDeleteQuadric (quadric);
 						quadric = GRActiveContext.gluNewQuadric ();
 						GRActiveContext.gluQuadricOrientation (quadric, GRConstants.GLU_INSIDE);
 						GRActiveContext.gluDisk (quadric, 0.0, radius, circleResolution, 1);
@@ -1522,9 +1528,9 @@ public partial class GRExampleHandlerTypeA
 
 								float[] normV1 = new float[] { 0.0f, 1.0f, 0.0f };
 
-								cx = (float) (openGL_sizeFac * (sonar.Model.objM [a].bPt.x));
-								cy = (float) (openGL_sizeFac * (sonar.Model.objM [a].bPt.y));
-								cz = (float) (openGL_sizeFac * (sonar.Model.objM [a].bPt.z));
+								cx = 0.0f;
+								cy = 0.0f;
+								cz = 0.0f;
 
 								GRActiveContext.glPushMatrix ();
 								GRActiveContext.glTranslatef (cx, cy, cz);
@@ -1570,6 +1576,8 @@ public partial class GRExampleHandlerTypeA
 						radius = (float) sonar.Model.objM[a].primData.radius;
 						radiusN1 = (float) sonar.Model.objM[a].primData.radius2;
 
+						radius = (float) (openGL_sizeFac * radius * openGL_FF);
+						radiusN1 = (float) (openGL_sizeFac * radiusN1 * openGL_FF);
 						y = radius;
 					
 						GRActiveContext.glPushMatrix ();
