@@ -623,7 +623,9 @@ public partial class GRExampleHandlerTypeA {
           GRClass.glColor4f((float)r, (float)g, (float)b, (float)1.0);
           dr = (float)(1.5 * diskEdge);
           GRClass.glTranslatef((float)0, (float)0, (float)(-(double)0.5 * lowerHEdge));
-          GRClass.gluSphere(GRClass.gluNewQuadric(), dr, 12, 12);
+          quadObj = GRClass.gluNewQuadric();
+          GRClass.gluSphere(quadObj, dr, 12, 12);
+          GRClass.gluDeleteQuadric(quadObj);
           r = (float)0.875;
           g = (float)0.875;
           b = (float)0.875;
@@ -631,7 +633,9 @@ public partial class GRExampleHandlerTypeA {
           // The translation adds to the earlier −0.5·L0 shift inside the same push, so this sphere
           // sits at L1 − 0.5·L0, the rod end.
           GRClass.glTranslatef((float)0, (float)0, (float)upperHEdge);
-          GRClass.gluSphere(GRClass.gluNewQuadric(), dr, 12, 12);
+          quadObj = GRClass.gluNewQuadric();
+          GRClass.gluSphere(quadObj, dr, 12, 12);
+          GRClass.gluDeleteQuadric(quadObj);
           GRClass.glPopMatrix();
           GRClass.glPopMatrix();
         }
@@ -724,13 +728,17 @@ public partial class GRExampleHandlerTypeA {
           GRClass.glColor4f((float)r, (float)g, (float)b, (float)1.0);
           dr = (float)(1.5 * diskEdge);
           GRClass.glTranslatef((float)0, (float)0, (float)(-(double)0.5 * lowerHEdge));
-          GRClass.gluSphere(GRClass.gluNewQuadric(), dr, 12, 12);
+          quadObj = GRClass.gluNewQuadric();
+          GRClass.gluSphere(quadObj, dr, 12, 12);
+          GRClass.gluDeleteQuadric(quadObj);
           r = (float)0.875;
           g = (float)0.875;
           b = (float)0.875;
           GRClass.glColor4f((float)r, (float)g, (float)b, (float)1.0);
           GRClass.glTranslatef((float)0, (float)0, (float)upperHEdge);
-          GRClass.gluSphere(GRClass.gluNewQuadric(), dr, 12, 12);
+          quadObj = GRClass.gluNewQuadric();
+          GRClass.gluSphere(quadObj, dr, 12, 12);
+          GRClass.gluDeleteQuadric(quadObj);
           GRClass.glPopMatrix();
           GRClass.glPopMatrix();
         }
@@ -812,13 +820,17 @@ public partial class GRExampleHandlerTypeA {
           GRClass.glColor4f((float)r, (float)g, (float)b, (float)1.0);
           dr = (float)(1.5 * diskEdge);
           GRClass.glTranslatef((float)0, (float)0, (float)(-(double)0.5 * lowerHEdge));
-          GRClass.gluSphere(GRClass.gluNewQuadric(), dr, 12, 12);
+          quadObj = GRClass.gluNewQuadric();
+          GRClass.gluSphere(quadObj, dr, 12, 12);
+          GRClass.gluDeleteQuadric(quadObj);
           r = (float)0.875;
           g = (float)0.875;
           b = (float)0.875;
           GRClass.glColor4f((float)r, (float)g, (float)b, (float)1.0);
           GRClass.glTranslatef((float)0, (float)0, (float)upperHEdge);
-          GRClass.gluSphere(GRClass.gluNewQuadric(), dr, 12, 12);
+          quadObj = GRClass.gluNewQuadric();
+          GRClass.gluSphere(quadObj, dr, 12, 12);
+          GRClass.gluDeleteQuadric(quadObj);
           GRClass.glPopMatrix();
           GRClass.glPopMatrix();
         }
@@ -908,13 +920,17 @@ public partial class GRExampleHandlerTypeA {
           GRClass.glColor4f((float)r, (float)g, (float)b, (float)1.0);
           dr = (float)(1.5 * diskEdge);
           GRClass.glTranslatef((float)0, (float)0, (float)(-(double)0.5 * lowerHEdge));
-          GRClass.gluSphere(GRClass.gluNewQuadric(), dr, 12, 12);
+          quadObj = GRClass.gluNewQuadric();
+          GRClass.gluSphere(quadObj, dr, 12, 12);
+          GRClass.gluDeleteQuadric(quadObj);
           r = (float)0.875;
           g = (float)0.875;
           b = (float)0.875;
           GRClass.glColor4f((float)r, (float)g, (float)b, (float)1.0);
           GRClass.glTranslatef((float)0, (float)0, (float)upperHEdge);
-          GRClass.gluSphere(GRClass.gluNewQuadric(), dr, 12, 12);
+          quadObj = GRClass.gluNewQuadric();
+          GRClass.gluSphere(quadObj, dr, 12, 12);
+          GRClass.gluDeleteQuadric(quadObj);
           GRClass.glPopMatrix();
           GRClass.glPopMatrix();
         }
@@ -938,7 +954,9 @@ public partial class GRExampleHandlerTypeA {
           dy = sui * (sonar.Model.objSPH[m].bPt.y) * factor_sizeFactorRed;
           dz = sui * (sonar.Model.objSPH[m].bPt.z) * factor_sizeFactorRed;
           GRClass.glTranslatef((float)dx, (float)dy, (float)dz);
-          GRClass.gluSphere(GRClass.gluNewQuadric(), h, 12, 12);
+          quadObj = GRClass.gluNewQuadric();
+          GRClass.gluSphere(quadObj, h, 12, 12);
+          GRClass.gluDeleteQuadric(quadObj);
           GRClass.glPopMatrix();
         }
       }
@@ -960,7 +978,9 @@ public partial class GRExampleHandlerTypeA {
         dy = sui * (sonar.Model.objF[m].bPt.y) * factor_sizeFactorRed;
         dz = sui * (sonar.Model.objF[m].bPt.z) * factor_sizeFactorRed;
         GRClass.glTranslatef((float)dx, (float)dy, (float)dz);
-        GRClass.gluSphere(GRClass.gluNewQuadric(), h, 12, 12);
+        quadObj = GRClass.gluNewQuadric();
+        GRClass.gluSphere(quadObj, h, 12, 12);
+        GRClass.gluDeleteQuadric(quadObj);
         GRClass.glPopMatrix();
       }
     }
@@ -1233,9 +1253,9 @@ public partial class GRExampleHandlerTypeA {
                       uPtr.x = (double)0.5 * (sPtr.x + tPtr.x);
                       uPtr.y = (double)0.5 * (sPtr.y + tPtr.y);
                       uPtr.z = (double)0.5 * (sPtr.z + tPtr.z);
-                      dx = sui * (uPtr.x) * factor_sizeFactorRed;
-                      dy = sui * (uPtr.y) * factor_sizeFactorRed;
-                      dz = sui * (uPtr.z) * factor_sizeFactorRed;
+                      dx = sui * (sPtr.x) * factor_sizeFactorRed;
+                      dy = sui * (sPtr.y) * factor_sizeFactorRed;
+                      dz = sui * (sPtr.z) * factor_sizeFactorRed;
                       ddx = sonar.Model.calc3D.Distance_Point_Point(sPtr, tPtr);
                       lnBodyLength = (float)(sui * ddx * factor_sizeFactorRed);
                       // Segment orientation. dPhi is the tilt from the +z axis and dPsi the
@@ -1258,6 +1278,7 @@ public partial class GRExampleHandlerTypeA {
                       quadObj = GRClass.gluNewQuadric();
                       GRClass.gluCylinder(quadObj, (double)(rad), (double)(rad), (double)(lnBodyLength),
                         circleResolution, 1);
+                      GRClass.gluDeleteQuadric(quadObj);
                       GRClass.glPopMatrix();
                     }
                     GRClass.glPopMatrix();
@@ -1629,8 +1650,10 @@ public partial class GRExampleHandlerTypeA {
                       GRClass.gluDeleteQuadric(quadObj);
                     }
                     else {
-                      GRClass.gluCylinder(GRClass.gluNewQuadric(), (double)(rad), (double)(dRad),
+                      quadObj = GRClass.gluNewQuadric();
+                      GRClass.gluCylinder(quadObj, (double)(rad), (double)(dRad),
                                   (double)(lnBodyLength), circleResolution, 1);
+                      GRClass.gluDeleteQuadric(quadObj);
                     }
                     quadObj = GRClass.gluNewQuadric();
                     if(sonar.Model.objM[m].wireframe) GRClass.gluQuadricDrawStyle(quadObj, OpenGL.GCquadric.GLU_SILHOUETTE);
@@ -2062,19 +2085,18 @@ public partial class GRExampleHandlerTypeA {
                             GRClass.glNormal3f((float)normVec.x, (float)normVec.y, (float)normVec.z);
                             for(j = 0; j < (elemLength - 1); j++) {
                               GRClass.glBegin((int)OpenGL.GCprimitive.GL_LINES);
+                              v0 = sonar.Model.pData[lzOrient + j];
+                              v0.x = sui * v0.x * factor_sizeFactorRed;
+                              v0.y = sui * v0.y * factor_sizeFactorRed;
+                              v0.z = sui * v0.z * factor_sizeFactorRed;
+                              GRClass.glVertex3f((float)v0.x, (float)v0.y, (float)v0.z);
+                              v0 = sonar.Model.pData[lzOrient + j + 1];
+                              v0.x = sui * v0.x * factor_sizeFactorRed;
+                              v0.y = sui * v0.y * factor_sizeFactorRed;
+                              v0.z = sui * v0.z * factor_sizeFactorRed;
+                              GRClass.glVertex3f((float)v0.x, (float)v0.y, (float)v0.z);
+                              GRClass.glEnd();
                             }
-                            GRClass.glBegin((int)OpenGL.GCprimitive.GL_LINES);
-                            v0 = sonar.Model.pData[lzOrient + j];
-                            v0.x = sui * v0.x * factor_sizeFactorRed;
-                            v0.y = sui * v0.y * factor_sizeFactorRed;
-                            v0.z = sui * v0.z * factor_sizeFactorRed;
-                            GRClass.glVertex3f((float)v0.x, (float)v0.y, (float)v0.z);
-                            v0 = sonar.Model.pData[lzOrient + j];
-                            v0.x = sui * v0.x * factor_sizeFactorRed;
-                            v0.y = sui * v0.y * factor_sizeFactorRed;
-                            v0.z = sui * v0.z * factor_sizeFactorRed;
-                            GRClass.glVertex3f((float)v0.x, (float)v0.y, (float)v0.z);
-                            GRClass.glEnd();
                           }
                           v0i = sonar.Model.objED[izObj].pDataIdx;
                           v1i = sonar.Model.objED[izObj + 1].pDataIdx;
@@ -2413,18 +2435,18 @@ public partial class GRExampleHandlerTypeA {
                     if(Math.Abs(sonar.Model.objM[m].sPt.x) > smallNumber)
                       continue;
                     else if(Math.Abs(sonar.Model.objM[m].sPt.y) > smallNumber) {
-                      xPl1 = (float)(sui * (sonar.Model.objM[m].bPt.x + 10.0));
-                      yPl1 = (float)(sui * (sonar.Model.objM[m].bPt.y));
-                      mikropz1P1 = (float)(sui * (sonar.Model.objM[m].bPt.z + 10.0));
-                      xPl2 = (float)(sui * (sonar.Model.objM[m].bPt.x + 10.0));
-                      yPl2 = (float)(sui * (sonar.Model.objM[m].bPt.y));
-                      mikropz1P2 = (float)(sui * (sonar.Model.objM[m].bPt.z - 10.0));
-                      xPl3 = (float)(sui * (sonar.Model.objM[m].bPt.x - 10.0));
-                      yPl3 = (float)(sui * (sonar.Model.objM[m].bPt.y));
-                      mikropz1P3 = (float)(sui * (sonar.Model.objM[m].bPt.z - 10.0));
-                      xPl4 = (float)(sui * (sonar.Model.objM[m].bPt.x - 10.0));
-                      yPl4 = (float)(sui * (sonar.Model.objM[m].bPt.y));
-                      mikropz1P4 = (float)(sui * (sonar.Model.objM[m].bPt.z + 10.0));
+                      xPl1 = (float)(sui * (10.0));
+                      yPl1 = (float)(0.0);
+                      mikropz1P1 = (float)(sui * (10.0));
+                      xPl2 = (float)(sui * (10.0));
+                      yPl2 = (float)(0.0);
+                      mikropz1P2 = (float)(sui * (-10.0));
+                      xPl3 = (float)(sui * (-10.0));
+                      yPl3 = (float)(0.0);
+                      mikropz1P3 = (float)(sui * (-10.0));
+                      xPl4 = (float)(sui * (-10.0));
+                      yPl4 = (float)(0.0);
+                      mikropz1P4 = (float)(sui * (10.0));
                       planePts = new float[4][];
                       planePts[0] = new float[3]{xPl1, yPl1, mikropz1P1};
                       planePts[1] = new float[3]{xPl2, yPl2, mikropz1P2};
@@ -2467,9 +2489,9 @@ public partial class GRExampleHandlerTypeA {
                     GRClass.glPushMatrix();
                     GRClass.glTranslatef((float)dx, (float)dy, (float)dz);
                     GRClass.glMultMatrixf(coord);
-                    // The torus segment uses unscaled radii and is shifted by its radius along y.
-                    rad = (float)sonar.Model.objM[m].primData.radius;
-                    dRad = (float)sonar.Model.objM[m].primData.radius2;
+                    // The torus segment is shifted by its radius along y.
+                    rad = (float)(sui * (sonar.Model.objM[m].primData.radius) * factor_sizeFactorRed);
+                    dRad = (float)(sui * (sonar.Model.objM[m].primData.radius2) * factor_sizeFactorRed);
                     deltay = rad;
                     GRClass.glPushMatrix();
                     GRClass.glTranslatef((float)0, (float)deltay, (float)0);
