@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Windows.Forms;
 
@@ -126,28 +127,28 @@ namespace sonar
                                     break;
                                 case 10:
                                     // DXF 1st x-coord
-                                    if (double.TryParse(readstring, out readdoublenumber) == true) Model.pointDataBuffer[1].x = readdoublenumber;
+                                    if (double.TryParse(readstring, NumberStyles.Float, CultureInfo.InvariantCulture, out readdoublenumber) == true) Model.pointDataBuffer[1].x = readdoublenumber;
                                     break;
                                 case 11:
                                     // DXF 2nd x-coord
-                                    if (double.TryParse(readstring, out readdoublenumber) == true) Model.pointDataBuffer[2].x = readdoublenumber;
+                                    if (double.TryParse(readstring, NumberStyles.Float, CultureInfo.InvariantCulture, out readdoublenumber) == true) Model.pointDataBuffer[2].x = readdoublenumber;
                                     break;
                                 case 20:
                                     // DXF 1st y-coord
-                                    if (double.TryParse(readstring, out readdoublenumber) == true) Model.pointDataBuffer[1].y = readdoublenumber;
+                                    if (double.TryParse(readstring, NumberStyles.Float, CultureInfo.InvariantCulture, out readdoublenumber) == true) Model.pointDataBuffer[1].y = readdoublenumber;
                                     break;
 
                                 case 21:
                                     // DXF 2nd y-coord
-                                    if (double.TryParse(readstring, out readdoublenumber) == true) Model.pointDataBuffer[2].y = readdoublenumber;
+                                    if (double.TryParse(readstring, NumberStyles.Float, CultureInfo.InvariantCulture, out readdoublenumber) == true) Model.pointDataBuffer[2].y = readdoublenumber;
                                     break;
                                 case 30:
                                     // DXF 1st z-coord
-                                    if (double.TryParse(readstring, out readdoublenumber) == true) Model.pointDataBuffer[1].z = readdoublenumber;
+                                    if (double.TryParse(readstring, NumberStyles.Float, CultureInfo.InvariantCulture, out readdoublenumber) == true) Model.pointDataBuffer[1].z = readdoublenumber;
                                     break;
                                 case 31:
                                     // DXF 2nd z-coord
-                                    if (double.TryParse(readstring, out readdoublenumber) == true) Model.pointDataBuffer[2].z = readdoublenumber;
+                                    if (double.TryParse(readstring, NumberStyles.Float, CultureInfo.InvariantCulture, out readdoublenumber) == true) Model.pointDataBuffer[2].z = readdoublenumber;
                                     // A line counts as complete only when its second z (code 31)
                                     // arrives. A line without code 31 is never created. Resetting
                                     // the type stops a later stray 31 from creating it again.
@@ -156,7 +157,7 @@ namespace sonar
                                     break;
                                 case 40:
                                     // DXF arc / circle radius
-                                    if (double.TryParse(readstring, out readdoublenumber) == true) Model.pointDataBuffer[3].x = readdoublenumber;
+                                    if (double.TryParse(readstring, NumberStyles.Float, CultureInfo.InvariantCulture, out readdoublenumber) == true) Model.pointDataBuffer[3].x = readdoublenumber;
                                     // An arc stores its radius here too, but it is not created
                                     // until its end angle (code 51) arrives.
                                     if (readElementType == DXF_elementType.DXF_CIRCLE)
@@ -168,11 +169,11 @@ namespace sonar
                                     break;
                                 case 50:
                                     // DXF arc start angle
-                                    if (double.TryParse(readstring, out readdoublenumber) == true) Model.pointDataBuffer[3].y = readdoublenumber;
+                                    if (double.TryParse(readstring, NumberStyles.Float, CultureInfo.InvariantCulture, out readdoublenumber) == true) Model.pointDataBuffer[3].y = readdoublenumber;
                                     break;
                                 case 51:
                                     // DXF arc end angle
-                                    if (double.TryParse(readstring, out readdoublenumber) == true) Model.pointDataBuffer[3].z = readdoublenumber;
+                                    if (double.TryParse(readstring, NumberStyles.Float, CultureInfo.InvariantCulture, out readdoublenumber) == true) Model.pointDataBuffer[3].z = readdoublenumber;
                                     // Code 51 closes an arc. For any other current type,
                                     // createElement adds nothing.
                                     createElement(readElementType);
