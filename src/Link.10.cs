@@ -98,7 +98,7 @@ namespace sonar
 			pt4E.y = pt4E.y + Model.objM[o2].bPt.y - Model.objM[o1].bPt.y;
 			pt4E.z = pt4E.z + Model.objM[o2].bPt.z - Model.objM[o1].bPt.z;
 			pt4E = Model.objM[o1].RT_INV.TransformCoord(pt4E);
-			// This z shift by tPt.y is matched by the y shift applied after the case selection.
+			// This z shift by tPt.y is matched by the z shift applied after the case selection.
 			// The side tests below compare against zero in this shifted frame.
 			pt4E.z -= tPt.y;
 
@@ -233,10 +233,10 @@ namespace sonar
 					break;
 			}
 			// ----------------------
-			pt3E.y += tPt.y;
-			pt3F.y += tPt.y;
-			pt3G.y += tPt.y;
-			pt3H.y += tPt.y;
+			pt3E.z += tPt.y;
+			pt3F.z += tPt.y;
+			pt3G.z += tPt.y;
+			pt3H.z += tPt.y;
 			// ----------------------
 			// position 1
 
@@ -346,9 +346,9 @@ namespace sonar
 			pt4J  = Model.objM[o2].primData.basisPt;
 			pt4K  = Model.objM[o2].primData.topPt;
 
-			// This measures from o2's top in its own frame to o1's basis height. No rotation or
+			// This measures the axial length of o2 in its own frame. No rotation or
 			// offset is applied.
-			dz2 = (pt4K.z - Model.objM[o1].primData.basisPt.z);
+			dz2 = System.Math.Abs(pt4K.z - pt4J.z);
 
 			csum = 0.0;
 
