@@ -758,6 +758,7 @@ namespace sonar
                   break;
 
                 case primitiveType.TORUS:
+                  gamma = 0;
                   break;
 
                 case primitiveType.TORUS_SEGMENT:
@@ -782,8 +783,8 @@ namespace sonar
                     area = 0;
 
                     // Same shoelace sum as in mode 3002: it needs the closing point repeated at
-                    // pDataIdx + pointNum, and the result is twice the signed area, so a clockwise
-                    // contour gives a negative gamma.
+                    // pDataIdx + pointNum. The sum is twice the signed area, so it is halved and
+                    // made positive after the loop.
                     for (k = 0; k < pointNum; k++)
                     {
                       a = Model.pData[pDataIdx + k].x;
@@ -795,6 +796,7 @@ namespace sonar
                       area = area + a * d - c * b;
                     }
 
+                    area = Math.Abs(area) / 2;
                     gamma = area * value;
                   }
                   else
@@ -828,6 +830,7 @@ namespace sonar
                       area = area + a * d - c * b;
                     }
 
+                    area = Math.Abs(area) / 2;
                     gamma = area * value;
                   }
                   else
