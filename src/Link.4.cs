@@ -301,6 +301,7 @@ namespace sonar
 											y2 = Model.pData[ pDataIdx + a+1].y;
 											area += (x1 * y2 - x2 * y1);
 										}
+										area = Math.Abs(area) / 2.0;
 										force = area * (double)(value);
 									}
 									else
@@ -325,6 +326,7 @@ namespace sonar
 											y2 = Model.pData[ pDataIdx + a+1].y;
 											area += (x1 * y2 - x2 * y1);
 										}
+										area = Math.Abs(area) / 2.0;
 										force = area * (double)(value);
 									}
 									else
@@ -665,6 +667,7 @@ namespace sonar
 											y2 = Model.pData[ pDataIdx + a+1].y;
 											area += (x1 * y2 - x2 * y1);
 										}
+										area = Math.Abs(area) / 2.0;
 										factor = fac * area * (double)(value);
 									}
 									else
@@ -689,6 +692,7 @@ namespace sonar
 											y2 = Model.pData[ pDataIdx + a+1].y;
 											area += (x1 * y2 - x2 * y1);
 										}
+										area = Math.Abs(area) / 2.0;
 										factor = fac * area * (double)(value);
 									}
 									else
@@ -696,9 +700,9 @@ namespace sonar
 										MessageBox.Show("unexpected element type in function 'Link_setStrength_Ultimate()'", "sonar", MessageBoxButtons.OK, MessageBoxIcon.Error);
 									}
 								break;
-								// TORUS keeps factor from the link before, or 0.0 for the first
-								// match, so its strength_max is taken from that value.
+								// TORUS sets factor to 0.0, so its strength_max is 0.
 								case primitiveType.TORUS:
+									factor = 0.0;
 									break;
 								case primitiveType.CYLINDER_BEVELLED:
 								default:
