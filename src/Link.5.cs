@@ -403,7 +403,7 @@ namespace sonar
                                         A3 = A3 + A1 * distz - maxPts * A2;
                                     }
 
-                                    force = A3 * value; // A * stress = force (this means here: force is a scalar, i.e. the absolute value F)
+                                    force = 0.5 * Math.Abs(A3) * value; // A * stress = force (this means here: force is a scalar, i.e. the absolute value F)
                                 }
                                 else
                                 {
@@ -439,7 +439,7 @@ namespace sonar
                                         A3 = A3 + A1 * distz - maxPts * A2;
                                     }
 
-                                    force = A3 * value; // A * stress = force (this means here: force is a scalar, i.e. the absolute value F)
+                                    force = 0.5 * Math.Abs(A3) * value; // A * stress = force (this means here: force is a scalar, i.e. the absolute value F)
 
                                 }
                                 else
