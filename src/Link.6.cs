@@ -740,9 +740,8 @@ namespace sonar
             p2 = Model.objM[o1].RT_INV.TransformCoord(p2);
 
             ext3D p3, p4, p3Max = new ext3D();
-            // Nearness here is judged by |x+y+z| in o1's frame, not by true distance. Points whose
-            // coordinates cancel can therefore be chosen wrongly.
-            if (Math.Abs(p1.x + p1.y + p1.z) < Math.Abs(p2.x + p2.y + p2.z))
+            // Nearness here is judged by squared distance from o1's origin in o1's frame.
+            if (p1.x * p1.x + p1.y * p1.y + p1.z * p1.z < p2.x * p2.x + p2.y * p2.y + p2.z * p2.z)
             {
                 p3 = p1;
                 p3Max.x = 1;
@@ -870,7 +869,7 @@ namespace sonar
 
             ext3D p3Max;
             double r;
-            if (Math.Abs(p1.x + p1.y + p1.z) < Math.Abs(p2.x + p2.y + p2.z))
+            if (p1.x * p1.x + p1.y * p1.y + p1.z * p1.z < p2.x * p2.x + p2.y * p2.y + p2.z * p2.z)
             {
                 p1Max = p1;
                 p3Max.x = 1;
