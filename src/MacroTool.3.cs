@@ -655,7 +655,7 @@ namespace sonar
             Macro_Parameter[152].id = macro_code_parameter.MACRO_TRIGGER_MAX;
             Macro_Parameter[152].text = "TRIGGER_MAX";
             Macro_Parameter[153].id = macro_code_parameter.MACRO_TRIGGER_MODE;
-            Macro_Parameter[153].text = "TRIGGER-MODE";
+            Macro_Parameter[153].text = "TRIGGER_MODE";
             Macro_Parameter[154].id = macro_code_parameter.MACRO_TRIGGER_STATE;
             Macro_Parameter[154].text = "TRIGGER_STATE";
             Macro_Parameter[155].id = macro_code_parameter.MACRO_TRIGGER_TIME;
