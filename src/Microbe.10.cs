@@ -11,6 +11,7 @@ namespace sonar {
 public bool transformToMathSpring(int groupPropIdx)
 {
 	int k,scnt,i;
+	int[] found = new int[2];
 
 
 	  // only an object with exactly two links can become a spring
@@ -68,7 +69,7 @@ public bool transformToMathSpring(int groupPropIdx)
 	  {
          // Only links joining two objects are considered; links with a non-object end are skipped
          // even if they touch this object.
-         if (Model.objK[k].class1==objectClass.OBJECT && Model.objK[k].class2==objectClass.OBJECT)
+         if (Model.objK[k].inUse && Model.objK[k].class1==objectClass.OBJECT && Model.objK[k].class2==objectClass.OBJECT)
 		 {
                if (Model.objK[k].obj1==i_box)
                {
@@ -91,6 +92,7 @@ public bool transformToMathSpring(int groupPropIdx)
 
                   // Each old link that touched this object is retired as soon as it is copied, so
                   // the two originals stop existing once the new spring spans their far ends.
+                  found[scnt-1]=k;
                   Model.objK[k].inUse=false;
 
                }
@@ -109,15 +111,19 @@ public bool transformToMathSpring(int groupPropIdx)
                   Model.objK[Model.lastLink].obj2  = Model.objK[k].obj1;
                   Model.objK[Model.lastLink].link2 = Model.objK[k].link1;
 		          }
+                  found[scnt-1]=k;
                   Model.objK[k].inUse=false;
                }
 	     }
       }
 
-      // On failure the new link stays in the list with inUse true, and any old link already found
-      // has been retired; nothing here rolls that back.
+      // On failure the new link stays in the list but is retired, and any old link already found
+      // is put back in use.
       if (scnt < 2)
       {  
+         for (i=0;i<scnt;i++)
+            Model.objK[found[i]].inUse=true;
+         Model.objK[Model.lastLink].inUse=false;
          System.Windows.Forms.MessageBox.Show("function 'transformToMathSpring() -> links not found?",
                                                           "sonar",
                                                           System.Windows.Forms.MessageBoxButtons.OK,
