@@ -176,13 +176,17 @@ namespace sonar
                                             // 0.25·stretchL, and grabbing a bottom vertex moves it
                                             // by -0.75·stretchL. The two shifts always differ by
                                             // exactly stretchL.
-                                            bPt.z += 0.25 * stretchL;
+                                            bPt.x += axisDir.x * 0.25 * stretchL;
+                                            bPt.y += axisDir.y * 0.25 * stretchL;
+                                            bPt.z += axisDir.z * 0.25 * stretchL;
                                             break;
                                         case 5:
                                         case 6:
                                         case 7:
                                         case 8:
-                                            bPt.z -= 0.75 * stretchL;
+                                            bPt.x -= axisDir.x * 0.75 * stretchL;
+                                            bPt.y -= axisDir.y * 0.75 * stretchL;
+                                            bPt.z -= axisDir.z * 0.75 * stretchL;
                                             break;
                                     }
                                     break;
@@ -210,13 +214,17 @@ namespace sonar
                                             // The same rule as for the cone, using the centroid
                                             // fraction f = cPt_z/h. A top grab shifts bPt by
                                             // f·stretchL and a bottom grab by -(1 - f)·stretchL.
-                                            bPt.z += (cPt_z / delta2) * stretchL;
+                                            bPt.x += axisDir.x * (cPt_z / delta2) * stretchL;
+                                            bPt.y += axisDir.y * (cPt_z / delta2) * stretchL;
+                                            bPt.z += axisDir.z * (cPt_z / delta2) * stretchL;
                                             break;
                                         case 5:
                                         case 6:
                                         case 7:
                                         case 8:
-                                            bPt.z -= (1 - cPt_z / delta2) * stretchL;
+                                            bPt.x -= axisDir.x * (1 - cPt_z / delta2) * stretchL;
+                                            bPt.y -= axisDir.y * (1 - cPt_z / delta2) * stretchL;
+                                            bPt.z -= axisDir.z * (1 - cPt_z / delta2) * stretchL;
                                             break;
                                     }
                                     break;
@@ -579,9 +587,9 @@ namespace sonar
                     //Cuboid case
                     //
                     case primitiveType.CUBOID:
-                        // This check uses size.z for every axis, so only the Z stretch is limited
-                        // by the current size of that same axis.
-                        if (stretchL <= -primData.size.z)
+                        // This check uses the size along the stretched axis, so each stretch is
+                        // limited by the current size of that same axis.
+                        if (stretchL <= -(stretchDir == 1 ? primData.size.x : stretchDir == 2 ? primData.size.y : primData.size.z))
                         { Model.Beep(); return false; }
                         // In each direction, all six faces have their coordinates on that axis
                         // moved by half of stretchL. Faces on the negative side move one way and
