@@ -120,43 +120,43 @@ namespace sonar
                             {
                                 // Normals are stored as a start point on the face plus a unit step
                                 // along an axis: +z, -z, -x, +x, +y, -y for faces 1 to 6.
-                                Model.objM[idx].primData.normVector.n1.pt1 = Model.objM[idx].primData.surface.s1.pt1;
-                                Model.objM[idx].primData.normVector.n1.pt2 = Model.objM[idx].primData.surface.s1.pt1;
+                                Model.objM[idx].primData.normVector.n1.pt1 = Model.objM[oNr].primData.surface.s1.pt1;
+                                Model.objM[idx].primData.normVector.n1.pt2 = Model.objM[oNr].primData.surface.s1.pt1;
                                 Model.objM[idx].primData.normVector.n1.pt2.z = Model.objM[idx].primData.normVector.n1.pt2.z + 1.0;
                                 break;
                             }
                         case 2:
                             {
-                                Model.objM[idx].primData.normVector.n2.pt1 = Model.objM[idx].primData.surface.s2.pt1;
-                                Model.objM[idx].primData.normVector.n2.pt2 = Model.objM[idx].primData.surface.s2.pt1;
+                                Model.objM[idx].primData.normVector.n2.pt1 = Model.objM[oNr].primData.surface.s2.pt1;
+                                Model.objM[idx].primData.normVector.n2.pt2 = Model.objM[oNr].primData.surface.s2.pt1;
                                 Model.objM[idx].primData.normVector.n2.pt2.z = Model.objM[idx].primData.normVector.n2.pt2.z - 1.0;
                                 break;
                             }
                         case 3:
                             {
-                                Model.objM[idx].primData.normVector.n3.pt1 = Model.objM[idx].primData.surface.s3.pt1;
-                                Model.objM[idx].primData.normVector.n3.pt2 = Model.objM[idx].primData.surface.s3.pt1;
+                                Model.objM[idx].primData.normVector.n3.pt1 = Model.objM[oNr].primData.surface.s3.pt1;
+                                Model.objM[idx].primData.normVector.n3.pt2 = Model.objM[oNr].primData.surface.s3.pt1;
                                 Model.objM[idx].primData.normVector.n3.pt2.x = Model.objM[idx].primData.normVector.n3.pt2.x - 1.0;
                                 break;
                             }
                         case 4:
                             {
-                                Model.objM[idx].primData.normVector.n4.pt1 = Model.objM[idx].primData.surface.s4.pt1;
-                                Model.objM[idx].primData.normVector.n4.pt2 = Model.objM[idx].primData.surface.s4.pt1;
+                                Model.objM[idx].primData.normVector.n4.pt1 = Model.objM[oNr].primData.surface.s4.pt1;
+                                Model.objM[idx].primData.normVector.n4.pt2 = Model.objM[oNr].primData.surface.s4.pt1;
                                 Model.objM[idx].primData.normVector.n4.pt2.x = Model.objM[idx].primData.normVector.n4.pt2.x + 1.0;
                                 break;
                             }
                         case 5:
                             {
-                                Model.objM[idx].primData.normVector.n5.pt1 = Model.objM[idx].primData.surface.s5.pt1;
-                                Model.objM[idx].primData.normVector.n5.pt2 = Model.objM[idx].primData.surface.s5.pt1;
+                                Model.objM[idx].primData.normVector.n5.pt1 = Model.objM[oNr].primData.surface.s5.pt1;
+                                Model.objM[idx].primData.normVector.n5.pt2 = Model.objM[oNr].primData.surface.s5.pt1;
                                 Model.objM[idx].primData.normVector.n5.pt2.y = Model.objM[idx].primData.normVector.n5.pt2.y + 1.0;
                                 break;
                             }
                         case 6:
                             {
-                                Model.objM[idx].primData.normVector.n6.pt1 = Model.objM[idx].primData.surface.s6.pt1;
-                                Model.objM[idx].primData.normVector.n6.pt2 = Model.objM[idx].primData.surface.s6.pt1;
+                                Model.objM[idx].primData.normVector.n6.pt1 = Model.objM[oNr].primData.surface.s6.pt1;
+                                Model.objM[idx].primData.normVector.n6.pt2 = Model.objM[oNr].primData.surface.s6.pt1;
                                 Model.objM[idx].primData.normVector.n6.pt2.y = Model.objM[idx].primData.normVector.n6.pt2.y - 1.0;
                                 break;
                             }
@@ -475,9 +475,8 @@ namespace sonar
                         Model.pointDataBuffer[++it] = Model.pData[pIdx + i];
                     }
                 }
-                // pIdx is read even if it is unused, so the polygon is closed with slot 0 of the
-                // copy.
-                Model.pointDataBuffer[++it] = Model.pData[pIdx];
+                // The polygon is closed with the first kept vertex.
+                Model.pointDataBuffer[++it] = Model.pointDataBuffer[1];
 
                 // create new data
                 Model.objED.Add(new ElemData(++Model.elemDataID));
