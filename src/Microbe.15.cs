@@ -42,9 +42,10 @@ namespace sonar {
             yDim = ny * dy;
             zDim = nz * dz;
             // The grid is centred on bPt in all three axes, using the grid size rather than the
-            // body size, so any overshoot is split evenly on both sides.
-            xOri = Model.objM[oIdx].bPt.x - 0.5 * xDim;
-            yOri = Model.objM[oIdx].bPt.y - 0.5 * yDim;
+            // body size, so any overshoot is split evenly on both sides. In x and y the cells are
+            // laid out relative to bPt, which is added back when each fragment is made.
+            xOri = -0.5 * xDim;
+            yOri = -0.5 * yDim;
             zOri = Model.objM[oIdx].bPt.z - 0.5 * zDim;
             ro = Model.objM[oIdx].ro;
             cLin = Model.objM[oIdx].c_iActLinear;
@@ -64,8 +65,8 @@ namespace sonar {
 
                         bool fullInside = false;
                         // A square lies wholly inside a disc when all four of its corners do,
-                        // because the disc is convex. The distances are measured from the
-                        // coordinate origin, not from bPt.
+                        // because the disc is convex. The corners are relative to bPt, so the
+                        // distances are measured from the cylinder axis.
                         if (Math.Sqrt(x * x + y * y) <= r && Math.Sqrt(x * x + yy * yy) <= r && Math.Sqrt(xx * xx + y * y) <= r && Math.Sqrt(xx * xx + yy * yy) <= r) {
                             fullInside = true;
                         }
@@ -74,7 +75,7 @@ namespace sonar {
                             Model.objM.Add(new Microbe(Model.microbeID = ++Model.microbeID));
                             mm = Model.lastMicrobe = Model.objM.Count - 1;
                             Model.objM[mm].setupNewCuboid();
-                            Model.objM[mm].setupCuboidGeometry_z(x, y, z, xx, yy, zz);
+                            Model.objM[mm].setupCuboidGeometry_z(x + Model.objM[oIdx].bPt.x, y + Model.objM[oIdx].bPt.y, z, xx + Model.objM[oIdx].bPt.x, yy + Model.objM[oIdx].bPt.y, zz);
                             Model.objM[mm].ro = ro;
                             Model.objM[mm].M = ro * Model.objM[mm].V;
                             Model.objM[mm].c_iActLinear = cLin;
@@ -445,6 +446,10 @@ namespace sonar {
                                 // close the ring. That slot is 4, 5 or 6 for a triangle,
                                 // quadrilateral or pentagon, so the buffer must hold at least 7
                                 // entries.
+                                for (int pp = 1; pp <= nDefective + 2; pp++) {
+                                    Model.pointDataBuffer[pp].x += Model.objM[oIdx].bPt.x;
+                                    Model.pointDataBuffer[pp].y += Model.objM[oIdx].bPt.y;
+                                }
                                 Model.pointDataBuffer[nDefective + 3] = Model.pointDataBuffer[1]; // close off the polygon
                                 Model.objED[mm].setupNewPolygon(nDefective + 3);
                                 // CreateExtrudeObj appends the extruded body to objM. The next
