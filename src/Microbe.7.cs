@@ -348,7 +348,7 @@ namespace sonar {
 			double yMag, hWalfe;
 
 			/* Alpha aus :Yz Projektion */
-			alpha = Math.Atan(ptHead.y / ptHead.z);
+			alpha = (ptHead.y == 0.0 && ptHead.z == 0.0) ? 0.0 : Math.Atan(ptHead.y / ptHead.z);
 
 			/* Gamma winkel aus xy-Projektion */
 			yMag = Math.Sqrt(ptHead.y * ptHead.y + ptHead.z * ptHead.z);
