@@ -687,7 +687,7 @@ namespace sonar
         /// <summary>
         /// Finds whether any chain of links starting from this object reaches a Fix in use. It
         /// spreads selected_asGroup over linked objM records until nothing changes. Returns false
-        /// when there is at most one link slot.
+        /// when there is no link slot.
         /// </summary>
         public bool hasFixPtInLinkChain()         //including link1, 2, 3
         {
@@ -720,7 +720,7 @@ namespace sonar
                 // The loop ends after a full pass that selects no new object.
                 done = true;
                 //looking for links connected to objects in the group,but not in the group
-                for (j = 1; j < lk; j++)                //for link 2 are connected...
+                for (j = 1; j <= lk; j++)                //for link 2 are connected...
                 {
 
                     if (Model.objK[j].inUse)                  //for all links
