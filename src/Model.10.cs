@@ -549,10 +549,10 @@ namespace sonar {
                 //  linked objects
                     var hasFixPt = false;
                     var hasFixObj = false;
-                    // The fixpoint and fixed-object chain checks run only once the pointer has
-                    // moved more than 2 pixels on either axis. A plain click never raises the
+                    // The fixpoint and fixed-object chain checks run on press and once the pointer
+                    // has moved more than 2 pixels on either axis. A plain click never raises the
                     // fixpoint warning and never starts a rotation.
-                    if (Math.Abs(startMouse.X - mouse.X) > 2 || Math.Abs(startMouse.Y - mouse.Y) > 2) {
+                    if (status == 1 || Math.Abs(startMouse.X - mouse.X) > 2 || Math.Abs(startMouse.Y - mouse.Y) > 2) {
                         hasFixPt = objM[selectedObj].hasFixPtInLinkChain();
                         if (!hasFixPt) hasFixObj = objM[selectedObj].hasFixObjInLinkChain();
                     }
@@ -621,12 +621,12 @@ namespace sonar {
                             // measured from that point.
                             switch (viewWindow[viewNr].theViewType) {
                                 case viewDirection.SIDE_VIEW_LEFT:
-                                    var totalHeight1 = viewWindow[viewNr].Bottom;
+                                    var totalHeight1 = viewWindow[viewNr].Bounds.Height;
                                     rotMouse.X = (int) (z0 + (scale * rotPt.z));
                                     rotMouse.Y = (int) (totalHeight1 - (y0 + (scale * rotPt.y)));
                                     break;
                                 case viewDirection.FRONT_VIEW:
-                                    var totalHeight = viewWindow[viewNr].Bottom;
+                                    var totalHeight = viewWindow[viewNr].Bounds.Height;
                                     rotMouse.X = (int) (x0 + (scale * rotPt.x));
                                     rotMouse.Y = (int) (totalHeight - (y0 + (scale * rotPt.y)));
                                     break;
