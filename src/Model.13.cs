@@ -526,9 +526,9 @@ namespace sonar
                                     objectClass.OBJECT,
                                     oNr, i, pM2.x, pM2.y, pM2.z);        // normal link
 
-                                // The second anchor always takes its z from the basis point,
-                                // whichever end was found nearer above.
-                                pM2 = objM[i].primData.basisPt;
+                                // The second anchor takes its z from the same end that was
+                                // found nearer above.
+                                pM2 = (d1 < d2) ? objM[i].primData.basisPt : objM[i].primData.topPt;
                                 rm = 0.5 * (r1 + r2);
                                 pM2.x = -rm * Math.Sin(0.4 * objM[i].primData.sweepAngle);
                                 pM2.y = rm * Math.Cos(0.4 * objM[i].primData.sweepAngle);
