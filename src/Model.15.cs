@@ -778,7 +778,7 @@ namespace sonar
 					for (n = 0; n <= ptIdxLimit; n++)
 					{
 						if (ptSelectionBuffer[n].used) 
-						{ MarkElementPointByIndizes_2(n, eNr, ptNr, zeiger[0].ptType); } 
+						{ MarkElementPointByIndizes_2(n, ptSelectionBuffer[n].eNr1, ptSelectionBuffer[n].pNr1, ptSelectionBuffer[n].pTyp1); } 
 					}
 				}
 			}
