@@ -99,7 +99,7 @@ namespace sonar
                     cs_Idx = objCD[i].elemDataIdx;
                     cs_Len = objCD[i].cLength;
                     if (cs_Len > 0)
-                        while ((cs_Idx > 0) & (cs_Idx < lastobjED))
+                        while ((cs_Idx > 0) & (cs_Idx <= lastobjED))
                         {
                             if (objED[cs_Idx].elemUse == elementUse.CONTOURDATA)
                                 objED[cs_Idx].inUse = false;
