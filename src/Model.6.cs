@@ -421,11 +421,20 @@ namespace sonar
                 elemNrZeiger1 = ptSelectionBuffer[0].eNr1;
 
                 pIdx = objED[elemNrZeiger1].pDataIdx;
-                // The new origin is taken from the first stored point of the selected element, not
-                // from the picked point number; zs stays 0.0, so only x and y are shifted and z is
+                // The new origin is taken from the picked point number of the selected element (the
+                // segment midpoint for pTyp1 == 2); zs stays 0.0, so only x and y are shifted and z is
                 // left unchanged.
-                xs = pData[pIdx].x;
-                ys = pData[pIdx].y;
+                int pNr = ptSelectionBuffer[0].pNr1;
+                if (ptSelectionBuffer[0].pTyp1 == 2)
+                {
+                    xs = 0.5 * (pData[pIdx + pNr - 1].x + pData[pIdx + pNr].x);
+                    ys = 0.5 * (pData[pIdx + pNr - 1].y + pData[pIdx + pNr].y);
+                }
+                else
+                {
+                    xs = pData[pIdx + pNr - 1].x;
+                    ys = pData[pIdx + pNr - 1].y;
+                }
                 zs = 0.0;
 
                 // Index 0 is skipped: this loop, and the other 1..last loops in this file, treat
