@@ -147,13 +147,13 @@ namespace sonar {
             switch (ctx.View) {
             case viewDirection.FRONT_VIEW:
                 left = (int)(originX + scale * (objM[ctx.ObjNr].bPt.x - radius));
-                // Screen Y grows downward, so the view's Y is flipped against the window bottom.
+                // Screen Y grows downward, so the view's Y is flipped against the window height.
                 // The top view maps Z straight to screen Y and uses the +radius edge instead.
-                top = (int)(viewWindow[ctx.ViewNr].Bottom - (originY + scale * (objM[ctx.ObjNr].bPt.y - radius)));
+                top = (int)(viewWindow[ctx.ViewNr].Bounds.Height - (originY + scale * (objM[ctx.ObjNr].bPt.y - radius)));
                 break;
             case viewDirection.SIDE_VIEW_LEFT:
                 left = (int)(originZ + scale * (objM[ctx.ObjNr].bPt.z - radius));
-                top = (int)(viewWindow[ctx.ViewNr].Bottom - (originY + scale * (objM[ctx.ObjNr].bPt.y - radius)));
+                top = (int)(viewWindow[ctx.ViewNr].Bounds.Height - (originY + scale * (objM[ctx.ObjNr].bPt.y - radius)));
                 break;
             case viewDirection.TOP_VIEW:
                 left = (int)(originX + scale * (objM[ctx.ObjNr].bPt.x - radius));
@@ -224,7 +224,7 @@ namespace sonar {
                 }
                 return;
             }
-            if (status != 3) {
+            if (status != 3 || dirVecActive) {
                 return;
             }
             ext3D drag;
@@ -259,7 +259,7 @@ namespace sonar {
                 PickRoundHandle(ctx);
                 return;
             }
-            if (status != 3) {
+            if (status != 3 || dirVecActive) {
                 return;
             }
             double radius = inner ? objM[ctx.ObjNr].primData.radius2 : objM[ctx.ObjNr].primData.radius;
@@ -300,7 +300,7 @@ namespace sonar {
                 PickRoundHandle(ctx);
                 return;
             }
-            if (status != 3) {
+            if (status != 3 || dirVecActive) {
                 return;
             }
             // Repeats the guard for a drag that still reached status 3 with a top-corner radial
@@ -344,7 +344,7 @@ namespace sonar {
                 PickRoundHandle(ctx);
                 return;
             }
-            if (status != 3) {
+            if (status != 3 || dirVecActive) {
                 return;
             }
             ext3D drag;
@@ -654,6 +654,7 @@ namespace sonar {
         /// </summary>
         private static ext3D CornerOffset(int corner, double radius) {
             ext3D offset = MakeVector(0d, 0d, 0d);
+            radius *= Diagonal;
             switch (corner) {
             case 1:
             case 6:
