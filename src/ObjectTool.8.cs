@@ -630,15 +630,19 @@ namespace sonar
             m = iActRule_Tree.Nodes.Count;
             for (i = 0; i < m; i++)
             {
-                text = iActRule_Tree.Nodes[i].Text;
-                String[] result = r.Split(text);
-                if (result[0].Length > 0)
+                TreeNode cat = iActRule_Tree.Nodes[i];
+                for (int k = 0; k < cat.Nodes.Count; k++)
                 {
-                    vv = Int32.Parse(result[0]);
-                    if (vv == fNr)
+                    text = cat.Nodes[k].Text;
+                    String[] result = r.Split(text);
+                    if (result[0].Length > 0)
                     {
-                        iActRule_Tree.Nodes[i].Remove();
-                        return;
+                        vv = Int32.Parse(result[0]);
+                        if (vv == fNr)
+                        {
+                            cat.Nodes[k].Remove();
+                            return;
+                        }
                     }
                 }
             }
