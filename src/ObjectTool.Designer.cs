@@ -1717,6 +1717,8 @@ namespace sonar
 														}
 														theSelectedNode = treeView1.SelectedNode;
 														treeView1.SelectedNode = null;
+														Model.objK[num3].selected = true;
+														Model.selectedLink = num3;
 														node31.BackColor = SystemColors.Highlight;
 														node31.ForeColor = SystemColors.HighlightText;
 														node31.EnsureVisible();
