@@ -1395,8 +1395,8 @@ namespace sonar
         )
         {
             // Builds a new stored curve from macro arguments. Exactly 16 points are passed, but nL
-            // says how many count. The unit system is fixed at 0, and the points are taken as
-            // given.
+            // says how many count. The unit system is fixed at 0, and the points are converted
+            // from it to calcSystem units.
             int i, dlgUnitSystem;
             int maxLenOfPointCurveArray = maxCurvePoint;
             dlgUnitSystem = 0;
@@ -1490,44 +1490,45 @@ namespace sonar
                 {
                     break;
                 }
+                double factorx = 1.0, factory = 1.0;
                 switch (varX)
                 {
                     case 3247:
-                        SystemFactor.SysFactor(dlgUnitSystem, Model.calcSystem, 22);
+                        factorx = SystemFactor.SysFactor(dlgUnitSystem, Model.calcSystem, 22);
                         break;
                     case 3208:
-                        SystemFactor.SysFactor(dlgUnitSystem, Model.calcSystem, 3);
+                        factorx = SystemFactor.SysFactor(dlgUnitSystem, Model.calcSystem, 3);
                         break;
                     case 3209:
-                        SystemFactor.SysFactor(dlgUnitSystem, Model.calcSystem, 3);
+                        factorx = SystemFactor.SysFactor(dlgUnitSystem, Model.calcSystem, 3);
                         break;
                     case 3210:
-                        SystemFactor.SysFactor(dlgUnitSystem, Model.calcSystem, 3);
+                        factorx = SystemFactor.SysFactor(dlgUnitSystem, Model.calcSystem, 3);
                         break;
                 }
                 switch (varY)
                 {
                     case 3104:
-                        SystemFactor.SysFactor(dlgUnitSystem, Model.calcSystem, 0);
+                        factory = SystemFactor.SysFactor(dlgUnitSystem, Model.calcSystem, 0);
                         break;
                     case 3003:
-                        SystemFactor.SysFactor(dlgUnitSystem, Model.calcSystem, 1);
+                        factory = SystemFactor.SysFactor(dlgUnitSystem, Model.calcSystem, 1);
                         break;
                     case 3288:
-                        SystemFactor.SysFactor(dlgUnitSystem, Model.calcSystem, 2);
+                        factory = SystemFactor.SysFactor(dlgUnitSystem, Model.calcSystem, 2);
                         break;
                     case 3169:
-                        SystemFactor.SysFactor(dlgUnitSystem, Model.calcSystem, 4);
+                        factory = SystemFactor.SysFactor(dlgUnitSystem, Model.calcSystem, 4);
                         break;
                     case 3011:
-                        SystemFactor.SysFactor(dlgUnitSystem, Model.calcSystem, 6);
+                        factory = SystemFactor.SysFactor(dlgUnitSystem, Model.calcSystem, 6);
                         break;
                     case 3007:
-                        SystemFactor.SysFactor(dlgUnitSystem, Model.calcSystem, 7);
+                        factory = SystemFactor.SysFactor(dlgUnitSystem, Model.calcSystem, 7);
                         break;
                 }
-                Model.ptCurve[0].pt[i].x = Model.pointDataBuffer[i].x;
-                Model.ptCurve[0].pt[i].y = Model.pointDataBuffer[i].y;
+                Model.ptCurve[0].pt[i].x = factorx * Model.pointDataBuffer[i].x;
+                Model.ptCurve[0].pt[i].y = factory * Model.pointDataBuffer[i].y;
                 Model.ptCurve[0].lastPoint = i;
             }
             // The list entry is appended first, so the curve gets the next free index. The shared
