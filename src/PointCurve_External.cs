@@ -764,7 +764,7 @@ namespace sonar
      this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
      this.Text = "External Point Curve";
      this.Load += new System.EventHandler(this.PointCurve_External_Load);
-     this.Paint += new System.Windows.Forms.PaintEventHandler(this.pictureBox1_Paint);
+     this.pictureBox1.Paint += new System.Windows.Forms.PaintEventHandler(this.pictureBox1_Paint);
      this.groupBox5.ResumeLayout(false);
      this.groupBox5.PerformLayout();
      this.groupBox1.ResumeLayout(false);
@@ -910,8 +910,8 @@ namespace sonar
     }
 
     /// <summary>
-    /// This writes record 0 back to curveNr. x and the range are converted with the x factor and y
-    /// with the y factor, from the dialog unit system into Model.calcSystem.
+    /// This writes record 0 back to curveNr. For a new curve, x and the range are converted with the
+    /// x factor and y with the y factor, from the dialog unit system into Model.calcSystem.
     /// </summary>
     private void getDataFromZeroRecord(int curveNr)
     {int i;
@@ -952,6 +952,9 @@ namespace sonar
        case 4: factorY = SystemFactor.SysFactor(dlgUnitSystem, Model.calcSystem, identVar_angVelocity); break;
        case 5: factorY = SystemFactor.SysFactor(dlgUnitSystem, Model.calcSystem, identVar_angle);       break;
       }
+
+     // A stored curve already holds its data in calcSystem units in record 0.
+     if(newPointCurve == false) {factorX = 1; factorY = 1;}
 
      for(i=0;i<maxCurvePointExt;i++)
           {Model.ptCurveExt[curveNr].pt[i].x = factorX*Model.ptCurveExt[0].pt[i].x;
@@ -1956,20 +1959,20 @@ namespace sonar
          dataCols = tempLines.Length;			//TIME - Value - EOL
 	        if(dataCols > 2)
          	  {if(ptIdx < Model.maxPointDataBufferIdx)
-         		 {double value;
+         		 {double value, valueY;
                   // The last two fields are read as x and y, which ignores the line-number prefix
-                  // and any earlier columns. A trailing separator leaves an empty last field, so
-                  // TryParse fails and the value from a previous load stays in place.
-                  if(double.TryParse(tempLines[dataCols-1-1], out value) == true)   //time
-                    {Model.pointDataBuffer[ptIdx].x = value;}
-                  if(double.TryParse(tempLines[dataCols-1], out value) == true)   //variable
-                    {Model.pointDataBuffer[ptIdx].y = value;}
-                  // Marking the slot inUse is what the transfer loop uses to tell where the data
-                  // ends. Slots from an earlier, longer load are never cleared here, so they still
-                  // read as inUse.
-                  Model.pointDataBuffer[ptIdx].z = 0;
-                  Model.pointDataBuffer[ptIdx].inUse = true;
-                  ptIdx++;
+                  // and any earlier columns. A line whose last two fields do not both parse is
+                  // skipped.
+                  if(double.TryParse(tempLines[dataCols-1-1], out value) == true &&   //time
+                     double.TryParse(tempLines[dataCols-1], out valueY) == true)     //variable
+                    {Model.pointDataBuffer[ptIdx].x = value;
+                     Model.pointDataBuffer[ptIdx].y = valueY;
+                     // Slots from an earlier, longer load are never cleared here, so the transfer
+                     // loop also stops at ptIdx.
+                     Model.pointDataBuffer[ptIdx].z = 0;
+                     Model.pointDataBuffer[ptIdx].inUse = true;
+                     ptIdx++;
+                    }
                  }
           	  }
           else{pLines[i] = "";
@@ -1977,8 +1980,8 @@ namespace sonar
         }
 //===========    //transfer the input data to Model.ptCurveExt[0]
      for(i=0;i<maxIdx;i++)
-        {if(i >= maxCurvePointExt) {break;}
-         // The transfer stops at the first unused buffer slot. lastPoint therefore ends at the
+        {if(i >= maxCurvePointExt || i >= ptIdx) {break;}
+         // The transfer stops at the first unused or not newly filled buffer slot. lastPoint therefore ends at the
          // last slot copied, or stays unchanged if there is none.
          if(Model.pointDataBuffer[i].inUse == false) {break;}
          switch(Model.ptCurveExt[0].xVarIdx)
