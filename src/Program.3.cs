@@ -22,7 +22,7 @@ namespace sonar
             }
             else
             {
-                if (args[0].ToLower() == "-macro")
+                if (args[0].ToLower() == "-macro" && args.Length > 1)
                     Application.Run(new Model(args[1]));
             }
         }
