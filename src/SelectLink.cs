@@ -166,11 +166,12 @@ namespace sonar
 
             /// <summary>
             /// Leave on the field runs before this Click, so LinkNr is already validated. If
-            /// nothing valid was ever entered, 0 is pushed.
+            /// no valid number is held, nothing is pushed and the dialog stays open.
             /// </summary>
             private void btn_OK_Click(object sender, System.EventArgs e)
             {
                 Model.lastZeigerType = zeigerType.LINK_ZEIGER;          // update the key stroke action plane
+                if (LinkNr <= 0) return;
                 Model.pushSelectedLink(LinkNr);
 
                 Close();
@@ -183,14 +184,17 @@ namespace sonar
             }
 
             /// <summary>
-            /// Every object is deselected even when the entry is rejected. Valid numbers run from 1
-            /// to lastLink. With no links, every number is refused.
+            /// Unless focus goes to Cancel, every object is deselected even when the entry is
+            /// rejected. Valid numbers run from 1 to lastLink. With no links, every number is refused.
             /// </summary>
             private void fld_objNr_Leave(object sender, System.EventArgs e)
             {
                 int Nr;
 
+                if (this.ActiveControl == btnCancel) return;
+
                 Model.DeselectAll();
+                LinkNr = 0;
 
                 if (int.TryParse(fld_objNr.Text, out Nr))
                 {
