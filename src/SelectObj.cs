@@ -158,8 +158,12 @@ namespace sonar
         private void btn_OK_Click(object sender, EventArgs e)
         {
             Model.lastZeigerType = zeigerType.OBJECT_ZEIGER;
-            // Pushes objectNr as held, which is 0 if no valid number was accepted. Clicking OK
-            // moves focus, so fld_objNr_Leave runs before this.
+            // Pushes objectNr only when a valid number was accepted; otherwise the dialog stays open.
+            // Clicking OK moves focus, so fld_objNr_Leave runs before this.
+            if (this.objectNr <= 0)
+            {
+                return;
+            }
             Model.pushSelectedMicrobe(this.objectNr, false);
             this.Close();
             // The bound is inclusive, so views 0..lastViewWindow are all repainted.
@@ -170,13 +174,15 @@ namespace sonar
         }
         private void fld_objNr_Leave(object sender, EventArgs e)
         {
-            // Clears the selection on every leave, even when the input is rejected, so Cancel does
-            // not restore it.
+            // Clears the selection on every leave but one to Cancel, even when the input is rejected,
+            // so a later Cancel does not restore it.
+            if (this.ActiveControl == btnCancel) return;
             Model.DeselectAll();
+            this.objectNr = 0;
             Int32 result;
             if (Int32.TryParse(this.fld_objNr.Text, out result))
             {
-                // Out-of-range or unparsable input keeps the previous objectNr.
+                // Out-of-range or unparsable input leaves objectNr at 0.
                 if ((result > (Int32)Model.lastMicrobe) || (result <= 0))
                 {
                     MessageBox.Show("please enter an existing object number", "sonar", MessageBoxButtons.OK, MessageBoxIcon.Information);
