@@ -94,8 +94,8 @@ namespace sonar
                             switch (theVar)
                             {
                                 // The RAD to SPH and SPH to RAD tables are meant as inverses. For
-                                // example Length is 1e12 here and 1e-12 back, and p is 0.001 here
-                                // and 1000 back, so the product is 1. Change both tables together
+                                // example Length is 1e12 here and 1e-12 back, and p is 1e12 here
+                                // and 1e-12 back, so the product is 1. Change both tables together
                                 // to keep that.
                                 case SIvar.Length: return 1e12;
                                 case SIvar.X:      return 1e12;
@@ -114,11 +114,11 @@ namespace sonar
                                 case SIvar.k:      return 1;
                                 case SIvar.kn:     return 1;
                                 case SIvar.Sigma:  return 1e12;
-                                case SIvar.c11:    return 0.1;
-                                case SIvar.c12:    return 0.1;
-                                case SIvar.p:      return 0.001;
+                                case SIvar.c11:    return 1e12;
+                                case SIvar.c12:    return 1e12;
+                                case SIvar.p:      return 1e12;
                                 case SIvar.P:      return 1e6;
-                                case SIvar.w:      return 1e-6;
+                                case SIvar.w:      return 1e6;
                                 case SIvar.q:      return 1e-6;
                                 default: break;
                             }
@@ -225,11 +225,11 @@ namespace sonar
                                 case SIvar.k:      return 1d;
                                 case SIvar.kn:     return 1d;
                                 case SIvar.Sigma:  return 1e-12;
-                                case SIvar.c11:    return 10;
-                                case SIvar.c12:    return 10;
-                                case SIvar.p:      return 1000;
+                                case SIvar.c11:    return 1e-12;
+                                case SIvar.c12:    return 1e-12;
+                                case SIvar.p:      return 1e-12;
                                 case SIvar.P:      return 1e-6;
-                                case SIvar.w:      return 1e6;
+                                case SIvar.w:      return 1e-6;
                                 case SIvar.q:      return 1e6;
                                 default: break;
                             }
