@@ -861,8 +861,8 @@ namespace sonar
                                                             };
 
                                                             // The arc is divided into nn equal steps. Point m
-                                                            // sits at angle gamma = m * dstep measured from the
-                                                            // local z axis.
+                                                            // sits at angle gamma = alpha + m * dstep measured
+                                                            // from the local z axis.
                                                             dstep = (beta - alpha) / nn;
 
                                                             rot = new Matrix3D();
@@ -874,14 +874,13 @@ namespace sonar
                                                             {
                                                                 rot.Reset();
                                                                 rot.RotZ(k * drot);
-                                                                gamma = 0.0;
+                                                                gamma = alpha;
 
                                                                 // draw arc
                                                                 for (m = 0; m < nn; m++)
                                                                 {
-                                                                    // gamma starts at 0, not at alpha, so the arc is
-                                                                    // drawn from the local +z direction regardless of
-                                                                    // where the start point lies.
+                                                                    // gamma starts at alpha, so the arc is drawn from
+                                                                    // the direction of the start point.
                                                                     cCirc.z = c0.z + rr * Math.Cos(gamma);
                                                                     cCirc.y = c0.y + rr * Math.Sin(gamma);
                                                                     cCirc.x = c0.x;
@@ -1021,7 +1020,7 @@ namespace sonar
                                                     Point[] cq = new Point[k / 2];
 
                                                     ii = 0;
-                                                    for (m = 0; m < k; m = m + 2)
+                                                    for (m = 0; m < k - 1; m = m + 2)
                                                     {
                                                         c0 = (ext3D)Model.pData[p + m];
                                                         c0 = Model.objM[i].RT.TransformCoord(c0);
@@ -1179,12 +1178,11 @@ namespace sonar
                                                         break;
                                                 };
 
-                                                // The next-contour step is inside the inUse test, so
-                                                // a contour that is not in use keeps the same n and
-                                                // the loop does not advance.
-                                                n = Model.objCD[n].nextContour;
-
                                             };
+
+                                            // The next-contour step runs for every contour, used
+                                            // or not, so the loop always advances.
+                                            n = Model.objCD[n].nextContour;
                                         }; // while loop
 
 
