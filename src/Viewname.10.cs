@@ -182,7 +182,9 @@ namespace sonar {
 									// resets the matching selection counters.
 									if (shiftKeyPressed) {
 										if (Model.zeiger[0].objClass == defines.OBJECT) { 
-											Model.objM[Model.zeiger[0].objNr].selected = false;
+											if (Model.zeiger[0].objType == defines.ACTR_ORIG) Model.actrPtr[Model.zeiger[0].objNr].selected = false;
+											else if (Model.zeiger[0].objType == defines.DAMP_ORIG) Model.dampPtr[Model.zeiger[0].objNr].selected = false;
+											else Model.objM[Model.zeiger[0].objNr].selected = false;
 											Model.selectedObj=0;
 											Model.selectedObj2=0;
 										}
@@ -241,7 +243,6 @@ if (Model.zeiger[0].objClass != defines.OBJECT) this.Parent.Invalidate(true);
 						
 	#region Switch: rechts Maustaste
 					case MouseButtons.Right:
-					contextMenu2_Views.Show(this, new Point(e.X, e.Y));
 
 					// The menu items fall into three tiers. An object gets every item, an actuator
 					// or damper gets a reduced set, and with nothing selected only Reset stays
@@ -326,6 +327,7 @@ if (Model.zeiger[0].objClass != defines.OBJECT) this.Parent.Invalidate(true);
 					{
 						contextMenu2_Views_Properties.Enabled = true;
 					}
+					contextMenu2_Views.Show(this, new Point(e.X, e.Y));
 
 				
 					break;
