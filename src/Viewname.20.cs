@@ -306,8 +306,8 @@ namespace sonar
             }
             for (L = 0; L <= M; L++)
             {
-               // pt holds ns + 1 points, so no more than ns samples are taken from each arc.
-               if (L >= ns)
+               // pt holds ns + 1 points, so no more than ns + 1 samples are taken from each arc.
+               if (L > ns)
                   break;
 
                theta = ((double)L) * sR + slen;
