@@ -233,11 +233,13 @@ namespace sonar
                 case vertex.NLT:
                 case vertex.NLT_CLOSEST:
                   // The corner is rotated into model orientation first, so the drag (already in
-                  // model axes) is added in the same frame.
+                  // model axes) is added in the same frame. It is first pulled in onto the ring,
+                  // R from the axis, as the stretch itself does.
+                  dm.x /= Math.Sqrt(2.0); dm.y /= Math.Sqrt(2.0);
                   dm = Model.objM[selObj].RT.TransformCoord(dm);
-                  // New radius = |rotated corner + drag| in x and y. For example, a corner at (3,
-                  // 3) dragged by (1, 0) gives sqrt(16 + 9) = 5. A corner lies sqrt(2)·R from the
-                  // axis, so even a zero drag yields sqrt(2)·R here, not R.
+                  // New radius = |rotated corner + drag| in x and y. For example, a ring of
+                  // radius 3 with its corner at (2.12, 2.12) dragged by (1, 0) gives
+                  // sqrt(9.74 + 4.5), about 3.77; a zero drag yields R.
                   R1r = Math.Sqrt((dm.x + ZV.x) * (dm.x + ZV.x)
                     + (dm.y + ZV.y) * (dm.y + ZV.y));
                   // The ring centre is the primitive's basis point with the same cPt.y shift used
@@ -871,6 +873,7 @@ namespace sonar
                 case vertex.NLT_CLOSEST:
                   // Same corner-plus-drag radius as in the front view, but measured in the x-z
                   // plane because y is not visible here.
+                  dm.x /= Math.Sqrt(2.0); dm.y /= Math.Sqrt(2.0);
                   dm = Model.objM[selObj].RT.TransformCoord(dm);
                   R1r = Math.Sqrt((dm.x + ZV.x) * (dm.x + ZV.x)
                     + (dm.z + ZV.z) * (dm.z + ZV.z));
@@ -1470,6 +1473,7 @@ namespace sonar
                 case vertex.NLB_CLOSEST:
                 case vertex.NLT:
                 case vertex.NLT_CLOSEST:
+                  dm.x /= Math.Sqrt(2.0); dm.y /= Math.Sqrt(2.0);
                   dm = Model.objM[selObj].RT.TransformCoord(dm);
                   // Radius measured in the z-y plane, the only plane visible from the side.
                   R1r = Math.Sqrt((dm.z + ZV.z) * (dm.z + ZV.z)
