@@ -68,8 +68,8 @@ namespace sonar
             Point pt;
             // This Graphics draws straight onto the form outside a Paint event, so the outline is
             // gone after the next repaint. Every preview must be drawn again on each step.
-            Graphics g = this.CreateGraphics();
-            Pen p = new Pen(Color.Black);
+            using (Graphics g = this.CreateGraphics())
+            using (Pen p = new Pen(Color.Black))
 
             switch (op_status)
             {
@@ -110,8 +110,8 @@ namespace sonar
             // same steps.
             Int32 width, height;
             Point pt;
-            Graphics g = this.CreateGraphics();
-            Pen p = new Pen(Color.Black);
+            using (Graphics g = this.CreateGraphics())
+            using (Pen p = new Pen(Color.Black))
 
             switch (op_status)
             {
@@ -150,8 +150,8 @@ namespace sonar
         {
             Int32 width, height;
             Point pt;
-            Graphics g = this.CreateGraphics();
-            Pen p = new Pen(Color.Black);
+            using (Graphics g = this.CreateGraphics())
+            using (Pen p = new Pen(Color.Black))
 
             switch (op_status)
             {
@@ -183,8 +183,8 @@ namespace sonar
         {
             Int32 width, height;
             Point pt;
-            Graphics g = this.CreateGraphics();
-            Pen p = new Pen(Color.Black);
+            using (Graphics g = this.CreateGraphics())
+            using (Pen p = new Pen(Color.Black))
 
             switch (op_status)
             {
@@ -216,8 +216,8 @@ namespace sonar
         {
             Int32 width, height;
             Point pt;
-            Graphics g = this.CreateGraphics();
-            Pen p = new Pen(Color.Black);
+            using (Graphics g = this.CreateGraphics())
+            using (Pen p = new Pen(Color.Black))
 
             switch (op_status)
             {
@@ -249,8 +249,8 @@ namespace sonar
         {
             Int32 width, height;
             Point pt;
-            Graphics g = this.CreateGraphics();
-            Pen p = new Pen(Color.Black);
+            using (Graphics g = this.CreateGraphics())
+            using (Pen p = new Pen(Color.Black))
 
             switch (op_status)
             {
@@ -282,8 +282,8 @@ namespace sonar
         {
             Int32 width, height;
             Point pt;
-            Graphics g = this.CreateGraphics();
-            Pen p = new Pen(Color.Black);
+            using (Graphics g = this.CreateGraphics())
+            using (Pen p = new Pen(Color.Black))
 
             switch (op_status)
             {
@@ -315,8 +315,8 @@ namespace sonar
         {
             Int32 width, height;
             Point pt;
-            Graphics g = this.CreateGraphics();
-            Pen p = new Pen(Color.Black);
+            using (Graphics g = this.CreateGraphics())
+            using (Pen p = new Pen(Color.Black))
 
             switch (op_status)
             {
@@ -348,8 +348,8 @@ namespace sonar
         {
             Int32 width, height;
             Point pt;
-            Graphics g = this.CreateGraphics();
-            Pen p = new Pen(Color.Black);
+            using (Graphics g = this.CreateGraphics())
+            using (Pen p = new Pen(Color.Black))
 
             switch (op_status)
             {
@@ -383,10 +383,10 @@ namespace sonar
             // startMouse and newMouse at the last step-2 call. The current mouse is treated as the
             // bottom-right corner, and the box is placed by offsetting back from it.
             Int32 width, height;
-            Graphics g = this.CreateGraphics();
-            Pen p = new Pen(Color.Gray);
             Brush b_white = Brushes.White;
             Rectangle r;
+            using (Graphics g = this.CreateGraphics())
+            using (Pen p = new Pen(Color.Gray))
 
             switch (op_status)
             {
