@@ -514,6 +514,7 @@ namespace sonar
                     // span runs from start to end. For example, start 0 and end -π/2 become 0 to
                     // 3π/2.
                     if (endVec < beginVec) { endVec += 2.0 * Math.PI; }
+                    if (testVec < beginVec) { testVec += 2.0 * Math.PI; }
                     // The rim is hit only inside the angular span, never on the missing part of
                     // the circle.
                     if ((testVec >= beginVec) && (testVec <= endVec))
@@ -634,7 +635,8 @@ namespace sonar
       int mx = mouse.X;
       int my = mouse.Y;
       double d, d2, lx, ly, rx, ry;
-      d = d2 = lx = ly = rx = ry = 0.0;
+      d = d2 = Model.modelParam.snapValue + 1;
+      lx = ly = rx = ry = 0.0;
 
       for (count = 1; count < Model.objED.Count; count++)
       {
@@ -747,7 +749,7 @@ namespace sonar
       int height = this.Bounds.Height;
       int mx = mouse.X;
       int my = mouse.Y;
-      double d = 0;
+      double d = Model.modelParam.snapValue + 1;
       double cx, cy;
       cx = cy = 0.0;
       for (count = 1; count < Model.objED.Count; count++)
