@@ -305,7 +305,7 @@ namespace sonar
                                 // clicking deep inside the circle does not select it. The radius
                                 // and centre are truncated to whole pixels.
                                 r = (int)(d_s * Model.objM[b].objSize);
-                                r1 = 0;
+                                r1 = double.MaxValue;
 
                                 switch (theViewData.viewType)
                                 {
@@ -332,9 +332,8 @@ namespace sonar
                                         break;
                                 }
 
-                                // For bottom and perspective views r1 stays 0, so this test
-                                // succeeds only when the projected radius itself is below
-                                // snapValue.
+                                // For bottom and perspective views no distance is computed, so
+                                // nothing is hit there.
                                 if (Math.Abs(r1 - r) < Model.modelParam.snapValue)
                                 {
                                     pushZeiger( mouse, 0, b, 0, 0, 0, (int)pointerType.CURSOR_ON_MICROBE,
@@ -475,7 +474,7 @@ namespace sonar
 
                             case primitiveType.TORUS_SEGMENT:
 
-                                r1 = 0;
+                                r1 = double.MaxValue;
 
                                 switch (theViewData.viewType)
                                 {
@@ -1512,8 +1511,8 @@ namespace sonar
 
                                                         if (Point_in_Rect_Scanner(pt1, sLine) == true)
                                                         {
-                                                            r1 = Model.calc2D.Distance_Point_Line_2D(pt1, sLine);
-                                                            if (Math.Abs(r1) < Model.modelParam.snapValue)
+                                                            r2 = Model.calc2D.Distance_Point_Line_2D(pt1, sLine);
+                                                            if (Math.Abs(r2) < Model.modelParam.snapValue)
                                                             {
                                                                 pushZeiger( mouse,
                                                                     0, b, 0, 0, 0, (int)pointerType.CURSOR_ON_MICROBE,
@@ -1523,6 +1522,8 @@ namespace sonar
                                                             }
                                                         }
                                                     }
+                                                    x1 = x2;
+                                                    x4 = x3;
                                                     break;
 
                                                 case viewDirection.SIDE_VIEW_LEFT:
@@ -1541,9 +1542,9 @@ namespace sonar
                                                     y3 = (float)(viewHeight - (m_y0 + d_s * (y + tPt1.y)));
                                                     break;
                                             }
-                                            sLine.pt1.z = x1;
+                                            sLine.pt1.x = x1;
                                             sLine.pt1.y = y2;
-                                            sLine.pt2.z = x4;
+                                            sLine.pt2.x = x4;
                                             sLine.pt2.y = y3;
 
                                             if (Point_in_Rect_Scanner(pt1, sLine) == true)
