@@ -335,7 +335,7 @@ namespace sonar
                 {
                     // This is the projected radius in whole pixels.
                     size = (int)(scale * Model.objSPH[a].objSize);
-                    sd = 0;
+                    sd = double.MaxValue;
 
                     switch (theViewData.viewType)
                     {
@@ -403,7 +403,7 @@ namespace sonar
             scale = theViewData.scale * Model.ppi / Model.inch;
             i_height = Bounds.Height;
 
-            sd = 0;
+            sd = Model.modelParam.snapValue + 1;
 
             if (Model.lastActuator > 0)
             {
@@ -518,7 +518,7 @@ namespace sonar
             scale = theViewData.scale * Model.ppi / Model.inch;
             i_height = Bounds.Height;
 
-            sd = 0;
+            sd = Model.modelParam.snapValue + 1;
 
             if (Model.lastDamper > 0)
             {
@@ -698,7 +698,7 @@ namespace sonar
                             }
                             // Both points keep the unused axis at zero, so the 3D distance equals
                             // the 2D screen distance.
-                            sd = Model.calc3D.Distance_Point_Point(m, n);
+                            sd = m.inUse ? Model.calc3D.Distance_Point_Point(m, n) : Model.modelParam.snapValue + 1;
                             if (Math.Abs(sd) < Model.modelParam.snapValue)
                             {
                                 pushZeiger(mouse, 13, a, 0, 0, 0, 1, 16, 0, 0, 0, 1);
@@ -763,7 +763,7 @@ namespace sonar
                                     m.inUse = true;
                                     break;
                             }
-                            sd = Model.calc3D.Distance_Point_Point(m, n);
+                            sd = m.inUse ? Model.calc3D.Distance_Point_Point(m, n) : Model.modelParam.snapValue + 1;
                             if (Math.Abs(sd) < Model.modelParam.snapValue)
                             {
                                 pushZeiger(mouse, 13, a, 0, 0, 0, 1, 16, 0, 0, 0, 1);
