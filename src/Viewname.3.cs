@@ -731,10 +731,9 @@ namespace sonar
 													{
 														rotate.Reset();
 														rotate.RotZ(j * offset);    // initial offset
-														// theta is reset to 0, so the arc is drawn from
-														// angle 0 through the sweep and not from a1. The
-														// setting of theta from a1 above has no effect.
-														theta = 0.0;
+														// theta is reset to a1 for each copy, so the arc is
+														// drawn from its start point through the sweep.
+														theta = a1;
 														for (k = 0; k < ptsDefaultValue; k++)
 														{
 															dPt.z = dPt0.z + r * Math.Cos(theta);
@@ -823,10 +822,10 @@ namespace sonar
 										fy2 = (float)(xlen - (y0 + scale * (y + dPt2.y)));
 										g.DrawLine(pn, fx1, fy1, fx2, fy2);
 
-										// This array holds len / 2 points and is reused for the
+										// This array holds (len + 1) / 2 points and is reused for the
 										// odd points. For an odd len, the odd pass fills one fewer
 										// slot and leaves the last from the even pass.
-										Point[] evenPt = new Point[(len / 2)];
+										Point[] evenPt = new Point[((len + 1) / 2)];
 
 										j = 0;
 										for (k = 0; k < len; k += 2)
@@ -914,8 +913,7 @@ namespace sonar
 								scale = theViewData.scale * Model.ppi / Model.inch;
 								contourDataIdx = Model.objM[n].primData.contourDataIdx;
 								// The contour list ends at index 0. Only a contour with inUse set
-								// moves to its next one, so an unused contour stops progress and
-								// the loop never ends.
+								// is drawn; every contour moves on to its next one.
 								while (contourDataIdx > 0)
 								{
 									if (Model.objCD[contourDataIdx].inUse == true && contourDataIdx > 0)
@@ -941,8 +939,8 @@ namespace sonar
 											// again on every repaint.
 											MessageBox.Show( "error: unexpected case in function 'draw PRISM_LINE_ARC'");
 										}
-										contourDataIdx = Model.objCD[contourDataIdx].nextContour;
 									}
+									contourDataIdx = Model.objCD[contourDataIdx].nextContour;
 								}
 
 								contourDataIdx = Model.objM[n].primData.contourDataIdx;
