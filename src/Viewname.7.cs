@@ -902,7 +902,7 @@ namespace sonar {
                                                             }
                                                             // The sweep is split into n = 24 steps. The steps
                                                             // are added to alpha, which the inner loop resets to
-                                                            // 0.
+                                                            // alpha1.
                                                             double delta = (alpha2 - alpha1) /
                                                                 n;
                                                             double alpha = alpha1;
@@ -917,7 +917,7 @@ namespace sonar {
                                                                  jj < n1; jj++) {
                                                                 matrix.Reset();
                                                                 matrix.RotZ(jj * angle1);
-                                                                alpha = 0;
+                                                                alpha = alpha1;
                                                                 for (int ii = 0;
                                                                      ii < n; ii++) {
                                                                     pt.z =
@@ -1049,10 +1049,11 @@ namespace sonar {
                                                                    inchToPixel * (yb + pt_f.y)));
                                                             gObj.DrawLine(pen1, x1, y1, x2, y2);
 
-                                                            // Each rail holds len/2 points. The same buffer is
-                                                            // refilled for the odd rail, and it can only be
-                                                            // reused because both rails have the same count.
-                                                            LinePoints1 = new Point[len / 2];
+                                                            // The buffer holds (len + 1) / 2 points, the even
+                                                            // rail's count, and is refilled for the odd rail. For
+                                                            // an odd len the odd pass fills one fewer slot and
+                                                            // leaves the last from the even pass.
+                                                            LinePoints1 = new Point[(len + 1) / 2];
                                                             int jj = 0;
                                                             for (int ii = 0;
                                                                  ii < len; ii = ii + 2) {
