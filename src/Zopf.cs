@@ -252,6 +252,7 @@ namespace sonar
                     // Each wire of a layer is its own group.
                     Model.lastMicrobeGroupNr++;
                     p_nElem = (int)(e1_L0 * laenge / SL_L0);
+                    abst_dx = SL_L0 / e1_L0;
 
                     // This layer's wires start evenly spaced around the strand centre.
                     double p_startAngleRad1 = ((k - 1) * 2.0 * Math.PI / n1_L0);
@@ -373,6 +374,7 @@ namespace sonar
 
                     Model.lastMicrobeGroupNr++;
                     p_nElem = (int)(e2_L0 * laenge / SL_L0);
+                    abst_dx = SL_L0 / e2_L0;
 
                     double p_startAngleRad1 = ((k - 1) * 2.0 * Math.PI / n2_L0);
                     double p_dAngleCentral2 = 2.0 * Math.PI / e2_L0;
