@@ -332,6 +332,7 @@ namespace sonar
             Model.objM[microbeNr].iActMethod = Model.objM[0].iActMethod;
             Model.objM[microbeNr].iActAbsorbFactor = Model.objM[0].iActAbsorbFactor;
             Model.objM[microbeNr].iActMode = Model.objM[0].iActMode;
+            Model.objM[microbeNr].iAct = Model.objM[0].iAct;
             Model.objM[microbeNr].name = Model.objM[0].name;
             Model.objM[microbeNr].colorIndex = Model.objM[0].colorIndex;
             Model.objM[microbeNr].colorName = Model.objM[0].colorName;
