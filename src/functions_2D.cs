@@ -85,12 +85,20 @@ namespace sonar
                         iSect2 = isectLoc1;
                     }
                 }
-                // A two-point hit always overwrites both slots, regardless of what earlier
-                // elements found.
+                // A two-point hit fills both slots when none is used yet. After an earlier single
+                // hit, only its first point goes into the free second slot.
                 if (FromForm == 2)
                 {
-                    iSect1 = isectLoc1;
-                    iSect2 = isectLoc2;
+                    if (iSectCnt == 0)
+                    {
+                        iSect1 = isectLoc1;
+                        iSect2 = isectLoc2;
+                    }
+                    else
+                    {
+                        iSect2 = isectLoc1;
+                        FromForm = 1;
+                    }
                 }
                 iSectCnt += FromForm;
                 cnt = Model.objED[cnt].nextElemIdx; // get next element
