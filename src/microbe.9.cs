@@ -97,10 +97,9 @@ namespace sonar
 					primData.basisPt.y -= y;
 					primData.basisPt.z -= z;
 
-					// The z coordinate alone receives all three offsets here, so topPt.x and
-					// topPt.y are left unchanged by this step.
-					primData.topPt.z -= x;
-					primData.topPt.z -= y;
+					// topPt is shifted by the same offset in x, y and z as basisPt.
+					primData.topPt.x -= x;
+					primData.topPt.y -= y;
 					primData.topPt.z -= z;
 					// The link points of this object are shifted by the same offset, so that links
 					// stay attached to the moved geometry. Only object-to-object links are
@@ -192,8 +191,8 @@ namespace sonar
 					primData.basisPt.x -= x;
 					primData.basisPt.y -= y;
 					primData.basisPt.z -= z;
-					primData.topPt.z -= x;
-					primData.topPt.z -= y;
+					primData.topPt.x -= x;
+					primData.topPt.y -= y;
 					primData.topPt.z -= z;
 					break;
 				//-----------------------------------------------------------------------
@@ -419,7 +418,7 @@ namespace sonar
 				// object sets it to true and does not start another pass.
 				notSettledYet = true;
 				// loop over all links
-				for (i=1; i<dummy; i++)
+				for (i=1; i<=dummy; i++)
 				{
 					// active?
 					if (Model.objK[i].inUse == true)
@@ -572,7 +571,7 @@ namespace sonar
 			{
 				notSettledYet = true;
 				// loop over all links
-				for (i=1; i<dummy; i++)
+				for (i=1; i<=dummy; i++)
 				{
 					// active?
 					if (Model.objK[i].inUse == true)
