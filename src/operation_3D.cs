@@ -1303,7 +1303,7 @@ namespace sonar
             double depth;
             ext3D pInt, avgPt, dir;
             ext3D[] p = new ext3D[18];
-            ext3D[] cINT = new ext3D[16];
+            ext3D[] cINT = new ext3D[145];
 
             // calculate 8 points out of one cuboid ( a )
             p[1] = Model.objM[a].RT.TransformCoord(Model.objM[a].primData.surface.s1.pt1);
@@ -1805,8 +1805,11 @@ namespace sonar
             double d1 = maxDist;
             for (k = 1; k <= Model.lastMicrobe; k++)
             {
-                // This scan does not check inUse. Types not listed are measured from their base
+                // This scan skips unused slots. Types not listed are measured from their base
                 // point.
+                if (Model.objM[k].inUse == false)
+                    continue;
+
                 switch (Model.objM[k].primType)
                 {
                     case primitiveType.CYLINDER:
