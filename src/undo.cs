@@ -679,6 +679,17 @@ namespace sonar
 						case undo_Method.NO_SAVEMETHOD:
 						default:
 							break;
+						case undo_Method.STATUS_FILE:
+							backupName = Model.modelFileName;			//for loads, first adjust the standard name
+							Model.modelFileName = Model.evtList[0].fileName;
+							new Model().openModel(Mode.LOAD_MODE);
+							Model.modelFileName = backupName;			//then insert the original standard name again
+							if (Model.lastViewWindow >= 0)				//if there is a view window display it
+								if (backupName.Length <= 0)
+									Model.viewWindow[0].ParentForm.Text = "sonar-3D-LAB - (unsaved)";
+								else
+									Model.viewWindow[0].ParentForm.Text = "sonar-3D-LAB - " + Model.modelFileName;  
+							break;
 						case undo_Method.EVENT_RECORD:
 						case undo_Method.EVENT_RECORD_MULTI:
 							// Links and rules that touch any pasted object are disabled first, so
