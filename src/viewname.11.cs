@@ -456,8 +456,8 @@ namespace sonar {
 
 
 	     //initialObj-test.
-	     if (Model.objM[Model.selectedObj].objGroupNr > 0 ){ //level-2-group.
-	        if (Model.objM[Model.selectedObj].hasGroupProperty == true){ //level-1-properties !!
+	     if ((Model.zeiger[0].objClass == 1) && (Model.zeiger[0].objType == 1) && (Model.objM[Model.zeiger[0].objNr].objGroupNr > 0) ){ //level-2-group.
+	        if (Model.objM[Model.zeiger[0].objNr].hasGroupProperty == true){ //level-1-properties !!
 	           MessageBox.Show("objects with special group properties cannot be resized","sonar",MessageBoxButtons.OK, MessageBoxIcon.Asterisk); 
 
 		   finished = true;   
@@ -492,8 +492,8 @@ namespace sonar {
 
 
 	     //initialObj-test.
-	     if (Model.objM[Model.selectedObj].objGroupNr > 0 ){ //level-2-group.
-	        if (Model.objM[Model.selectedObj].hasGroupProperty == true){ //level-1-properties !!
+	     if ((Model.zeiger[0].objClass == 1) && (Model.zeiger[0].objType == 1) && (Model.objM[Model.zeiger[0].objNr].objGroupNr > 0) ){ //level-2-group.
+	        if (Model.objM[Model.zeiger[0].objNr].hasGroupProperty == true){ //level-1-properties !!
 	           MessageBox.Show("objects with special group properties cannot be mirrored","sonar",MessageBoxButtons.OK, MessageBoxIcon.Asterisk); 
 
 		   finished = true;   
