@@ -615,7 +615,10 @@ namespace sonar
                                     coilPoints[coilIndex].X = (int)((double)z0 + pixelScale * pt.z);
                                     coilPoints[coilIndex].Y = (int)((double)height - ((double)y0 + pixelScale * pt.y));
                                 }
-                                graphics.DrawLines(pen, coilPoints);
+                                if (pointCount > 1)
+                                {
+                                    graphics.DrawLines(pen, coilPoints);
+                                }
                             }
                         }
                     }
@@ -799,7 +802,10 @@ namespace sonar
                                     coilPoints[coilIndex].X = (int)((double)x0 + pixelScale * pt.x);
                                     coilPoints[coilIndex].Y = (int)((double)height - ((double)y0 + pixelScale * pt.y));
                                 }
-                                graphics.DrawLines(pen, coilPoints);
+                                if (pointCount > 1)
+                                {
+                                    graphics.DrawLines(pen, coilPoints);
+                                }
                             }
                         }
                     }
@@ -983,7 +989,10 @@ namespace sonar
                                     coilPoints[coilIndex].X = (int)((double)x0 + pixelScale * pt.x);
                                     coilPoints[coilIndex].Y = (int)((double)z0 + pixelScale * pt.z);
                                 }
-                                graphics.DrawLines(pen, coilPoints);
+                                if (pointCount > 1)
+                                {
+                                    graphics.DrawLines(pen, coilPoints);
+                                }
                             }
                         }
                     }
