@@ -665,6 +665,7 @@ namespace sonar
 			//physical data data (per default static)
 			Model.objM[microbeNr].matRefNr = Model.objM[0].matRefNr;
 			Model.objM[microbeNr].material = Model.objM[0].material;
+			Model.objM[microbeNr].Emodul = Model.objM[0].Emodul;
 			Model.objM[microbeNr].ro = Model.objM[0].ro;                             // Material specific density
 			Model.objM[microbeNr].M = Model.objM[0].M;
 			Model.objM[microbeNr].V = Model.objM[0].V;
@@ -751,6 +752,7 @@ namespace sonar
 			//physical data data (per default static)
 			Model.objM[0].matRefNr = Model.objM[microbeNr].matRefNr;
 			Model.objM[0].material = Model.objM[microbeNr].material;
+			Model.objM[0].Emodul = Model.objM[microbeNr].Emodul;
 			Model.objM[0].ro = Model.objM[microbeNr].ro;                             // Material specific density
 			Model.objM[0].M = Model.objM[microbeNr].M;                               // Mass, is Auto-Calc
 			Model.objM[0].V = Model.objM[microbeNr].V;                               // Volume, geometrical
@@ -922,9 +924,8 @@ namespace sonar
 			{
 				Model.objM[0].M = var * SystemFactor.SysFactor(dlgUnitSystem, Model.calcSystem, 14);    //Mass is itself a SI-Unit (kg)
 			}
-			// Density is derived back from mass. With V = 0 the double division yields infinity or
-			// NaN rather than throwing.
-			Model.objM[0].ro = Model.objM[0].M / Model.objM[0].V;
+			// Density is derived back from mass. While V is 0 the density is kept.
+			if (Model.objM[0].V > 0.0) Model.objM[0].ro = Model.objM[0].M / Model.objM[0].V;
 		
 			//Material
 			cbo_Material.SelectedIndex = 0;                   
