@@ -538,6 +538,7 @@ namespace sonar {
 
 			Model.objM[microbeNr].matRefNr = Model.objM[0].matRefNr;
 			Model.objM[microbeNr].material = Model.objM[0].material;
+			Model.objM[microbeNr].Emodul = Model.objM[0].Emodul;
 
 			Model.objM[microbeNr].ro = Model.objM[0].ro;
 			Model.objM[microbeNr].M = Model.objM[0].M;
@@ -605,6 +606,7 @@ namespace sonar {
 
 			Model.objM[0].matRefNr = Model.objM[microbeNr].matRefNr;
 			Model.objM[0].material = Model.objM[microbeNr].material;
+			Model.objM[0].Emodul = Model.objM[microbeNr].Emodul;
 
 			Model.objM[0].ro = Model.objM[microbeNr].ro;
 			Model.objM[0].M = Model.objM[microbeNr].M;
@@ -735,7 +737,7 @@ namespace sonar {
 			}
 			// Density is derived from the entered mass. Example: M = 10 and V = 2 give ro = 5.
 			// CalcData_Cuboid then recomputes M = ro*V, which returns the same mass.
-			Model.objM[0].ro = Model.objM[0].M/Model.objM[0].V;
+			if (Model.objM[0].V > 0.0) Model.objM[0].ro = Model.objM[0].M/Model.objM[0].V;
 			CalcData_Cuboid();
 		}
 
