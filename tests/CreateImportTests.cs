@@ -45,6 +45,102 @@ namespace sonar.Tests
             Assert.Equal(Math.Sqrt(14) * f, m.objSize, 9);
         }
 
+        private static void Select(Form dlg, string combo, int index)
+        {
+            BindingFlags bf = BindingFlags.NonPublic | BindingFlags.Instance;
+            ((ComboBox)dlg.GetType().GetField(combo, bf).GetValue(dlg)).SelectedIndex = index;
+        }
+
+        private static void Click(Form dlg, string handler)
+        {
+            BindingFlags bf = BindingFlags.NonPublic | BindingFlags.Instance;
+            dlg.GetType().GetMethod(handler, bf).Invoke(dlg, new object[] { dlg, EventArgs.Empty });
+        }
+
+        [Fact]
+        public void ConeDialogWithEqualRadiiStoresCylinderInertiaAndMaterialModulus()
+        {
+            TestApp.Start();
+            CreateCone dlg = new CreateCone(0);
+            dlg.Show();
+            TestApp.Type(dlg, "fld_L", "3");
+            TestApp.Type(dlg, "fld_R1", "2");
+            TestApp.Type(dlg, "fld_R2", "2");
+            Select(dlg, "cbo_Material", 1);     // steel
+            Click(dlg, "btnOK_Click");
+
+            Microbe m = Model.objM[Model.lastMicrobe];
+            double r = m.primData.radius;
+            Assert.Equal(primitiveType.CONE, m.primType);
+            Assert.Equal(0.5 * m.M * r * r, m.tta.z, 9);
+            Assert.Equal(2.1, m.Emodul, 9);
+        }
+
+        [Fact]
+        public void SphereDialogKeepsTypedDensityOnEditAndStoresMaterialModulus()
+        {
+            TestApp.Start();
+            CreateSphere dlg = new CreateSphere(0);
+            dlg.Show();
+            TestApp.Type(dlg, "fld_Radius", "1");
+            Select(dlg, "cbo_Material", 1);     // steel
+            TestApp.Type(dlg, "fld_Density", "5");
+            Click(dlg, "btnOK_Click");
+            int n = Model.lastMicrobe;
+            double ro = Model.objM[n].ro, mass = Model.objM[n].M;
+            Assert.Equal(2.1, Model.objM[n].Emodul, 9);
+
+            // Edit > Edit Object: open the sphere again and press OK
+            CreateSphere edit = new CreateSphere(n);
+            edit.Show();
+            Click(edit, "btnOK_Click");
+            Assert.Equal(ro, Model.objM[n].ro, 9);
+            Assert.Equal(mass, Model.objM[n].M, 9);
+            Assert.Equal(2.1, Model.objM[n].Emodul, 9);
+        }
+
+        [Fact]
+        public void TubeDialogStoresHollowCylinderInertia()
+        {
+            TestApp.Start();
+            CreateCylinderTube dlg = new CreateCylinderTube(0);
+            dlg.Show();
+            TestApp.Type(dlg, "fld_L", "3");
+            TestApp.Type(dlg, "fld_R", "2");
+            TestApp.Type(dlg, "fld_R_inside", "1");
+            Click(dlg, "btnOK_Click");
+
+            double f = SystemFactor.SysFactor(Model.Pref_userUnitSystem, Model.calcSystem, 3);
+            Microbe m = Model.objM[Model.lastMicrobe];
+            // M(R² + r²)/2 about the axis, M(3(R² + r²) + L²)/12 across it
+            Assert.Equal(5 / 2.0, m.tta.z / (m.M * f * f), 9);
+            Assert.Equal(24 / 12.0, m.tta.x / (m.M * f * f), 9);
+        }
+
+        [Fact]
+        public void TorusSegmentVolumeIsSweptCircleAlongMeanRadius()
+        {
+            TestApp.Start();
+            using (new MessageBoxes())
+            {
+                // Create > New Primitive: torus segment, R 3, r 1, 90 degrees
+                CreatePrimitive_NullPos dlg = new CreatePrimitive_NullPos(0);
+                dlg.Show();
+                Select(dlg, "cbo_primitiveType", 7);
+                TestApp.Type(dlg, "fld_R", "3");
+                TestApp.Type(dlg, "fld_ri", "1");
+                TestApp.Type(dlg, "fld_phi", "90");
+                Click(dlg, "btn_ok_Click");
+            }
+            double f = SystemFactor.SysFactor(Model.Pref_userUnitSystem, Model.calcSystem, 3);
+            Microbe m = Model.objM[Model.lastMicrobe];
+            Assert.Equal(primitiveType.TORUS_SEGMENT_2, m.primType);
+            Assert.Equal(0.5 * Math.PI * 3 * f * Math.PI * f * f, m.V, 9);
+
+            CreateTorusSegment.CreateTorusSegment_3_FromParam(3.0, 1.0, 90.0);
+            Assert.Equal(0.5 * Math.PI * 3 * Math.PI, Model.objM[Model.lastMicrobe].V, 9);
+        }
+
         [Fact]
         public void TorusFromParametersAppendsFullTorus()
         {
