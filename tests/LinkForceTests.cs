@@ -1,0 +1,160 @@
+using System;
+using System.Reflection;
+using Xunit;
+
+namespace sonar.Tests
+{
+    [Collection("Model")]
+    public class LinkForceTests
+    {
+        private const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
+
+        // a closed unit square in the plane z = 0 (raw data polygon), extruded to a prism as the
+        // Extrude dialog does; returns the prism's index
+        private static int UnitSquarePrism()
+        {
+            Model.pointDataBuffer[1] = new ext3D(0, 0, 0);
+            Model.pointDataBuffer[2] = new ext3D(1, 0, 0);
+            Model.pointDataBuffer[3] = new ext3D(1, 1, 0);
+            Model.pointDataBuffer[4] = new ext3D(0, 1, 0);
+            Model.pointDataBuffer[5] = new ext3D(0, 0, 0);
+            Model.objED.Add(new ElemData(++Model.elemDataID));
+            Model.lastobjED = Model.objED.Count - 1;
+            Model.objED[Model.lastobjED].setupNewPolygon(5);
+            Model.selectedElem = Model.lastobjED;
+            using (EditExtrude dlg = new EditExtrude())
+            {
+                Assert.Null(dlg.ApplyExtrude("2"));
+            }
+            Assert.Equal(primitiveType.PRISM, Model.objM[Model.lastMicrobe].primType);
+            return Model.lastMicrobe;
+        }
+
+        [Fact]
+        public void StressOnPrismGroupGivesStrengthOfTheCrossSectionArea()
+        {
+            TestApp.Start();
+            Model.DeselectAll();
+            Model.Pref_userUnitSystem = Model.calcSystem;
+            int prism = UnitSquarePrism();
+            int sphere = TestApp.NewSphere(0.5, 0.5, -1, 0.5);
+            int g = ++Model.lastMicrobeGroupNr;
+            Model.objM[prism].objGroupNr = g;
+            Assert.True(Model.objK[0].CreateNew_FromParameters(linkType.NORMAL, objectClass.OBJECT, objectClass.OBJECT, sphere, prism, 1.0, 0.0, 0.0));
+            Link k = Model.objK[Model.lastLink];
+
+            // the calls of the material dialog for a group: stress 4 and 6 on a 1 x 1 cross section
+            k.Link_setStrength(1, g, 3234, 4.0, 1);
+            k.Link_setStrength_Ultimate(1, g, 3234, 6.0, 1);
+            Assert.Equal(4.0, k.strength_0, 9);
+            Assert.Equal(4.0, k.strength, 9);
+            Assert.Equal(6.0, k.strength_max, 9);
+        }
+
+        [Fact]
+        public void Ctr120BarLinkOfSphereAndCylinderSitsAtTheNearCylinderEnd()
+        {
+            TestApp.Start();
+            Model.DeselectAll();
+            int sphere = TestApp.NewSphere(0, 0, 0, 1);
+
+            // a cylinder from (1, 0, 0) to (3, -3, 0): the far end's coordinates add up to 0
+            ext3D near = new ext3D(1, 0, 0), far = new ext3D(3, -3, 0);
+            ext3D axis = new ext3D(far.x - near.x, far.y - near.y, far.z - near.z);
+            double length = Math.Sqrt(axis.x * axis.x + axis.y * axis.y + axis.z * axis.z);
+            Model.objM.Add(new Microbe(++Model.microbeID));
+            Model.lastMicrobe = Model.objM.Count - 1;
+            Microbe cyl = Model.objM[Model.lastMicrobe];
+            cyl.setupNewCylinder();
+            cyl.primData.radius = 0.2;
+            cyl.primData.basisPt = new ext3D(0, 0, 0);
+            cyl.primData.topPt = new ext3D(0, 0, length);
+            cyl.bPt = near;
+            cyl.RT = cyl.RT.MatrixOfVector(axis);
+            cyl.RT_INV = cyl.RT.Clone();
+            cyl.RT_INV.Invert();
+            ext3D top = cyl.RT.TransformCoord(cyl.primData.topPt);
+            Assert.Equal(far.x, top.x + near.x, 9);
+            Assert.Equal(far.y, top.y + near.y, 9);
+
+            Model.selectedObj = sphere;
+            Model.selectedObj2 = Model.lastMicrobe;
+            int l0 = Model.lastLink;
+            typeof(Model).GetMethod("menuConstruction_CreateLink_CTR120_Click", Any).Invoke(TestApp.Start(), new object[] { null, EventArgs.Empty });
+            Assert.Equal(l0 + 4, Model.lastLink);
+
+            // the bar link lies halfway between the sphere's centre and the near end
+            Link bar = Model.objK[l0 + 1];
+            Assert.Equal(linkFunction.CTR120_1, bar.fct);
+            Assert.Equal(sphere, bar.obj1);
+            ext3D p = Model.objM[sphere].kPt[bar.link1];
+            Assert.Equal(0.5, p.x, 9);
+            Assert.Equal(0.0, p.y, 9);
+            Assert.Equal(0.0, p.z, 9);
+        }
+
+        [Fact]
+        public void TubeSegmentLinksSitAtTheCornersOfTheSegmentAbove()
+        {
+            TestApp.Start();
+            int[] seg = new int[2];
+            for (int n = 0; n < 2; n++)
+            {
+                Model.objM.Add(new Microbe(++Model.microbeID));
+                Model.lastMicrobe = Model.objM.Count - 1;
+                Microbe m = Model.objM[Model.lastMicrobe];
+                m.setupNew();
+                m.primType = primitiveType.TUBE_SEGMENT;
+                m.primData.radius = 2;
+                m.primData.radius2 = 1;
+                m.primData.sweepAngle = Math.PI / 2;
+                m.primData.basisPt = new ext3D(0, 0, -0.5);
+                m.primData.topPt = new ext3D(0, 0, 0.5);
+                m.TubeSegment_recalcCentreOfMass(2, 1, Math.PI / 2);
+                m.bPt = new ext3D(0, 0, 2 * n);
+                seg[n] = Model.lastMicrobe;
+            }
+            Assert.NotEqual(0.0, Model.objM[seg[0]].cPt.y);
+
+            int l0 = Model.lastLink;
+            using (new MessageBoxes())
+            {
+                Assert.True(Model.objK[0].CreateLinkNormal_OBJ_OBJ(seg[0], seg[1], coordDirection.dir_X, 1.0));
+            }
+            Assert.Equal(l0 + 5, Model.lastLink);
+
+            // the first link sits at an inner corner of an end face of the upper segment
+            Link k = Model.objK[l0 + 1];
+            ext3D p = Model.objM[seg[0]].kPt[k.link1];
+            Assert.Equal(Math.Cos(Math.PI / 4), p.x, 9);
+            Assert.Equal(Math.Sin(Math.PI / 4), p.y, 9);
+            Assert.True(Math.Abs(p.z - 1.5) < 1e-9 || Math.Abs(p.z - 2.5) < 1e-9, "z = " + p.z);
+        }
+
+        [Fact]
+        public void NewFixpointsFromTheDialogGetTheirOwnIds()
+        {
+            TestApp.Start();
+            Model.Pref_userUnitSystem = Model.calcSystem;
+            int before = Model.lastFixpoint;
+            int id0 = Model.objF[before].fixpointID;
+            using (new MessageBoxes())
+            {
+                for (int n = 1; n <= 2; n++)
+                {
+                    CreateFixpoint dlg = new CreateFixpoint(0);
+                    dlg.Show();
+                    TestApp.Type(dlg, "fld_x1", n.ToString());
+                    typeof(CreateFixpoint).GetMethod("btnOK_Click", Any).Invoke(dlg, new object[] { null, EventArgs.Empty });
+                    dlg.Dispose();
+                }
+            }
+            Assert.Equal(before + 2, Model.lastFixpoint);
+            Assert.Equal(id0, Model.objF[before].fixpointID);
+            Assert.Equal(id0 + 1, Model.objF[before + 1].fixpointID);
+            Assert.Equal(id0 + 2, Model.objF[before + 2].fixpointID);
+            Assert.Equal(1.0, Model.objF[before + 1].bPt.x, 9);
+            Assert.Equal(2.0, Model.objF[before + 2].bPt.x, 9);
+        }
+    }
+}
