@@ -255,5 +255,48 @@ namespace sonar.Tests
             Assert.Equal(k, Model.selectedLink);
         }
 
+        [Fact]
+        public void APerspectiveViewPicksNothingFarFromTheElementsAndTheSelectedSegment()
+        {
+            // a line, an arc and a tube segment drawn in the front view, the segment selected
+            bool snap = Model.modelParam.snapGrid;
+            Model.modelParam.snapGrid = false;
+            Model.activeOperation = activeEditOperation.NEW_ELEM_OPERATION_LINE;
+            Drag(30, 30, 60, 30);
+            Model.activeOperation = activeEditOperation.NEW_ELEM_OPERATION_ARC;
+            Drag(30, 60, 60, 60);
+            Mouse("Viewname_MouseMove", MouseButtons.None, 30, 90);
+            Mouse("Viewname_MouseDown", MouseButtons.Left, 30, 90);
+            Mouse("Viewname_MouseUp", MouseButtons.Left, 30, 90);
+            Model.activeOperation = activeEditOperation.NEW_OBJ_OPERATION_TUBESEGMENT;
+            Drag(100, 30, 140, 70);
+            Model.activeOperation = activeEditOperation.NO_OPERATION;
+            Model.modelParam.snapGrid = snap;
+            int n = Model.lastMicrobe;
+            Assert.Equal(primitiveType.TUBE_SEGMENT, Model.objM[n].primType);
+            Model.objM[n].selected = true;
+            Model.selectedObj = n;
+
+            // the view Window > New View > Isometric opens; the pointer far from everything
+            int viewNr = Viewname.viewNr;
+            Viewname iso = new Viewname(viewDirection.PERSPECTIVE_ISOMETRIC, Model.modelParam.unitWorld, Model.modelParam.gridDensity);
+            iso.Show();
+            try
+            {
+                for (int i = 0; i < 4; i++)             // each of the four scan orders
+                {
+                    iso.Scanner(new Point(5, 5 + i));
+                    Assert.Equal(0, Model.zeiger[0].objNr);
+                    Assert.Equal(0, Model.zeiger[0].elemNr);
+                }
+            }
+            finally
+            {
+                iso.Close();
+                Viewname.viewNr = viewNr;
+                Model.DeselectAll();
+            }
+        }
+
     }
 }
