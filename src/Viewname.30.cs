@@ -164,7 +164,7 @@ namespace sonar
                                 // Both points lie in the same plane with the third coordinate zero
                                 // in each, so this is the pixel distance between click and base
                                 // point.
-                                dist = Model.calc3D.Distance_Point_Point(pt1, pt2);
+                                dist = pt1.inUse ? Model.calc3D.Distance_Point_Point(pt1, pt2) : Model.modelParam.snapValue + 1;
                                 // The comparison is strict, so a click at exactly snapValue does
                                 // not snap. Abs is a guard only, since a distance is never
                                 // negative.
@@ -241,7 +241,7 @@ namespace sonar
                                             break;
                                         }
                                 }
-                                dist = Model.calc3D.Distance_Point_Point(pt1, pt2);
+                                dist = pt1.inUse ? Model.calc3D.Distance_Point_Point(pt1, pt2) : Model.modelParam.snapValue + 1;
                                 if (Math.Abs(dist) < Model.modelParam.snapValue)
                                 {
                                     pushZeiger(mouse, 10, indexObject, 0, 0, 0, 1, 2, 0, 0, 0, 1);
@@ -307,7 +307,7 @@ namespace sonar
                                             break;
                                         }
                                 }
-                                dist = Model.calc3D.Distance_Point_Point(pt1, pt2);
+                                dist = pt1.inUse ? Model.calc3D.Distance_Point_Point(pt1, pt2) : Model.modelParam.snapValue + 1;
                                 if (Math.Abs(dist) < Model.modelParam.snapValue)
                                 {
                                     // Cones pass 8 where cuboids and cylinders pass 2; this is the
@@ -375,7 +375,7 @@ namespace sonar
                                             break;
                                         }
                                 }
-                                dist = Model.calc3D.Distance_Point_Point(pt1, pt2);
+                                dist = pt1.inUse ? Model.calc3D.Distance_Point_Point(pt1, pt2) : Model.modelParam.snapValue + 1;
                                 if (Math.Abs(dist) < Model.modelParam.snapValue)
                                 {
                                     // Tubes pass 4.
@@ -442,7 +442,7 @@ namespace sonar
                                             break;
                                         }
                                 }
-                                dist = Model.calc3D.Distance_Point_Point(pt1, pt2);
+                                dist = pt1.inUse ? Model.calc3D.Distance_Point_Point(pt1, pt2) : Model.modelParam.snapValue + 1;
                                 if (Math.Abs(dist) < Model.modelParam.snapValue)
                                 {
                                     // Tube segments pass 16.
@@ -509,7 +509,7 @@ namespace sonar
                                             break;
                                         }
                                 }
-                                dist = Model.calc3D.Distance_Point_Point(pt1, pt2);
+                                dist = pt1.inUse ? Model.calc3D.Distance_Point_Point(pt1, pt2) : Model.modelParam.snapValue + 1;
                                 if (Math.Abs(dist) < Model.modelParam.snapValue)
                                 {
                                     // A whole torus passes 22, while its segments below pass 24.
@@ -579,7 +579,7 @@ namespace sonar
                                             break;
                                         }
                                 }
-                                dist = Model.calc3D.Distance_Point_Point(pt1, pt2);
+                                dist = pt1.inUse ? Model.calc3D.Distance_Point_Point(pt1, pt2) : Model.modelParam.snapValue + 1;
                                 if (Math.Abs(dist) < Model.modelParam.snapValue)
                                 {
                                     pushZeiger(mouse, 10, indexObject, 0, 0, 0, 1, 24, 0, 0, 0, 1);
