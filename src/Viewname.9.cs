@@ -580,6 +580,8 @@ namespace sonar
 				graphics.DrawLine(pen, Viewname.startMouse.X, Viewname.startMouse.Y, Viewname.newMouse.X, Viewname.newMouse.Y);
 				break;
 			}
+			graphics.Dispose();
+			pen.Dispose();
 		}
 
 		/// <summary>
@@ -629,6 +631,8 @@ namespace sonar
 				break;
 			}
 			}
+			graphics.Dispose();
+			pen.Dispose();
 		}
 
 		/// <summary>
@@ -655,6 +659,8 @@ namespace sonar
 				break;
 			}
 			}
+			graphics.Dispose();
+			pen.Dispose();
 		}
 
 		private void DrawView_SelectionRect(int theViewNr, Point mouse, int modifier, int op_status)
@@ -696,6 +702,8 @@ namespace sonar
 				break;
 			}
 			}
+			graphics.Dispose();
+			pen.Dispose();
 		}
 
 		/// <summary>
