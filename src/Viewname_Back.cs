@@ -685,12 +685,11 @@ namespace sonar
                                 s = theViewData.scale * Model.ppi / Model.inch;
 
                                 // Strip points alternate between two rails: even offsets form one
-                                // side and odd offsets the other. Each side gets m/2 points, so m
-                                // is expected to be even; with an odd m, the last even point would
-                                // overrun d1.
+                                // side and odd offsets the other. The even side gets (m + 1) / 2
+                                // points and the odd side m / 2.
                                 m = Model.objED[k].elemLength;
 
-                                Point[] d1 = new Point[m / 2];
+                                Point[] d1 = new Point[(m + 1) / 2];
 
                                 jj = 0;
                                 for (i = 0; i < m; i = i + 2)
