@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Reflection;
 using System.Threading;
 using System.Threading.Tasks;
 using Xunit;
@@ -136,6 +137,31 @@ namespace sonar.Tests
             Assert.False(Model.Flag_Run);
             Assert.True(Model.modelParam.cycleNr > 0);
             Assert.True(run.Result < 1e9);
+        }
+    }
+
+    [Collection("Model")]
+    public class LinkChainTests
+    {
+        [Fact]
+        public void TranslateSelectionRefusesABodyWhoseLastLinkHoldsItToAFixObject()
+        {
+            Model app = TestApp.Start();
+            int a = TestApp.NewSphere(0, 0, 0, 1.0);
+            int b = TestApp.NewSphere(3, 0, 0, 1.0);
+            Model.objM[b].fix = true;
+            Assert.True(Model.objK[0].CreateNew_FromParameters(linkType.NORMAL, objectClass.OBJECT, objectClass.OBJECT, a, b, 2.0, 0.0, 0.0));
+            Model.selectedObj = a;
+
+            // Functions > Translate Selection
+            using (MessageBoxes boxes = new MessageBoxes())
+            {
+                typeof(Model).GetMethod("menuFunctions_translateSelection_Click", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(app, new object[] { null, EventArgs.Empty });
+                Assert.Equal(1, boxes.Count);
+            }
+            Model.objM[b].fix = false;
+            Assert.Equal(0, Model.selectedObj);
         }
     }
 }
