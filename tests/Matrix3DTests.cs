@@ -88,5 +88,38 @@ namespace sonar.Tests
             Matrix3D m = new Matrix3D().MatrixOfVector(P(2, 3, 6)); // length 7
             Near(P(2.0 / 7, 3.0 / 7, 6.0 / 7), m.TransformCoord(P(0, 0, 1)));
         }
+
+        // a raw line element as the contour import makes one; returns its index
+        private static int Line(double x1, double y1, double x2, double y2)
+        {
+            Model.objED.Add(new ElemData(++Model.elemDataID));
+            Model.lastobjED = Model.objED.Count - 1;
+            Model.objED[Model.lastobjED].setupNewLine(x1, y1, 0.0, x2, y2, 0.0);
+            return Model.lastobjED;
+        }
+
+        [Fact]
+        public void CircleMeetingAGroupOnceThenTwiceKeepsTheFirstHit()
+        {
+            TestApp.Start();
+            // the circle r = 1 about the origin meets the first line once, the second twice
+            int a = Line(0.5, -5.0, 0.5, -0.5), b = Line(-5.0, 0.0, 5.0, 0.0);
+            Model.objED[a].nextElemIdx = b;
+            Model.objED[b].prevElemIdx = a;
+            try
+            {
+                ext2D p1, p2;
+                Assert.Equal(2, Model.calc2D.Circle_d_Group_2D_PE(0.0, 0.0, 1.0, b, out p1, out p2));
+                Assert.Equal(0.5, p1.x, 9);
+                Assert.Equal(-Math.Sqrt(0.75), p1.y, 9);
+                Assert.Equal(1.0, Math.Abs(p2.x), 9);
+                Assert.Equal(0.0, p2.y, 9);
+            }
+            finally
+            {
+                Model.objED[a].inUse = false;
+                Model.objED[b].inUse = false;
+            }
+        }
     }
 }
