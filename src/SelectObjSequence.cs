@@ -36,7 +36,7 @@ namespace sonar
 
 		/// <summary>
 		/// Stays 0 until a Leave handler accepts a value in 1..Model.lastMicrobe; a rejected entry
-		/// keeps the previous value.
+		/// sets it back to 0.
 		/// </summary>
 		private int objectNrFrom;
 
@@ -214,8 +214,10 @@ namespace sonar
 		private void fld_objNrFrom_Leave(object sender, EventArgs e)
 		{
 			// Any edit of an end clears the current selection first, even if the entry is then
-			// rejected.
+			// rejected; leaving for Cancel changes nothing.
+			if (base.ActiveControl == btnCancel) return;
 			Model.DeselectAll();
+			objectNrFrom = 0;
 			if (int.TryParse(fld_objNrFrom.Text, out var result))
 			{
 				if (result > Model.lastMicrobe || result <= 0)
@@ -235,7 +237,9 @@ namespace sonar
 
 		private void fld_objNrTo_Leave(object sender, EventArgs e)
 		{
+			if (base.ActiveControl == btnCancel) return;
 			Model.DeselectAll();
+			objectNrTo = 0;
 			if (int.TryParse(fld_objNrTo.Text, out var result))
 			{
 				if (result > Model.lastMicrobe || result <= 0)
