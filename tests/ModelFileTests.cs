@@ -205,5 +205,27 @@ namespace sonar.Tests
             Assert.Equal(nM + 4, Model.lastMicrobe);
             Assert.Equal(Model.objM[nM + 1].bPt.x, Model.objM[nM + 3].bPt.x);
         }
+
+        [Fact]
+        public void ShiftOriginMovesTheElementsToThePickedEndPoint()
+        {
+            System.Collections.Generic.List<ext3D> kept = new System.Collections.Generic.List<ext3D>(Model.pData);
+            Model.objED.Add(new ElemData(++Model.elemDataID));
+            int e = Model.lastobjED = Model.objED.Count - 1;
+            Model.objED[e].setupNewLine(5.0, 1.0, 0.0, 7.0, 4.0, 0.0);
+            int p = Model.objED[e].pDataIdx;
+            // a click on the line's end point in a view, then Sketch > Shift Origin
+            Model.viewWindow[1].pushZeiger(new System.Drawing.Point(0, 0), (int)zeigerType.ELEMENT_POINT_ZEIGER, 0, 0, e, 2, 0, 0, 0, 0, 1, 0);
+            Model.pushSelectedElementPoint(e, 2, false);
+            ToolStripMenuItem item = (ToolStripMenuItem)typeof(Model).GetField("menuSketch_Shift_Origin", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(TestApp.Start());
+            item.PerformClick();
+            ext3D a = Model.pData[p], b = Model.pData[p + 1];
+            for (int i = 0; i < kept.Count; i++) Model.pData[i] = kept[i];
+            Model.objED[e].inUse = false;
+            Assert.Equal(-2.0, a.x, 9);
+            Assert.Equal(-3.0, a.y, 9);
+            Assert.Equal(0.0, b.x, 9);
+            Assert.Equal(0.0, b.y, 9);
+        }
     }
 }

@@ -1,3 +1,4 @@
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -78,6 +79,65 @@ namespace sonar.Tests
                     Assert.Equal(id.Get_Coeff(i, j), Model.objM[n].RT.Get_Coeff(i, j), 12);
                     Assert.Equal(id.Get_Coeff(i, j), Model.objM[n].RT_INV.Get_Coeff(i, j), 12);
                 }
+        }
+
+        [Fact]
+        public void MacroSwitchWithoutAFileNameStartsWithoutACrash()
+        {
+            TestApp.Start();
+            MethodInfo main = typeof(Model).Assembly.GetType("sonar.Program").GetMethod("Main");
+            main.Invoke(null, new object[] { new[] { "-macro" } });   // sonar -macro
+        }
+
+        [Fact]
+        public void SelectLinkCancelKeepsTheSelectionAndSelectObjectOkPushesNoRejectedNumber()
+        {
+            TestApp.Start();
+            int n = NewSphere();
+            SelectOnly(n);
+            BindingFlags bf = BindingFlags.NonPublic | BindingFlags.Instance;
+            using (MessageBoxes boxes = new MessageBoxes())
+            {
+                SelectLink link = new SelectLink();                 // Edit > Select Link Nr., then Cancel
+                link.Show();
+                Application.DoEvents();
+                ((Button)typeof(SelectLink).GetField("btnCancel", bf).GetValue(link)).Focus();
+                Application.DoEvents();
+                link.Close();
+                Assert.True(Model.objM[n].selected);
+                Assert.Equal(0, boxes.Count);
+
+                SelectObj obj = new SelectObj();                    // Edit > Select Object Nr.
+                obj.Show();
+                TestApp.Type(obj, "fld_objNr", n.ToString());
+                TestApp.Type(obj, "fld_objNr", "x");               // refused with a message box
+                typeof(SelectObj).GetMethod("btn_OK_Click", bf).Invoke(obj, new object[] { null, System.EventArgs.Empty });
+                Assert.False(Model.objM[n].selected);
+                Assert.True(obj.Visible);
+                obj.Close();
+            }
+        }
+
+        [Fact]
+        public void RadialStretchOfACylinderFollowsThePointer()
+        {
+            TestApp.Start();
+            Model.objM.Add(new Microbe(++Model.microbeID));
+            int n = Model.lastMicrobe = Model.objM.Count - 1;
+            Model.objM[n].setupNewCylinder();
+            double scale = Model.viewWindow[2].theViewData.scale * Model.ppi / Model.inch;
+            double r = System.Math.Max(1.0, System.Math.Round(200.0 / scale));    // about 200 pixels
+            Model.objM[n].primData.radius = r;
+            SelectOnly(n);
+
+            // in the front view: press on corner 1, move onto its radial handle, release there
+            System.Drawing.Point start = new System.Drawing.Point(300, 300), handle = new System.Drawing.Point(321, 279);
+            Model.viewWindow[2].pushZeiger(start, (int)zeigerType.PRIM_STRETCH_ZEIGER, n, 0, 0, 1, 1, 0, 0, 0, 0, 1);
+            Model.doStretch(2, start, start, start, 1);
+            Model.doStretch(2, start, start, handle, 2);
+            Model.doStretch(2, start, handle, handle, 3);
+
+            Assert.InRange(Model.objM[n].primData.radius, r, 1.25 * r);
         }
     }
 }
