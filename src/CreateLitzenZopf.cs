@@ -832,6 +832,7 @@ namespace sonar {
 				CDL_d1 = wd1;
 				CDL_e1 = eLevel;
 			} else if (theMode == Mode.CREATE_MODE) {
+				if (SL == 0) { fld_SL.Focus(); return; }
 				Zopf.CreateZopf_Litze(pt1, pt2, SL, Zopfdiameter, n, 
 					SL_L0, SR_L0, d0_L0, n0_L0, e0_L0,
 					d1_L0, n1_L0, e1_L0, d2_L0, n2_L0, e2_L0,
