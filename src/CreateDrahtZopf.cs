@@ -483,6 +483,7 @@ namespace sonar
 			}
 			else if (theMode == Mode.CREATE_MODE)
 			{
+				if (SL == 0.0) { fld_SL.Focus(); return; }
                 Zopf.CreateZopf_Wire(pt1, pt2, SL, zopfDiam, wireCount, elementCount, wd1, ro, Emodul, G, c1, c2, colorIdx, iActMethodIdx, iActModeIdx, matIndex);
 			}
             // This call runs in both modes, after the create or transfer step.
