@@ -831,6 +831,7 @@ namespace sonar {
 			if (radio_L.Checked) SR = 1;
 			else SR = -1;
 
+			if (SL == 0) { fld_SL.Focus(); return; }
 			CreateSeil(pt1, pt2, SL, SR, n1,
 				SL_L0, SR_L0, d0_L0, n0_L0, e0_L0, d1_L0, n1_L0, e1_L0, d2_L0, n2_L0, e2_L0,
 				SL_L1, SR_L1, d0_L1, n0_L1, e0_L1, d1_L1, n1_L1, e1_L1, d2_L1, n2_L1, e2_L1,
