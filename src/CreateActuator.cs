@@ -1027,9 +1027,7 @@ namespace sonar
 		//************SET COLOR ****************************
 		private void btn_color_Click(object sender, EventArgs e)
 		{
-			// The result of the dialog is not checked, so Cancel still applies whatever colour the
-			// dialog holds.
-			colorDialog1.ShowDialog();
+			if (colorDialog1.ShowDialog() != DialogResult.OK) return;
 			
 			Color c = new Color();
 			c = colorDialog1.Color;
