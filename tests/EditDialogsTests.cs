@@ -293,5 +293,120 @@ namespace sonar.Tests
             Assert.Equal(16 * m, moi("fld_moi_z"), 4);
             dlg.Close();
         }
+        private static T Get<T>(object dlg, string field)
+        {
+            return (T)dlg.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dlg);
+        }
+
+        private static void Click(object dlg, string handler)
+        {
+            dlg.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dlg, new object[] { null, EventArgs.Empty });
+        }
+
+        [Fact]
+        public void TranslationMovesByShownValueInUnitChosenAfterTyping()
+        {
+            StartUp();
+            int a = AddSphere(0, 0, 0, true);
+            double f = SystemFactor.SysFactor(0, Model.calcSystem, 3);
+            Assert.NotEqual(1.0, f);
+            using (EditTranslation dlg = new EditTranslation(a))
+            {
+                dlg.Show();
+                TestApp.Type(dlg, "fldX", "2");
+                Get<ComboBox>(dlg, "cbo_UnitSystem").SelectedIndex = 0;
+                Click(dlg, "btnOK_Click");
+            }
+            Near(P(2 * f, 0, 0), Model.objM[a].bPt);
+        }
+
+        [Fact]
+        public void GravitationCancelKeepsUnitVectorOfStoredDirection()
+        {
+            StartUp();
+            ext3D bPt = Model.gField.bPt;
+            using (EditGravitation dlg = new EditGravitation())
+            {
+                dlg.Show();
+                Get<TextBox>(dlg, "fld_dir_x").Text = "1";
+                Click(dlg, "fld_dir_x_MouseLeave");
+                Click(dlg, "btn_Cancel_Click");
+            }
+            double n = Math.Sqrt(bPt.x * bPt.x + bPt.y * bPt.y + bPt.z * bPt.z);
+            Near(P(bPt.x / n, bPt.y / n, bPt.z / n), Model.gField.normVector);
+        }
+
+        [Fact]
+        public void FilamentPropertiesOkRefusesEmptyFieldAndStaysOpen()
+        {
+            StartUp();
+            double ro = 7.8, E = 2.1, G = 0.8, C1 = 1, C2 = 1;
+            int mode = 0, method = 0, mIdx = 0, cIdx = 0;
+            using (EditFilamentProperties dlg = new EditFilamentProperties(ref ro, ref E, ref G, ref C1, ref C2, ref mode, ref method, ref mIdx, ref cIdx))
+            using (MessageBoxes boxes = new MessageBoxes())
+            {
+                dlg.Show();
+                Get<TextBox>(dlg, "fld_density").Text = "";
+                Click(dlg, "btnOK_Click");
+                Assert.True(dlg.Visible);
+                Assert.Equal(7.8, dlg.density, 9);
+            }
+        }
+
+        [Fact]
+        public void CollectiveChangeKeepsBendConstantShownForSelectedObject()
+        {
+            StartUp();
+            int a = AddSphere(0, 0, 0, true);
+            int b = AddSphere(1, 0, 0, false);
+            Assert.True(Model.objK[0].CreateNew_FromParameters(linkType.NORMAL, objectClass.OBJECT, objectClass.OBJECT, a, b, 2.0, 0.0, 0.0));
+            Link k = Model.objK[Model.lastLink];
+            k.lType = linkType.BEND;
+            k.kc = 0.25;
+            Assert.NotEqual(1.0, SystemFactor.SysFactor(Model.calcSystem, 0, 4));
+            using (CollectiveChange_Links dlg = new CollectiveChange_Links())
+            using (MessageBoxes boxes = new MessageBoxes())
+            {
+                dlg.Show();
+                Get<ComboBox>(dlg, "cbo_What").SelectedIndex = 2;
+                Get<RadioButton>(dlg, "radioBtn_IndexRange").Checked = true;
+                Get<TextBox>(dlg, "fld_idxFrom").Text = a.ToString();
+                Get<TextBox>(dlg, "fld_idxTo").Text = a.ToString();
+                Click(dlg, "btn_OK_Click");
+                Assert.Equal(0, boxes.Count);
+            }
+            Assert.Equal(0.25, k.kc, 9);
+        }
+        [Fact]
+        public void ResizeMovesNoFixpointWhoseLinkAnEarlierResizeRemoved()
+        {
+            StartUp();
+            int a = AddSphere(1, 0, 0, true);
+            int b = AddSphere(5, 0, 0, false);
+            Model.objF.Add(new Fixpoint(0));
+            int f = Model.lastFixpoint = Model.objF.Count - 1;
+            Model.objF[f].SetupNewFixpoint();
+            Model.objF[f].bPt = P(3, 0, 0);
+            Assert.True(Model.objK[0].CreateNew_FromParameters(linkType.NORMAL, objectClass.OBJECT, objectClass.OBJECT, a, b, 2.0, 0.0, 0.0));
+            Link k = Model.objK[Model.lastLink];
+            k.class2 = objectClass.FIXPOINT;
+            k.obj2 = f;
+            // first without, then with repositioning of fixpoints; the first removes the link
+            foreach (bool reposition in new[] { false, true })
+            {
+                using (EditObjectSize dlg = new EditObjectSize())
+                using (new MessageBoxes())
+                {
+                    foreach (string fld in new[] { "fld_x", "fld_y", "fld_z" }) Get<TextBox>(dlg, fld).Text = "0";
+                    Get<TextBox>(dlg, "fld_factor").Text = "2";
+                    Get<RadioButton>(dlg, "radio_selected").Checked = true;
+                    Get<CheckBox>(dlg, "checkBox1").Checked = reposition;
+                    Click(dlg, "btn_OK_Click");
+                }
+            }
+            Assert.False(k.inUse);
+            Near(P(4, 0, 0), Model.objM[a].bPt);
+            Near(P(3, 0, 0), Model.objF[f].bPt);
+        }
     }
 }
