@@ -50,6 +50,7 @@ namespace sonar
 
         private void Transfer_toZeroRecord()
         {
+            Model.objK[0].name = Model.objK[linkNr].name;
             Model.objK[0].lType = Model.objK[linkNr].lType;
             Model.objK[0].fct = Model.objK[linkNr].fct;
             Model.objK[0].class1 = Model.objK[linkNr].class1;
@@ -65,12 +66,11 @@ namespace sonar
             Model.objK[0].dr = Model.objK[linkNr].dr;
             Model.objK[0].strength = Model.objK[linkNr].strength;
             Model.objK[0].strengthUnlimited = Model.objK[linkNr].strengthUnlimited;
-            // Setting Checked here raises checkBoxUnlimited_CheckedChanged, and that handler reads
-            // matModel. Because matModel is copied a few lines later, the handler sees the value
-            // record 0 held before this copy.
-            checkBoxUnlimited.Checked = Model.objK[0].strengthUnlimited;
             Model.objK[0].criticalStrain = Model.objK[linkNr].criticalStrain;
             Model.objK[0].matModel = Model.objK[linkNr].matModel;
+            // Setting Checked here raises checkBoxUnlimited_CheckedChanged, and that handler reads
+            // the matModel copied just above.
+            checkBoxUnlimited.Checked = Model.objK[0].strengthUnlimited;
             Model.objK[0].yldModel = Model.objK[linkNr].yldModel;
             Model.objK[0].strength_0 = Model.objK[linkNr].strength_0;
             Model.objK[0].strength_max = Model.objK[linkNr].strength_max;
@@ -480,6 +480,9 @@ namespace sonar
             Font courierNew = new Font("Courier New", 8);
 
             g.DrawString("(reserved for future use)", courierNew, brush, 20, 4 * 49);
+            courierNew.Dispose();
+            brush.Dispose();
+            g.Dispose();
         }
     }
 }
