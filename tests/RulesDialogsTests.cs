@@ -285,6 +285,144 @@ namespace sonar.Tests
             Assert.Equal(cylinders0 + 2, CountCylinders());
         }
 
+        private const System.Reflection.BindingFlags Any =
+            System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+
+        private static void Check(Form dlg, string radio)
+        {
+            ((RadioButton)dlg.GetType().GetField(radio, Any).GetValue(dlg)).Checked = true;
+        }
+
+        private static void Click(Form dlg, string handler)
+        {
+            dlg.GetType().GetMethod(handler, Any).Invoke(dlg, new object[] { dlg, EventArgs.Empty });
+        }
+
+        [Fact]
+        public void GroupRulesAddedWithDifferentChoicesAreEachStoredOnOk()
+        {
+            int g1 = ++Model.lastMicrobeGroupNr;
+            int g2 = ++Model.lastMicrobeGroupNr;
+            int a = Model.selectedObj = NewSphere("A", 2000, 1, g1);
+            int b = Model.selectedObj2 = NewSphere("B", 2005, 1, g2);
+            int n0 = Model.lastiActRuleGrp;
+
+            EditInteractionRuleByGroup dlg = Shown(new EditInteractionRuleByGroup(0));
+            using (MessageBoxes boxes = new MessageBoxes())
+            {
+                Check(dlg, "radio_group1");
+                Check(dlg, "radio_obj2");
+                Check(dlg, "radio_doInteract");
+                Click(dlg, "btn_Add_Click");
+                Check(dlg, "radio_obj1");
+                Check(dlg, "radio_group2");
+                Check(dlg, "radio_doNotInteract");
+                Click(dlg, "btn_Add_Click");
+                Click(dlg, "btn_OK_Click");
+                Assert.Equal(0, boxes.Count);
+            }
+
+            Assert.Equal(n0 + 2, Model.lastiActRuleGrp);
+            Assert.Equal(10, Model.iActRuleGrp[n0 + 1].grpLevel);
+            Assert.Equal(g1, Model.iActRuleGrp[n0 + 1].grpNr1);
+            Assert.True(Model.iActRuleGrp[n0 + 1].state);
+            Assert.Equal(1, Model.iActRuleGrp[n0 + 2].grpLevel);
+            Assert.Equal(g2, Model.iActRuleGrp[n0 + 2].grpNr2);
+            Assert.False(Model.iActRuleGrp[n0 + 2].state);
+        }
+
+        [Fact]
+        public void MaterialDialogKeepsShearModulusAndColorAndAnswersOk()
+        {
+            double ro = 7.8, e = 2.1, g = 0.5;
+            int color = 10, mat = 0;
+            EditMaterial dlg = Shown(new EditMaterial(ref ro, ref e, ref g, ref color, ref mat));
+            Click(dlg, "btn_OK_Click");
+            Assert.Equal(0.5, dlg.M_Gmodul, 9);
+            Assert.Equal(10, (int)dlg.M_colorIdx);
+            Assert.Equal(DialogResult.OK, dlg.DialogResult);
+
+            // a shear modulus typed while a preset material is shown
+            mat = 1;
+            dlg = Shown(new EditMaterial(ref ro, ref e, ref g, ref color, ref mat));
+            TestApp.Type(dlg, "fld_Gmodul", "0.5");
+            Assert.Equal(0.5 * SystemFactor.SysFactor(Model.Pref_userUnitSystem, Model.calcSystem, 16), dlg.M_Gmodul, 9);
+        }
+
+        [Fact]
+        public void LinkKeepsItsNameWhenOkIsPressedInTheLinkDialog()
+        {
+            int a = NewSphere("A", 3000, 1, 0);
+            int b = NewSphere("B", 3003, 1, 0);
+            Assert.True(Model.objK[0].CreateNew_FromParameters(linkType.NORMAL, objectClass.OBJECT, objectClass.OBJECT, a, b, 2.0, 0.0, 0.0));
+            int k = Model.lastLink;
+            Model.objK[k].name = "rope";
+            Model.objK[0].name = "an earlier link";
+
+            Click(Shown(new EditLinkNormal(k)), "btnOK_Click");
+            Assert.Equal("rope", Model.objK[k].name);
+        }
+
+        [Fact]
+        public void StrainLimitOfAGroupLeavesOtherLinksAlone()
+        {
+            int g = ++Model.lastMicrobeGroupNr;
+            int a = NewSphere("A", 4000, 1, g);
+            int b = NewSphere("B", 4003, 1, g);
+            int c = NewSphere("C", 4010, 1, 0);
+            int d = NewSphere("D", 4013, 1, 0);
+            Assert.True(Model.objK[0].CreateNew_FromParameters(linkType.NORMAL, objectClass.OBJECT, objectClass.OBJECT, c, d, 2.0, 0.0, 0.0));
+            int other = Model.lastLink;
+            Model.objK[other].strain_max = 0.7;
+            Assert.True(Model.objK[0].CreateNew_FromParameters(linkType.NORMAL, objectClass.OBJECT, objectClass.OBJECT, a, b, 2.0, 0.0, 0.0));
+            Model.DeselectAll();
+            Model.objK[Model.lastLink].selected = true;
+
+            EditMaterialVariablen dlg = Shown(new EditMaterialVariablen());
+            using (new MessageBoxes())
+            {
+                ((TextBox)dlg.GetType().GetField("fld_Dmax", Any).GetValue(dlg)).Text = "1";
+                Click(dlg, "btn_ok_Click");
+            }
+            Model.objK[Model.lastLink].selected = false;
+            Assert.Equal(0.7, Model.objK[other].strain_max);
+        }
+
+        [Fact]
+        public void CableRadiusOfOneTripleMovesOnlyItsAnchors()
+        {
+            // a cable of four elements, so three EXCL120 triples; the middle one is selected
+            int l0 = Model.lastLink;
+            Draht.CreateDrahtLine_NNN(new ext3D(0, 600, 0), new ext3D(4, 600, 0), 4, 0.2, 1.0, 1.0, 0.35, 1.0, 1.0);
+            Assert.Equal(l0 + 9, Model.lastLink);
+            Model.DeselectAll();
+            Model.selectedLink = l0 + 4;
+            int[] neighbours = { l0 + 1, l0 + 2, l0 + 3, l0 + 7, l0 + 8, l0 + 9 };
+            ext3D[] before = new ext3D[12];
+            for (int i = 0; i < 6; i++)
+            {
+                Link k = Model.objK[neighbours[i]];
+                before[2 * i] = Model.objM[k.obj1].kPt[k.link1];
+                before[2 * i + 1] = Model.objM[k.obj2].kPt[k.link2];
+            }
+
+            EditNNNcableStiffness dlg = Shown(new EditNNNcableStiffness());
+            using (new MessageBoxes())
+            {
+                Check(dlg, "radio_obj");
+                TestApp.Type(dlg, "fld_R", "0.01");
+                Click(dlg, "btn_ok_Click");
+            }
+            Model.selectedLink = 0;
+            for (int i = 0; i < 6; i++)
+            {
+                Link k = Model.objK[neighbours[i]];
+                Assert.Equal(before[2 * i].x, Model.objM[k.obj1].kPt[k.link1].x, 9);
+                Assert.Equal(before[2 * i].y, Model.objM[k.obj1].kPt[k.link1].y, 9);
+                Assert.Equal(before[2 * i + 1].y, Model.objM[k.obj2].kPt[k.link2].y, 9);
+            }
+        }
+
         private static int CountCylinders()
         {
             int n = 0;
