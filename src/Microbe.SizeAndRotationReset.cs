@@ -7,8 +7,8 @@ namespace sonar
     public partial class Microbe
     {
         /// <summary>
-        /// Snap search for a dragged object (Model.10.cs, on mouse release). The snap methods are
-        /// tried in the order they are declared (Microbe.12.cs, then Microbe3D.cs); the first one
+        /// Snap search for a dragged object (Model.Translate.cs, on mouse release). The snap methods are
+        /// tried in the order they are declared (Microbe.AssemblyFindCoord.cs, then Microbe3D.cs); the first one
         /// that finds a target gives the move in vec and true. Each method tests only its own
         /// primitive types and returns false with vec at zero otherwise.
         /// </summary>
