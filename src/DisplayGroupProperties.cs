@@ -364,7 +364,7 @@ namespace sonar
                     unit_MOI_y.Text = "[kg m2]";
                     unit_MOI_z.Text = "[kg m2]";
                     break;
-                case 1://[cgs]
+                case 1://[cm-g-µs]
                     unit_ro.Text = "[g/cm3]";
                     unit_V.Text = "[cm3]";
                     unit_M.Text = "[g]";
@@ -375,7 +375,7 @@ namespace sonar
                     unit_MOI_y.Text = "[g cm2]";
                     unit_MOI_z.Text = "[g cm2]";
                     break;
-                case 2://[mks]
+                case 2://[cm-g-s]
                     unit_ro.Text = "[g/cm3]";
                     unit_V.Text = "[cm3]";
                     unit_M.Text = "[g]";
