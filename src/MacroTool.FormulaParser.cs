@@ -17,7 +17,7 @@ namespace sonar
 				int jJump;
 
 				jJump = -1;
-				if (iprTable[1].refNr == 1032)
+				if (iprTable[1].refNr == (int)macro_code_command.MACRO_MACRO)
 				{
 					cnt  =4;
 					while (iprTable[cnt].code=='V')
@@ -46,8 +46,8 @@ namespace sonar
 					int jump = -1;
 					switch (iprTable[1].refNr)
 						{
-							case 1051:
-							if ((macro_IF_Counter==0) && (iprTable[2].refNr == 2056))
+							case (int)macro_code_command.MACRO_STOP:
+							if ((macro_IF_Counter==0) && (iprTable[2].refNr == (int)macro_code_qualifier.MACRO_SIMULATION))
 								{
 									if (Model.Flag_Run==true)
 											{
@@ -65,8 +65,8 @@ namespace sonar
 											}
 								}
 							break;
-							case 1002:
-								if ((macro_IF_Counter==0) && (iprTable[2].refNr==2056) && (Model.Flag_Run == true) && (!b))
+							case (int)macro_code_command.MACRO_ALARM:
+								if ((macro_IF_Counter==0) && (iprTable[2].refNr==(int)macro_code_qualifier.MACRO_SIMULATION) && (Model.Flag_Run == true) && (!b))
 										{
 											bool temp_macroExecution;
 											temp_macroExecution = Model.macroExecution; 
@@ -75,9 +75,9 @@ namespace sonar
 											jump = -2;
 											}
 									break;
-							case 1017:
+							case (int)macro_code_command.MACRO_DO:
 							
-							if (iprTable[2].refNr == 2029) 
+							if (iprTable[2].refNr == (int)macro_code_qualifier.MACRO_IF) 
 														{
 														// The IF branch uses res > 0.1 rather than b, so a
 														// result such as 0.05 counts as false here. Once any
@@ -89,8 +89,8 @@ namespace sonar
 															}
 														}
 								break;
-							case 1045:
-									if (iprTable[2].refNr == 2033) 
+							case (int)macro_code_command.MACRO_SELECT:
+									if (iprTable[2].refNr == (int)macro_code_qualifier.MACRO_OBJECT) 
 										{
 										// The result is truncated toward zero to get the item
 										// number, so 2.9 selects item 2.
@@ -516,15 +516,15 @@ namespace sonar
 
 			if ((iprTable[1].code=='C') && (iprTable[2].code=='Q') && (iprTable[3].code=='K') && (iprTable[counter].code=='K'))
 				{
-				if ((iprTable[1].refNr==1005) && (iprTable[2].refNr==2024))
+				if ((iprTable[1].refNr==(int)macro_code_command.MACRO_CALCULATE) && (iprTable[2].refNr==(int)macro_code_qualifier.MACRO_FORMULA))
 					{
-					if (iprTable[4].refNr==3247) return 8;
+					if (iprTable[4].refNr==(int)macro_code_parameter.MACRO_T) return 8;
 					return 5;
 					}
-				if ((iprTable[1].refNr==1029) && (iprTable[2].refNr==2034) && (iprTable[4].refNr==3148)) return 10;
-				if (iprTable[4].refNr==3148) return 9;
-				if ((iprTable[1].refNr==1017) && (iprTable[2].refNr==2029)) return 9;
-				if ((iprTable[1].refNr==1031) && (iprTable[2].refNr==2023)) return 10;
+				if ((iprTable[1].refNr==(int)macro_code_command.MACRO_JOIN) && (iprTable[2].refNr==(int)macro_code_qualifier.MACRO_OBJECTGROUP) && (iprTable[4].refNr==(int)macro_code_parameter.MACRO_LAST_OBJECT)) return 10;
+				if (iprTable[4].refNr==(int)macro_code_parameter.MACRO_LAST_OBJECT) return 9;
+				if ((iprTable[1].refNr==(int)macro_code_command.MACRO_DO) && (iprTable[2].refNr==(int)macro_code_qualifier.MACRO_IF)) return 9;
+				if ((iprTable[1].refNr==(int)macro_code_command.MACRO_LOOP) && (iprTable[2].refNr==(int)macro_code_qualifier.MACRO_FOR)) return 10;
 				if (counter > 5)
 					{
 					// Slots 4 and 6 are fixed positions, so this first test gives the same answer
@@ -546,7 +546,7 @@ namespace sonar
 			if ((iprTable[1].code=='C') && (iprTable[2].code=='Q')) return 6;
 			if ((iprTable[1].code=='C') && (iprTable[2].code=='V') && (iprTable[3].code=='K'))
 				{
-				if ((iprTable[1].refNr==1032) || (iprTable[1].refNr==1022))
+				if ((iprTable[1].refNr==(int)macro_code_command.MACRO_MACRO) || (iprTable[1].refNr==(int)macro_code_command.MACRO_EXECUTE))
 					{
 					if (iprTable[4].code == 'V') return 12;
 					else if (iprTable[4].code == 'N') return 11;
@@ -565,7 +565,7 @@ namespace sonar
 				}
 			if ((iprTable[1].code=='C') && (iprTable[2].code=='V'))   
 				{
-				if (iprTable[1].refNr==1032)
+				if (iprTable[1].refNr==(int)macro_code_command.MACRO_MACRO)
 					{
 					return 1;
 					}
@@ -575,12 +575,12 @@ namespace sonar
 					{
 					switch(iprTable[1].refNr)
 						{
-						case 1004:
-						case 1040:
-						case 1043:
-						case 1051:
+						case (int)macro_code_command.MACRO_BEGIN:
+						case (int)macro_code_command.MACRO_RETURN:
+						case (int)macro_code_command.MACRO_RUN:
+						case (int)macro_code_command.MACRO_STOP:
 									return 2;
-						case 1010:
+						case (int)macro_code_command.MACRO_CONTROLSYSTEM:
 									return 7;
 						default:		Parser_Error(lineNr,1004);
 										return 0;
@@ -618,21 +618,21 @@ namespace sonar
 		jJump = -1;
 		switch (iprTable[1].refNr)
 			{
-				case 1007:
-					if (iprTable[2].refNr == 2002) Model.DoClear();
+				case (int)macro_code_command.MACRO_CLEAR:
+					if (iprTable[2].refNr == (int)macro_code_qualifier.MACRO_ALL) Model.DoClear();
 					break;
 				// clear all selected modeling objects
-				case 1015:
-				if		((macro_IF_Counter==0) && (iprTable[2].refNr==2002)) 
+				case (int)macro_code_command.MACRO_DESELECT:
+				if		((macro_IF_Counter==0) && (iprTable[2].refNr==(int)macro_code_qualifier.MACRO_ALL)) 
 							{
 							Model.DeselectAll();
 							}
 							break;
 
-				case 1020:
+				case (int)macro_code_command.MACRO_END:
 				switch (iprTable[2].refNr)
 					{
-						case 2023:
+						case (int)macro_code_qualifier.MACRO_FOR:
 								if (macro_IF_Counter==0)
 								{
 								// iteration of counter variable
@@ -663,7 +663,7 @@ namespace sonar
 									break;
 
 						// at >= ENFIF
-						case 2029:
+						case (int)macro_code_qualifier.MACRO_IF:
 						macro_IF_Counter = macro_IF_Counter - 1;
 						// Clamped at zero so a stray closer cannot make later IF tests see a
 						// negative depth.
@@ -673,11 +673,11 @@ namespace sonar
 				break;
 
 				// STEP SIMULATION: one time step; STOP SIMULATION: stops a running simulation
-				case 1050:
-				case 1051:
-				if ((macro_IF_Counter==0) && (iprTable[2].refNr==2056))
+				case (int)macro_code_command.MACRO_STEP:
+				case (int)macro_code_command.MACRO_STOP:
+				if ((macro_IF_Counter==0) && (iprTable[2].refNr==(int)macro_code_qualifier.MACRO_SIMULATION))
 							{
-							if (iprTable[1].refNr==1050) Model.sim.Step();
+							if (iprTable[1].refNr==(int)macro_code_command.MACRO_STEP) Model.sim.Step();
 							else Model.sim.Stop();
 							}
 							break;
@@ -703,7 +703,7 @@ namespace sonar
 		vioV = true;
 		jJump = -1;
 
-		if (iprTable[1].refNr == 3061)
+		if (iprTable[1].refNr == (int)macro_code_parameter.MACRO_DATA)
 			{
 			switch ((int)Model.pointDataBuffer[0].x)
 				{

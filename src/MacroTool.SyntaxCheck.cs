@@ -335,7 +335,7 @@ namespace sonar
                 errorID = 1000;
                 // Only one C C reference pair is accepted as a comment line; any other C C line
                 // fails with 1000.
-                if (iprTable[1].refNr == 1004 && iprTable[2].refNr == 1032)
+                if (iprTable[1].refNr == (int)macro_code_command.MACRO_BEGIN && iprTable[2].refNr == (int)macro_code_command.MACRO_MACRO)
                 {
                     errorID = 0;
                     return true;
@@ -357,21 +357,21 @@ namespace sonar
                 // special case; legal commands on single lines
                 errorID = 1001;
 
-                if (iprTable[1].refNr == 1007
-                     && iprTable[2].refNr == 2002) { errorID = 0; return true; }
+                if (iprTable[1].refNr == (int)macro_code_command.MACRO_CLEAR
+                     && iprTable[2].refNr == (int)macro_code_qualifier.MACRO_ALL) { errorID = 0; return true; }
 
-                if (iprTable[1].refNr == 1015
-                     && iprTable[2].refNr == 2002) { errorID = 0; return true; }
+                if (iprTable[1].refNr == (int)macro_code_command.MACRO_DESELECT
+                     && iprTable[2].refNr == (int)macro_code_qualifier.MACRO_ALL) { errorID = 0; return true; }
 
-                if (iprTable[1].refNr == 1020
-                     && iprTable[2].refNr == 2029) { errorID = 0; return true; }
+                if (iprTable[1].refNr == (int)macro_code_command.MACRO_END
+                     && iprTable[2].refNr == (int)macro_code_qualifier.MACRO_IF) { errorID = 0; return true; }
 
-                if (iprTable[1].refNr == 1020
-                     && iprTable[2].refNr == 2023) { errorID = 0; return true; }
+                if (iprTable[1].refNr == (int)macro_code_command.MACRO_END
+                     && iprTable[2].refNr == (int)macro_code_qualifier.MACRO_FOR) { errorID = 0; return true; }
 
                 // STEP SIMULATION, STOP SIMULATION
-                if ((iprTable[1].refNr == 1050 || iprTable[1].refNr == 1051)
-                     && iprTable[2].refNr == 2056) { errorID = 0; return true; }
+                if ((iprTable[1].refNr == (int)macro_code_command.MACRO_STEP || iprTable[1].refNr == (int)macro_code_command.MACRO_STOP)
+                     && iprTable[2].refNr == (int)macro_code_qualifier.MACRO_SIMULATION) { errorID = 0; return true; }
 
                 if (errorID > 0) { syntax_showError_Dlg(errorID, lineNr); return false; }
             }
