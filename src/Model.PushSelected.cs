@@ -168,9 +168,9 @@ namespace sonar
 			int n, oNr, gNr;
 			if (zeiger[0].objNr != 0)
 			{
-				if (zeiger[0].objClass == 1)
+				if (zeiger[0].objClass == defines.OBJECT)
 				{
-					if (zeiger[0].objType == 1)
+					if (zeiger[0].objType == defines.M_ORIG)
 					{
 						// If a module belongs to a spring group, the whole spring group is
 						// selected in place of the single module.
@@ -197,12 +197,12 @@ namespace sonar
 						pushSelectedMicrobe(zeiger[0].objNr, shiftKey);
 						return true;
 					}
-					if (zeiger[0].objType == 9)
+					if (zeiger[0].objType == (int)objectType.MICROBE_SPH)
 					{
 						pushSelectedMicrobeSPH(zeiger[0].objNr, shiftKey);
 						return true;
 					}
-					if (zeiger[0].objType == 2)
+					if (zeiger[0].objType == (int)objectType.MICROBE_GROUP)
 					{
 						for (gNr = 1; gNr <= lastGroupProperty; gNr++)
 						{
@@ -214,12 +214,12 @@ namespace sonar
 							}
 						}
 					}
-					else if (zeiger[0].objType == 5)
+					else if (zeiger[0].objType == defines.ACTR_ORIG)
 					{
 						pushSelectedActuator(zeiger[0].objNr, shiftKey);
 						return true;
 					}
-					else if (zeiger[0].objType == 4)
+					else if (zeiger[0].objType == defines.DAMP_ORIG)
 					{
 						pushSelectedDamper(zeiger[0].objNr, shiftKey);
 						return true;

@@ -390,7 +390,7 @@ namespace sonar
 			// the angle is rounded to multiples of pi/12. A zero step or snapping off falls back
 			// to 1 degree steps, which keeps this division from going by zero.
 			double teta = 180 / Pref_Drawing_SnapOnGrad;
-			if (zeiger[0].objNr > 0 && zeiger[0].objClass == 1 && zeiger[0].objType == 1 && CountSelectedMicrobes() > 0) {
+			if (zeiger[0].objNr > 0 && zeiger[0].objClass == defines.OBJECT && zeiger[0].objType == defines.M_ORIG && CountSelectedMicrobes() > 0) {
 				// Objects with nk above zero are refused with a beep instead of being rotated.
 				if (objM[selectedObj].nk <= 0) {
 					switch (status) {

@@ -54,7 +54,7 @@ namespace sonar {
             // Only a single selected primitive of class 1 and type 1 with at least one selected
             // microbe can be stretched; anything else is ignored while still reporting the event
             // as handled.
-            if (!(zeiger[0].objNr > 0 && zeiger[0].objClass == 1 && zeiger[0].objType == 1 && CountSelectedMicrobes() > 0)) {
+            if (!(zeiger[0].objNr > 0 && zeiger[0].objClass == defines.OBJECT && zeiger[0].objType == defines.M_ORIG && CountSelectedMicrobes() > 0)) {
                 return true;
             }
             // An object whose nk is positive refuses stretching and only beeps.

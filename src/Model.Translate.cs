@@ -426,7 +426,7 @@ namespace sonar {
             // On press, when the pointer is on a group entry (type 2) and group properties are
             // selected, every object whose group number matches a selected group is marked
             // selected, so the whole group moves together.
-            if ((zeiger[0].objType == 2) && (CountSelectedGroupProp() > 0) && (status == 1)) {
+            if ((zeiger[0].objType == (int)objectType.MICROBE_GROUP) && (CountSelectedGroupProp() > 0) && (status == 1)) {
                for (iNr = 1; iNr <= lastMicrobe; iNr++) for (gNr = 1; gNr <= lastGroupProperty; gNr++) {
                   if ((groupProp[gNr].selected == true) && (objM[iNr].objGroupNr == groupProp[gNr].grpNr)) objM[iNr].selected = true;
                }
@@ -435,7 +435,7 @@ namespace sonar {
             
             // Dampers (type 4) and actuators (type 5) are moved through the body they are attached
             // to (bObj). An index of 0 or less means no body is attached, and nothing is moved.
-            if ((zeiger[0].objNr > 0) && (zeiger[0].objType == 4) && (CountSelectedDampers() > 0)) {
+            if ((zeiger[0].objNr > 0) && (zeiger[0].objType == defines.DAMP_ORIG) && (CountSelectedDampers() > 0)) {
                iNr = zeiger[0].objNr;
                oNr = dampPtr[iNr].bObj;
                if (oNr > 0) {
@@ -457,7 +457,7 @@ namespace sonar {
                }
             }
 
-            if ((zeiger[0].objNr > 0) && (zeiger[0].objType == 5) && (CountSelectedActuators() > 0)) {
+            if ((zeiger[0].objNr > 0) && (zeiger[0].objType == defines.ACTR_ORIG) && (CountSelectedActuators() > 0)) {
                iNr = zeiger[0].objNr;
                oNr = actrPtr[iNr].bObj;
                if (oNr > 0) {
@@ -480,7 +480,7 @@ namespace sonar {
             if (zeiger[0].objNr > 0) {
                // Particle groups are dragged through objSPH[0]. On release the move is applied
                // only if the drag actually moved.
-               if (zeiger[0].objClass == 1 && zeiger[0].objType == 9) {
+               if (zeiger[0].objClass == defines.OBJECT && zeiger[0].objType == (int)objectType.MICROBE_SPH) {
                if (status == 1) hasMoved = false;
                else if (status == 2) {
                   viewWindow[viewNr].Refresh();
@@ -493,8 +493,8 @@ namespace sonar {
             }
             
             
-            if (zeiger[0].objClass == 1 && 
-                (zeiger[0].objType == 1 || zeiger[0].objType == 2) && 
+            if (zeiger[0].objClass == defines.OBJECT && 
+                (zeiger[0].objType == defines.M_ORIG || zeiger[0].objType == (int)objectType.MICROBE_GROUP) && 
                 CountSelectedMicrobes() > 0) {
                 // An nk of zero or less takes the free-move path. Otherwise the object is part of
                 // a link chain, and the chain is checked for fixpoints or fixed objects first.

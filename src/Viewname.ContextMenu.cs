@@ -33,7 +33,7 @@ namespace sonar {
     /// </summary>
     private static int contextMenu2_PickedObject()
     {
-             if ((Model.lastMicrobe > 0) && (Model.zeiger[0].objNr != 0) && (Model.zeiger[0].objClass == 1) && (Model.zeiger[0].objType == 1))
+             if ((Model.lastMicrobe > 0) && (Model.zeiger[0].objNr != 0) && (Model.zeiger[0].objClass == defines.OBJECT) && (Model.zeiger[0].objType == defines.M_ORIG))
                  return Model.zeiger[0].objNr;
              return Model.selectedObj;
     }
@@ -57,8 +57,8 @@ namespace sonar {
         //EVENT-HANDLER
 	     int i;
 	     int grNr;
-	      if ((Model.lastMicrobe > 0) && (Model.zeiger[0].objNr != 0 ) && (Model.zeiger[0].objClass == 1)){ //object
-		  if ((Model.zeiger[0].objType == 1) || (Model.zeiger[0].objType == 2)){                        //element or link       
+	      if ((Model.lastMicrobe > 0) && (Model.zeiger[0].objNr != 0 ) && (Model.zeiger[0].objClass == defines.OBJECT)){ //object
+		  if ((Model.zeiger[0].objType == defines.M_ORIG) || (Model.zeiger[0].objType == (int)objectType.MICROBE_GROUP)){                        //element or link       
            	     grNr = Model.objM[Model.zeiger[0].objNr].objGroupNr;	       
                      // Group number 0 means the object belongs to no group.
                      if (grNr > 0) {
@@ -97,7 +97,7 @@ namespace sonar {
         //EVENT-HANDLER
 	     int i;
 	     int grNr_S1;
-	      if ((Model.lastMicrobe > 0) && (Model.zeiger[0].objNr != 0 ) && (Model.zeiger[0].objClass == 1) && (Model.zeiger[0].objType == 1) ){ //object
+	      if ((Model.lastMicrobe > 0) && (Model.zeiger[0].objNr != 0 ) && (Model.zeiger[0].objClass == defines.OBJECT) && (Model.zeiger[0].objType == defines.M_ORIG) ){ //object
 	         // Supergroups are only taken from type-1 picks, unlike plain groups which also accept
 	         // type 2.
 	         grNr_S1 = Model.objM[Model.zeiger[0].objNr].objGroupNr_S1;	       
@@ -270,7 +270,7 @@ namespace sonar {
 
              if ( (Model.lastMicrobe > 0) && (Model.zeiger[0].objNr != 0 ) ){ //class 1 (object)
 	         //1.element#_objektschritt.
-	         if ( (Model.zeiger[0].objClass == 1) && (Model.zeiger[0].objType == 1) ){
+	         if ( (Model.zeiger[0].objClass == defines.OBJECT) && (Model.zeiger[0].objType == defines.M_ORIG) ){
 
 		      i = Model.zeiger[0].objNr;
 		      EditRotation testDialag = new EditRotation(i);
@@ -280,7 +280,7 @@ namespace sonar {
 		      finished = true;
 	         }
 		  //2._objektschritt (objActrRef)
-	         if ((finished == false)  &&  (Model.zeiger[0].objClass == 1)  &&  (Model.zeiger[0].objType == 5) ) {
+	         if ((finished == false)  &&  (Model.zeiger[0].objClass == defines.OBJECT)  &&  (Model.zeiger[0].objType == defines.ACTR_ORIG) ) {
 
 		     actrNr = Model.zeiger[0].objNr;
 		     // An actuator has no rotation of its own here; the rotation dialog is opened on its
@@ -303,7 +303,7 @@ namespace sonar {
 		      finished = true;
 		 }
 		  //3._objektschritt (dampRef)
-	         if ((finished == false) && (Model.zeiger[0].objClass == 1) && (Model.zeiger[0].objType == 4) ){
+	         if ((finished == false) && (Model.zeiger[0].objClass == defines.OBJECT) && (Model.zeiger[0].objType == defines.DAMP_ORIG) ){
 		  
 		     dmpNr = Model.zeiger[0].objNr;
 		     // As with actuators, the damper's rotation is edited through its base object bObj.
@@ -344,7 +344,7 @@ namespace sonar {
 
              // Rotation reset is only applied to the first matching kind of pick: object, actuator
              // or damper.
-             if ((Model.lastMicrobe > 0) && (Model.zeiger[0].objNr != 0 ) && (Model.zeiger[0].objClass == 1) && (Model.zeiger[0].objType == 1) ){ //objMicrobe
+             if ((Model.lastMicrobe > 0) && (Model.zeiger[0].objNr != 0 ) && (Model.zeiger[0].objClass == defines.OBJECT) && (Model.zeiger[0].objType == defines.M_ORIG) ){ //objMicrobe
 	         //1._objektschritt.
 		     i = Model.zeiger[0].objNr;
 		     Model.objM[i].ResetObjRotation(i);
@@ -352,7 +352,7 @@ namespace sonar {
 		     finished = true;
 	     }
              // lastActuator > 0 guards the actuator table before it is indexed.
-             if ((finished == false) && (Model.lastActuator > 0) && (Model.zeiger[0].objClass == 1)  && (Model.zeiger[0].objType == 5) ){ //objActr
+             if ((finished == false) && (Model.lastActuator > 0) && (Model.zeiger[0].objClass == defines.OBJECT)  && (Model.zeiger[0].objType == defines.ACTR_ORIG) ){ //objActr
 	         //1._objektschritt.
 		     actrNr = Model.zeiger[0].objNr;
 		     Model.actrPtr[actrNr].ResetActuatorRotation(actrNr);
@@ -360,7 +360,7 @@ namespace sonar {
 		     finished = true;
 	     } 
              // lastDamper > 0 guards the damper table the same way.
-             if ((finished == false) && (Model.lastDamper > 0) && (Model.zeiger[0].objClass == 1)  && (Model.zeiger[0].objType == 4) ){ //link
+             if ((finished == false) && (Model.lastDamper > 0) && (Model.zeiger[0].objClass == defines.OBJECT)  && (Model.zeiger[0].objType == defines.DAMP_ORIG) ){ //link
 	         //1._objektschritt.
 		     dmpNr = Model.zeiger[0].objNr;
 		     Model.dampPtr[dmpNr].ResetDamperRotation(dmpNr);
@@ -401,7 +401,7 @@ namespace sonar {
 
 	    //an_position
              if ((Model.lastMicrobe > 0) && (Model.zeiger[0].objNr != 0 ) ){ //class 1 (object)
-	      if ((Model.zeiger[0].objClass == 1) && (Model.zeiger[0].objType == 1) ){
+	      if ((Model.zeiger[0].objClass == defines.OBJECT) && (Model.zeiger[0].objType == defines.M_ORIG) ){
 
 		      i = Model.zeiger[0].objNr;
 		      EditObjectPosition testDialag = new EditObjectPosition(i);
@@ -423,7 +423,7 @@ namespace sonar {
 	     int wrkObj;
  
 
-             if ((Model.lastMicrobe > 0) && (Model.zeiger[0].objNr != 0 ) && (Model.zeiger[0].objClass == 1) && (Model.zeiger[0].objType == 1) ){ //objMicrobe
+             if ((Model.lastMicrobe > 0) && (Model.zeiger[0].objNr != 0 ) && (Model.zeiger[0].objClass == defines.OBJECT) && (Model.zeiger[0].objType == defines.M_ORIG) ){ //objMicrobe
 	      
 	             wrkObj = Model.zeiger[0].objNr;
 
@@ -456,7 +456,7 @@ namespace sonar {
 
 
 	     //initialObj-test.
-	     if ((Model.zeiger[0].objClass == 1) && (Model.zeiger[0].objType == 1) && (Model.objM[Model.zeiger[0].objNr].objGroupNr > 0) ){ //level-2-group.
+	     if ((Model.zeiger[0].objClass == defines.OBJECT) && (Model.zeiger[0].objType == defines.M_ORIG) && (Model.objM[Model.zeiger[0].objNr].objGroupNr > 0) ){ //level-2-group.
 	        if (Model.objM[Model.zeiger[0].objNr].hasGroupProperty == true){ //level-1-properties !!
 	           MessageBox.Show("objects with special group properties cannot be resized","sonar",MessageBoxButtons.OK, MessageBoxIcon.Asterisk); 
 
@@ -465,7 +465,7 @@ namespace sonar {
 	     }
 
          
-             if ((Model.lastMicrobe > 0) && (Model.zeiger[0].objNr != 0 ) && (Model.zeiger[0].objClass == 1) && (Model.zeiger[0].objType == 1) ){ //objMicrobe
+             if ((Model.lastMicrobe > 0) && (Model.zeiger[0].objNr != 0 ) && (Model.zeiger[0].objClass == defines.OBJECT) && (Model.zeiger[0].objType == defines.M_ORIG) ){ //objMicrobe
 	      
 	             i = Model.zeiger[0].objNr;
 		     // EditObjectSize takes no argument, so the target is passed through Model.selectedObj
@@ -492,7 +492,7 @@ namespace sonar {
 
 
 	     //initialObj-test.
-	     if ((Model.zeiger[0].objClass == 1) && (Model.zeiger[0].objType == 1) && (Model.objM[Model.zeiger[0].objNr].objGroupNr > 0) ){ //level-2-group.
+	     if ((Model.zeiger[0].objClass == defines.OBJECT) && (Model.zeiger[0].objType == defines.M_ORIG) && (Model.objM[Model.zeiger[0].objNr].objGroupNr > 0) ){ //level-2-group.
 	        if (Model.objM[Model.zeiger[0].objNr].hasGroupProperty == true){ //level-1-properties !!
 	           MessageBox.Show("objects with special group properties cannot be mirrored","sonar",MessageBoxButtons.OK, MessageBoxIcon.Asterisk); 
 
@@ -501,7 +501,7 @@ namespace sonar {
 	     }
 
          
-             if ((Model.lastMicrobe > 0) && (Model.zeiger[0].objNr != 0 ) && (Model.zeiger[0].objClass == 1) && (Model.zeiger[0].objType == 1) ){  //objMicrobe
+             if ((Model.lastMicrobe > 0) && (Model.zeiger[0].objNr != 0 ) && (Model.zeiger[0].objClass == defines.OBJECT) && (Model.zeiger[0].objType == defines.M_ORIG) ){  //objMicrobe
 	      
 	             i = Model.zeiger[0].objNr;
 		     // EditObjectMirror reads its target from Model.selectedObj, which therefore has to be
@@ -525,7 +525,7 @@ namespace sonar {
 	     //procedure popupMenu_edit_cut;
 	     private void contextMenu2_Views_Cut_Click(object sender, System.EventArgs e){
         //EVENT-HANDLER
-             if ((Model.lastMicrobe > 0) && (Model.zeiger[0].objNr != 0 ) && (Model.zeiger[0].objClass == 1) ){
+             if ((Model.lastMicrobe > 0) && (Model.zeiger[0].objNr != 0 ) && (Model.zeiger[0].objClass == defines.OBJECT) ){
               switch(Model.zeiger[0].objType) {
 
 		      // Type-2 and type-3 picks are ignored by the edit commands; only objects, actuators
@@ -585,7 +585,7 @@ namespace sonar {
      //procedure popupMenu_edit_copy;
      private void contextMenu2_Views_Copy_Click(object sender, System.EventArgs e){
         //EVENT-HANDLER  
-	     if ((Model.lastMicrobe > 0) && (Model.zeiger[0].objNr != 0 ) && (Model.zeiger[0].objClass == 1) ){
+	     if ((Model.lastMicrobe > 0) && (Model.zeiger[0].objNr != 0 ) && (Model.zeiger[0].objClass == defines.OBJECT) ){
               switch (Model.zeiger[0].objType){
 
 		      case 2:  //OBJ_INIT_LINK(H.Kolonne)
@@ -644,7 +644,7 @@ namespace sonar {
      //procedure popupMenu_edit_paste;
      private void contextMenu2_Views_Paste_Click(object sender, System.EventArgs e){
         //EVENT-HANDLER
-	     if ((Model.lastMicrobe > 0) && (Model.zeiger[0].objNr != 0 ) && (Model.zeiger[0].objClass == 1) ){
+	     if ((Model.lastMicrobe > 0) && (Model.zeiger[0].objNr != 0 ) && (Model.zeiger[0].objClass == defines.OBJECT) ){
               switch (Model.zeiger[0].objType){
 
 		      case 2:
@@ -698,7 +698,7 @@ namespace sonar {
      //procedure popupMenu_edit_clear;
      private void contextMenu2_Views_Clear_Click(object sender, System.EventArgs e){
         //EVENT-HANDLER
-             if ((Model.lastMicrobe > 0) && (Model.zeiger[0].objNr != 0 ) && (Model.zeiger[0].objClass == 1) ){
+             if ((Model.lastMicrobe > 0) && (Model.zeiger[0].objNr != 0 ) && (Model.zeiger[0].objClass == defines.OBJECT) ){
               switch (Model.zeiger[0].objType){
 
 
@@ -754,7 +754,7 @@ namespace sonar {
     //procedure popupMenu_edit_duplicate;
     private void contextMenu2_Views_Duplicate_Click(object sender, System.EventArgs e){
         //EVENT-HANDLER
-	     if ((Model.lastMicrobe > 0) && (Model.zeiger[0].objNr != 0 ) && (Model.zeiger[0].objClass == 1) ){
+	     if ((Model.lastMicrobe > 0) && (Model.zeiger[0].objNr != 0 ) && (Model.zeiger[0].objClass == defines.OBJECT) ){
               switch (Model.zeiger[0].objType){
 
 		      case 2:
@@ -825,7 +825,7 @@ namespace sonar {
 	     int selObj;
          
 
-             if ((Model.lastMicrobe > 0) && (Model.zeiger[0].objNr != 0 ) && (Model.zeiger[0].objClass == 1) && (Model.zeiger[0].objType == 1) ){ //objMicrobe
+             if ((Model.lastMicrobe > 0) && (Model.zeiger[0].objNr != 0 ) && (Model.zeiger[0].objClass == defines.OBJECT) && (Model.zeiger[0].objType == defines.M_ORIG) ){ //objMicrobe
 	      
 	             selObj = Model.zeiger[0].objNr;
 		  //ext                
@@ -863,7 +863,7 @@ namespace sonar {
 	         return;
 	      }
 
-	      if ((Model.lastMicrobe > 0) && (Model.zeiger[0].objNr != 0 ) && (Model.zeiger[0].objClass == 1) && (Model.zeiger[0].objType == 1) ){
+	      if ((Model.lastMicrobe > 0) && (Model.zeiger[0].objNr != 0 ) && (Model.zeiger[0].objClass == defines.OBJECT) && (Model.zeiger[0].objType == defines.M_ORIG) ){
 	         selObj = Model.zeiger[0].objNr;
 		//ext                
 		 if (Model.lastPointCurveExt > 0) {
