@@ -229,11 +229,11 @@ namespace sonar
 
 			// When two circle elements lie under the mouse, their intersection is picked rather
 			// than either element.
-			if (zeiger[0].zeigerType == 2 && zeiger[1].zeigerType == 2)
+			if (zeiger[0].zeigerType == (int)zeigerType.ELEMENT_ZEIGER && zeiger[1].zeigerType == (int)zeigerType.ELEMENT_ZEIGER)
 			{
-				if (zeiger[0].elemType == 4)
+				if (zeiger[0].elemType == (int)elementType.CIRCLE)
 				{
-					if (zeiger[1].elemType == 4)
+					if (zeiger[1].elemType == (int)elementType.CIRCLE)
 					{
 						pushSelectedElementIntersection(zeiger[0].elemNr, zeiger[0].ptNr, zeiger[1].elemNr, zeiger[1].ptNr,
 							zeiger[0].mouseLoc, shiftKey);
@@ -242,7 +242,7 @@ namespace sonar
 				}
 			}
 
-			if (zeiger[0].zeigerType == 2 && zeiger[0].elemNr != 0 && zeiger[1].objNr == 0)
+			if (zeiger[0].zeigerType == (int)zeigerType.ELEMENT_ZEIGER && zeiger[0].elemNr != 0 && zeiger[1].objNr == 0)
 			{
 				switch (zeiger[0].elemType) // elementType
 				{
@@ -260,19 +260,19 @@ namespace sonar
 				}
 			}
 
-			if (zeiger[0].zeigerType == 7 && zeiger[0].objNr != 0 && zeiger[1].objNr == 0 && zeiger[0].objClass == 7)
+			if (zeiger[0].zeigerType == (int)zeigerType.CONTOUR_ZEIGER && zeiger[0].objNr != 0 && zeiger[1].objNr == 0 && zeiger[0].objClass == (int)objectClass.CONTOUR)
 			{
 				pushSelectedContour(zeiger[0].objNr);
 				return true;
 			}
 
-			if (zeiger[0].objNr != 0 && zeiger[1].objNr == 0 && zeiger[0].objClass == 3)
+			if (zeiger[0].objNr != 0 && zeiger[1].objNr == 0 && zeiger[0].objClass == (int)objectClass.FIXPOINT)
 			{
 				pushSelectedFixpoint(zeiger[0].objNr);
 				return true;
 			}
 
-			if (zeiger[0].objNr != 0 && zeiger[1].objNr == 0 && zeiger[0].objClass == 2)
+			if (zeiger[0].objNr != 0 && zeiger[1].objNr == 0 && zeiger[0].objClass == (int)objectClass.LINK)
 			{
 				int obj1, obj2;
 				int kNr = zeiger[0].objNr;
@@ -302,13 +302,13 @@ namespace sonar
 				return true;
 			}
 
-			if (zeiger[0].objNr != 0 && zeiger[1].objNr == 0 && zeiger[0].objClass == 6)
+			if (zeiger[0].objNr != 0 && zeiger[1].objNr == 0 && zeiger[0].objClass == (int)objectClass.GRID)
 			{
 				pushSelectedGrid(zeiger[0].objNr);
 				return true;
 			}
 
-			if (zeiger[0].zeigerType == 12 && zeiger[0].elemNr != 0 && zeiger[1].objNr == 0)
+			if (zeiger[0].zeigerType == (int)zeigerType.ELEMENT_POINT_ZEIGER && zeiger[0].elemNr != 0 && zeiger[1].objNr == 0)
 			{
 				switch (zeiger[0].ptType)
 				{
