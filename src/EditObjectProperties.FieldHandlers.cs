@@ -648,11 +648,11 @@ namespace sonar {
         /// </summary>
         private void check_Transparent_CheckedChanged(object sender, EventArgs e) {
             if ((this.check_Transparent.Checked)) {
-                Model.objM[0].displayMode = 42;
+                Model.objM[0].displayMode = (int)ModeDisp.MODE_DSP_TRANSPARENT;
                 this.check_Wireframe.CheckState = CheckState.Unchecked;
             }
             else {
-                Model.objM[0].displayMode = 38;
+                Model.objM[0].displayMode = (int)ModeDisp.MODE_DSP_SOLID;
                 Model.objM[0].cTrans = 0;
                 this.fld_Transparent.Text = "0";
             }

@@ -1024,8 +1024,8 @@ public partial class GRExampleHandlerTypeA {
 
                 // Highlighting by displayMode. A body in mode 31 is drawn in its own colour when
                 // the model (objM[0]) is in mode 32, and in magenta otherwise.
-                if(sonar.Model.objM[m].displayMode == 31) {     // Microbe with 31
-                  if(sonar.Model.objM[0].displayMode == 32) {   // Model with 32 : Draw color by color
+                if(sonar.Model.objM[m].displayMode == (int)sonar.Mode.DISPLAY_MODE_MAGENTA) {     // Microbe with 31
+                  if(sonar.Model.objM[0].displayMode == (int)sonar.Mode.DISPLAY_MODE_BLANK) {   // Model with 32 : Draw color by color
                     r = (float)(sonar.Model.objM[m].cRed / (double)256.0);
                     g = (float)(sonar.Model.objM[m].cGreen / (double)256.0);
                     b = (float)(sonar.Model.objM[m].cBlue / (double)256.0);
@@ -1041,7 +1041,7 @@ public partial class GRExampleHandlerTypeA {
                 else {
                   // When the model is in mode 32, only bodies in mode 31 are drawn. All other
                   // bodies are skipped for this frame.
-                  if(sonar.Model.objM[0].displayMode == 32) continue;  // Model with 32 : Microbe without 31 : Draw only 31
+                  if(sonar.Model.objM[0].displayMode == (int)sonar.Mode.DISPLAY_MODE_BLANK) continue;  // Model with 32 : Microbe without 31 : Draw only 31
                                                                        // Model with others : Microbes with others than 31
                   switch(sonar.Model.Pref_sonar_3DRotCenter) {
                     case 2:

@@ -369,7 +369,7 @@ public partial class Microbe {
 		inUse = true;
 		visible = true;
 		wireframe = false;
-		displayMode = 30;       //TIK = 2, MASS = 4, CROS = 8, ...
+		displayMode = (int)Mode.DISPLAY_MODE_NO_MODE;       //TIK = 2, MASS = 4, CROS = 8, ...
 		simMember = true;
 		//-----
 		selected = false;

@@ -334,7 +334,7 @@ namespace sonar {
                 inUse = true;
                 visible = true;
                 wireframe = false;
-                displayMode = 30;
+                displayMode = (int)Mode.DISPLAY_MODE_NO_MODE;
                 simMember = true;
                 selected = false;
                 selected_asGroup = false;
@@ -693,7 +693,7 @@ namespace sonar {
             inUse = true;
             visible = true;
             wireframe = false;
-            displayMode = 30;
+            displayMode = (int)Mode.DISPLAY_MODE_NO_MODE;
             simMember = true;
             selected = false;
             selected_asGroup = false;

@@ -302,7 +302,7 @@ namespace sonar
             inUse = true;
             visible = true;
             wireframe = false;
-            displayMode = 30;
+            displayMode = (int)Mode.DISPLAY_MODE_NO_MODE;
             simMember = true;
             selected = false;
             selected_asGroup = false;
@@ -456,7 +456,7 @@ namespace sonar
             inUse = false;
             visible = true;
             wireframe = false;
-            displayMode = 30;
+            displayMode = (int)Mode.DISPLAY_MODE_NO_MODE;
             simMember = false;
             selected = false;
             selected_asGroup = false;

@@ -144,7 +144,7 @@ namespace sonar
             inUse = true;
             visible = true;
             wireframe = true;
-            displayMode = 30;
+            displayMode = (int)Mode.DISPLAY_MODE_NO_MODE;
             // The tube surface is left out of the simulation and shown as wireframe, while the
             // cone is a simulation member.
             simMember = false;
@@ -341,7 +341,7 @@ namespace sonar
             inUse = true;
             visible = true;
             wireframe = false;
-            displayMode = 30;
+            displayMode = (int)Mode.DISPLAY_MODE_NO_MODE;
             simMember = true;
             selected = false;
             selected_asGroup = false;

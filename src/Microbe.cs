@@ -155,7 +155,7 @@ namespace sonar {
             inUse = true;
             visible = true;
             wireframe = false;
-            displayMode = 30;
+            displayMode = (int)Mode.DISPLAY_MODE_NO_MODE;
 
             simMember = true;
 
@@ -334,7 +334,7 @@ namespace sonar {
             inUse = true;
             visible = true;
             wireframe = false;
-            displayMode = 30;
+            displayMode = (int)Mode.DISPLAY_MODE_NO_MODE;
 
             simMember = false;
 
@@ -543,7 +543,7 @@ namespace sonar {
             inUse = true;
             visible = true;
             wireframe = false;
-            displayMode = 30;
+            displayMode = (int)Mode.DISPLAY_MODE_NO_MODE;
 
             simMember = true;
 
@@ -740,7 +740,7 @@ namespace sonar {
             inUse = true;
             visible = true;
             wireframe = false;
-            displayMode = 30;
+            displayMode = (int)Mode.DISPLAY_MODE_NO_MODE;
 
             simMember = true;
 
@@ -934,7 +934,7 @@ namespace sonar {
             inUse = true;
             visible = true;
             wireframe = false;
-            displayMode = 30;
+            displayMode = (int)Mode.DISPLAY_MODE_NO_MODE;
 
             simMember = true;
 
@@ -1137,7 +1137,7 @@ namespace sonar {
             inUse = true;
             visible = true;
             wireframe = false;
-            displayMode = 30;
+            displayMode = (int)Mode.DISPLAY_MODE_NO_MODE;
 
             simMember = true;
 

@@ -253,7 +253,7 @@ namespace sonar
             // The loop includes index 0, so the kept first particle entry gets displayMode 30 too.
             for (int i = 0; i <= lastMicrobe; i++)
             {
-                objM[i].displayMode = 30;
+                objM[i].displayMode = (int)Mode.DISPLAY_MODE_NO_MODE;
             }
 
             UpdateAllViews();

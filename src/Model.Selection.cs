@@ -222,7 +222,7 @@ namespace sonar
                 {
                     objM[i].selected = false;
                     objM[i].selected_asGroup = false;
-                    objM[i].displayMode = 30;
+                    objM[i].displayMode = (int)Mode.DISPLAY_MODE_NO_MODE;
                 }
             }
             if (lastMicrobeSPH > 0)

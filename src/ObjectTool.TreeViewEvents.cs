@@ -875,8 +875,8 @@ namespace sonar {
       // supergroup number is gNr get one display mode, and all others get the other.
       for (int i = 1; i <= Model.lastMicrobe; ++i) {
         if (Model.objM[i].objGroupNr_S1 == gNr)
-          Model.objM[i].displayMode = 31;
-        else Model.objM[i].displayMode = 30;
+          Model.objM[i].displayMode = (int)Mode.DISPLAY_MODE_MAGENTA;
+        else Model.objM[i].displayMode = (int)Mode.DISPLAY_MODE_NO_MODE;
       }
 
       Model.UpdateAllViews();
@@ -890,7 +890,7 @@ namespace sonar {
     public void ClearShowSupergroup(int gNr) {
       // Sets every object back to the mode that ShowSupergroup gives to non-members.
       for (int i = 1; i <= Model.lastMicrobe; ++i) {
-        Model.objM[i].displayMode = 30;
+        Model.objM[i].displayMode = (int)Mode.DISPLAY_MODE_NO_MODE;
       }
 
       Model.UpdateAllViews();
@@ -905,8 +905,8 @@ namespace sonar {
       // Same as ShowSupergroup, but compares the plain group number objGroupNr.
       for (int i = 1; i <= Model.lastMicrobe; ++i) {
         if (Model.objM[i].objGroupNr == gNr)
-          Model.objM[i].displayMode = 31;
-        else Model.objM[i].displayMode = 30;
+          Model.objM[i].displayMode = (int)Mode.DISPLAY_MODE_MAGENTA;
+        else Model.objM[i].displayMode = (int)Mode.DISPLAY_MODE_NO_MODE;
       }
 
       Model.UpdateAllViews();
@@ -920,7 +920,7 @@ namespace sonar {
     public void ClearShowGroup(int gNr) {
       // Sets every object back to the mode that ShowGroup gives to non-members.
       for (int i = 1; i <= Model.lastMicrobe; ++i) {
-        Model.objM[i].displayMode = 30;
+        Model.objM[i].displayMode = (int)Mode.DISPLAY_MODE_NO_MODE;
       }
 
       Model.UpdateAllViews();

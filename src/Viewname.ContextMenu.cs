@@ -890,7 +890,7 @@ namespace sonar {
             
              for (i = 1; i <= Model.lastMicrobe; i++){
                 if (Model.objM[i].simMember==false) 
-       			  Model.objM[i].displayMode = 31; //fix
+       			  Model.objM[i].displayMode = (int)Mode.DISPLAY_MODE_MAGENTA; //fix
              }
 	  
              Model.UpdateAllViews();
@@ -910,7 +910,7 @@ namespace sonar {
             
              for (i = 1; i <= Model.lastMicrobe; i++){
                 if (Model.objM[i].iActMode == interactionMode.ACTIVE)
-       			  Model.objM[i].displayMode = 31;
+       			  Model.objM[i].displayMode = (int)Mode.DISPLAY_MODE_MAGENTA;
              }
              Model.UpdateAllViews();
 
@@ -924,7 +924,7 @@ namespace sonar {
             
              for (i = 1; i <= Model.lastMicrobe; i++){
                   if (Model.objM[i].iActMode == interactionMode.PASSIVE)
-       			  Model.objM[i].displayMode = 31;
+       			  Model.objM[i].displayMode = (int)Mode.DISPLAY_MODE_MAGENTA;
              }
 	  
              Model.UpdateAllViews();
@@ -940,7 +940,7 @@ namespace sonar {
                 // interaction mode has the underlying value 0, independent of the ACTIVE and
                 // PASSIVE names used by the two handlers above.
                 if ( (int) Model.objM[i].iActMode == 0)
-                          Model.objM[i].displayMode = 31;
+                          Model.objM[i].displayMode = (int)Mode.DISPLAY_MODE_MAGENTA;
              }
       
              Model.UpdateAllViews();
@@ -978,7 +978,7 @@ namespace sonar {
 	     int i = contextMenu2_PickedObject();
 
              if (i > 0) {
-                Model.objM[i].displayMode = 31;
+                Model.objM[i].displayMode = (int)Mode.DISPLAY_MODE_MAGENTA;
                 Model.UpdateAllViews();
              }
     }
@@ -994,7 +994,7 @@ namespace sonar {
              if (o > 0 && Model.objM[o].objGroupNr > 0) {
                 for (i = 1; i <= Model.lastMicrobe; i++){
                    if (Model.objM[i].objGroupNr == Model.objM[o].objGroupNr)
-       			  Model.objM[i].displayMode = 31;
+       			  Model.objM[i].displayMode = (int)Mode.DISPLAY_MODE_MAGENTA;
                 }
                 Model.UpdateAllViews();
              }
@@ -1010,7 +1010,7 @@ namespace sonar {
              if (o > 0 && Model.objM[o].objGroupNr_S1 > 0) {
                 for (i = 1; i <= Model.lastMicrobe; i++){
                    if (Model.objM[i].objGroupNr_S1 == Model.objM[o].objGroupNr_S1)
-       			  Model.objM[i].displayMode = 31;
+       			  Model.objM[i].displayMode = (int)Mode.DISPLAY_MODE_MAGENTA;
                 }
                 Model.UpdateAllViews();
              }
@@ -1026,7 +1026,7 @@ namespace sonar {
              if (o > 0) {
                 for (i = 1; i <= Model.lastMicrobe; i++){
                    if (Model.objM[i].name == Model.objM[o].name)
-       			  Model.objM[i].displayMode = 31;
+       			  Model.objM[i].displayMode = (int)Mode.DISPLAY_MODE_MAGENTA;
                 }
                 Model.UpdateAllViews();
              }
@@ -1042,7 +1042,7 @@ namespace sonar {
              if (o > 0) {
                 for (i = 1; i <= Model.lastMicrobe; i++){
                    if (Model.objM[i].material == Model.objM[o].material)
-       			  Model.objM[i].displayMode = 31;
+       			  Model.objM[i].displayMode = (int)Mode.DISPLAY_MODE_MAGENTA;
                 }
                 Model.UpdateAllViews();
              }
@@ -1058,7 +1058,7 @@ namespace sonar {
              if (o > 0) {
                 for (i = 1; i <= Model.lastMicrobe; i++){
                    if (Model.objM[i].ro == Model.objM[o].ro)
-       			  Model.objM[i].displayMode = 31;
+       			  Model.objM[i].displayMode = (int)Mode.DISPLAY_MODE_MAGENTA;
                 }
                 Model.UpdateAllViews();
              }
@@ -1073,7 +1073,7 @@ namespace sonar {
 
              for (i = 1; i <= Model.lastMicrobe; i++){
                 if (Model.objM[i].f_extern.x != 0 || Model.objM[i].f_extern.y != 0 || Model.objM[i].f_extern.z != 0)
-       			  Model.objM[i].displayMode = 31;
+       			  Model.objM[i].displayMode = (int)Mode.DISPLAY_MODE_MAGENTA;
              }
              Model.UpdateAllViews();
     }

@@ -93,10 +93,10 @@ namespace sonar {
                 if (Model.objM[i].selected) {
                     pen1 = microbePen1;
                 }
-                else if (Model.objM[i].displayMode == 31) {
+                else if (Model.objM[i].displayMode == (int)Mode.DISPLAY_MODE_MAGENTA) {
                     // Mode 31 objects use the black pen while the global mode is 32, and magenta
                     // otherwise.
-                    if (Model.objM[0].displayMode == 32) {
+                    if (Model.objM[0].displayMode == (int)Mode.DISPLAY_MODE_BLANK) {
                         pen1 = microbePen;
                     }
                     else {
@@ -106,7 +106,7 @@ namespace sonar {
                 else {
                     // While the global mode is 32, only selected objects and mode 31 objects are
                     // drawn. Every other object is skipped before any pen is chosen.
-                    if (Model.objM[0].displayMode == 32) {
+                    if (Model.objM[0].displayMode == (int)Mode.DISPLAY_MODE_BLANK) {
                         continue;
                     }
                     else {

@@ -128,9 +128,9 @@ namespace sonar
                 {
                     // An object with mode 31 is drawn in black when the view mode is 32 and in the
                     // shaded pen otherwise.
-                    if (Model.objM[i].displayMode == 31)
+                    if (Model.objM[i].displayMode == (int)Mode.DISPLAY_MODE_MAGENTA)
                     {
-                        if (Model.objM[0].displayMode == 32)
+                        if (Model.objM[0].displayMode == (int)Mode.DISPLAY_MODE_BLANK)
                         {
                             penw = penBlack;
                         }
@@ -139,7 +139,7 @@ namespace sonar
                             penw = penShaded;
                         }
                     }
-                    else if (Model.objM[0].displayMode == 32)
+                    else if (Model.objM[0].displayMode == (int)Mode.DISPLAY_MODE_BLANK)
                     {
                         // do not display this object
                         continue;

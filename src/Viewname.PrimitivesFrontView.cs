@@ -121,10 +121,10 @@ namespace sonar {
       } else {
         // 31 marks an overlaid object. In overlay mode (slot 0 at 32) it gets the black pen;
         // outside overlay mode it gets the magenta one.
-        if (Model.objM[i].displayMode == 31) // wenn überlagert
+        if (Model.objM[i].displayMode == (int)Mode.DISPLAY_MODE_MAGENTA) // wenn überlagert
         {
           if (Model.objM[0].displayMode ==
-              32) // den Grund schwarz zeichnen, das Überlagerte grell rosa
+              (int)Mode.DISPLAY_MODE_BLANK) // den Grund schwarz zeichnen, das Überlagerte grell rosa
           {
             hotPen = black;
           } else {
@@ -137,7 +137,7 @@ namespace sonar {
           // In overlay mode, an object that is neither selected nor marked 31 is skipped entirely:
           // no outline and no handles.
           if (Model.objM[0].displayMode ==
-              32) // und Overlay, dann Grund nicht zeichnen
+              (int)Mode.DISPLAY_MODE_BLANK) // und Overlay, dann Grund nicht zeichnen
           {
             continue;
           }

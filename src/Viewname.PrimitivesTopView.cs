@@ -87,12 +87,12 @@ namespace sonar
 
                 if (Model.objM[i].selected)
                     penSave = magentaPen;
-                else if (Model.objM[i].displayMode == 31) /* zweite Rapportstellung an- oder abgeschaltet */
+                else if (Model.objM[i].displayMode == (int)Mode.DISPLAY_MODE_MAGENTA) /* zweite Rapportstellung an- oder abgeschaltet */
                 {
                     // A repeat placement (displayMode 31) is drawn in magenta normally and in
                     // black when objM[0] is in mode 32. Entry 0 holds this view-wide mode and is
                     // never drawn itself, since the loop starts at 1.
-                    if (Model.objM[0].displayMode == 32) penSave = blackPen;
+                    if (Model.objM[0].displayMode == (int)Mode.DISPLAY_MODE_BLANK) penSave = blackPen;
                     else penSave = repeatPen;
                 }
                 else
@@ -100,7 +100,7 @@ namespace sonar
                     // In mode 32, objects that are neither selected nor repeat placements are
                     // skipped. This happens before the inUse and visible test. Every branch either
                     // sets penSave or skips, so no colour carries over from the previous object.
-                    if (Model.objM[0].displayMode == 32)
+                    if (Model.objM[0].displayMode == (int)Mode.DISPLAY_MODE_BLANK)
                         continue;
                     else
                         penSave = blackPen;
