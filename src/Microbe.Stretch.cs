@@ -589,7 +589,7 @@ namespace sonar
                     case primitiveType.CUBOID:
                         // This check uses the size along the stretched axis, so each stretch is
                         // limited by the current size of that same axis.
-                        if (stretchL <= -(stretchDir == 1 ? primData.size.x : stretchDir == 2 ? primData.size.y : primData.size.z))
+                        if (stretchL <= -(stretchDir == orthoDir.ORTHO_X ? primData.size.x : stretchDir == orthoDir.ORTHO_Y ? primData.size.y : primData.size.z))
                         { Model.Beep(); return false; }
                         // In each direction, all six faces have their coordinates on that axis
                         // moved by half of stretchL. Faces on the negative side move one way and

@@ -267,7 +267,7 @@ namespace sonar {
             if (!GetDragVector(ctx, out drag)) {
                 return;
             }
-            if (stretchDir == 0) {
+            if (stretchDir == orthoDir.ORTHO_RADIUS) {
                 // Direction 0 is the radial handle, and the returned value is a scale factor
                 // rather than a length.
                 float factor = GetRadialScale(ctx, drag, CornerOffset(dirVecVertex - cornerShift, radius), radius);
@@ -289,7 +289,7 @@ namespace sonar {
                     dirVecVertex = 0;
                     dirVecActive = false;
                     status = 0;
-                    stretchDir = 0;
+                    stretchDir = orthoDir.ORTHO_RADIUS;
                 }
             }
             if (status == 1) {
@@ -305,7 +305,7 @@ namespace sonar {
             }
             // Repeats the guard for a drag that still reached status 3 with a top-corner radial
             // handle on a pointed cone; it cancels that handle and beeps instead of resizing.
-            if (objM[ctx.ObjNr].primData.radius2 <= 0d && stretchDir == 0 && dirVecVertex <= 4) {
+            if (objM[ctx.ObjNr].primData.radius2 <= 0d && stretchDir == orthoDir.ORTHO_RADIUS && dirVecVertex <= 4) {
                 dirVecR.inUse = false;
                 dirVecVertex = 0;
                 Beep();
@@ -315,7 +315,7 @@ namespace sonar {
             if (!GetDragVector(ctx, out drag)) {
                 return;
             }
-            if (stretchDir == 0) {
+            if (stretchDir == orthoDir.ORTHO_RADIUS) {
                 // Corners 1 to 4 lie on the top circle, so they scale radius2; the base corners
                 // scale radius.
                 double radius = dirVecVertex <= 4 ? objM[ctx.ObjNr].primData.radius2 : objM[ctx.ObjNr].primData.radius;
@@ -351,7 +351,7 @@ namespace sonar {
             if (!GetDragVector(ctx, out drag)) {
                 return;
             }
-            if (stretchDir == 0) {
+            if (stretchDir == orthoDir.ORTHO_RADIUS) {
                 float factor;
                 // Corners 1 to 4 are diagonal corners on the main radius. Corners 5 to 8 use the
                 // drag distance alone against radius2.

@@ -3068,12 +3068,12 @@ namespace sonar {
                   // writes dirVecActive false, stretchDir 0 and dirVecR.inUse true into Model.
                   // Both tests below therefore take the stretchDir 0 path.
                   Model.dirVecActive = false;
-                  Model.stretchDir = 0;
+                  Model.stretchDir = (int)stretchDirection.SETPPTN;
                   Model.dirVecR.inUse = true;
 
                   // Vertices 1..4 put the scale on the ring centre, the midpoint of opposite
                   // square corners. Vertices 5..8 put it on the axis point itself.
-                  if (Model.stretchDir == 0) {
+                  if (Model.stretchDir == (int)stretchDirection.SETPPTN) {
                     switch (Model.dirVecVertex) {
                     case 1:
                         Draw_primitives_3D_StretchScale(
@@ -3121,7 +3121,7 @@ namespace sonar {
 
                   // The square corners 1..4 get the cylinder symbol, and the axis points 5..8 get
                   // the cross-section symbol.
-                  if (Model.stretchDir == 0) {
+                  if (Model.stretchDir == (int)stretchDirection.SETPPTN) {
                     switch (Model.dirVecVertex) {
                     case 1:
                         Draw_primitives_3D_StretchCylinder(dc, roterZeiger, hotB,
@@ -3443,10 +3443,10 @@ namespace sonar {
                     // As for the full torus, the stretch state is written into Model on each paint
                     // during a stretch drag.
                     Model.dirVecActive = false;
-                    Model.stretchDir = 0;
+                    Model.stretchDir = (int)stretchDirection.SETPPTN;
                     Model.dirVecR.inUse = true;
 
-                    if (Model.stretchDir == 0) {
+                    if (Model.stretchDir == (int)stretchDirection.SETPPTN) {
                       switch (Model.dirVecVertex) {
                       case 1:
                           Draw_primitives_3D_StretchScale(
@@ -3494,7 +3494,7 @@ namespace sonar {
 
                     // The corners 1..4 get the torus-segment symbol, and the axis points 5..8 get
                     // the cross-section symbol.
-                    if (Model.stretchDir == 0) {
+                    if (Model.stretchDir == (int)stretchDirection.SETPPTN) {
                       switch (Model.dirVecVertex) {
                       case 1:
                           Draw_primitives_3D_StretchTorusSegment(

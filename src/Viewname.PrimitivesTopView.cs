@@ -1446,9 +1446,9 @@ namespace sonar
                                             // direction vector for the torus, whatever was chosen
                                             // elsewhere. Because stretchDir is set to 0 here, the
                                             // two stretchDir == 0 tests below always pass.
-                                            Model.stretchDir = 0; Model.dirVecActive = false; Model.dirVecR.inUse = true;
+                                            Model.stretchDir = (int)stretchDirection.SETPPTN; Model.dirVecActive = false; Model.dirVecR.inUse = true;
 
-                                            if (Model.stretchDir == 0)
+                                            if (Model.stretchDir == (int)stretchDirection.SETPPTN)
                                                 switch (Model.dirVecVertex)
                                                 {
                                                     // For corners 1–4, the diagonal midpoint is the
@@ -1464,7 +1464,7 @@ namespace sonar
                                                     case 8: Draw_primitives_3D_StretchScale(paintGraphics, markerPen, markerBrush, Hoehepanel, x8, y8, Model.stretchDir); break;
                                                 }
 
-                                            if (Model.stretchDir == 0)
+                                            if (Model.stretchDir == (int)stretchDirection.SETPPTN)
                                                 switch (Model.dirVecVertex)
                                                 {
                                                     // Square corners 1–4 reuse the cylinder stretch
@@ -1643,9 +1643,9 @@ namespace sonar
                                             // off and stretchDir 0, written into Model during
                                             // painting. The stretchDir == 0 tests below therefore
                                             // always pass.
-                                            Model.dirVecActive = false; Model.stretchDir = 0; Model.dirVecR.inUse = true;
+                                            Model.dirVecActive = false; Model.stretchDir = (int)stretchDirection.SETPPTN; Model.dirVecR.inUse = true;
 
-                                            if (Model.stretchDir == 0)
+                                            if (Model.stretchDir == (int)stretchDirection.SETPPTN)
                                                 switch (Model.dirVecVertex)
                                                 {
                                                     case 1: Draw_primitives_3D_StretchScale(paintGraphics, markerPen, markerBrush, Hoehepanel, (int)(0.5 * (x1 + x3n)), (int)(0.5 * (y1 + y3n)), Model.stretchDir); break;
@@ -1658,7 +1658,7 @@ namespace sonar
                                                     case 8: Draw_primitives_3D_StretchScale(paintGraphics, markerPen, markerBrush, Hoehepanel, x8, y8, Model.stretchDir); break;
                                                 }
 
-                                            if (Model.stretchDir == 0)
+                                            if (Model.stretchDir == (int)stretchDirection.SETPPTN)
                                                 switch (Model.dirVecVertex)
                                                 {
                                                     // Square corners use the segment outline and axis

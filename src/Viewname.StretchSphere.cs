@@ -49,7 +49,7 @@ public partial class Viewname : System.Windows.Forms.Form {
 				double R;
 				
 				R = 0.0; e = 0.0f;
-				if (stretchDir == 0)
+				if (stretchDir == orthoDir.ORTHO_RADIUS)
 				{
 					if (Model.dirVecR.inUse)
 					{
@@ -127,7 +127,7 @@ public partial class Viewname : System.Windows.Forms.Form {
 				double R;
 				
 				R = 0.0; e = 0.0f;
-				if (stretchDir == 0)
+				if (stretchDir == orthoDir.ORTHO_RADIUS)
 				{
 					if (Model.dirVecR.inUse)
 					{
@@ -190,7 +190,7 @@ public partial class Viewname : System.Windows.Forms.Form {
 				double R;
 				
 				R = 0.0; e = 0.0f;
-				if (stretchDir == 0)
+				if (stretchDir == orthoDir.ORTHO_RADIUS)
 				{
 					if (Model.dirVecR.inUse)
 					{

@@ -56,7 +56,7 @@ namespace sonar
 
                     // Only the radial stretch is previewed. Any other direction leaves the view
                     // without a label.
-                    if (stretchDir != 0)
+                    if (stretchDir != orthoDir.ORTHO_RADIUS)
                         return;
 
                     // Only handles 5 to 8 set x0, x and the label position. For any other handle
@@ -119,7 +119,7 @@ namespace sonar
                     x0 = 0;
                     x = 0;
 
-                    if (stretchDir != 0)
+                    if (stretchDir != orthoDir.ORTHO_RADIUS)
                         return;
 
                     switch (Model.dirVecVertex)
@@ -173,7 +173,7 @@ namespace sonar
                     x0 = 0;
                     x = 0;
 
-                    if (stretchDir != 0)
+                    if (stretchDir != orthoDir.ORTHO_RADIUS)
                         return;
 
                     switch (Model.dirVecVertex)
