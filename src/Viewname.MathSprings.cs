@@ -17,8 +17,7 @@ namespace sonar
 			long x0, y0;
 			double D, d, strain_0, dz, dfi,Rfi, fi, Rtot, strain, R;
 			ext3D z_vect, null_vect, end_vect, facez_1, facez_2,vect, L_vect, L1;
-			Color proence = System.Drawing.Color.Black;
-			Pen pline = new Pen(proence);
+			Pen pline = new Pen(System.Drawing.Color.Black);
 			System.Drawing.Graphics g;
 			System.Drawing.Rectangle Rect_g;
 			g = e.Graphics;
@@ -247,10 +246,9 @@ namespace sonar
 			long x0, y0;
 			double D, d, strain_0, dz, dfi,Rfi, fi, Rtot, strain, R;
 			ext3D z_vect, null_vect, end_vect, facez_1, facez_2,vect, L_vect, L1;
-			Color proence = System.Drawing.Color.Black;
 			Pen penemessage = new Pen(System.Drawing.Color.Magenta);
 			Pen penemetall = new Pen(System.Drawing.Color.Black);
-			Pen pline = new Pen(proence);
+			Pen pline = new Pen(System.Drawing.Color.Black);
 			System.Drawing.Graphics g;
 			System.Drawing.Rectangle Rect_g;
 			g = e.Graphics;
@@ -458,8 +456,7 @@ namespace sonar
 			long x0, y0;
 			double D, d, strain_0, dz, dfi,Rfi, fi, Rtot, strain, R;
 			ext3D y_vect, null_vect, end_vect, vect, facez_1, facez_2, L_vect, L1;
-			Color proence = System.Drawing.Color.Black;
-			Pen pline = new Pen(proence);
+			Pen pline = new Pen(System.Drawing.Color.Black);
 			System.Drawing.Graphics g;
 			System.Drawing.Rectangle Rect_g;
 			g = e.Graphics;
