@@ -246,8 +246,8 @@ namespace sonar
 			long x0, y0;
 			double D, d, strain_0, dz, dfi,Rfi, fi, Rtot, strain, R;
 			ext3D z_vect, null_vect, end_vect, facez_1, facez_2,vect, L_vect, L1;
-			Pen penemessage = new Pen(System.Drawing.Color.Magenta);
-			Pen penemetall = new Pen(System.Drawing.Color.Black);
+			Pen penSelected = new Pen(System.Drawing.Color.Magenta);
+			Pen penNormal = new Pen(System.Drawing.Color.Black);
 			Pen pline = new Pen(System.Drawing.Color.Black);
 			System.Drawing.Graphics g;
 			System.Drawing.Rectangle Rect_g;
@@ -274,11 +274,11 @@ namespace sonar
 					{
 						// The pen is chosen again for each link, so the highlight never carries
 						// over to the next one.
-						pline = penemessage;
+						pline = penSelected;
 					}	
 					else
 					{
-						pline =penemetall;
+						pline =penNormal;
 					}
 					
 					switch (Model.objK[i].lType)
