@@ -654,12 +654,9 @@ namespace sonar
 			double R, w;
 			Rectangle Rect_g;
 			ext3D L1, L2;
-			Color proencegr = System.Drawing.Color.Gray;
-			Pen pline = new Pen(proencegr);
-			Color tegnegr = System.Drawing.Color.Gray;
-			Pen penegr = new Pen(tegnegr);
-			Color proencesm = System.Drawing.Color.Magenta;
-			Pen pensm = new Pen(proencesm);
+			Pen pline = new Pen(System.Drawing.Color.Gray);
+			Pen penNormal = new Pen(System.Drawing.Color.Gray);
+			Pen penSelected = new Pen(System.Drawing.Color.Magenta);
 			System.Drawing.Graphics g;
 
 			g = e.Graphics;
@@ -677,11 +674,11 @@ namespace sonar
 				{
 					if (Model.objK[i].selected)
 					{
-						pline = pensm;
+						pline = penSelected;
 					}
 					else
 					{
-						pline = penegr;
+						pline = penNormal;
 					}
 					switch (Model.objK[i].lType)
 					{
