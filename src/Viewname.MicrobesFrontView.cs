@@ -49,8 +49,8 @@ namespace sonar
 			Matrix3D rotate;
 
 			Pen penBlack = new Pen(Color.Black);
-			Pen pennisonar = new Pen(Color.Magenta);
-			Pen pensonar = new Pen(Color.Magenta);
+			Pen penMagentaMode = new Pen(Color.Magenta);
+			Pen penSelected = new Pen(Color.Magenta);
 			Pen pn = new Pen(Color.Black);
 			// Every case shares these 25-entry arrays. A case that fills fewer points still passes
 			// all 25 to DrawLines, so the unused tail must be padded.
@@ -122,7 +122,7 @@ namespace sonar
 				// pick a pen. A plane may also allocate a pen that is never used.
 				if (Model.objM[n].selected)
 				{
-					pn = pensonar;
+					pn = penSelected;
 				}
 				else if (Model.objM[n].displayMode == (int)Mode.DISPLAY_MODE_MAGENTA)
 				{
@@ -132,7 +132,7 @@ namespace sonar
 					}
 					else
 					{
-						pn = pennisonar;
+						pn = penMagentaMode;
 					}
 				}
 				else
@@ -149,7 +149,7 @@ namespace sonar
 						case primitiveType.PLANE:
 							if (n == Model.selectedPlane && Model.selectedPlane > 0)
 							{
-								pn = pensonar;
+								pn = penSelected;
 							}
 							else
 							{
