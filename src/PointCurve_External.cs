@@ -1536,14 +1536,14 @@ namespace sonar
      int x0S=0;
      int y0=0, dy=0;
      int x0=0, dx=0;
-     Pen Blackpen = new Pen(Color.FromArgb(255,176,176,176), 1);    //lightgray
+     Pen grayPen = new Pen(Color.FromArgb(255,176,176,176), 1);    //lightgray
      Graphics g = pictureBox1.CreateGraphics();
 
      Rectangle bounds;
      double factor;
      double scaleX, scaleY, amplitude;
 
-      Blackpen.Width = 1;
+      grayPen.Width = 1;
       bounds = pictureBox1.Bounds;
 
      xDim = bounds.Width;
@@ -1551,7 +1551,7 @@ namespace sonar
 
       yMin1 = yDim/2;
 
-      g.DrawLine(Blackpen, 0, yDim/2, xDim, yDim/2);
+      g.DrawLine(grayPen, 0, yDim/2, xDim, yDim/2);
 
       // The x scale follows the displayed range, not the data. If range_R equals range_L, the
       // scale becomes infinite.
@@ -1574,7 +1574,7 @@ namespace sonar
              }
            else{dx = x0S + (int)(scaleX*(Model.ptCurveExt[0].pt[i].x - Model.ptCurveExt[0].range_L));
                 dy = (int)(yMin1 - scaleY*Model.ptCurveExt[0].pt[i].y);
-                g.DrawLine(Blackpen, x0, y0, dx, dy);
+                g.DrawLine(grayPen, x0, y0, dx, dy);
 
                 x0 = dx;
                 y0 = dy;
