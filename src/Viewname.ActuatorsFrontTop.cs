@@ -14,9 +14,9 @@ namespace sonar
 		{
 			int i;
 			int s;
-			int xell;
+			int ellipseX;
 			int yell;
-			int ellb;
+			int ellipseSize;
 			int kk;
 			int index;
 			long x0;
@@ -185,15 +185,15 @@ namespace sonar
 						}
 
 						// joints
-						xell = (int)(x0 + scale * (p0.x - yoff));
+						ellipseX = (int)(x0 + scale * (p0.x - yoff));
 						yell = (int)(yy0 + scale * (p0.y + yoff));
-						ellb = (int)(2.0 * scale * yoff);
+						ellipseSize = (int)(2.0 * scale * yoff);
 						// hh - yell flips the box's top edge the same way as the ring points.
-						gg.DrawEllipse(lp, xell, hh - yell, ellb, ellb);
+						gg.DrawEllipse(lp, ellipseX, hh - yell, ellipseSize, ellipseSize);
 						// The second joint sits at pe, the moving end, not at p1.
-						xell = (int)(x0 + scale * (pe.x - yoff));
+						ellipseX = (int)(x0 + scale * (pe.x - yoff));
 						yell = (int)(yy0 + scale * (pe.y + yoff));
-						gg.DrawEllipse(lp, xell, hh - yell, ellb, ellb);
+						gg.DrawEllipse(lp, ellipseX, hh - yell, ellipseSize, ellipseSize);
 					}
 				}
 			}
@@ -207,9 +207,9 @@ namespace sonar
 		{
 			int i;
 			int s;
-			int xell;
+			int ellipseX;
 			int yell;
-			int ellb;
+			int ellipseSize;
 			int kk;
 			int index;
 			long x0;
@@ -360,13 +360,13 @@ namespace sonar
 						}
 
 						// joints
-						xell = (int)(x0 + scale * (p0.x - xoff));
+						ellipseX = (int)(x0 + scale * (p0.x - xoff));
 						yell = (int)(yy0 + scale * (p0.z - xoff));
-						ellb = (int)(2.0 * scale * xoff);
-						gg.DrawEllipse(lp, xell, yell, ellb, ellb);
-						xell = (int)(x0 + scale * (pe.x - xoff));
+						ellipseSize = (int)(2.0 * scale * xoff);
+						gg.DrawEllipse(lp, ellipseX, yell, ellipseSize, ellipseSize);
+						ellipseX = (int)(x0 + scale * (pe.x - xoff));
 						yell = (int)(yy0 + scale * (pe.z - xoff));
-						gg.DrawEllipse(lp, xell, yell, ellb, ellb);
+						gg.DrawEllipse(lp, ellipseX, yell, ellipseSize, ellipseSize);
 					}
 				}
 			}
@@ -380,9 +380,9 @@ namespace sonar
 		{
 			int i;
 			int s;
-			int xell;
+			int ellipseX;
 			int yell;
-			int ellb;
+			int ellipseSize;
 			int k;
 			int index;
 			long x0;
@@ -530,10 +530,10 @@ namespace sonar
 						q.z += Model.objM[k].bPt.z;
 						// yoff sets the joint radius from the inner radius (1.5 × 0.33 × radius),
 						// and y is raised by yoff for the flip applied at the draw call.
-						xell = (int)(x0 + scale * (q.x - yoff));
+						ellipseX = (int)(x0 + scale * (q.x - yoff));
 						yell = (int)(yy0 + scale * (q.y + yoff));
-						ellb = (int)(2.0 * scale * yoff);
-						gg.DrawEllipse(lp, xell, hh - yell, ellb, ellb);
+						ellipseSize = (int)(2.0 * scale * yoff);
+						gg.DrawEllipse(lp, ellipseX, hh - yell, ellipseSize, ellipseSize);
 						zoff = l1 - 0.5 * l0;
 						q0.x = xc;
 						q0.y = yc;
@@ -542,9 +542,9 @@ namespace sonar
 						q.x += Model.objM[k].bPt.x;
 						q.y += Model.objM[k].bPt.y;
 						q.z += Model.objM[k].bPt.z;
-						xell = (int)(x0 + scale * (q.x - yoff));
+						ellipseX = (int)(x0 + scale * (q.x - yoff));
 						yell = (int)(yy0 + scale * (q.y + yoff));
-						gg.DrawEllipse(lp, xell, hh - yell, ellb, ellb);
+						gg.DrawEllipse(lp, ellipseX, hh - yell, ellipseSize, ellipseSize);
 					}
 				}
 			}
@@ -557,9 +557,9 @@ namespace sonar
 		{
 			int i;
 			int s;
-			int xell;
+			int ellipseX;
 			int yell;
-			int ellb;
+			int ellipseSize;
 			int k;
 			int index;
 			long x0;
@@ -705,10 +705,10 @@ namespace sonar
 						q.y += Model.objM[k].bPt.y;
 						q.z += Model.objM[k].bPt.z;
 						// With no flip, both corner coordinates are the centre minus xoff.
-						xell = (int)(x0 + scale * (q.x - xoff));
+						ellipseX = (int)(x0 + scale * (q.x - xoff));
 						yell = (int)(yy0 + scale * (q.z - xoff));
-						ellb = (int)(2.0 * scale * xoff);
-						gg.DrawEllipse(lp, xell, yell, ellb, ellb);
+						ellipseSize = (int)(2.0 * scale * xoff);
+						gg.DrawEllipse(lp, ellipseX, yell, ellipseSize, ellipseSize);
 						zoff = l1 - 0.5 * l0;
 						q0.x = xc;
 						q0.y = yc;
@@ -717,9 +717,9 @@ namespace sonar
 						q.x += Model.objM[k].bPt.x;
 						q.y += Model.objM[k].bPt.y;
 						q.z += Model.objM[k].bPt.z;
-						xell = (int)(x0 + scale * (q.x - xoff));
+						ellipseX = (int)(x0 + scale * (q.x - xoff));
 						yell = (int)(yy0 + scale * (q.z - xoff));
-						gg.DrawEllipse(lp, xell, yell, ellb, ellb);
+						gg.DrawEllipse(lp, ellipseX, yell, ellipseSize, ellipseSize);
 					}
 				}
 			}
