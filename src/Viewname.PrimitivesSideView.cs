@@ -465,51 +465,51 @@ namespace sonar {
               point0.y = radius;
               point0.z = Model.objM[n].primData.topPt.z;
               point0 = Model.objM[n].RT.TransformCoord(point0);
-              x0 = (int)(Xslide + pptI * (dXOffSet + ((double)point0.z)));
-              y0 = (int)(Yslide + pptI * (dYOffSet + ((double)point0.y)));
+              x0 = (int)(Xslide + pptI * (dXOffSet + point0.z));
+              y0 = (int)(Yslide + pptI * (dYOffSet + point0.y));
               point1.x = -radius;
               point1.y = radius;
               point1.z = Model.objM[n].primData.topPt.z;
               point1 = Model.objM[n].RT.TransformCoord(point1);
-              cx = (int)(Xslide + pptI * (dXOffSet + (double)point1.z));
-              cy = (int)(Yslide + pptI * (dYOffSet + ((double)point1.y)));
+              cx = (int)(Xslide + pptI * (dXOffSet + point1.z));
+              cy = (int)(Yslide + pptI * (dYOffSet + point1.y));
               point2.x = -radius;
               point2.y = -radius;
               point2.z = Model.objM[n].primData.topPt.z;
               point2 = Model.objM[n].RT.TransformCoord(point2);
-              x = (int)(Xslide + pptI * (dXOffSet + (double)point2.z));
-              y = (int)(Yslide + pptI * (dYOffSet + ((double)point2.y)));
+              x = (int)(Xslide + pptI * (dXOffSet + point2.z));
+              y = (int)(Yslide + pptI * (dYOffSet + point2.y));
               point3.x = radius;
               point3.y = -radius;
               point3.z = Model.objM[n].primData.topPt.z;
               point3 = Model.objM[n].RT.TransformCoord(point3);
-              xx = (int)(Xslide + pptI * (dXOffSet + (double)point3.z));
-              yy = (int)(Yslide + pptI * (dYOffSet + (double)point3.y));
+              xx = (int)(Xslide + pptI * (dXOffSet + point3.z));
+              yy = (int)(Yslide + pptI * (dYOffSet + point3.y));
              
               point0.x = -radius;
               point0.y = radius;
               point0.z = Model.objM[n].primData.basisPt.z;
               point0 = Model.objM[n].RT.TransformCoord(point0);
-              x5 = (int)(Xslide + pptI * (dXOffSet + ((double)point0.z)));
-              y5 = (int)(Yslide + pptI * (dYOffSet + ((double)point0.y)));
+              x5 = (int)(Xslide + pptI * (dXOffSet + point0.z));
+              y5 = (int)(Yslide + pptI * (dYOffSet + point0.y));
               point1.x = radius;
               point1.y = radius;
               point1.z = Model.objM[n].primData.basisPt.z;
               point1 = Model.objM[n].RT.TransformCoord(point1);
-              x6 = (int)(Xslide + pptI * (dXOffSet + (double)point1.z));
-              y6 = (int)(Yslide + pptI * (dYOffSet + ((double)point1.y)));
+              x6 = (int)(Xslide + pptI * (dXOffSet + point1.z));
+              y6 = (int)(Yslide + pptI * (dYOffSet + point1.y));
               point2.x = radius;
               point2.y = -radius;
               point2.z = Model.objM[n].primData.basisPt.z;
               point2 = Model.objM[n].RT.TransformCoord(point2);
-              x7 = (int)(Xslide + pptI * (dXOffSet + (double)point2.z));
-              y7 = (int)(Yslide + pptI * (dYOffSet + ((double)point2.y)));
+              x7 = (int)(Xslide + pptI * (dXOffSet + point2.z));
+              y7 = (int)(Yslide + pptI * (dYOffSet + point2.y));
               point3.x = -radius;
               point3.y = -radius;
               point3.z = Model.objM[n].primData.basisPt.z;
               point3 = Model.objM[n].RT.TransformCoord(point3);
-              x8 = (int)(Xslide + pptI * (dXOffSet + (double)point3.z));
-              y8 = (int)(Yslide + pptI * (dYOffSet + ((double)point3.y)));
+              x8 = (int)(Xslide + pptI * (dXOffSet + point3.z));
+              y8 = (int)(Yslide + pptI * (dYOffSet + point3.y));
         
               if (n == selectedObjectNumber)
               {
@@ -714,51 +714,51 @@ namespace sonar {
               point0.y = radius2;
               point0.z = Model.objM[n].primData.topPt.z;
               point0 = Model.objM[n].RT.TransformCoord(point0);
-              x0 = (int)(Xslide + pptI * (dXOffSet + ((double)point0.z)));
-              y0 = (int)(Yslide + pptI * (dYOffSet + ((double)point0.y)));
+              x0 = (int)(Xslide + pptI * (dXOffSet + point0.z));
+              y0 = (int)(Yslide + pptI * (dYOffSet + point0.y));
               point1.x = -radius2;
               point1.y = radius2;
               point1.z = Model.objM[n].primData.topPt.z;
               point1 = Model.objM[n].RT.TransformCoord(point1);
-              cx = (int)(Xslide + pptI * (dXOffSet + (double)point1.z));
-              cy = (int)(Yslide + pptI * (dYOffSet + ((double)point1.y)));
+              cx = (int)(Xslide + pptI * (dXOffSet + point1.z));
+              cy = (int)(Yslide + pptI * (dYOffSet + point1.y));
               point2.x = -radius2;
               point2.y = -radius2;
               point2.z = Model.objM[n].primData.topPt.z;
               point2 = Model.objM[n].RT.TransformCoord(point2);
-              x = (int)(Xslide + pptI * (dXOffSet + (double)point2.z));
-              y = (int)(Yslide + pptI * (dYOffSet + ((double)point2.y)));
+              x = (int)(Xslide + pptI * (dXOffSet + point2.z));
+              y = (int)(Yslide + pptI * (dYOffSet + point2.y));
               point3.x = radius2;
               point3.y = -radius2;
               point3.z = Model.objM[n].primData.topPt.z;
               point3 = Model.objM[n].RT.TransformCoord(point3);
-              xx = (int)(Xslide + pptI * (dXOffSet + ((double)point3.z)));
-              yy = (int)(Yslide + pptI * (dYOffSet + ((double)point3.y)));
+              xx = (int)(Xslide + pptI * (dXOffSet + point3.z));
+              yy = (int)(Yslide + pptI * (dYOffSet + point3.y));
 	
               point0.x = -radius;
               point0.y = radius;
               point0.z = Model.objM[n].primData.basisPt.z;
               point0 = Model.objM[n].RT.TransformCoord(point0);
-              x5 = (int)(Xslide + pptI * (dXOffSet + ((double)point0.z)));
-              y5 = (int)(Yslide + pptI * (dYOffSet + ((double)point0.y)));
+              x5 = (int)(Xslide + pptI * (dXOffSet + point0.z));
+              y5 = (int)(Yslide + pptI * (dYOffSet + point0.y));
               point1.x = radius;
               point1.y = radius;
               point1.z = Model.objM[n].primData.basisPt.z;
               point1 = Model.objM[n].RT.TransformCoord(point1);
-              x6 = (int)(Xslide + pptI * (dXOffSet + ((double)point1.z)));
-              y6 = (int)(Yslide + pptI * (dYOffSet + ((double)point1.y)));
+              x6 = (int)(Xslide + pptI * (dXOffSet + point1.z));
+              y6 = (int)(Yslide + pptI * (dYOffSet + point1.y));
               point2.x = radius;
               point2.y = -radius;
               point2.z = Model.objM[n].primData.basisPt.z;
               point2 = Model.objM[n].RT.TransformCoord(point2);
-              x7 = (int)(Xslide + pptI * (dXOffSet + ((double)point2.z)));
-              y7 = (int)(Yslide + pptI * (dYOffSet + ((double)point2.y)));
+              x7 = (int)(Xslide + pptI * (dXOffSet + point2.z));
+              y7 = (int)(Yslide + pptI * (dYOffSet + point2.y));
               point3.x = -radius;
               point3.y = -radius;
               point3.z = Model.objM[n].primData.basisPt.z;
               point3 = Model.objM[n].RT.TransformCoord(point3);
-              x8 = (int)(Xslide + pptI * (dXOffSet + ((double)point3.z)));
-              y8 = (int)(Yslide + pptI * (dYOffSet + ((double)point3.y)));
+              x8 = (int)(Xslide + pptI * (dXOffSet + point3.z));
+              y8 = (int)(Yslide + pptI * (dYOffSet + point3.y));
 	
               if (n == selectedObjectNumber)
               {
@@ -790,8 +790,8 @@ namespace sonar {
                   point0.y = point0.y + Model.objM[n].bPt.y;
                   point0.z = point0.z + Model.objM[n].bPt.z;
                   // Truncated to whole pixels, although centerX is a float.
-                  centerX = (int)(Xslide + pptI * ((double)point0.z));
-                  centerY = (int)(Yslide + pptI * ((double)point0.y));
+                  centerX = (int)(Xslide + pptI * point0.z);
+                  centerY = (int)(Yslide + pptI * point0.y);
                 }
                 else//cylinder
                 {
@@ -802,8 +802,8 @@ namespace sonar {
                   point0.x = point0.x + Model.objM[n].bPt.x;
                   point0.y = point0.y + Model.objM[n].bPt.y;
                   point0.z = point0.z + Model.objM[n].bPt.z;
-                  centerX = (int)(Xslide + pptI * ((double)point0.z));
-                  centerY = (int)(Yslide + pptI * ((double)point0.y));
+                  centerX = (int)(Xslide + pptI * point0.z);
+                  centerY = (int)(Yslide + pptI * point0.y);
                 }
                 rotVecX = centerX;
                 rotVecY = centerY + (float)scale - 5;
