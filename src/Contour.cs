@@ -369,10 +369,10 @@ namespace sonar
                             switch (Model.objED[i].elemType)
                             {
                                 case elementType.LINE:
-                                    x0_ = (double)Model.pData[pIdx].x;
-                                    y0_ = (double)Model.pData[pIdx].y;
-                                    x1 = (double)Model.pData[pIdx + 1].x;
-                                    y1 = (double)Model.pData[pIdx + 1].y;
+                                    x0_ = Model.pData[pIdx].x;
+                                    y0_ = Model.pData[pIdx].y;
+                                    x1 = Model.pData[pIdx + 1].x;
+                                    y1 = Model.pData[pIdx + 1].y;
                                     // core: draw him
                                     px0 = (float)(x0 + (fac * x0_));
                                     py0 = (float)(-(y0 + (fac * (y0_))));
@@ -383,12 +383,12 @@ namespace sonar
                                     break;
                                 case elementType.ARC:
                                 case elementType.ARC2:
-                                    x0_ = (double)Model.pData[pIdx].x;
-                                    y0_ = (double)Model.pData[pIdx].y;
-                                    x1 = (double)Model.pData[pIdx + 1].x;
-                                    y1 = (double)Model.pData[pIdx + 1].y;
-                                    x2 = (double)Model.pData[pIdx + 2].x;
-                                    y2 = (double)Model.pData[pIdx + 2].y;
+                                    x0_ = Model.pData[pIdx].x;
+                                    y0_ = Model.pData[pIdx].y;
+                                    x1 = Model.pData[pIdx + 1].x;
+                                    y1 = Model.pData[pIdx + 1].y;
+                                    x2 = Model.pData[pIdx + 2].x;
+                                    y2 = Model.pData[pIdx + 2].y;
                                     vec0.x = x0_;
                                     vec0.y = y0_;
                                     vec0.z = 0;
@@ -507,10 +507,10 @@ namespace sonar
                             switch (Model.objED[i].elemType)
                             {
                                 case elementType.LINE:
-                                    x0_ = (double)Model.pData[pIdx].x;
-                                    y0_ = (double)Model.pData[pIdx].y;
-                                    x1 = (double)Model.pData[pIdx + 1].x;
-                                    y1 = (double)Model.pData[pIdx + 1].y;
+                                    x0_ = Model.pData[pIdx].x;
+                                    y0_ = Model.pData[pIdx].y;
+                                    x1 = Model.pData[pIdx + 1].x;
+                                    y1 = Model.pData[pIdx + 1].y;
                                     // core: draw him
                                     px0 = (float)(x0 + (fac * x0_));
                                     py0 = (float)(-(y0 + (fac * (y0_))));
@@ -523,12 +523,12 @@ namespace sonar
                                     g.DrawEllipse(pen, px1 - 3, py1 - 3, 6, 6);
                                     break;
                                 case elementType.ARC2:
-                                    x0_ = (double)Model.pData[pIdx].x;
-                                    y0_ = (double)Model.pData[pIdx].y;
-                                    x1 = (double)Model.pData[pIdx + 1].x;
-                                    y1 = (double)Model.pData[pIdx + 1].y;
-                                    x2 = (double)Model.pData[pIdx + 2].x;
-                                    y2 = (double)Model.pData[pIdx + 2].y;
+                                    x0_ = Model.pData[pIdx].x;
+                                    y0_ = Model.pData[pIdx].y;
+                                    x1 = Model.pData[pIdx + 1].x;
+                                    y1 = Model.pData[pIdx + 1].y;
+                                    x2 = Model.pData[pIdx + 2].x;
+                                    y2 = Model.pData[pIdx + 2].y;
                                     // core: draw him
                                     px0 = (float)(x0 + (fac * x0_));
                                     py0 = (float)(-(y0 + (fac * (y0_))));
@@ -1502,11 +1502,11 @@ namespace sonar
                             {
                                 pptr = Model.pData[pIdx + i];
                                 if (shiftVec.x != 0)
-                                    pptr.x = pptr.x + (double)shiftVec.x;
+                                    pptr.x = pptr.x + shiftVec.x;
                                 if (shiftVec.y != 0)
-                                    pptr.y = pptr.y + (double)shiftVec.y;
+                                    pptr.y = pptr.y + shiftVec.y;
                                 if (shiftVec.z != 0)
-                                    pptr.z = pptr.z + (double)shiftVec.z;
+                                    pptr.z = pptr.z + shiftVec.z;
                                 // ext3D is copied by value, so the shifted value has to be written
                                 // back into pData.
                                 Model.pData[pIdx + i] = pptr;
@@ -1516,11 +1516,11 @@ namespace sonar
                             pIdx = Model.objED[idx].pDataIdx;
                             pptr = Model.pData[pIdx];
                             if (shiftVec.x != 0)
-                                pptr.x = pptr.x + (double)shiftVec.x;
+                                pptr.x = pptr.x + shiftVec.x;
                             if (shiftVec.y != 0)
-                                pptr.y = pptr.y + (double)shiftVec.y;
+                                pptr.y = pptr.y + shiftVec.y;
                             if (shiftVec.z != 0)
-                                pptr.z = pptr.z + (double)shiftVec.z;
+                                pptr.z = pptr.z + shiftVec.z;
                             Model.pData[pIdx] = pptr;
                             break;
                         default:
