@@ -320,13 +320,13 @@ namespace sonar {
                                     // magnitude. For example, (3, 4, 0) gives 5.
                                     switch (l) {
                                         case macro_code_Coord.MACRO_X:
-                                            iprTable[i].value = (double)Model.objM[intVar].bPt.x;
+                                            iprTable[i].value = Model.objM[intVar].bPt.x;
                                             break;
                                         case macro_code_Coord.MACRO_Y:
-                                            iprTable[i].value = (double)Model.objM[intVar].bPt.y;
+                                            iprTable[i].value = Model.objM[intVar].bPt.y;
                                             break;
                                         case macro_code_Coord.MACRO_Z:
-                                            iprTable[i].value = (double)Model.objM[intVar].bPt.z;
+                                            iprTable[i].value = Model.objM[intVar].bPt.z;
                                             break;
                                         default:
                                             iprTable[i].value = (double)Math.Sqrt(sqr(Model.objM[intVar].bPt.x) + sqr(Model.objM[intVar].bPt.y) + sqr(Model.objM[intVar].bPt.z));
@@ -339,13 +339,13 @@ namespace sonar {
                                             // This quantity is the sum of the bPt and sPt vectors
                                             // of the object, taken per component or as the length
                                             // of the sum.
-                                            iprTable[i].value = (double)(Model.objM[intVar].bPt.x + Model.objM[intVar].sPt.x);
+                                            iprTable[i].value = Model.objM[intVar].bPt.x + Model.objM[intVar].sPt.x;
                                             break;
                                         case macro_code_Coord.MACRO_Y:
-                                            iprTable[i].value = (double)(Model.objM[intVar].bPt.y + Model.objM[intVar].sPt.y);
+                                            iprTable[i].value = Model.objM[intVar].bPt.y + Model.objM[intVar].sPt.y;
                                             break;
                                         case macro_code_Coord.MACRO_Z:
-                                            iprTable[i].value = (double)(Model.objM[intVar].bPt.z + Model.objM[intVar].sPt.z);
+                                            iprTable[i].value = Model.objM[intVar].bPt.z + Model.objM[intVar].sPt.z;
                                             break;
                                         default:
                                             iprTable[i].value = (double)Math.Sqrt(sqr(Model.objM[intVar].bPt.x + Model.objM[intVar].sPt.x) + sqr(Model.objM[intVar].bPt.y + Model.objM[intVar].sPt.y) + sqr(Model.objM[intVar].bPt.z + Model.objM[intVar].sPt.z));
@@ -358,13 +358,13 @@ namespace sonar {
                                 case macro_code_simVar.MACRO_ACCELERATION:
                                     switch (l) {
                                         case macro_code_Coord.MACRO_X:
-                                            iprTable[i].value = (double)Model.objM[intVar].a.x;
+                                            iprTable[i].value = Model.objM[intVar].a.x;
                                             break;
                                         case macro_code_Coord.MACRO_Y:
-                                            iprTable[i].value = (double)Model.objM[intVar].a.y;
+                                            iprTable[i].value = Model.objM[intVar].a.y;
                                             break;
                                         case macro_code_Coord.MACRO_Z:
-                                            iprTable[i].value = (double)Model.objM[intVar].a.z;
+                                            iprTable[i].value = Model.objM[intVar].a.z;
                                             break;
                                         default:
                                             iprTable[i].value = (double)Math.Sqrt(sqr(Model.objM[intVar].a.x) + sqr(Model.objM[intVar].a.y) + sqr(Model.objM[intVar].a.z));
@@ -374,13 +374,13 @@ namespace sonar {
                                 case macro_code_simVar.MACRO_FORCE:
                                     switch (l) {
                                         case macro_code_Coord.MACRO_X:
-                                            iprTable[i].value = (double)Model.objM[intVar].f.x;
+                                            iprTable[i].value = Model.objM[intVar].f.x;
                                             break;
                                         case macro_code_Coord.MACRO_Y:
-                                            iprTable[i].value = (double)Model.objM[intVar].f.y;
+                                            iprTable[i].value = Model.objM[intVar].f.y;
                                             break;
                                         case macro_code_Coord.MACRO_Z:
-                                            iprTable[i].value = (double)Model.objM[intVar].f.z;
+                                            iprTable[i].value = Model.objM[intVar].f.z;
                                             break;
                                         default:
                                             iprTable[i].value = (double)Math.Sqrt(sqr(Model.objM[intVar].f.x) + sqr(Model.objM[intVar].f.y) + sqr(Model.objM[intVar].f.z));
@@ -416,13 +416,13 @@ namespace sonar {
                                 case macro_code_simVar.MACRO_VELOCITY:
                                     switch (l) {
                                         case macro_code_Coord.MACRO_X:
-                                            iprTable[i].value = (double)Model.objM[intVar].u.x;
+                                            iprTable[i].value = Model.objM[intVar].u.x;
                                             break;
                                         case macro_code_Coord.MACRO_Y:
-                                            iprTable[i].value = (double)Model.objM[intVar].u.y;
+                                            iprTable[i].value = Model.objM[intVar].u.y;
                                             break;
                                         case macro_code_Coord.MACRO_Z:
-                                            iprTable[i].value = (double)Model.objM[intVar].u.z;
+                                            iprTable[i].value = Model.objM[intVar].u.z;
                                             break;
                                         default:
                                             iprTable[i].value = (double)Math.Sqrt(sqr(Model.objM[intVar].u.x) + sqr(Model.objM[intVar].u.y) + sqr(Model.objM[intVar].u.z));
@@ -432,13 +432,13 @@ namespace sonar {
                                 case macro_code_simVar.MACRO_FORCE_EXT:
                                     switch (l) {
                                         case macro_code_Coord.MACRO_X:
-                                            iprTable[i].value = (double)Model.objM[intVar].f_extern.x;
+                                            iprTable[i].value = Model.objM[intVar].f_extern.x;
                                             break;
                                         case macro_code_Coord.MACRO_Y:
-                                            iprTable[i].value = (double)Model.objM[intVar].f_extern.y;
+                                            iprTable[i].value = Model.objM[intVar].f_extern.y;
                                             break;
                                         case macro_code_Coord.MACRO_Z:
-                                            iprTable[i].value = (double)Model.objM[intVar].f_extern.z;
+                                            iprTable[i].value = Model.objM[intVar].f_extern.z;
                                             break;
                                         default:
                                             iprTable[i].value = (double)Math.Sqrt(sqr(Model.objM[intVar].f_extern.x) + sqr(Model.objM[intVar].f_extern.y) + sqr(Model.objM[intVar].f_extern.z));
