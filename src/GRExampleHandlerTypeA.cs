@@ -313,9 +313,9 @@ public partial class GRExampleHandlerTypeA {
                   // Direction from start to end. MatrixOfVector builds the rotation that maps the
                   // local z axis onto this direction, so the helix is built along local z and then
                   // rotated into place.
-                  tmpVector.x = (double)(tPtr.x - sPtr.x);
-                  tmpVector.y = (double)(tPtr.y - sPtr.y);
-                  tmpVector.z = (double)(tPtr.z - sPtr.z);
+                  tmpVector.x = tPtr.x - sPtr.x;
+                  tmpVector.y = tPtr.y - sPtr.y;
+                  tmpVector.z = tPtr.z - sPtr.z;
                   tmpVector.inUse = true;
                   hypotLen = sonar.Model.calc3D.VectorLength(sPtr, tPtr);
                   // Strain is the extension beyond the rest length strain_0. It is negative when
@@ -438,9 +438,9 @@ public partial class GRExampleHandlerTypeA {
                   tPtr.z = 0.0;
                   tPtr.inUse = true;
                   sonar.Model.objK[kObj].Coord(ref sPtr, ref tPtr);
-                  tmpVector.x = (double)(tPtr.x - sPtr.x);
-                  tmpVector.y = (double)(tPtr.y - sPtr.y);
-                  tmpVector.z = (double)(tPtr.z - sPtr.z);
+                  tmpVector.x = tPtr.x - sPtr.x;
+                  tmpVector.y = tPtr.y - sPtr.y;
+                  tmpVector.z = tPtr.z - sPtr.z;
                   tmpVector.inUse = true;
                   hypotLen = sonar.Model.calc3D.VectorLength(sPtr, tPtr);
                   // For compression the sign is reversed, so strain is positive when the spring is

@@ -196,10 +196,10 @@ namespace sonar
 								// the plane's trace.
 								pt3.x = pt1.x - pt2.y;
 								pt3.y = pt1.y + pt2.x;
-								fx1 = (float)(x0 + (double)scale * (double)pt1.x);
-								fy1 = (float)(xlen - (y0 + (double)scale * (double)pt1.y));
-								fx2 = (float)(x0 + (double)scale * (double)pt3.x);
-								fy2 = (float)(xlen - (y0 + (double)scale * (double)pt3.y));
+								fx1 = (float)(x0 + scale * pt1.x);
+								fy1 = (float)(xlen - (y0 + scale * pt1.y));
+								fx2 = (float)(x0 + scale * pt3.x);
+								fy2 = (float)(xlen - (y0 + scale * pt3.y));
 								// The segment is stretched by 100 times from pt1. For example, a
 								// normal of length 1 at 10 px per unit gives a 1000 px half-line.
 								fx2 = fx1 + 100 * (fx2 - fx1); // increase distance, for apparent shortening

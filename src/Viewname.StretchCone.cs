@@ -270,9 +270,9 @@ namespace sonar
 
                                         rPt = Model.objM[selectedObj].RT.TransformCoord(rPt);
 
-                                        rPt.x = (double)(rPt.x + Model.objM[selectedObj].bPt.x);
-                                        rPt.y = (double)(rPt.y + Model.objM[selectedObj].bPt.y);
-                                        rPt.z = (double)(rPt.z + Model.objM[selectedObj].bPt.z);
+                                        rPt.x = rPt.x + Model.objM[selectedObj].bPt.x;
+                                        rPt.y = rPt.y + Model.objM[selectedObj].bPt.y;
+                                        rPt.z = rPt.z + Model.objM[selectedObj].bPt.z;
 
                                         plist[i].X = (int)(x0 + scale * rPt.x);
                                         // In the front view, screen y grows downward while model y
@@ -900,9 +900,9 @@ namespace sonar
 
                                         rPt = Model.objM[selectedObj].RT.TransformCoord(rPt);
 
-                                        rPt.x = (double)(rPt.x + Model.objM[selectedObj].bPt.x);
-                                        rPt.y = (double)(rPt.y + Model.objM[selectedObj].bPt.y);
-                                        rPt.z = (double)(rPt.z + Model.objM[selectedObj].bPt.z);
+                                        rPt.x = rPt.x + Model.objM[selectedObj].bPt.x;
+                                        rPt.y = rPt.y + Model.objM[selectedObj].bPt.y;
+                                        rPt.z = rPt.z + Model.objM[selectedObj].bPt.z;
 
                                         plist[i].X = (int)(x0 + scale * rPt.x);
                                         // Top view points use z0 + scale * z directly as the
@@ -1460,9 +1460,9 @@ namespace sonar
 
                                         rPt = Model.objM[selectedObj].RT.TransformCoord(rPt);
 
-                                        rPt.x = (double)(rPt.x + Model.objM[selectedObj].bPt.x);
-                                        rPt.y = (double)(rPt.y + Model.objM[selectedObj].bPt.y);
-                                        rPt.z = (double)(rPt.z + Model.objM[selectedObj].bPt.z);
+                                        rPt.x = rPt.x + Model.objM[selectedObj].bPt.x;
+                                        rPt.y = rPt.y + Model.objM[selectedObj].bPt.y;
+                                        rPt.z = rPt.z + Model.objM[selectedObj].bPt.z;
 
                                         // Side view points use z as the screen x and the mirrored
                                         // y as the screen y.

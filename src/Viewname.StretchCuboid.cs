@@ -77,9 +77,9 @@ namespace sonar
 		 // truncates to whole pixels before the value is stored in a float, so outlines snap to
 		 // the pixel grid. s1 gives the o1, v1, o2, v2 corners and s2 gives o3, v3, o4, v4. The
 		 // face groupings in the switches below depend on this order.
-		 cod_o1x = (int) (Ox + (ovall_scale * ( (double)min.x + E_x.x) ));
-	     cod_o1y = (int) (Oy + (ovall_scale * ( (double)min.y + E_x.y) ));
-		 cod_o1z = (int) (Oz + (ovall_scale * ( (double)min.z + E_x.z) ));
+		 cod_o1x = (int) (Ox + (ovall_scale * ( min.x + E_x.x) ));
+	     cod_o1y = (int) (Oy + (ovall_scale * ( min.y + E_x.y) ));
+		 cod_o1z = (int) (Oz + (ovall_scale * ( min.z + E_x.z) ));
 
 		E_x = Model.objM[objNr].primData.surface.s1.pt2;
 		E_x =  Model.objM[objNr].RT.TransformCoord( E_x );

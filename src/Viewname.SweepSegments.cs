@@ -83,13 +83,13 @@ namespace sonar
                if (k == 1)
                {
                   dx = Model.objM[i].primData.basisPt.x;
-                  dy = Model.objM[i].primData.basisPt.y + ((double)Model.objM[oNr].cPt.y);
+                  dy = Model.objM[i].primData.basisPt.y + Model.objM[oNr].cPt.y;
                   zi = Model.objM[i].primData.basisPt.z;
                }
                else
                {
                   dx = Model.objM[i].primData.topPt.x;
-                  dy = Model.objM[i].primData.topPt.y + ((double)Model.objM[oNr].cPt.y);
+                  dy = Model.objM[i].primData.topPt.y + Model.objM[oNr].cPt.y;
                   zi = Model.objM[i].primData.topPt.z;
                }
                for (L = 0; L <= M; L++)
@@ -210,9 +210,9 @@ namespace sonar
          sAngle = Model.actualPrimSweepAng;
 
          sR = 2.0 * System.Math.PI / ((double)ns);
-         dx = ((double)Model.objM[i].cPt.x);
-         dy = ((double)Model.objM[i].cPt.y);
-         zi = ((double)Model.objM[i].cPt.z);
+         dx = Model.objM[i].cPt.x;
+         dy = Model.objM[i].cPt.y;
+         zi = Model.objM[i].cPt.z;
          // kTora = 4 gives five cross-section rings at j = 0..4. They are spaced sAngle/4 apart,
          // from -sAngle/2 to +sAngle/2 about Z.
          sAngle1 = sAngle / ((double)(kTora));
