@@ -559,7 +559,7 @@ public partial class GRExampleHandlerTypeA
     Model.calc3D.VektorProdukt(p2,p1,p4,p1,ref p5);
     // Each quad joins two tube points on the next ring angle (p1, p2) to the same two on the
     // current one (p3, p4).
-    gr.glBegin(Tao.OpenGl.Gl.GL_POLYGON);
+    gr.glBegin(Gl.GL_POLYGON);
           
                 gr.glNormal3f((float)p5.x,(float)p5.y,(float)p5.z);
                 gr.glVertex3f((float)p1.x,(float)p1.y,(float)p1.z);
