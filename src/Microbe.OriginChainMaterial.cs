@@ -369,11 +369,11 @@ namespace sonar
 			bool el_fix;
 			int i;
 			int idx1, idx2, class1, class2;
-			int dummy;
+			int lastLink;
 
-			dummy = Model.lastLink;
+			lastLink = Model.lastLink;
 
-			if (dummy <= 0)
+			if (lastLink <= 0)
 			{  
 				return false;
 			}
@@ -418,7 +418,7 @@ namespace sonar
 				// object sets it to true and does not start another pass.
 				notSettledYet = true;
 				// loop over all links
-				for (i=1; i<=dummy; i++)
+				for (i=1; i<=lastLink; i++)
 				{
 					// active?
 					if (Model.objK[i].inUse == true)
@@ -532,14 +532,14 @@ namespace sonar
 			bool notSettledYet;
 			// flag if there is at least one fix object in a link chain with given object 'this'
 			bool res;
-			int dummy;
+			int lastLink;
 			int i, idx1, idx2;
 			int class1, class2;
 			ext3D pt, vec;
 
-			dummy = Model.lastLink;
+			lastLink = Model.lastLink;
 
-			if(dummy <= 0)
+			if(lastLink <= 0)
 			{  
 				return false;
 			}
@@ -571,7 +571,7 @@ namespace sonar
 			{
 				notSettledYet = true;
 				// loop over all links
-				for (i=1; i<=dummy; i++)
+				for (i=1; i<=lastLink; i++)
 				{
 					// active?
 					if (Model.objK[i].inUse == true)
