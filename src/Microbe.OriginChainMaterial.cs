@@ -761,9 +761,9 @@ namespace sonar
 			int i, polygonDataNr;
 			double hh;
 			ext3D pt;
-			int dummy;
+			int contourCount;
 
-			dummy = 0;
+			contourCount = 0;
 			// z is taken as the rib height coordinate
 			hh = 0.5 * thickness;
 			type = Model.objM[oNr].primType;
@@ -774,7 +774,7 @@ namespace sonar
 					// loop over all contours
 					while(polyNr > 0)
 					{
-						dummy++;
+						contourCount++;
 						// now set the x-y values localy:
 						eIdx = Model.objCD[polyNr].elemDataIdx;
 						while(eIdx > 0)
@@ -788,7 +788,7 @@ namespace sonar
 								// Contours alternate between the faces: the 1st, 3rd and later odd
 								// contours go to z = +thickness/2, and the even ones to z =
 								// -thickness/2. Example: thickness 2 gives z = ±1.
-								if(dummy % 2 == 1)
+								if(contourCount % 2 == 1)
 								{
 									pt.z = hh;
 								}
@@ -810,7 +810,7 @@ namespace sonar
 						{
 							pt.x = Model.pData[eIdx + i].x;
 							pt.y = Model.pData[eIdx + i].y;
-							if(dummy % 2 == 1)
+							if(contourCount % 2 == 1)
 							{
 								pt.z = hh;
 							}
