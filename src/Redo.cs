@@ -240,7 +240,7 @@ namespace sonar
                     Model.redoList[0].fileName = tmpName;
 
                     /* to appease the file-load routines */
-                    string dummy = Model.modelFileName;
+                    string savedFileName = Model.modelFileName;
                     // saveModel writes to the static Model.modelFileName, so the name is swapped
                     // in for the call and restored afterwards. If saveModel throws, the swapped
                     // name stays in place.
@@ -249,7 +249,7 @@ namespace sonar
                     Model m = new Model();
                     m.saveModel();
 
-                    Model.modelFileName = dummy;
+                    Model.modelFileName = savedFileName;
                     return;
 
 
