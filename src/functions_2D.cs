@@ -461,13 +461,13 @@ namespace sonar
                 iSect2.y = a * (yy - x1) + y1;
                 if (xyTrans)
                 {
-                    double dum;
-                    dum = iSect1.x;
+                    double swap;
+                    swap = iSect1.x;
                     iSect1.x = iSect1.y;
-                    iSect1.y = dum;
-                    dum = iSect2.x;
+                    iSect1.y = swap;
+                    swap = iSect2.x;
                     iSect2.x = iSect2.y;
-                    iSect2.y = dum;
+                    iSect2.y = swap;
                 }
                 return 2;
             }
