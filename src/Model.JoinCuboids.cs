@@ -137,8 +137,8 @@ namespace sonar
 			// pData from ext3DStartIdx onward, and ext3DLength entries are counted.
 			int xCrossElem, ext3DLength, ext3DStartIdx;
 			bool flagg = true;
-			double volNoob, dim, ki;
-			volNoob = 0.0;
+			double linkStrength, dim, ki;
+			linkStrength = 0.0;
 			dim = 0.0;
 			// ki starts as K_cm2, so a dir that matches no area case below keeps the raw constant.
 			ki = K_cm2;
@@ -396,15 +396,15 @@ namespace sonar
 							objK[lastLink - 1].kc = ki; }
 							{ objK[lastLink - 2].kc = ki; }
                             objK[lastLink - 3].kc = ki;
-							volNoob = 0.25 * (8e-05 * dim);
-                            objK[Model.lastLink].strength = volNoob;
-                            objK[lastLink - 1].strength = volNoob;
-                            objK[lastLink - 2].strength = volNoob;
-                            objK[lastLink - 3].strength = volNoob;
-                            objK[lastLink].strengthSpecific = (volNoob/dim);
-							objK[lastLink - 1].strengthSpecific = (volNoob / dim);
-							objK[lastLink - 2].strengthSpecific = (volNoob / dim);
-							objK[lastLink - 3].strengthSpecific = (volNoob / dim);
+							linkStrength = 0.25 * (8e-05 * dim);
+                            objK[Model.lastLink].strength = linkStrength;
+                            objK[lastLink - 1].strength = linkStrength;
+                            objK[lastLink - 2].strength = linkStrength;
+                            objK[lastLink - 3].strength = linkStrength;
+                            objK[lastLink].strengthSpecific = (linkStrength/dim);
+							objK[lastLink - 1].strengthSpecific = (linkStrength / dim);
+							objK[lastLink - 2].strengthSpecific = (linkStrength / dim);
+							objK[lastLink - 3].strengthSpecific = (linkStrength / dim);
 							break;
 						case heading.UP:
 						case heading.DOWN:
@@ -417,13 +417,13 @@ namespace sonar
 							{ objK[lastLink - 2].kc = ki; }
 							// 0.333333 stands in for one third, so strengthSpecific comes out just
 							// under 8e-5 / 3.
-							volNoob = 0.333333 * (8e-05 * dim);
-                            objK[Model.lastLink].strength = volNoob;
-                            objK[lastLink - 1].strength = volNoob;
-                            objK[lastLink - 2].strength = volNoob;
-							objK[lastLink].strengthSpecific = (volNoob / dim);
-							objK[lastLink - 1].strengthSpecific = (volNoob / dim);
-							objK[lastLink - 2].strengthSpecific = (volNoob / dim);
+							linkStrength = 0.333333 * (8e-05 * dim);
+                            objK[Model.lastLink].strength = linkStrength;
+                            objK[lastLink - 1].strength = linkStrength;
+                            objK[lastLink - 2].strength = linkStrength;
+							objK[lastLink].strengthSpecific = (linkStrength / dim);
+							objK[lastLink - 1].strengthSpecific = (linkStrength / dim);
+							objK[lastLink - 2].strengthSpecific = (linkStrength / dim);
 							break;
 					}
 					break;
@@ -444,15 +444,15 @@ namespace sonar
 					{ objK[lastLink - 1].kc = ki; }
 					{ objK[lastLink - 2].kc = ki; }
                     objK[lastLink - 3].kc = ki;
-					volNoob = 0.25 * (8e-05 * dim);
-                    objK[Model.lastLink].strength = volNoob;
-                    objK[lastLink - 1].strength = volNoob;
-                    objK[lastLink - 2].strength = volNoob;
-                    objK[lastLink - 3].strength = volNoob;
-                    objK[lastLink].strengthSpecific = (volNoob / dim);
-					objK[lastLink - 1].strengthSpecific = (volNoob / dim);
-					objK[lastLink - 2].strengthSpecific = (volNoob / dim);
-					objK[lastLink - 3].strengthSpecific = (volNoob / dim);
+					linkStrength = 0.25 * (8e-05 * dim);
+                    objK[Model.lastLink].strength = linkStrength;
+                    objK[lastLink - 1].strength = linkStrength;
+                    objK[lastLink - 2].strength = linkStrength;
+                    objK[lastLink - 3].strength = linkStrength;
+                    objK[lastLink].strengthSpecific = (linkStrength / dim);
+					objK[lastLink - 1].strengthSpecific = (linkStrength / dim);
+					objK[lastLink - 2].strengthSpecific = (linkStrength / dim);
+					objK[lastLink - 3].strengthSpecific = (linkStrength / dim);
 					break;
 				case 6:
 					switch (dir)
@@ -476,15 +476,15 @@ namespace sonar
 					{ objK[lastLink - 1].kc = ki; }
 					{ objK[lastLink - 2].kc = ki; }
                     objK[lastLink - 3].kc = ki;
-					volNoob = 0.25 * (8e-05 * dim);
-                    objK[Model.lastLink].strength = volNoob;
-                    objK[lastLink - 1].strength = volNoob;
-                    objK[lastLink - 2].strength = volNoob;
-                    objK[lastLink - 3].strength = volNoob;
-                    objK[lastLink].strengthSpecific = (volNoob / dim);
-					objK[lastLink - 1].strengthSpecific = (volNoob / dim);
-					objK[lastLink - 2].strengthSpecific = (volNoob / dim);
-					objK[lastLink - 3].strengthSpecific = (volNoob / dim);
+					linkStrength = 0.25 * (8e-05 * dim);
+                    objK[Model.lastLink].strength = linkStrength;
+                    objK[lastLink - 1].strength = linkStrength;
+                    objK[lastLink - 2].strength = linkStrength;
+                    objK[lastLink - 3].strength = linkStrength;
+                    objK[lastLink].strengthSpecific = (linkStrength / dim);
+					objK[lastLink - 1].strengthSpecific = (linkStrength / dim);
+					objK[lastLink - 2].strengthSpecific = (linkStrength / dim);
+					objK[lastLink - 3].strengthSpecific = (linkStrength / dim);
 					break;
 			}
 			// This checks only the last ki. A non-positive value is reported, but the links
