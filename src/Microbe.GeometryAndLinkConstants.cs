@@ -1015,25 +1015,25 @@ namespace sonar {
 		public void setConst_NormalDamping2(int oNr, double cN, int mode)
 		{
 			int i;
-			int goup;
+			int groupNr;
 			int c, d;
 
 			if (mode == 1)
 			{
-				goup = Model.objM[oNr].objGroupNr;
+				groupNr = Model.objM[oNr].objGroupNr;
 				for (i = 1; i <= Model.lastLink; i++)
 				{
 					if (Model.objK[i].lType == linkType.NORMAL)
 					{
 						c = Model.objK[i].obj1;
 						d = Model.objK[i].obj2;
-						if (Model.objM[c].objGroupNr == goup)
+						if (Model.objM[c].objGroupNr == groupNr)
 						{
 							Model.objK[i].dc = cN;
 						}
 						else
 						{
-							if (Model.objM[d].objGroupNr == goup)
+							if (Model.objM[d].objGroupNr == groupNr)
 							{
 								Model.objK[i].dc = cN;
 							}
@@ -1043,20 +1043,20 @@ namespace sonar {
 			}
 			if (mode == 2)
 			{
-				goup = Model.objM[oNr].objGroupNr_S1;
+				groupNr = Model.objM[oNr].objGroupNr_S1;
 				for (i = 1; i <= Model.lastLink; i++)
 				{
 					if (Model.objK[i].lType == linkType.NORMAL)
 					{
 						c = Model.objK[i].obj1;
 						d = Model.objK[i].obj2;
-						if (Model.objM[c].objGroupNr_S1 == goup)
+						if (Model.objM[c].objGroupNr_S1 == groupNr)
 						{
 							Model.objK[i].dc = cN;
 						}
 						else
 						{
-							if (Model.objM[d].objGroupNr_S1 == goup)
+							if (Model.objM[d].objGroupNr_S1 == groupNr)
 							{
 								Model.objK[i].dc = cN;
 							}
@@ -1118,12 +1118,12 @@ namespace sonar {
 		public void setConst_BendDamping2(int oNr, double cN, int mode)
 		{
 			int i;
-			int goup;
+			int groupNr;
 			int c, d;
 
 			if (mode == 1)
 			{
-				goup = Model.objM[oNr].objGroupNr;
+				groupNr = Model.objM[oNr].objGroupNr;
 				for (i = 1; i <= Model.lastLink; i++)
 				{
 					switch (Model.objK[i].lType)
@@ -1139,13 +1139,13 @@ namespace sonar {
 						case linkType.BEND_Z_DYDX:
 							c = Model.objK[i].obj1;
 							d = Model.objK[i].obj2;
-							if (Model.objM[c].objGroupNr == goup)
+							if (Model.objM[c].objGroupNr == groupNr)
 							{
 								Model.objK[i].dc = cN;
 							}
 							else
 							{
-								if (Model.objM[d].objGroupNr == goup)
+								if (Model.objM[d].objGroupNr == groupNr)
 								{
 									Model.objK[i].dc = cN;
 								}
@@ -1156,7 +1156,7 @@ namespace sonar {
 			}
 			if (mode == 2)
 			{
-				goup = Model.objM[oNr].objGroupNr_S1;
+				groupNr = Model.objM[oNr].objGroupNr_S1;
 				for (i = 1; i <= Model.lastLink; i++)
 				{
 					switch (Model.objK[i].lType)
@@ -1172,13 +1172,13 @@ namespace sonar {
 						case linkType.BEND_Z_DYDX:
 							c = Model.objK[i].obj1;
 							d = Model.objK[i].obj2;
-							if (Model.objM[c].objGroupNr_S1 == goup)
+							if (Model.objM[c].objGroupNr_S1 == groupNr)
 							{
 								Model.objK[i].dc = cN;
 							}
 							else
 							{
-								if (Model.objM[d].objGroupNr_S1 == goup)
+								if (Model.objM[d].objGroupNr_S1 == groupNr)
 								{
 									Model.objK[i].dc = cN;
 								}
@@ -1221,25 +1221,25 @@ namespace sonar {
 		public void setConst_TorsionDamping2(int oNr, double cN, int mode)
 		{
 			int i;
-			int goup;
+			int groupNr;
 			int c, d;
 
 			if (mode == 1)
 			{
-				goup = Model.objM[oNr].objGroupNr;
+				groupNr = Model.objM[oNr].objGroupNr;
 				for (i = 1; i <= Model.lastLink; i++)
 				{
 					if (Model.objK[i].lType == linkType.TORSION)
 					{
 						c = Model.objK[i].obj1;
 						d = Model.objK[i].obj2;
-						if (Model.objM[c].objGroupNr == goup)
+						if (Model.objM[c].objGroupNr == groupNr)
 						{
 							Model.objK[i].dc = cN;
 						}
 						else
 						{
-							if (Model.objM[d].objGroupNr == goup)
+							if (Model.objM[d].objGroupNr == groupNr)
 							{
 								Model.objK[i].dc = cN;
 							}
@@ -1249,20 +1249,20 @@ namespace sonar {
 			}
 			if (mode == 2)
 			{
-				goup = Model.objM[oNr].objGroupNr_S1;
+				groupNr = Model.objM[oNr].objGroupNr_S1;
 				for (i = 1; i <= Model.lastLink; i++)
 				{
 					if (Model.objK[i].lType == linkType.TORSION)
 					{
 						c = Model.objK[i].obj1;
 						d = Model.objK[i].obj2;
-						if (Model.objM[c].objGroupNr_S1 == goup)
+						if (Model.objM[c].objGroupNr_S1 == groupNr)
 						{
 							Model.objK[i].dc = cN;
 						}
 						else
 						{
-							if (Model.objM[d].objGroupNr_S1 == goup)
+							if (Model.objM[d].objGroupNr_S1 == groupNr)
 							{
 								Model.objK[i].dc = cN;
 							}
