@@ -14,8 +14,8 @@ namespace sonar {
 
             // Group counts are read once, before the tree is cleared, so both loops run over the
             // counts as they stood at the start.
-            int ln_msgr_S1 = Model.lastMicrobeGroupNr_S1;
-            int ln_msgr = Model.lastMicrobeGroupNr;
+            int lastGroupNr_S1 = Model.lastMicrobeGroupNr_S1;
+            int lastGroupNr = Model.lastMicrobeGroupNr;
 
 			// The tree is cleared even when the tool is locked or a macro runs, so in those states
 			// it stays empty.
@@ -25,8 +25,8 @@ namespace sonar {
 				System.Windows.Forms.TreeNode contour_node = new System.Windows.Forms.TreeNode();
 
 				// Supergroup numbers start at 1, and a count of 0 skips this block.
-				if ((Model.lastLink > 0) && (ln_msgr_S1 > 0)) {
-					for (i = 1; i <= ln_msgr_S1; i++) {
+				if ((Model.lastLink > 0) && (lastGroupNr_S1 > 0)) {
+					for (i = 1; i <= lastGroupNr_S1; i++) {
 						fobjno = Model.fctGeneral.GetFirstSupergroupLinkIndex(i);
 						lobjno = Model.fctGeneral.GetLastSupergroupLinkIndex(i);
 						// A supergroup with no link on either end gets no header at all. Both
@@ -100,10 +100,10 @@ namespace sonar {
 					}
 				}
 				//links between groups
-				if ((Model.lastLink > 0) && (ln_msgr > 0)) {
+				if ((Model.lastLink > 0) && (lastGroupNr > 0)) {
 					// Plain groups are numbered from 1 up to lastMicrobeGroupNr, independently of
 					// supergroups.
-					for (i = 1; i <= ln_msgr; i++) {
+					for (i = 1; i <= lastGroupNr; i++) {
 
 						//find first link between objects of group i
 						fobjno = Model.fctGeneral.GetFirstGroupLinkIndex(i);
