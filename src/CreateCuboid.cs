@@ -341,7 +341,7 @@ namespace sonar {
 
 		private void cbo_Color_DrawItem(object sender, System.Windows.Forms.DrawItemEventArgs e) {
 
-			Brush trxtBr;
+			Brush textBrush;
 			Graphics g;
 
 			// Entry i paints item i of Model.standardColor_Text, so this table must follow the
@@ -380,7 +380,7 @@ namespace sonar {
 
 		};
 			
-			trxtBr = new SolidBrush(e.ForeColor);
+			textBrush = new SolidBrush(e.ForeColor);
 			g = e.Graphics;
 			e.DrawBackground();
 
@@ -390,7 +390,7 @@ namespace sonar {
 				// The swatch is a square sized from the item height. The text starts one height to
 				// the right of the swatch.
 				g.FillRectangle(new SolidBrush(atmpColor[e.Index]), e.Bounds.X+1,e.Bounds.Y+2,e.Bounds.Height-1,e.Bounds.Height-4);
-				g.DrawString(Model.standardColor_Text[e.Index], e.Font, trxtBr,e.Bounds.X+e.Bounds.Height,e.Bounds.Y);
+				g.DrawString(Model.standardColor_Text[e.Index], e.Font, textBrush,e.Bounds.X+e.Bounds.Height,e.Bounds.Y);
 			}
 		}
 
