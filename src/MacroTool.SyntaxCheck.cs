@@ -96,7 +96,7 @@ namespace sonar
         /// </summary>
         private bool Macro_DoSyntax(int nL)
         {
-            int j, antall, lineNr;
+            int j, nextLineNr, lineNr;
             int DKcounter = 0, CCcounter = 0;
 
             // The pattern table and the reference table are rebuilt on every run, before any line
@@ -128,12 +128,12 @@ namespace sonar
             // exit path below resets it to false.
             Model.macroExecution = true;
 
-            antall = 1;
-            while (antall <= nL)
+            nextLineNr = 1;
+            while (nextLineNr <= nL)
             {
                 if (Model.macroExecution == false) break;
-                lineNr = antall;
-                // antall holds the next line number returned by Macro_SyntaxLine, so lineNr keeps
+                lineNr = nextLineNr;
+                // nextLineNr holds the next line number returned by Macro_SyntaxLine, so lineNr keeps
                 // the line being checked.
                 s = string.Copy(macroTextline[lineNr]);
                 {
@@ -161,11 +161,11 @@ namespace sonar
 
                 // Returns lineNr + 1 on success, so the next pass checks the next line; a failure
                 // returns -1.
-                antall = Macro_SyntaxLine(lineNr, s, 1, false);
+                nextLineNr = Macro_SyntaxLine(lineNr, s, 1, false);
                 // 0 is also treated as failure, so every failing return ends the loop the same
                 // way.
-                if (antall == 0) antall = -1;
-                if (antall == -1)
+                if (nextLineNr == 0) nextLineNr = -1;
+                if (nextLineNr == -1)
                 {
                     Model.macroExecution = false;
                     fs.Close();
