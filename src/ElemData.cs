@@ -1698,10 +1698,10 @@ namespace sonar
 			ii = (int) elemID;
 		    tol = groupTolerance;
 		    
-			int efrom, eType, eLen, datIdx;
+			int groupNr, eType, eLen, datIdx;
 			ext3D pta, pta1;
 			
-			efrom = elemGroup;
+			groupNr = elemGroup;
 			eType = (int) elemType;
 			eLen = elemLength;
 			datIdx = pDataIdx;
@@ -1757,7 +1757,7 @@ namespace sonar
 
 			for (i = 1; i <= Model.lastobjED && found == false; i++)
 			{
-				if (i != ii && Model.objED[i].elemGroup == efrom)
+				if (i != ii && Model.objED[i].elemGroup == groupNr)
 				{
 					eType = (int) Model.objED[i].elemType;
 					eLen = Model.objED[i].elemLength;
