@@ -345,7 +345,7 @@ namespace sonar {
 			ext3D axisX, axisY, axisZ, nVecP3;
 
 			double alpha, beta, gamma;
-			double yMag, hWalfe;
+			double yMag;
 
 			/* Alpha aus :Yz Projektion */
 			alpha = (ptHead.y == 0.0 && ptHead.z == 0.0) ? 0.0 : Math.Atan(ptHead.y / ptHead.z);
@@ -362,9 +362,6 @@ namespace sonar {
 			{
 				gamma = Math.Atan(ptHead.x / yMag);
 			}
-
-			/* Halbe Groeße */
-			hWalfe = 0.5 * Model.calc3D.Distance_Point_Point(p1, p2);
 
 			ang.x = alpha;
 			ang.y = gamma;
