@@ -10,9 +10,9 @@ namespace sonar {
 			if (!Model.objectTool_Locked && !Model.macroExecution) {
 				int nindex = Model.objCD.Count - 1;
 
-				string stringo_objno = nindex + " " + name;
+				string nodeText = nindex + " " + name;
 				System.Windows.Forms.TreeNode contour_node = new System.Windows.Forms.TreeNode();
-				contour_node = Contour_Tree.Nodes.Add(stringo_objno);
+				contour_node = Contour_Tree.Nodes.Add(nodeText);
 				contour_node.ImageIndex = 36;
 				contour_node.SelectedImageIndex = 36;
 			}
@@ -26,9 +26,9 @@ namespace sonar {
 
 				int nElem = Model.objED.Count - 1;
 
-				string stringo_objno = nElem + " " + name;
+				string nodeText = nElem + " " + name;
 				System.Windows.Forms.TreeNode contour_node = new System.Windows.Forms.TreeNode();
-				contour_node = Element_Tree.Nodes.Add(stringo_objno);
+				contour_node = Element_Tree.Nodes.Add(nodeText);
 				switch (Model.objED[nElem].elemType) {
 				// A rectangle keeps the tree's default image.
 				case elementType.RECTANGLE:
