@@ -1755,7 +1755,7 @@ namespace sonar
 				while(j > 0)
 				{
 					int eIdx = Model.objED[j].pDataIdx;
-					float cx, cy, cxx, cyy, cxxxx, cyyyy;
+					float cx, cy, cxx, cyy, cx3, cy3;
 					switch(Model.objED[j].elemType)
 					{
 						case elementType.ARC:
@@ -1803,7 +1803,7 @@ namespace sonar
 							y3 = Model.pData[eIdx+2].y;
 							cx = (float)(x0+fac*x1); cy = (float)(-(y0+fac*y1));
 							cxx = (float)(x0+fac*x2); cyy = (float)(-(y0+fac*y2));
-							cxxxx = (float)(x0+fac*x3); cyyyy = (float)(-(y0+fac*y3));
+							cx3 = (float)(x0+fac*x3); cy3 = (float)(-(y0+fac*y3));
 							
 							deltaX = (mouse.X-cx)*(mouse.X-cx)+(mouse.Y-cy)*(mouse.Y-cy);
 							distance = (deltaX);
@@ -1827,7 +1827,7 @@ namespace sonar
 								return true;
 							}
 							
-							deltaX = (mouse.X-cxxxx)*(mouse.X-cxxxx)+(mouse.Y-cyyyy)*(mouse.Y-cyyyy);
+							deltaX = (mouse.X-cx3)*(mouse.X-cx3)+(mouse.Y-cy3)*(mouse.Y-cy3);
 							distance = (deltaX);
 							if(distance < snap_Windowsize_Pixel)
 							{
