@@ -467,10 +467,10 @@ namespace sonar {
             // Invalidate(true) repaints the children too, so the box is redrawn after each change.
             Graphics dwg = pictureBox1.CreateGraphics();
 
-            Pen drash8_3_1_3 = new Pen(Color.FromArgb(255, 176, 176, 176));
-            drash8_3_1_3.Width = 1.0f;
+            Pen dashPen8_3_1_3 = new Pen(Color.FromArgb(255, 176, 176, 176));
+            dashPen8_3_1_3.Width = 1.0f;
             float[] pattern = { 8f, 3f, 1f, 3f };
-            drash8_3_1_3.DashPattern = pattern;
+            dashPen8_3_1_3.DashPattern = pattern;
 
             Pen solid_norm = new Pen(Color.FromArgb(255, 32, 32, 32));
             solid_norm.Width = 1.0f;
@@ -540,8 +540,8 @@ namespace sonar {
                         x1 = midx-20;
                         x2 = midx+20;
                     }
-                    dwg.DrawLine(drash8_3_1_3, x1, y1, x2, y2);
-                    dwg.DrawLine(drash8_3_1_3, x1 + dwgArea_width / 2, y1, x2 + dwgArea_width / 2, y2);
+                    dwg.DrawLine(dashPen8_3_1_3, x1, y1, x2, y2);
+                    dwg.DrawLine(dashPen8_3_1_3, x1 + dwgArea_width / 2, y1, x2 + dwgArea_width / 2, y2);
 
 
                     s1 = SystemFactor.SysFactor( Model.calcSystem, dlgUnitSystem, (int)quantityType.LENGTH );
@@ -565,8 +565,8 @@ namespace sonar {
                         y1 = midy - 20;
                         y2 = midy + 20;
                     }
-                    dwg.DrawLine(drash8_3_1_3, x1, y1, x2, y2);
-                    dwg.DrawLine(drash8_3_1_3, x1 + dwgArea_width / 2, y1, x2 + dwgArea_width / 2, y2);
+                    dwg.DrawLine(dashPen8_3_1_3, x1, y1, x2, y2);
+                    dwg.DrawLine(dashPen8_3_1_3, x1 + dwgArea_width / 2, y1, x2 + dwgArea_width / 2, y2);
 
                     break;
 
@@ -645,7 +645,7 @@ namespace sonar {
                         x1 = midx-20;
                         x2 = midx+20;
                     }
-                    dwg.DrawLine(drash8_3_1_3, x1, y1, x2, y2);
+                    dwg.DrawLine(dashPen8_3_1_3, x1, y1, x2, y2);
 
 
                     Pt1.x =  0.0 * R;
@@ -661,7 +661,7 @@ namespace sonar {
                         y1 = midy - 20;
                         y2 = midy + 20;
                     }
-                    dwg.DrawLine(drash8_3_1_3, x1, y1, x2, y2);
+                    dwg.DrawLine(dashPen8_3_1_3, x1, y1, x2, y2);
 
 
                     // The side-view centre line along the axis covers 1.4 × dz in total (±0.7 dz).
@@ -678,7 +678,7 @@ namespace sonar {
                         x1 = midx-20;
                         x2 = midx+20;
                     }
-                    dwg.DrawLine(drash8_3_1_3, x1, y1, x2, y2);
+                    dwg.DrawLine(dashPen8_3_1_3, x1, y1, x2, y2);
 
                     break;
 
@@ -754,7 +754,7 @@ namespace sonar {
                                 x1 = midx-20;
                                 x2 = midx+20;
                             }
-                            dwg.DrawLine(drash8_3_1_3, x1, y1, x2, y2);
+                            dwg.DrawLine(dashPen8_3_1_3, x1, y1, x2, y2);
 
 
                             Pt1.x =  0.0 * R;
@@ -770,7 +770,7 @@ namespace sonar {
                                 y1 = midy - 20;
                                 y2 = midy + 20;
                             }
-                            dwg.DrawLine(drash8_3_1_3, x1, y1, x2, y2);
+                            dwg.DrawLine(dashPen8_3_1_3, x1, y1, x2, y2);
 
 
                             Pt1.z =  0.7 * dz;
@@ -786,7 +786,7 @@ namespace sonar {
                                 x1 = midx-20;
                                 x2 = midx+20;
                             }
-                            dwg.DrawLine(drash8_3_1_3, x1, y1, x2, y2);
+                            dwg.DrawLine(dashPen8_3_1_3, x1, y1, x2, y2);
 
                             break;
 
@@ -885,7 +885,7 @@ namespace sonar {
                                 x1 = midx-20;
                                 x2 = midx+20;
                             }
-                            dwg.DrawLine(drash8_3_1_3, x1, y1, x2, y2);
+                            dwg.DrawLine(dashPen8_3_1_3, x1, y1, x2, y2);
 
 
                             Pt1.x =  0.0 * R;
@@ -901,7 +901,7 @@ namespace sonar {
                                 y1 = midy - 20;
                                 y2 = midy + 20;
                             }
-                            dwg.DrawLine(drash8_3_1_3, x1, y1, x2, y2);
+                            dwg.DrawLine(dashPen8_3_1_3, x1, y1, x2, y2);
 
 
                             Pt1.z =  0.7 * dz;
@@ -917,7 +917,7 @@ namespace sonar {
                                 x1 = midx - 20;
                                 x2 = midx + 20;
                             }
-                            dwg.DrawLine(drash8_3_1_3, x1, y1, x2, y2);
+                            dwg.DrawLine(dashPen8_3_1_3, x1, y1, x2, y2);
 
                             break;
                     }
@@ -1077,7 +1077,7 @@ namespace sonar {
                         x1 = midx-20;
                         x2 = midx+20;
                     }
-                    dwg.DrawLine(drash8_3_1_3, x1, y1, x2, y2);
+                    dwg.DrawLine(dashPen8_3_1_3, x1, y1, x2, y2);
 
 
                     Pt1.x =  0.0 * R;
@@ -1093,7 +1093,7 @@ namespace sonar {
                         y1 = midy - 20;
                         y2 = midy + 20;
                     }
-                    dwg.DrawLine(drash8_3_1_3, x1, y1, x2, y2);
+                    dwg.DrawLine(dashPen8_3_1_3, x1, y1, x2, y2);
 
 
                     // The tube axis centre line covers 1.2 × dz, with a 40 px minimum.
@@ -1107,7 +1107,7 @@ namespace sonar {
                         x1 = midx-20;
                         x2 = midx+20;
                     }
-                    dwg.DrawLine(drash8_3_1_3, x1, y1, x2, y2);
+                    dwg.DrawLine(dashPen8_3_1_3, x1, y1, x2, y2);
 
                     break;
 
@@ -1184,7 +1184,7 @@ namespace sonar {
                     y1 = (int)(0.50 * dwgArea_height - ff1 * R);
                     x2 = (int)(ff1 * 2.0 * R);
                     y2 = x2;
-                    dwg.DrawEllipse(drash8_3_1_3, x1, y1, x2, y2);
+                    dwg.DrawEllipse(dashPen8_3_1_3, x1, y1, x2, y2);
 
 
                     x1 = (int)(0.75 * dwgArea_width - ff1 * r);
@@ -1218,21 +1218,21 @@ namespace sonar {
                     y1 = (int)(0.50 * dwgArea_height);
                     x2 = (int)(0.25 * dwgArea_width + ff1 * h1 * (R + r));
                     y2 = y1;
-                    dwg.DrawLine(drash8_3_1_3, x1, y1, x2, y2);
+                    dwg.DrawLine(dashPen8_3_1_3, x1, y1, x2, y2);
 
 
                     x1 = (int)(0.25 * dwgArea_width);
                     y1 = (int)(0.50 * dwgArea_height - ff1 * h1 * (R + r));
                     x2 = x1;
                     y2 = (int)(0.50 * dwgArea_height + ff1 * h1 * (R + r));
-                    dwg.DrawLine(drash8_3_1_3, x1, y1, x2, y2);
+                    dwg.DrawLine(dashPen8_3_1_3, x1, y1, x2, y2);
 
 
                     x1 = (int)(0.75 * dwgArea_width - ff1 * (R + r));
                     y1 = (int)(0.50 * dwgArea_height);
                     x2 = (int)(0.75 * dwgArea_width + ff1 * (R + r));
                     y2 = y1;
-                    dwg.DrawLine(drash8_3_1_3, x1, y1, x2, y2);
+                    dwg.DrawLine(dashPen8_3_1_3, x1, y1, x2, y2);
 
                     //===========
                     x1 = (int)(0.75 * dwgArea_width - ff1 * h1 * r);
@@ -1245,7 +1245,7 @@ namespace sonar {
                         x1 = midx - 20;
                         x2 = midx + 20;
                     }
-                    dwg.DrawLine(drash8_3_1_3, x1, y1, x2, y2);
+                    dwg.DrawLine(dashPen8_3_1_3, x1, y1, x2, y2);
 
                     //===========
                     x1 = (int)(0.75 * dwgArea_width - ff1 * h1 * r);
@@ -1258,7 +1258,7 @@ namespace sonar {
                         x1 = midx - 20;
                         x2 = midx + 20;
                     }
-                    dwg.DrawLine(drash8_3_1_3, x1, y1, x2, y2);
+                    dwg.DrawLine(dashPen8_3_1_3, x1, y1, x2, y2);
 
 
                     //===========
@@ -1274,7 +1274,7 @@ namespace sonar {
                         y1 = midy - 20;
                         y2 = midy + 20;
                     }
-                    dwg.DrawLine(drash8_3_1_3, x1, y1, x2, y2);
+                    dwg.DrawLine(dashPen8_3_1_3, x1, y1, x2, y2);
 
                     //===========
                     x1 = (int)(0.75 * dwgArea_width);
@@ -1288,7 +1288,7 @@ namespace sonar {
                         y1 = midy - 20;
                         y2 = midy + 20;
                     }
-                    dwg.DrawLine(drash8_3_1_3, x1, y1, x2, y2);
+                    dwg.DrawLine(dashPen8_3_1_3, x1, y1, x2, y2);
 
                     break;
 
@@ -1387,7 +1387,7 @@ namespace sonar {
                     y1= (int)(0.50 * dwgArea_height-ff1*R);
                     x2= (int)(ff1 * 2.0 * R);
                     y2 = x2;
-                    dwg.DrawEllipse(drash8_3_1_3, x1, y1, x2, y2);
+                    dwg.DrawEllipse(dashPen8_3_1_3, x1, y1, x2, y2);
 
                     x1= (int)(0.75 * dwgArea_width -ff1*r);
                     y1= (int)(0.50 * dwgArea_height-ff1*(R+r));
@@ -1427,19 +1427,19 @@ namespace sonar {
                     y1= (int)(0.50 * dwgArea_height);
                     x2= (int)(0.25 * dwgArea_width +ff1*h1*(R+r));
                     y2= y1;
-                    dwg.DrawLine(drash8_3_1_3, x1, y1, x2, y2);
+                    dwg.DrawLine(dashPen8_3_1_3, x1, y1, x2, y2);
 
                     x1= (int)(0.25 * dwgArea_width);
                     y1= (int)(0.50 * dwgArea_height -ff1*h1*(R+r));
                     x2= x1;
                     y2= (int)(0.50 * dwgArea_height + ff1*h1*(R+r));
-                    dwg.DrawLine(drash8_3_1_3, x1, y1, x2, y2);
+                    dwg.DrawLine(dashPen8_3_1_3, x1, y1, x2, y2);
 
                     x1= (int)(0.75 * dwgArea_width -ff1*(R+r));
                     y1= (int)(0.50 * dwgArea_height);
                     x2= (int)(0.75 * dwgArea_width +ff1*(R+r));
                     y2= y1;
-                    dwg.DrawLine(drash8_3_1_3, x1, y1, x2, y2);
+                    dwg.DrawLine(dashPen8_3_1_3, x1, y1, x2, y2);
 
                     //===========
                     x1= (int)(0.75 * dwgArea_width -ff1*h1*r);
@@ -1452,7 +1452,7 @@ namespace sonar {
                         x1 = midx-20;
                         x2 = midx+20;
                     }
-                    dwg.DrawLine(drash8_3_1_3, x1, y1, x2, y2);
+                    dwg.DrawLine(dashPen8_3_1_3, x1, y1, x2, y2);
 
                     //===========
                     x1= (int)(0.75 * dwgArea_width);
@@ -1465,7 +1465,7 @@ namespace sonar {
                         y1 = midy-20;
                         y2 = midy+20;
                     }
-                    dwg.DrawLine(drash8_3_1_3, x1, y1, x2, y2);
+                    dwg.DrawLine(dashPen8_3_1_3, x1, y1, x2, y2);
 
                     break;
 
@@ -1549,7 +1549,7 @@ namespace sonar {
                     y1= (int)(0.50 * dwgArea_height-ff1*R);
                     x2= (int)(ff1 * 2.0 * R);
                     y2 = x2;
-                    dwg.DrawEllipse(drash8_3_1_3, x1, y1, x2, y2);
+                    dwg.DrawEllipse(dashPen8_3_1_3, x1, y1, x2, y2);
 
                     x1= (int)(0.75 * dwgArea_width -ff1*dz/2);
                     y1= (int)(0.50 * dwgArea_height-ff1*R);
@@ -1594,13 +1594,13 @@ namespace sonar {
                     y1= (int)(0.50 * dwgArea_height);
                     x2= (int)(0.25 * dwgArea_width +ff1*h1*R);
                     y2= y1;
-                    dwg.DrawLine(drash8_3_1_3, x1, y1, x2, y2);
+                    dwg.DrawLine(dashPen8_3_1_3, x1, y1, x2, y2);
 
                     x1= (int)(0.25 * dwgArea_width);
                     y1= (int)(0.50 * dwgArea_height -ff1*h1*R);
                     x2= x1;
                     y2= (int)(0.50 * dwgArea_height +ff1*h1*R);
-                    dwg.DrawLine(drash8_3_1_3, x1, y1, x2, y2);
+                    dwg.DrawLine(dashPen8_3_1_3, x1, y1, x2, y2);
 
                     x1= (int)(0.75 * dwgArea_width -ff1*(h1*dz/2));
                     y1= (int)(0.50 * dwgArea_height);
@@ -1612,7 +1612,7 @@ namespace sonar {
                         x1 = midx-20;
                         x2 = midx+20;
                     }
-                    dwg.DrawLine(drash8_3_1_3, x1, y1, x2, y2);
+                    dwg.DrawLine(dashPen8_3_1_3, x1, y1, x2, y2);
 
                     //===========
                     x3 = (int)(0.25 * dwgArea_width - ff1 * R);
