@@ -787,8 +787,8 @@ namespace sonar
                             linkFactor = Model.objK[linkNr].calcLinkFactor();
 
                             // Group / Supergroup
-                            int striengthCode = 3234;
-                            Model.objK[linkNr].Link_setStrength(gObj, gObjNr, striengthCode, strength_0, linkFactor);
+                            int strengthCode = (int)macro_code_parameter.MACRO_SPECIFIC;
+                            Model.objK[linkNr].Link_setStrength(gObj, gObjNr, strengthCode, strength_0, linkFactor);
                         }
                         else
                         {
@@ -840,12 +840,12 @@ namespace sonar
                             linkFactor = Model.objK[linkNr].calcLinkFactor();
 
                             // Group / Supergroup
-                            int striengthCode = 3234;
-                            Model.objK[linkNr].Link_setStrength(gObj, gObjNr, striengthCode, strength_0, linkFactor);
+                            int strengthCode = (int)macro_code_parameter.MACRO_SPECIFIC;
+                            Model.objK[linkNr].Link_setStrength(gObj, gObjNr, strengthCode, strength_0, linkFactor);
 
                             // set strainLimit
-                            striengthCode = 3199;
-                            Model.objK[linkNr].Link_setStrainLimit(gObj, gObjNr, striengthCode, criticalStrain);
+                            strengthCode = 3199;
+                            Model.objK[linkNr].Link_setStrainLimit(gObj, gObjNr, strengthCode, criticalStrain);
                         }
                         else
                         {
@@ -915,19 +915,19 @@ namespace sonar
                                     Model.objK[linkNr].Link_SetMaterialModel(gObj, gObjNr, (int)matModel);
 
                                     // Group / Supergroup
-                                    int striengthCode = 3234;
+                                    int strengthCode = (int)macro_code_parameter.MACRO_SPECIFIC;
                                     // The link factor is passed as 1 for the multi-link functions,
                                     // while the default branch passes the computed linkFactor.
-                                    Model.objK[linkNr].Link_setStrength(gObj, gObjNr, striengthCode, strength_0, 1);
+                                    Model.objK[linkNr].Link_setStrength(gObj, gObjNr, strengthCode, strength_0, 1);
                                     Model.objK[linkNr].Link_setStrain(linkNr, l, strainSpecific_0);     // even its lin-homogene material model
 
                                     // set strainLimit
-                                    striengthCode = 3199;
-                                    Model.objK[linkNr].Link_setStrainLimit(gObj, gObjNr, striengthCode, criticalStrain);
+                                    strengthCode = 3199;
+                                    Model.objK[linkNr].Link_setStrainLimit(gObj, gObjNr, strengthCode, criticalStrain);
 
                                     // Group / Supergroup
-                                    striengthCode = 3234;
-                                    Model.objK[linkNr].Link_setStrength_Ultimate(gObj, gObjNr, striengthCode, strength_max, 1);
+                                    strengthCode = (int)macro_code_parameter.MACRO_SPECIFIC;
+                                    Model.objK[linkNr].Link_setStrength_Ultimate(gObj, gObjNr, strengthCode, strength_max, 1);
                                 }
                                 break;
 
@@ -955,17 +955,17 @@ namespace sonar
                                     Model.objK[l].Link_SetMaterialModel(gObj, gObjNr, (int)matModel);
 
                                     // Group / Supergroup
-                                    int striengthCode = 3234;
-                                    Model.objK[linkNr].Link_setStrength(gObj, gObjNr, striengthCode, strength_0, 1);
+                                    int strengthCode = (int)macro_code_parameter.MACRO_SPECIFIC;
+                                    Model.objK[linkNr].Link_setStrength(gObj, gObjNr, strengthCode, strength_0, 1);
                                     Model.objK[linkNr].Link_setStrain(linkNr, l, strainSpecific_0);     // even its lin-homogene material model
 
                                     // set strainLimit
-                                    striengthCode = 3199;
-                                    Model.objK[linkNr].Link_setStrainLimit(gObj, gObjNr, striengthCode, criticalStrain);
+                                    strengthCode = 3199;
+                                    Model.objK[linkNr].Link_setStrainLimit(gObj, gObjNr, strengthCode, criticalStrain);
 
                                     // Group / Supergroup
-                                    striengthCode = 3234;
-                                    Model.objK[linkNr].Link_setStrength_Ultimate(gObj, gObjNr, striengthCode, strength_max, 1);
+                                    strengthCode = (int)macro_code_parameter.MACRO_SPECIFIC;
+                                    Model.objK[linkNr].Link_setStrength_Ultimate(gObj, gObjNr, strengthCode, strength_max, 1);
                                 }
                                 break;
 
