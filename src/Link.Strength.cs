@@ -165,12 +165,10 @@ namespace sonar
 
                             obj_1 = this.obj1;
                             obj_2 = this.obj2;
-                            int objType = (int)Model.objM[obj_1].primType;
 
-                            // Compares the raw enum number of obj1's shape type with 3 to decide
-                            // whether the distance is measured on obj1 at link1 or on obj2 at
-                            // link2; reordering primitiveType would change this choice.
-                            if (objType == 3)
+                            // Checks whether obj1 is a cylinder to decide whether the distance is measured on
+                            // obj1 at link1 or on obj2 at link2.
+                            if (Model.objM[obj_1].primType == primitiveType.CYLINDER)
                             {
                                 ext3D nulpt = Model.objM[obj_1].kPt[link1];
                                 // ext3D is copied and only x and y are zeroed, so the length
@@ -354,9 +352,8 @@ namespace sonar
 
                                 obj_1 = this.obj1;
                                 obj_2 = this.obj2;
-                                int objType = (int)Model.objM[obj_1].primType;
 
-                                if (objType == 3)
+                                if (Model.objM[obj_1].primType == primitiveType.CYLINDER)
                                 {
                                     ext3D nulpt = Model.objM[obj_1].kPt[link1];
                                     ext3D _nulpt = nulpt;
