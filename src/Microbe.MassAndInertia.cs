@@ -786,14 +786,14 @@ namespace sonar
                         // rr)/nr.
                         double rlo = r + (i - 1) * dr,
                                rhi = r + (i) * dr,
-                               rmitted = 0.5 * (rlo + rhi);
+                               rMid = 0.5 * (rlo + rhi);
                         // Each cell's volume is the ring area times its angular fraction dalpha/2π
                         // times dz.
                         double Fbeta2 = dalpha / (2.0 * Math.PI);
                         dV = (rhi * rhi - rlo * rlo) * Math.PI * Fbeta2 * dz;
                         dM = ro * dV;
-                        pt.x = rmitted * Math.Cos(alpha + (j + 0.5) * dbeta);
-                        pt.y = rmitted * Math.Sin(alpha + (j + 0.5) * dbeta);
+                        pt.x = rMid * Math.Cos(alpha + (j + 0.5) * dbeta);
+                        pt.y = rMid * Math.Sin(alpha + (j + 0.5) * dbeta);
                         pt.z = (k + 0.5) * dz;
                         pt.inUse = true;
 
