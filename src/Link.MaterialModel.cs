@@ -507,7 +507,7 @@ namespace sonar
       {
         // per CROSS SECTION
 
-        case 3002:
+        case (int)macro_code_parameter.MACRO_ABSOLUTE:
 
           // Mode 3002: value is taken as the strength itself. gamma = value / area is stored as
           // the specific strength. If no case sets gamma, it keeps the value from an earlier link.
@@ -698,7 +698,7 @@ namespace sonar
         // ----------------------------------------------------------
         // ----------------------------------------------------------
 
-        case 3234:
+        case (int)macro_code_parameter.MACRO_SPECIFIC:
 
           // Mode 3234: value is a specific strength per area, so gamma = area * value becomes the
           // strength base. Unlike mode 3002, strength_max is not updated here.
