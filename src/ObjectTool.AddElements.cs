@@ -72,9 +72,9 @@ namespace sonar {
 			if (!Model.objectTool_Locked && !Model.macroExecution) {
 				int nindex = Model.objCD.Count;
 
-				string stringo_objno = i + " contour";
+				string nodeText = i + " contour";
 				System.Windows.Forms.TreeNode contour_node = new System.Windows.Forms.TreeNode();
-				contour_node = Contour_Tree.Nodes.Add(stringo_objno);
+				contour_node = Contour_Tree.Nodes.Add(nodeText);
 				contour_node.ImageIndex = 36;
 				contour_node.SelectedImageIndex = 36;
 			}
@@ -88,9 +88,9 @@ namespace sonar {
 
 				int nElem = Model.objED.Count;
 
-				string stringo_objno = i + " " + Model.objED[i].elemType;
+				string nodeText = i + " " + Model.objED[i].elemType;
 				System.Windows.Forms.TreeNode contour_node = new System.Windows.Forms.TreeNode();
-				contour_node = Element_Tree.Nodes.Add(stringo_objno);
+				contour_node = Element_Tree.Nodes.Add(nodeText);
 				switch (Model.objED[i].elemType) {
 				case elementType.RECTANGLE:
 					break;

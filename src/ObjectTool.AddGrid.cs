@@ -10,9 +10,9 @@ namespace sonar {
 			if(!Model.objectTool_Locked && !Model.macroExecution) {
 
 				int nGrid  = Model.objGD.Count - 1;
-				string stringo_objno = nGrid + " " + name;
+				string nodeText = nGrid + " " + name;
 				System.Windows.Forms.TreeNode contour_node = new System.Windows.Forms.TreeNode();
-				contour_node = Grid_Tree.Nodes.Add(stringo_objno);
+				contour_node = Grid_Tree.Nodes.Add(nodeText);
 				switch(Model.objGD[nGrid].grdType) {
 				case gridType.QUADRILATERAL_GRID_TYPE1:
 					contour_node.ImageIndex = 30;

@@ -11,10 +11,10 @@ namespace sonar {
 			if (
 				!Model.objectTool_Locked && !Model.macroExecution &&
 				(Model.objM[Model.lastMicrobe].hasGroupProperty == false)) {
-                string stringo_objno = Model.lastMicrobe + " " + name;
+                string nodeText = Model.lastMicrobe + " " + name;
 
                 System.Windows.Forms.TreeNode contour_node = new System.Windows.Forms.TreeNode();
-                contour_node = Object_Tree.Nodes.Add(stringo_objno);
+                contour_node = Object_Tree.Nodes.Add(nodeText);
                 // Icon 1 is the fallback. The first group of cases leaves it unchanged.
                 contour_node.ImageIndex = 1;
                 contour_node.SelectedImageIndex = 1;
@@ -100,9 +100,9 @@ namespace sonar {
 		public static void treeView1_AddActuator(string name) {
 
 			if (!Model.objectTool_Locked && !Model.macroExecution) {
-				string stringo_objno = Model.lastActuator + " " + name;
+				string nodeText = Model.lastActuator + " " + name;
 				System.Windows.Forms.TreeNode contour_node = new System.Windows.Forms.TreeNode();
-				contour_node = Actuator_Tree.Nodes.Add(stringo_objno);
+				contour_node = Actuator_Tree.Nodes.Add(nodeText);
 				contour_node.ImageIndex = 45;
 				contour_node.SelectedImageIndex = 45;
 			}
@@ -110,9 +110,9 @@ namespace sonar {
 		public static void treeView1_AddDamper(string name) {
 
 			if (!Model.objectTool_Locked && !Model.macroExecution) {
-				string stringo_objno = Model.lastDamper + " " + name;
+				string nodeText = Model.lastDamper + " " + name;
 				System.Windows.Forms.TreeNode contour_node = new System.Windows.Forms.TreeNode();
-				contour_node = Damper_Tree.Nodes.Add(stringo_objno);
+				contour_node = Damper_Tree.Nodes.Add(nodeText);
 				contour_node.ImageIndex = 45;
 				contour_node.SelectedImageIndex = 45;
 
@@ -124,9 +124,9 @@ namespace sonar {
 		public static void treeView1_AddMicrobeByIndex(int i) {
 
 			if (!Model.objectTool_Locked && !Model.macroExecution) {
-				string stringo_objno = i + " " + Model.objM[i].name;
+				string nodeText = i + " " + Model.objM[i].name;
 				System.Windows.Forms.TreeNode contour_node = new System.Windows.Forms.TreeNode();
-				contour_node = Object_Tree.Nodes.Add(stringo_objno);
+				contour_node = Object_Tree.Nodes.Add(nodeText);
 				contour_node.ImageIndex = 1;
 				contour_node.SelectedImageIndex = 1;
 				switch (Model.objM[i].primType) {
@@ -209,9 +209,9 @@ namespace sonar {
 		public static void treeView1_AddPhysSpringByIndex(int i) {
 
 			if (!Model.objectTool_Locked && !Model.macroExecution) {
-				string stringo_objno = i + " " + Model.groupProp[i].grpName;
+				string nodeText = i + " " + Model.groupProp[i].grpName;
 				System.Windows.Forms.TreeNode contour_node = new System.Windows.Forms.TreeNode();
-				contour_node = PhysSpring_Tree.Nodes.Add(stringo_objno);
+				contour_node = PhysSpring_Tree.Nodes.Add(nodeText);
 				contour_node.ImageIndex = 1;
 				contour_node.SelectedImageIndex = 1;
 
@@ -249,9 +249,9 @@ namespace sonar {
         public static void treeView1_AddPlane(string name) {
 
 			if (!Model.objectTool_Locked && !Model.macroExecution) {
-				string stringo_objno = Model.lastMicrobe + " " + name;
+				string nodeText = Model.lastMicrobe + " " + name;
 				System.Windows.Forms.TreeNode contour_node = new System.Windows.Forms.TreeNode();
-				contour_node = Wall_Tree.Nodes.Add(stringo_objno);
+				contour_node = Wall_Tree.Nodes.Add(nodeText);
 				contour_node.ImageIndex = 2;
 				contour_node.SelectedImageIndex = 2;
 			}
@@ -259,9 +259,9 @@ namespace sonar {
 		public static void treeView1_AddPlaneByIndex(int i) {
 
 			if (!Model.objectTool_Locked && !Model.macroExecution) {
-				string stringo_objno = i + " " + Model.objM[i].name;
+				string nodeText = i + " " + Model.objM[i].name;
 				System.Windows.Forms.TreeNode contour_node = new System.Windows.Forms.TreeNode();
-				contour_node = Wall_Tree.Nodes.Add(stringo_objno);
+				contour_node = Wall_Tree.Nodes.Add(nodeText);
 				contour_node.ImageIndex = 2;
 				contour_node.SelectedImageIndex = 2;
 			}

@@ -10,10 +10,10 @@ namespace sonar {
 		public static void treeView1_AddParticleGroupNr(string name) {
 
 			if (!Model.objectTool_Locked && !Model.macroExecution) {
-				string stringo_objno = Model.lastMicrobeSPH + " " + name;
+				string nodeText = Model.lastMicrobeSPH + " " + name;
 
 				System.Windows.Forms.TreeNode contour_node = new System.Windows.Forms.TreeNode();
-				contour_node = Particle_Tree.Nodes.Add(stringo_objno);
+				contour_node = Particle_Tree.Nodes.Add(nodeText);
 				contour_node.ImageIndex = 33;
 				contour_node.SelectedImageIndex = 33;
 			}
