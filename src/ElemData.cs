@@ -3969,18 +3969,17 @@ namespace sonar
 			
             ext3D pt;
 			pt = new ext3D();
-			ext3D valori;
-			valori = new ext3D();
+			ext3D oldNormal;
 
 			j = Model.objED[eNr].pDataIdx;
 			elemType = Model.objED[eNr].elemType;
 			k = Model.objED[eNr].elemLength;
 			
 			// elem-normvector
-            valori = Model.objED[eNr].normVector;
-			Model.objED[eNr].normVector.x = valori.z;
-			Model.objED[eNr].normVector.y = valori.y;
-			Model.objED[eNr].normVector.z = valori.x;
+            oldNormal = Model.objED[eNr].normVector;
+			Model.objED[eNr].normVector.x = oldNormal.z;
+			Model.objED[eNr].normVector.y = oldNormal.y;
+			Model.objED[eNr].normVector.z = oldNormal.x;
 
 			pt.x = pt.y = pt.z = 0.0;
 			pt.inUse = true;
