@@ -844,7 +844,7 @@ namespace sonar
                             Model.objK[linkNr].Link_setStrength(gObj, gObjNr, strengthCode, strength_0, linkFactor);
 
                             // set strainLimit
-                            strengthCode = 3199;
+                            strengthCode = (int)macro_code_parameter.MACRO_PERCENT;
                             Model.objK[linkNr].Link_setStrainLimit(gObj, gObjNr, strengthCode, criticalStrain);
                         }
                         else
@@ -922,7 +922,7 @@ namespace sonar
                                     Model.objK[linkNr].Link_setStrain(linkNr, l, strainSpecific_0);     // even its lin-homogene material model
 
                                     // set strainLimit
-                                    strengthCode = 3199;
+                                    strengthCode = (int)macro_code_parameter.MACRO_PERCENT;
                                     Model.objK[linkNr].Link_setStrainLimit(gObj, gObjNr, strengthCode, criticalStrain);
 
                                     // Group / Supergroup
@@ -960,7 +960,7 @@ namespace sonar
                                     Model.objK[linkNr].Link_setStrain(linkNr, l, strainSpecific_0);     // even its lin-homogene material model
 
                                     // set strainLimit
-                                    strengthCode = 3199;
+                                    strengthCode = (int)macro_code_parameter.MACRO_PERCENT;
                                     Model.objK[linkNr].Link_setStrainLimit(gObj, gObjNr, strengthCode, criticalStrain);
 
                                     // Group / Supergroup
@@ -984,16 +984,16 @@ namespace sonar
                                     Model.objK[linkNr].Link_SetMaterialModel(gObj, gObjNr, (int)matModel);
 
                                     // Group / Supergroup
-                                    int striengthCode = 3234;
-                                    Model.objK[linkNr].Link_setStrength(gObj, gObjNr, striengthCode, strength_0, linkFactor);
+                                    int strengthCode = (int)macro_code_parameter.MACRO_SPECIFIC;
+                                    Model.objK[linkNr].Link_setStrength(gObj, gObjNr, strengthCode, strength_0, linkFactor);
 
                                     // set strainLimit
-                                    striengthCode = 3199;
-                                    Model.objK[linkNr].Link_setStrainLimit(gObj, gObjNr, striengthCode, criticalStrain);
+                                    strengthCode = (int)macro_code_parameter.MACRO_PERCENT;
+                                    Model.objK[linkNr].Link_setStrainLimit(gObj, gObjNr, strengthCode, criticalStrain);
 
                                     // Group / Supergroup
-                                    striengthCode = 3234;
-                                    Model.objK[linkNr].Link_setStrength_Ultimate(gObj, gObjNr, striengthCode, strength_max, linkFactor);
+                                    strengthCode = (int)macro_code_parameter.MACRO_SPECIFIC;
+                                    Model.objK[linkNr].Link_setStrength_Ultimate(gObj, gObjNr, strengthCode, strength_max, linkFactor);
                                 }
                                 break;
                             }
@@ -1048,8 +1048,8 @@ namespace sonar
                             linkFactor = Model.objK[linkNr].calcLinkFactor();
 
                             // Group / Supergroup
-                            int striengthCode = 3234;
-                            Model.objK[linkNr].Link_setStrength(gObj, gObjNr, striengthCode, strength_0, linkFactor);
+                            int strengthCode = (int)macro_code_parameter.MACRO_SPECIFIC;
+                            Model.objK[linkNr].Link_setStrength(gObj, gObjNr, strengthCode, strength_0, linkFactor);
                         }
                         else
                         {

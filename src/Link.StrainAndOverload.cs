@@ -681,7 +681,7 @@ namespace sonar
             int calculationMode = calc_mode;
             switch (calculationMode)
             {
-                case 3199: // 'macroCreate_LinkBreakByStretching' oder speziell 'macroCreate_LinkBreakByStretching_1'
+                case (int)macro_code_parameter.MACRO_PERCENT: // 'macroCreate_LinkBreakByStretching' oder speziell 'macroCreate_LinkBreakByStretching_1'
                     for (lk = 1; lk <= Model.lastLink; lk++)
                     {
                         // Links with strength 0 or less are skipped. Their limits are kept as they
@@ -840,7 +840,7 @@ namespace sonar
             int calculationMode = calc_mode;
             switch (calculationMode)
             {
-                case 3199: // 'macroCreate_LinkBreakByStretching' oder speziell 'macroCreate_LinkBreakByStretching_1'
+                case (int)macro_code_parameter.MACRO_PERCENT: // 'macroCreate_LinkBreakByStretching' oder speziell 'macroCreate_LinkBreakByStretching_1'
                     int idx = index();
 
                     if (Model.objK[idx].strength > 0)  // only two-force link elements, not nbt link elements
