@@ -937,11 +937,10 @@ public class EditMaterial_OneProperty : System.Windows.Forms.Form
    
    private void btnGetColor_Click(object sender, EventArgs e)
    {
-   	// The custom RGB entry, index 1, is chosen before the dialog opens. Cancelling the dialog
-   	// still takes its current Color into record 0.
+   	// The custom RGB entry, index 1, is chosen once the dialog is closed with OK. Cancelling the
+   	// dialog changes nothing.
+   	if (colorDialog1.ShowDialog() != DialogResult.OK) return;
    	cbo_Color.SelectedIndex=1;
-   	
-   	colorDialog1.ShowDialog();
    
        Color col=new Color();
        col=colorDialog1.Color;
