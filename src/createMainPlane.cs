@@ -864,11 +864,10 @@ namespace sonar
 
         private void btnGetColor_Click(object sender, System.EventArgs e)
         {
-            // Switches the list to entry 1 before the dialog opens, so the swatch shows the picked
-            // RGB. The colour is taken even if the dialog is cancelled, and in that case it is the
-            // dialog's current colour.
+            // Switches the list to entry 1 once the dialog is closed with OK, so the swatch shows the
+            // picked RGB. Cancelling the dialog changes nothing.
+            if (colorDialog1.ShowDialog() != DialogResult.OK) return;
             combo_Color.SelectedIndex = 1;          // own color
-            colorDialog1.ShowDialog();
 
             Color cl = new Color();
             cl = colorDialog1.Color;
