@@ -459,10 +459,9 @@ namespace sonar {
 					}
 					scale *= scaleFactor;
 					// Mesh points are taken as interleaved pairs: even indices form one polyline
-					// and odd indices the other. With an odd lenElem the last even point falls
-					// outside ptB and throws, so lenElem must be even and at least 4 for
-					// DrawLines.
-					Point[] ptB = new Point[lenElem / 2];
+					// and odd indices the other. ptB holds (lenElem + 1) / 2 points, so an odd
+					// lenElem fits too; lenElem must be at least 4 for DrawLines.
+					Point[] ptB = new Point[(lenElem + 1) / 2];
 					Point[] ptC = new Point[lenElem / 2];
 					if (activeView == (int)ViewIndex.XY) {
 						j = 0;
