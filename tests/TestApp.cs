@@ -25,7 +25,7 @@ namespace sonar.Tests
         /// <summary>
         /// Starts the main window as Program.Main does: showing it runs Model.Form1_Load, which
         /// fills index 0 of every table and opens the views, the 3D window and the tools. The
-        /// message boxes of a first start (no preference file yet) are closed.
+        /// message boxes of a first start (no preference file yet) are closed. The beep is off.
         /// </summary>
         internal static Model Start()
         {
@@ -41,6 +41,9 @@ namespace sonar.Tests
                         Application.DoEvents();
                     }
                 }
+                // Mono plays the beep through ALSA, which crashes the test host on a machine
+                // without a sound card.
+                Model.Pref_BeepActivated = false;
             }
             return app;
         }
