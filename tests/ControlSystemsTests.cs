@@ -28,11 +28,6 @@ namespace sonar.Tests
             return dlg.GetType().GetMethod(method, Any).Invoke(dlg, args);
         }
 
-        private static void Click(Form dlg, string handler)
-        {
-            Call(dlg, handler, dlg, EventArgs.Empty);
-        }
-
         // Shows a dialog, which runs its Load handler. Mono hands an error in Load to
         // Application.ThreadException; under the menu's ShowDialog the dialog then never appears.
         private static T Opened<T>(T dlg) where T : Form
@@ -65,14 +60,14 @@ namespace sonar.Tests
         {
             Model.selectedObj = TestApp.NewSphere(0, 0, 0, 1);
             PointCurve dlg = Opened(new PointCurve());
-            Click(dlg, "btn_New_Click");
+            TestApp.Click(dlg, "btn_New_Click");
             foreach (double[] p in new[] { new[] { 0.0, 0.0 }, new[] { 1.0, 5.0 }, new[] { 2.0, 0.0 } })
             {
                 TestApp.Type(dlg, "fld_px", p[0].ToString());
                 TestApp.Type(dlg, "fld_py", p[1].ToString());
-                Click(dlg, "btn_NewPoint_Click");
+                TestApp.Click(dlg, "btn_NewPoint_Click");
             }
-            Click(dlg, "btn_OK_Click");
+            TestApp.Click(dlg, "btn_OK_Click");
 
             int c = Model.lastPointCurve;
             Assert.Equal(Model.selectedObj, Model.ptCurve[c].refObj);
@@ -94,11 +89,11 @@ namespace sonar.Tests
             string file = TestApp.TempFile("0 0\n0.5 1\n1 2\n1.5 1\n2 0\n");
 
             PointCurve_External dlg = Opened(new PointCurve_External());
-            Click(dlg, "btn_New_Click");
+            TestApp.Click(dlg, "btn_New_Click");
             // Load Data (Textfile)... once its file dialog has returned the file
             Assert.True((bool)Call(dlg, "LoadCurveFile", file));
             Assert.True((bool)Call(dlg, "doImportData"));
-            Click(dlg, "btn_OK_Click");
+            TestApp.Click(dlg, "btn_OK_Click");
 
             int c = Model.lastPointCurveExt;
             Assert.Equal(s, Model.ptCurveExt[c].refObj);

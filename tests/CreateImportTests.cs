@@ -51,12 +51,6 @@ namespace sonar.Tests
             ((ComboBox)dlg.GetType().GetField(combo, bf).GetValue(dlg)).SelectedIndex = index;
         }
 
-        private static void Click(Form dlg, string handler)
-        {
-            BindingFlags bf = BindingFlags.NonPublic | BindingFlags.Instance;
-            dlg.GetType().GetMethod(handler, bf).Invoke(dlg, new object[] { dlg, EventArgs.Empty });
-        }
-
         [Fact]
         public void ConeDialogWithEqualRadiiStoresCylinderInertiaAndMaterialModulus()
         {
@@ -67,7 +61,7 @@ namespace sonar.Tests
             TestApp.Type(dlg, "fld_R1", "2");
             TestApp.Type(dlg, "fld_R2", "2");
             Select(dlg, "cbo_Material", 1);     // steel
-            Click(dlg, "btnOK_Click");
+            TestApp.Click(dlg, "btnOK_Click");
 
             Microbe m = Model.objM[Model.lastMicrobe];
             double r = m.primData.radius;
@@ -85,7 +79,7 @@ namespace sonar.Tests
             TestApp.Type(dlg, "fld_Radius", "1");
             Select(dlg, "cbo_Material", 1);     // steel
             TestApp.Type(dlg, "fld_Density", "5");
-            Click(dlg, "btnOK_Click");
+            TestApp.Click(dlg, "btnOK_Click");
             int n = Model.lastMicrobe;
             double ro = Model.objM[n].ro, mass = Model.objM[n].M;
             Assert.Equal(2.1, Model.objM[n].Emodul, 9);
@@ -93,7 +87,7 @@ namespace sonar.Tests
             // Edit > Edit Object: open the sphere again and press OK
             CreateSphere edit = new CreateSphere(n);
             edit.Show();
-            Click(edit, "btnOK_Click");
+            TestApp.Click(edit, "btnOK_Click");
             Assert.Equal(ro, Model.objM[n].ro, 9);
             Assert.Equal(mass, Model.objM[n].M, 9);
             Assert.Equal(2.1, Model.objM[n].Emodul, 9);
@@ -108,7 +102,7 @@ namespace sonar.Tests
             TestApp.Type(dlg, "fld_L", "3");
             TestApp.Type(dlg, "fld_R", "2");
             TestApp.Type(dlg, "fld_R_inside", "1");
-            Click(dlg, "btnOK_Click");
+            TestApp.Click(dlg, "btnOK_Click");
 
             double f = SystemFactor.SysFactor(Model.Pref_userUnitSystem, Model.calcSystem, 3);
             Microbe m = Model.objM[Model.lastMicrobe];
@@ -130,7 +124,7 @@ namespace sonar.Tests
                 TestApp.Type(dlg, "fld_R", "3");
                 TestApp.Type(dlg, "fld_ri", "1");
                 TestApp.Type(dlg, "fld_phi", "90");
-                Click(dlg, "btn_ok_Click");
+                TestApp.Click(dlg, "btn_ok_Click");
             }
             double f = SystemFactor.SysFactor(Model.Pref_userUnitSystem, Model.calcSystem, 3);
             Microbe m = Model.objM[Model.lastMicrobe];

@@ -10,22 +10,11 @@ namespace sonar.Tests
     [Collection("Model")]
     public class CreateWireProfileTests
     {
-        private static T Ctl<T>(Form f, string name) where T : Control
-        {
-            return (T)f.Controls.Find(name, true)[0];
-        }
-
-        private static void Click(Form dlg, string handler)
-        {
-            dlg.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance)
-               .Invoke(dlg, new object[] { dlg, EventArgs.Empty });
-        }
-
         // Types into a field and lets it lose the focus, so only the Leave handlers the field is
         // wired to run.
         private static void TypeAndLeave(Form dlg, string field, string text)
         {
-            TextBox tb = Ctl<TextBox>(dlg, field);
+            TextBox tb = TestApp.Ctl<TextBox>(dlg, field);
             tb.Text = text;
             typeof(Control).GetMethod("OnLeave", BindingFlags.NonPublic | BindingFlags.Instance)
                            .Invoke(tb, new object[] { EventArgs.Empty });
@@ -41,14 +30,14 @@ namespace sonar.Tests
             // the test data: a wire of 20 elements from z = 0 to 10
             Draht dlg = new Draht();
             dlg.Show();
-            Click(dlg, "btn_TestData_Click");
+            TestApp.Click(dlg, "btn_TestData_Click");
             TypeAndLeave(dlg, "fld_Emodul", "3");
             TypeAndLeave(dlg, "fld_nElem", "4");
             // another interaction constant redraws the fields from the stored values
-            Ctl<ComboBox>(dlg, "combo_C1").SelectedIndex = 2;
-            Assert.Equal("3", Ctl<TextBox>(dlg, "fld_Emodul").Text);
-            Assert.Equal("4", Ctl<TextBox>(dlg, "fld_nElem").Text);
-            Click(dlg, "btnOK_Click");
+            TestApp.Ctl<ComboBox>(dlg, "combo_C1").SelectedIndex = 2;
+            Assert.Equal("3", TestApp.Ctl<TextBox>(dlg, "fld_Emodul").Text);
+            Assert.Equal("4", TestApp.Ctl<TextBox>(dlg, "fld_nElem").Text);
+            TestApp.Click(dlg, "btnOK_Click");
             Assert.Equal(m0 + 4, Model.lastMicrobe);
 
             // the two end elements have one neighbour: they stay, the two inner ones are split
@@ -74,10 +63,10 @@ namespace sonar.Tests
             // a 0.3 line with 0.025 element length, in the calculation unit system
             CreateYarnBlockModel dlg = new CreateYarnBlockModel(Mode.CREATE_MODE);
             dlg.Show();
-            Ctl<ComboBox>(dlg, "cbo_UnitSystem").SelectedIndex = Model.calcSystem;
+            TestApp.Ctl<ComboBox>(dlg, "cbo_UnitSystem").SelectedIndex = Model.calcSystem;
             // as the Filament Properties dialog leaves it for positive values
-            Ctl<CheckBox>(dlg, "checkBox_MatDat").Checked = true;
-            Click(dlg, "btnOK_Click");
+            TestApp.Ctl<CheckBox>(dlg, "checkBox_MatDat").Checked = true;
+            TestApp.Click(dlg, "btnOK_Click");
 
             int cylinders = 0;
             for (int i = m0 + 1; i <= Model.lastMicrobe; i++)

@@ -298,11 +298,6 @@ namespace sonar.Tests
             return (T)dlg.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dlg);
         }
 
-        private static void Click(object dlg, string handler)
-        {
-            dlg.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dlg, new object[] { null, EventArgs.Empty });
-        }
-
         [Fact]
         public void TranslationMovesByShownValueInUnitChosenAfterTyping()
         {
@@ -315,7 +310,7 @@ namespace sonar.Tests
                 dlg.Show();
                 TestApp.Type(dlg, "fldX", "2");
                 Get<ComboBox>(dlg, "cbo_UnitSystem").SelectedIndex = 0;
-                Click(dlg, "btnOK_Click");
+                TestApp.Click(dlg, "btnOK_Click");
             }
             Near(P(2 * f, 0, 0), Model.objM[a].bPt);
         }
@@ -329,8 +324,8 @@ namespace sonar.Tests
             {
                 dlg.Show();
                 Get<TextBox>(dlg, "fld_dir_x").Text = "1";
-                Click(dlg, "fld_dir_x_MouseLeave");
-                Click(dlg, "btn_Cancel_Click");
+                TestApp.Click(dlg, "fld_dir_x_MouseLeave");
+                TestApp.Click(dlg, "btn_Cancel_Click");
             }
             double n = Math.Sqrt(bPt.x * bPt.x + bPt.y * bPt.y + bPt.z * bPt.z);
             Near(P(bPt.x / n, bPt.y / n, bPt.z / n), Model.gField.normVector);
@@ -347,7 +342,7 @@ namespace sonar.Tests
             {
                 dlg.Show();
                 Get<TextBox>(dlg, "fld_density").Text = "";
-                Click(dlg, "btnOK_Click");
+                TestApp.Click(dlg, "btnOK_Click");
                 Assert.True(dlg.Visible);
                 Assert.Equal(7.8, dlg.density, 9);
             }
@@ -372,7 +367,7 @@ namespace sonar.Tests
                 Get<RadioButton>(dlg, "radioBtn_IndexRange").Checked = true;
                 Get<TextBox>(dlg, "fld_idxFrom").Text = a.ToString();
                 Get<TextBox>(dlg, "fld_idxTo").Text = a.ToString();
-                Click(dlg, "btn_OK_Click");
+                TestApp.Click(dlg, "btn_OK_Click");
                 Assert.Equal(0, boxes.Count);
             }
             Assert.Equal(0.25, k.kc, 9);
@@ -401,7 +396,7 @@ namespace sonar.Tests
                     Get<TextBox>(dlg, "fld_factor").Text = "2";
                     Get<RadioButton>(dlg, "radio_selected").Checked = true;
                     Get<CheckBox>(dlg, "checkBox1").Checked = reposition;
-                    Click(dlg, "btn_OK_Click");
+                    TestApp.Click(dlg, "btn_OK_Click");
                 }
             }
             Assert.False(k.inUse);

@@ -293,11 +293,6 @@ namespace sonar.Tests
             ((RadioButton)dlg.GetType().GetField(radio, Any).GetValue(dlg)).Checked = true;
         }
 
-        private static void Click(Form dlg, string handler)
-        {
-            dlg.GetType().GetMethod(handler, Any).Invoke(dlg, new object[] { dlg, EventArgs.Empty });
-        }
-
         [Fact]
         public void GroupRulesAddedWithDifferentChoicesAreEachStoredOnOk()
         {
@@ -313,12 +308,12 @@ namespace sonar.Tests
                 Check(dlg, "radio_group1");
                 Check(dlg, "radio_obj2");
                 Check(dlg, "radio_doInteract");
-                Click(dlg, "btn_Add_Click");
+                TestApp.Click(dlg, "btn_Add_Click");
                 Check(dlg, "radio_obj1");
                 Check(dlg, "radio_group2");
                 Check(dlg, "radio_doNotInteract");
-                Click(dlg, "btn_Add_Click");
-                Click(dlg, "btn_OK_Click");
+                TestApp.Click(dlg, "btn_Add_Click");
+                TestApp.Click(dlg, "btn_OK_Click");
                 Assert.Equal(0, boxes.Count);
             }
 
@@ -337,7 +332,7 @@ namespace sonar.Tests
             double ro = 7.8, e = 2.1, g = 0.5;
             int color = 10, mat = 0;
             EditMaterial dlg = Shown(new EditMaterial(ref ro, ref e, ref g, ref color, ref mat));
-            Click(dlg, "btn_OK_Click");
+            TestApp.Click(dlg, "btn_OK_Click");
             Assert.Equal(0.5, dlg.M_Gmodul, 9);
             Assert.Equal(10, (int)dlg.M_colorIdx);
             Assert.Equal(DialogResult.OK, dlg.DialogResult);
@@ -359,7 +354,7 @@ namespace sonar.Tests
             Model.objK[k].name = "rope";
             Model.objK[0].name = "an earlier link";
 
-            Click(Shown(new EditLinkNormal(k)), "btnOK_Click");
+            TestApp.Click(Shown(new EditLinkNormal(k)), "btnOK_Click");
             Assert.Equal("rope", Model.objK[k].name);
         }
 
@@ -382,7 +377,7 @@ namespace sonar.Tests
             using (new MessageBoxes())
             {
                 ((TextBox)dlg.GetType().GetField("fld_Dmax", Any).GetValue(dlg)).Text = "1";
-                Click(dlg, "btn_ok_Click");
+                TestApp.Click(dlg, "btn_ok_Click");
             }
             Model.objK[Model.lastLink].selected = false;
             Assert.Equal(0.7, Model.objK[other].strain_max);
@@ -411,7 +406,7 @@ namespace sonar.Tests
             {
                 Check(dlg, "radio_obj");
                 TestApp.Type(dlg, "fld_R", "0.01");
-                Click(dlg, "btn_ok_Click");
+                TestApp.Click(dlg, "btn_ok_Click");
             }
             Model.selectedLink = 0;
             for (int i = 0; i < 6; i++)

@@ -14,18 +14,13 @@ namespace sonar.Tests
     [Collection("Model")]
     public class SpringsDamperTests
     {
-        private static T Ctl<T>(Form f, string name) where T : Control
-        {
-            return (T)f.Controls.Find(name, true)[0];
-        }
-
         // Shows the dialog in the calculation unit system (cm-g-us, factor 1) and fills the fields.
         private static void Fill(Form dlg, params string[] nameValue)
         {
             dlg.Show();
-            Ctl<ComboBox>(dlg, "cbo_UnitSystem").SelectedIndex = 1;
+            TestApp.Ctl<ComboBox>(dlg, "cbo_UnitSystem").SelectedIndex = 1;
             for (int i = 0; i < nameValue.Length; i += 2)
-                Ctl<TextBox>(dlg, nameValue[i]).Text = nameValue[i + 1];
+                TestApp.Ctl<TextBox>(dlg, nameValue[i]).Text = nameValue[i + 1];
         }
 
         private static int Body(double z1, double z2)
@@ -85,7 +80,7 @@ namespace sonar.Tests
             // Edit > Edit Damper > Properties: the constant of a linked damper goes to its link
             CreateDamper edit = new CreateDamper(n);
             Fill(edit, "fld_dc", "0.25");
-            Assert.False(Ctl<TextBox>(edit, "fld_L0").Enabled);
+            Assert.False(TestApp.Ctl<TextBox>(edit, "fld_L0").Enabled);
             Assert.True(edit.CreateOrChangeDamper());
             Assert.Equal(0.25, rec.dc, 9);
             Assert.Equal(0.25, Model.objK[rec.kIndex].dc, 9);
@@ -102,7 +97,7 @@ namespace sonar.Tests
 
             Assert.False(dlg.CreateOrChangeDamper());
             Assert.Equal(before, Model.lastDamper);
-            Assert.StartsWith("error: L0 > L ?", Ctl<TextBox>(dlg, "fld_message").Text);
+            Assert.StartsWith("error: L0 > L ?", TestApp.Ctl<TextBox>(dlg, "fld_message").Text);
             Assert.True(dlg.Visible);
             dlg.Close();
         }
@@ -136,8 +131,8 @@ namespace sonar.Tests
             // Edit > Edit Spring shows the spring; only the name is taken
             CreateSpringHelical edit = new CreateSpringHelical(Model.lastGroupProperty);
             edit.Show();
-            Assert.False(Ctl<TextBox>(edit, "fld_D").Enabled);
-            Ctl<TextBox>(edit, "fld_name").Text = "renamed spring";
+            Assert.False(TestApp.Ctl<TextBox>(edit, "fld_D").Enabled);
+            TestApp.Ctl<TextBox>(edit, "fld_name").Text = "renamed spring";
             Assert.True(edit.CreateOrChangeSpring());
             Assert.Equal("renamed spring", g.grpName);
             Assert.Equal(26, Model.lastMicrobe - m0);

@@ -66,6 +66,17 @@ namespace sonar.Tests
             dlg.GetType().GetMethod(field + "_Leave", bf).Invoke(dlg, new object[] { tb, EventArgs.Empty });
         }
 
+        /// <summary>Runs a dialog's event handler as its control raises it.</summary>
+        internal static void Click(Form dlg, string handler)
+        {
+            dlg.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dlg, new object[] { dlg, EventArgs.Empty });
+        }
+
+        internal static T Ctl<T>(Form f, string name) where T : Control
+        {
+            return (T)f.Controls.Find(name, true)[0];
+        }
+
         internal static string TempFile(string text)
         {
             string f = Path.GetTempFileName();
