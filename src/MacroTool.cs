@@ -690,7 +690,16 @@ namespace sonar
                         }
                         break;
                     case 57:		/* ACTION S18, einlesen Bezeichner */
-                        Macro_Install_simVar(++index);
+                        // The command and the qualifier (entries 1 and 2) may stand right before
+                        // their bracket, as in "SELECT OBJECT(O1)"; they are read as names.
+                        if (index < 2)
+                        {
+                            scanState = fail();
+                        }
+                        else
+                        {
+                            Macro_Install_simVar(++index);
+                        }
                         break;
 
                     // After LAST_OBJECT the bracket may hold digits, signs and blanks until ')',
@@ -927,9 +936,9 @@ namespace sonar
 
          /// <summary>
          /// Chooses the next token family to try after a state machine rejects a character,
-         /// rewinding scanIndex to where the token began. The order is 70, 90, 80, 9, 50, 12, 20,
-         /// 25, 100; the identifier family at 9 comes before 50, so a plain name is tried before a
-         /// simulation reference.
+         /// rewinding scanIndex to where the token began. The order is 70, 90, 80, 50, 9, 12, 20,
+         /// 25, 100; the simulation reference family at 50 comes before the identifier family at 9,
+         /// which would otherwise take the name in front of the reference's bracket.
          /// </summary>
          int fail()
         {					/* Kein Scannerzustand paarte */
@@ -941,7 +950,7 @@ namespace sonar
                     scanStart = 70;  //   Klammer
                     break;
                 case 9:
-                    scanStart = 50;
+                    scanStart = 12;
                     break;
                 case 12:
                     scanStart = 20;
@@ -953,7 +962,7 @@ namespace sonar
                     scanStart = 100;
                     break;
                 case 50:
-                    scanStart = 12;
+                    scanStart = 9;
                     break;
                 case 70:
                     scanStart = 90;
@@ -962,7 +971,7 @@ namespace sonar
                 case 81:
                 case 82:
                 case 83:
-                    scanStart = 9;
+                    scanStart = 50;
                     break;
                 case 90:
                 case 91:

@@ -142,6 +142,32 @@ namespace sonar.Tests
         }
 
         [Fact]
+        public void SimulationReferencesReadTheObjectsValues()
+        {
+            int n0 = Model.lastMicrobe;
+            Load("CREATE OBJECT (O1, SPHERE, 3, 4, 0, 1)",
+                 "CREATE OBJECT (O2, SPHERE, POS.Y(LAST_OBJECT), POS.X(LAST_OBJECT), POS(LAST_OBJECT), 1)",
+                 "DO IF (POS.Y(LAST_OBJECT -1) > 5)",
+                 "CREATE OBJECT (O3, SPHERE, 0, 0, 9, 1)",
+                 "END IF",
+                 "DO IF (POS(LAST_OBJECT) > 7)",
+                 "CREATE OBJECT (O3, SPHERE, 0, 9, 9, 1)",
+                 "END IF",
+                 "SELECT OBJECT(O1)");
+            using (MessageBoxes boxes = new MessageBoxes())
+            {
+                Assert.True(Model.macroTool.ExecuteMacro());
+                Assert.Equal(0, boxes.Count);
+            }
+            // O2 at (4, 3, |(3, 4, 0)|); the first condition reads O1 (y = 4), the second O2 (|(4, 3, 5)| > 7)
+            Assert.Equal(n0 + 3, Model.lastMicrobe);
+            AssertAt(Model.objM[n0 + 2].bPt, 4, 3, 5);
+            AssertAt(Model.objM[n0 + 3].bPt, 0, 9, 9);
+            // a qualifier right before its bracket is no reference
+            Assert.True(Model.objM[n0 + 1].selected);
+        }
+
+        [Fact]
         public void StopDuringARunLineStartsTheNextExecuteAtLineOne()
         {
             int n0 = Model.lastMicrobe;
