@@ -802,7 +802,7 @@ namespace sonar
 					{
 						iErr=Macro_RemoveCommas(4, iErr-1)+1;
 						iErr=Macro_ConvertTo_UPN(4, iErr-1)+1;
-						if (iErr<0)
+						if (iErr<=0)
 						{
 							iPara=(int) macro_code_goTo.STOP;
 						}

@@ -142,6 +142,34 @@ namespace sonar.Tests
         }
 
         [Fact]
+        public void UnbalancedBracketsInAFormulaStopTheRunAtTheirLine()
+        {
+            bool check = Model.Pref_MacroSyntaxAnalysis_active;
+            try
+            {
+                // without the syntax check the executor meets the brackets when it converts the formula
+                Model.Pref_MacroSyntaxAnalysis_active = false;
+                int n0 = Model.lastMicrobe;
+                foreach (string line in new[] { "LOOP WHILE ((I < 5)", "CREATE OBJECT (O2, SPHERE, I, 0, 0, 1))" })
+                {
+                    Load("CREATE OBJECT (O1, SPHERE, 0, 0, 0, 1)", line, "CREATE OBJECT (O3, SPHERE, 5, 0, 0, 1)");
+                    using (MessageBoxes boxes = new MessageBoxes())
+                    {
+                        Assert.False(Model.macroTool.ExecuteMacro());
+                        // the bracket error only
+                        Assert.Equal(1, boxes.Count);
+                    }
+                    Assert.Equal(++n0, Model.lastMicrobe);
+                    Assert.Equal(line, ActiveLine());
+                }
+            }
+            finally
+            {
+                Model.Pref_MacroSyntaxAnalysis_active = check;
+            }
+        }
+
+        [Fact]
         public void SimulationReferencesReadTheObjectsValues()
         {
             int n0 = Model.lastMicrobe;
