@@ -78,9 +78,9 @@ namespace sonar
            // the text is used up or a failed state returns.
            StringBuilder line = new StringBuilder(str, 256);
            line.Append(" ");
-           // Token text is cut from this trimmed copy while characters are read from line, which
-           // is not trimmed, so both index the same text only when str has no leading blanks.
-           this.textLine = str.Trim();
+           // Token text is cut from this copy at the positions read from line, so both hold the
+           // same text; leading blanks are skipped by the scanner itself.
+           this.textLine = str;
             int index;
             int ln = this.textLine.Length;
             
