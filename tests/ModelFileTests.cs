@@ -98,6 +98,39 @@ namespace sonar.Tests
         }
 
         [Fact]
+        public void SaveAsAndMergeOverALongerFileLeaveNoOldTail()
+        {
+            Build();
+            Model main = TestApp.Start();
+            BindingFlags any = BindingFlags.NonPublic | BindingFlags.Instance;
+            Model.modelFileName = file;
+            main.saveModel();
+            string before = Dump();
+            long length = new FileInfo(file).Length;
+            byte[] longer = Enumerable.Repeat((byte)0x55, (int)length + 4096).ToArray();
+
+            // File > Save As Model... with the existing file picked
+            File.WriteAllBytes(file, longer);
+            ((SaveFileDialog)typeof(Model).GetField("saveFileAsDialog_Model", any).GetValue(main)).FileName = file;
+            using (MessageBoxes boxes = new MessageBoxes())
+            {
+                Assert.True(main.saveAsModel());
+                Assert.Equal(0, boxes.Count);
+            }
+            Assert.Equal(length, new FileInfo(file).Length);
+            Assert.Equal(before, Dump());
+
+            // File > Merge Model... saves the model first; the file dialog is then cancelled
+            File.WriteAllBytes(file, longer);
+            using (new MessageBoxes())
+            {
+                typeof(Model).GetMethod("menuFile_Merge_Click", any).Invoke(main, new object[] { main, EventArgs.Empty });
+            }
+            Assert.Equal(length, new FileInfo(file).Length);
+            Assert.Equal(before, Dump());
+        }
+
+        [Fact]
         public void MergeAppendsTheFileAfterTheRecordsWithShiftedIndices()
         {
             Build();
