@@ -319,7 +319,7 @@ namespace sonar
 						else if(status == 3) 
 						{	
 							// The same steps as for the tube segment follow, using the torus
-							// handle radius. No check for a non-positive angle is made here.
+							// handle radius.
 							double oldSweepAngle = objM[selectedObj].primData.sweepAngle;
 							oldPos = objM[selectedObj].bPt;
 							double dPhi = 0.0F;
@@ -342,6 +342,11 @@ namespace sonar
 									dPhi = Math.Atan2(mPt.y, mPt.x);
 									dPhi = 2.0F*(Math.PI/2.0F - dPhi);
 									dPhi = Math.PI/divLineAng * Math.Round(divLineAng/Math.PI * dPhi);
+									if(dPhi <= 0.0F)
+									{
+										Beep();
+										return(false);
+									}
 									objM[selectedObj].primData.sweepAngle = dPhi;
 									break;
 								case viewDirection.SIDE_VIEW_LEFT:
@@ -361,6 +366,11 @@ namespace sonar
 									dPhi = Math.Atan2(mPt.y, mPt.x);
 									dPhi = 2.0F*(Math.PI/2.0F - dPhi);
 									dPhi = Math.PI/divLineAng * Math.Round(divLineAng/Math.PI * dPhi);
+									if(dPhi <= 0.0F)
+									{
+										Beep();
+										return(false);
+									}
 									objM[selectedObj].primData.sweepAngle = dPhi;
 									break;
 								case viewDirection.TOP_VIEW:
@@ -380,6 +390,11 @@ namespace sonar
 									dPhi = Math.Atan2(mPt.y, mPt.x);
 									dPhi = 2.0F*(Math.PI/2.0F - dPhi);
 									dPhi = Math.PI/divLineAng * Math.Round(divLineAng/Math.PI * dPhi);
+									if(dPhi <= 0.0F)
+									{
+										Beep();
+										return(false);
+									}
 									objM[selectedObj].primData.sweepAngle = dPhi;
 									break;
 							}

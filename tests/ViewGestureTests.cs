@@ -298,5 +298,31 @@ namespace sonar.Tests
             }
         }
 
+        [Fact]
+        public void TorusSegmentHandleDraggedPastTheAxisKeepsTheSweep()
+        {
+            CreateTorusSegment.CreateTorusSegmentFromParam(10.0, 1.0, 90.0);
+            int n = Model.lastMicrobe;
+            Model.objM[n].selected = true;
+            Model.selectedObj = n;
+            Model.zeiger[0].objNr = n;
+            Model.zeiger[0].objClass = (int)objectClass.OBJECT;
+            Model.zeiger[0].objType = (int)objectType.MICROBE;
+            ext3D b = Model.objM[n].bPt;
+            int viewNr = view.theViewData.viewNr;
+
+            // the handle at 45 degrees, 9 from the axis, dragged 16 to the left: the angle would be negative
+            Point start = new Point(100, 100), end = new Point(100 - (int)(16 * PixelsPerUnit()), 100);
+            using (new MessageBoxes())
+            {
+                Model.doSweep(viewNr, start, start, start, 1);
+                Assert.False(Model.doSweep(viewNr, start, start, end, 3));
+            }
+            Assert.Equal(Math.PI / 2, Model.objM[n].primData.sweepAngle, 9);
+            Assert.Equal(b.y, Model.objM[n].bPt.y);
+            Model.objM[n].inUse = false;
+            Model.DeselectAll();
+        }
+
     }
 }
