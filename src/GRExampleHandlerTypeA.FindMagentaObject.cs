@@ -110,11 +110,12 @@ public partial class GRExampleHandlerTypeA
 		GRActiveContext.glLoadIdentity();
 
 
-		// IMPORTANT: setting of light properties indicating diffuse lighting
+		// IMPORTANT: lighting stays off, so every drawn pixel keeps the flat magenta that the 227
+		// test below reads
 
 		GRActiveContext.glLightModelfv(GRConstants.GL_LIGHT_MODEL_AMBIENT, lmodelAmbient);
 		GRActiveContext.glMaterialfv (GRConstants.GL_LIGHT0, GRConstants.GL_POSITION, lightPosition);
-		GRActiveContext.glEnable(GRConstants.GL_LIGHTING); 
+		GRActiveContext.glDisable(GRConstants.GL_LIGHTING); 
 		GRActiveContext.glEnable(GRConstants.GL_LIGHT0);
 
 		GRActiveContext.glMaterialfv(GRConstants.GL_LIGHT0, GRConstants.GL_DIFFUSE, materialDiffuse);
