@@ -232,12 +232,12 @@ namespace sonar
                         case 7:
                         case 8:          
                             // The corner is rotated into model space so it can be added to a drag
-                            // that is already in model units.
+                            // that is already in model units. It is first pulled in onto the
+                            // circle, r from the axis, as the stretch itself does.
+                            pointPlus.x /= Math.Sqrt(2.0); pointPlus.y /= Math.Sqrt(2.0);
                             pointPlus = Model.objM[nView].RT.TransformCoord(pointPlus);
                             // The new radius is the in-plane distance from the axis to the dragged
-                            // corner, using the two axes this view shows. With zero drag and an RT
-                            // that leaves the point unchanged, this is √(r² + r²) ≈ 1.414·r, not
-                            // r.
+                            // point, using the two axes this view shows. With zero drag this is r.
                             radiusN = Math.Sqrt((pointPlus.x + tDir.x) * (pointPlus.x + tDir.x) + (pointPlus.y + tDir.y) * (pointPlus.y + tDir.y));
                 
                             // Each circle is built around the primitive's own basis point in local
@@ -780,6 +780,7 @@ namespace sonar
                         case 6:
                         case 7:
                         case 8:
+                            pointPlus.x /= Math.Sqrt(2.0); pointPlus.y /= Math.Sqrt(2.0);
                             pointPlus = Model.objM[nView].RT.TransformCoord(pointPlus);
                             // The in-plane distance uses x and z, the two axes the top view shows.
                             radiusN = Math.Sqrt((pointPlus.x + tDir.x) * (pointPlus.x + tDir.x) + (pointPlus.z + tDir.z) * (pointPlus.z + tDir.z));
@@ -1263,6 +1264,7 @@ namespace sonar
                         case 6:
                         case 7:
                         case 8:
+                            pointPlus.x /= Math.Sqrt(2.0); pointPlus.y /= Math.Sqrt(2.0);
                             pointPlus = Model.objM[nView].RT.TransformCoord(pointPlus);
                             // The in-plane distance uses z and y, the two axes the side view
                             // shows.

@@ -324,5 +324,44 @@ namespace sonar.Tests
             Model.DeselectAll();
         }
 
+        [Fact]
+        public void RadiusStretchPreviewOfACylinderStartsAtItsRadius()
+        {
+            bool snap = Model.modelParam.snapGrid;
+            Model.modelParam.snapGrid = false;
+            Model.activeOperation = activeEditOperation.NEW_OBJ_OPERATION_CYLINDER;
+            Drag(30, 30, 70, 70);                       // radius 20 pixels about (50, 50)
+            Model.activeOperation = activeEditOperation.NO_OPERATION;
+            Model.modelParam.snapGrid = snap;
+            int n = Model.lastMicrobe;
+            Assert.Equal(primitiveType.CYLINDER, Model.objM[n].primType);
+            Model.selectedObj = n;
+            view.stretchObj_bPt = Model.objM[n].bPt;
+            bool inUse = Model.dirVecR.inUse;
+            Model.dirVecR.inUse = true;
+            Model.dirVecVertex = 1;
+            // the pointer still on the grabbed corner, the label far from the rings
+            Viewname.stretchStartMouse = Viewname.stretchNewMouse = new Point(150, 150);
+            try
+            {
+                using (Bitmap bmp = new Bitmap(200, 200))
+                using (Graphics g = Graphics.FromImage(bmp))
+                {
+                    g.Clear(Color.White);
+                    typeof(Viewname).GetMethod("Draw_primitives_3D_StretchCylinder", Any).Invoke(view,
+                        new object[] { g, Pens.Red, Brushes.Red, view.Bounds.Height, 70, 70, 0 });
+                    Assert.Equal(Color.Gray.ToArgb(), bmp.GetPixel(70, 50).ToArgb());
+                    Assert.Equal(Color.Gray.ToArgb(), bmp.GetPixel(50, 30).ToArgb());
+                    Assert.Equal(Color.White.ToArgb(), bmp.GetPixel(78, 50).ToArgb());
+                }
+            }
+            finally
+            {
+                Model.dirVecR.inUse = inUse;
+                Model.dirVecVertex = 0;
+                Model.objM[n].inUse = false;
+            }
+        }
+
     }
 }
