@@ -117,6 +117,11 @@ namespace sonar
                   if(Model.objM[o2].objGroupNr != grNr) break;
                   if(Model.objM[o1].primType != primitiveType.CYLINDER) break;
                   if(Model.objM[o2].primType != primitiveType.CYLINDER) break;
+                  if(tmp <= 0)
+                  {
+                    MessageBox.Show("error: Link-Const. of CTR120-Links are zero in function setEmodul_Group()", "sonar", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    break;
+                  }
 
                   // Cylinder length is taken only along z, as the distance between base and top
                   // point; a tilted cylinder counts only its z extent.

@@ -1,5 +1,6 @@
 using System;
 using System.Reflection;
+using System.Windows.Forms;
 using Xunit;
 
 namespace sonar.Tests
@@ -28,6 +29,76 @@ namespace sonar.Tests
             }
             Assert.Equal(primitiveType.PRISM, Model.objM[Model.lastMicrobe].primType);
             return Model.lastMicrobe;
+        }
+
+        // two unit cylinders on the z axis joined by a CTR120 block from the Construction menu;
+        // returns the block's first link
+        private static int Ctr120CylinderPair(out int c1, out int c2)
+        {
+            int[] c = new int[2];
+            for (int n = 0; n < 2; n++)
+            {
+                Model.objM.Add(new Microbe(++Model.microbeID));
+                Model.lastMicrobe = Model.objM.Count - 1;
+                Microbe m = Model.objM[Model.lastMicrobe];
+                m.setupNewCylinder();
+                m.primData.radius = 0.1;
+                m.primData.basisPt = new ext3D(0, 0, -0.5);
+                m.primData.topPt = new ext3D(0, 0, 0.5);
+                m.bPt = new ext3D(0, 0, 1.2 * n);
+                c[n] = Model.lastMicrobe;
+            }
+            c1 = c[0];
+            c2 = c[1];
+            Model.DeselectAll();
+            Model.selectedObj = c1;
+            Model.selectedObj2 = c2;
+            int l0 = Model.lastLink;
+            typeof(Model).GetMethod("menuConstruction_CreateLink_CTR120_Click", Any).Invoke(TestApp.Start(), new object[] { null, EventArgs.Empty });
+            Assert.Equal(l0 + 4, Model.lastLink);
+            Assert.Equal(linkFunction.CTR120_1, Model.objK[l0 + 1].fct);
+            return l0 + 1;
+        }
+
+        // Material > Material Property: Young modulus for the group or supergroup of selectedObj
+        private static int SetYoungModulusInDialog(int obj, double E)
+        {
+            Model.Pref_userUnitSystem = Model.calcSystem;
+            Model.selectedObj = obj;
+            using (MessageBoxes boxes = new MessageBoxes())
+            using (EditMaterial_OneProperty dlg = new EditMaterial_OneProperty())
+            {
+                dlg.Show();
+                TestApp.Ctl<ComboBox>(dlg, "cbo_property").SelectedIndex = 3;
+                TestApp.Type(dlg, "fld_value", E.ToString(System.Globalization.CultureInfo.InvariantCulture));
+                TestApp.Click(dlg, "btn_OK_Click");
+                Application.DoEvents();
+                return boxes.Count;
+            }
+        }
+
+        [Fact]
+        public void YoungModulusOfAGroupKeepsAZeroCtr120BlockInsteadOfNaN()
+        {
+            TestApp.Start();
+            int c1, c2;
+            int b = Ctr120CylinderPair(out c1, out c2);
+            int g = ++Model.lastMicrobeGroupNr;
+            Model.objM[c1].objGroupNr = g;
+            Model.objM[c2].objGroupNr = g;
+            for (int n = 0; n < 4; n++) Model.objK[b + n].kc = 0;
+
+            int warnings = SetYoungModulusInDialog(c1, 1000);
+            for (int n = 0; n < 4; n++) Assert.Equal(0.0, Model.objK[b + n].kc);
+            Assert.Equal(1, warnings);
+
+            // a block with constants still gets E*A/L in its old ratio 2:1:1:1
+            Model.objK[b].kc = 2;
+            for (int n = 1; n < 4; n++) Model.objK[b + n].kc = 1;
+            Assert.Equal(0, SetYoungModulusInDialog(c1, 1000));
+            double eal = 1000 * 0.01 * Math.PI / 1.0;
+            Assert.Equal(0.4 * eal, Model.objK[b].kc, 9);
+            Assert.Equal(0.2 * eal, Model.objK[b + 3].kc, 9);
         }
 
         [Fact]
