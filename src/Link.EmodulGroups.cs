@@ -357,11 +357,12 @@ namespace sonar
 
                   // set new kc-values according to a generic length:
                   tmp = k + (3.0 * w);
-                  // This shows a warning only; the code after it runs whether or not the message
-                  // was shown.
+                  // Zero old constants give no ratio to keep, so the block keeps them after the
+                  // warning.
                   if(tmp <= 0)
                   {
                     MessageBox.Show("error: Link-Const. of CTR120-Links are zero in function setEmodul_SuperGroup()", "sonar", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    break;
                   }
                   kA = k / tmp;
                   kB = w / tmp;
@@ -695,6 +696,7 @@ namespace sonar
                 if(tmp <= 0)
                 {
                   MessageBox.Show("error: Link-Const. of CTR120-Links are zero in function setEmodul_Obj_Obj()", "sonar", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                  break;
                 }
                 kA = k / tmp;
                 kB = w / tmp;

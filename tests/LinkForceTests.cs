@@ -102,6 +102,30 @@ namespace sonar.Tests
         }
 
         [Fact]
+        public void YoungModulusOfASupergroupOrPairKeepsAZeroCtr120BlockInsteadOfNaN()
+        {
+            TestApp.Start();
+            int c1, c2;
+            int b = Ctr120CylinderPair(out c1, out c2);
+            int s = ++Model.lastMicrobeGroupNr_S1;
+            Model.objM[c1].objGroupNr_S1 = s;
+            Model.objM[c2].objGroupNr_S1 = s;
+            for (int n = 0; n < 4; n++) Model.objK[b + n].kc = 0;
+
+            int warnings = SetYoungModulusInDialog(c1, 1000);
+            for (int n = 0; n < 4; n++) Assert.Equal(0.0, Model.objK[b + n].kc);
+            Assert.Equal(1, warnings);
+
+            // the wire dialogs set the modulus of each new CTR120 pair this way
+            using (MessageBoxes boxes = new MessageBoxes())
+            {
+                Model.objK[0].setEmodul_Obj_Obj(1000, c1, c2, 1.0);
+                for (int n = 0; n < 4; n++) Assert.Equal(0.0, Model.objK[b + n].kc);
+                Assert.Equal(1, boxes.Count);
+            }
+        }
+
+        [Fact]
         public void StressOnPrismGroupGivesStrengthOfTheCrossSectionArea()
         {
             TestApp.Start();
