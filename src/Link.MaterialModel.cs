@@ -562,9 +562,11 @@ namespace sonar
                   gamma = value / area;
                   break;
 
-                // Torus leaves area and gamma unchanged, so a value from a previous link carries
-                // over.
+                // A torus has the circular cross section of radius2, as a torus segment.
                 case primitiveType.TORUS:
+                  r = Model.objM[idx].primData.radius2;
+                  area = r * r * Math.PI;
+                  gamma = value / area;
                   break;
 
                 case primitiveType.TORUS_SEGMENT:
@@ -758,7 +760,9 @@ namespace sonar
                   break;
 
                 case primitiveType.TORUS:
-                  gamma = 0;
+                  r = Model.objM[idx].primData.radius2;
+                  area = r * r * Math.PI;
+                  gamma = area * value;
                   break;
 
                 case primitiveType.TORUS_SEGMENT:

@@ -147,6 +147,31 @@ namespace sonar.Tests
         }
 
         [Fact]
+        public void StrengthOnTorusGroupUsesTheTubeCrossSection()
+        {
+            TestApp.Start();
+            Model.DeselectAll();
+            Assert.True(CreateTorus.CreateTorusFromParam(2.0, 0.5));
+            int torus = Model.lastMicrobe;
+            int sphere = TestApp.NewSphere(0, 0, 3, 0.5);
+            int g = ++Model.lastMicrobeGroupNr;
+            Model.objM[torus].objGroupNr = g;
+            Assert.True(Model.objK[0].CreateNew_FromParameters(linkType.NORMAL, objectClass.OBJECT, objectClass.OBJECT, sphere, torus, 0.0, 0.0, 2.0));
+            Link k = Model.objK[Model.lastLink];
+            double area = 0.25 * Math.PI;
+
+            // specific strength 4 (the material dialog's mode) on the tube area pi/4
+            k.Link_setStrength(1, g, (int)macro_code_parameter.MACRO_SPECIFIC, 4.0, 1);
+            Assert.Equal(4.0 * area, k.strength_0, 9);
+            Assert.Equal(4.0 * area, k.strength, 9);
+
+            // absolute strength 4: the specific strength is 4 per tube area
+            k.Link_setStrength(1, g, (int)macro_code_parameter.MACRO_ABSOLUTE, 4.0, 1);
+            Assert.Equal(4.0, k.strength_0, 9);
+            Assert.Equal(4.0 / area, k.strengthSpecific, 9);
+        }
+
+        [Fact]
         public void Ctr120BarLinkOfSphereAndCylinderSitsAtTheNearCylinderEnd()
         {
             TestApp.Start();
