@@ -553,9 +553,9 @@ namespace sonar {
 			Model.objK[Model.lastLink].class1 = class1;
 			Model.objK[Model.lastLink].class2 = class2;
 
-			// we dont copy nk, but instead we recalculate it
-			Model.objM[o1].nk = Model.objM[this.obj1].nk;
-			Model.objM[o2].nk = Model.objM[this.obj2].nk;
+			// we dont copy nk, but instead we recalculate it; a fixed point has no joint count
+			if (class1 == objectClass.OBJECT) { Model.objM[o1].nk = Model.objM[this.obj1].nk; }
+			if (class2 == objectClass.OBJECT) { Model.objM[o2].nk = Model.objM[this.obj2].nk; }
 
 			return true;
 		}

@@ -251,6 +251,60 @@ namespace sonar.Tests
             Assert.True(Math.Abs(p.z - 1.5) < 1e-9 || Math.Abs(p.z - 2.5) < 1e-9, "z = " + p.z);
         }
 
+        // a fixed point at (x, 0, 2) from the Create Fixpoint dialog; returns its index
+        private static int NewFixpoint(double x)
+        {
+            Model.Pref_userUnitSystem = Model.calcSystem;
+            using (new MessageBoxes())
+            using (CreateFixpoint dlg = new CreateFixpoint(0))
+            {
+                dlg.Show();
+                TestApp.Type(dlg, "fld_x1", x.ToString(System.Globalization.CultureInfo.InvariantCulture));
+                TestApp.Type(dlg, "fld_z1", "2");
+                TestApp.Click(dlg, "btnOK_Click");
+            }
+            return Model.lastFixpoint;
+        }
+
+        // Construction > Create Link > Torsion with a body and a fixed point selected
+        private static void SpiralSpring(int body, int fixpoint)
+        {
+            Model.DeselectAll();
+            Model.objM[body].selected = true;
+            Model.objF[fixpoint].selected = true;
+            int l0 = Model.lastLink;
+            typeof(Model).GetMethod("menuConstruction_CreateLink_Torsion_Click", Any).Invoke(TestApp.Start(), new object[] { null, EventArgs.Empty });
+            Assert.Equal(l0 + 1, Model.lastLink);
+            Assert.Equal(objectClass.FIXPOINT, Model.objK[Model.lastLink].class2);
+            Model.DeselectAll();
+        }
+
+        [Fact]
+        public void CopyOfASpiralSpringLeavesTheBodyWithTheFixpointsIndexAlone()
+        {
+            TestApp.Start();
+            int f = NewFixpoint(0), f2 = NewFixpoint(3);
+            // the bodies whose indexes are f and f2 are not the ones below and hold different
+            // joint counts
+            while (Model.objM.Count <= f2) TestApp.NewSphere(0, 5, 0, 0.1);
+            if (Model.objM[f2].nk == Model.objM[f].nk) SpiralSpring(f2, f2);
+            int nk2 = Model.objM[f2].nk;
+
+            int s = TestApp.NewSphere(0, 0, 0, 0.5);
+            SpiralSpring(s, f);
+            Link spring = Model.objK[Model.lastLink];
+
+            // a copy of the sphere, hung by a copy of the spring to the second fixed point
+            Assert.True(Model.objM[s].copy(true));
+            int s2 = Model.objM.Count - 1;
+            Assert.True(spring.copy(s2, f2));
+            Link k = Model.objK[Model.lastLink];
+            Assert.Equal(s2, k.obj1);
+            Assert.Equal(f2, k.obj2);
+            Assert.Equal(Model.objM[s].nk, Model.objM[s2].nk);
+            Assert.Equal(nk2, Model.objM[f2].nk);
+        }
+
         [Fact]
         public void NewFixpointsFromTheDialogGetTheirOwnIds()
         {
