@@ -7,7 +7,8 @@ namespace sonar
   {
     /// <summary>
     /// Recomputes the stored reference angles from the current poses of obj1 and obj2 for bend and
-    /// torsion links. Normal and spring links are left unchanged. Both objM indices must be valid.
+    /// torsion links. Normal and spring links are left unchanged. obj1, and obj2 unless it is a
+    /// fixed point, must be valid objM indices.
     /// </summary>
     public void ResetAngle()
     {
@@ -99,8 +100,16 @@ namespace sonar
           pPt_local.z = 0;
           pPt_local.inUse = true;
 
-          pPt_local = Model.objM[m2Idx].RT.TransformCoord(pPt_local);     // intrinsic coordinates  --->  world coordinates
-          pPt_local = Model.objM[m1Idx].RT_INV.TransformCoord(pPt_local); // world coordinates      --->  local coordinates (m1)
+          if (class2 == objectClass.OBJECT)
+          {
+            pPt_local = Model.objM[m2Idx].RT.TransformCoord(pPt_local);     // intrinsic coordinates  --->  world coordinates
+            pPt_local = Model.objM[m1Idx].RT_INV.TransformCoord(pPt_local); // world coordinates      --->  local coordinates (m1)
+          }
+          else
+          {
+            // spiral spring to a fixed point: the turn of m1 itself, as Link_GetAngle reads it
+            pPt_local = Model.objM[m1Idx].RT.TransformCoord(pPt_local);
+          }
 
           //assuming that rotation is about local z-axis of m1 (not displayed to user but assumed to be)
           angle_0.z = dAngle_z;

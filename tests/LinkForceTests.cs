@@ -305,6 +305,30 @@ namespace sonar.Tests
             Assert.Equal(nk2, Model.objM[f2].nk);
         }
 
+        private static double AngleZ(int link)
+        {
+            double ax, ay, az;
+            Model.objK[link].Link_GetAngle(link, out ax, out ay, out az);
+            return az;
+        }
+
+        [Fact]
+        public void CalibratingAnglesZeroesTheSpiralSpringOfATurnedBody()
+        {
+            TestApp.Start();
+            int f = NewFixpoint(0);
+            int s = TestApp.NewSphere(0, 0, 0, 0.5);
+            Model.objM[s].RT.RotZ(Math.PI / 2);
+            Model.objM[s].RT_INV.RotZ(-Math.PI / 2);
+            SpiralSpring(s, f);
+            int spring = Model.lastLink;
+            Assert.Equal(Math.PI / 2, Math.Abs(AngleZ(spring)), 9);
+
+            // Functions > Calibrate All Link Angles to Zero
+            typeof(Model).GetMethod("menuFunctions_ResetAllLinkAngles_Click", Any).Invoke(TestApp.Start(), new object[] { null, EventArgs.Empty });
+            Assert.Equal(0.0, AngleZ(spring), 9);
+        }
+
         [Fact]
         public void NewFixpointsFromTheDialogGetTheirOwnIds()
         {
