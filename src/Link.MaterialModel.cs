@@ -37,9 +37,9 @@ namespace sonar
           // Atan2 covers the full (-pi, pi] range. Example: the point at (0, 1) in m1's frame
           // gives pi/2.
           angle_1.z = Math.Atan2(pPt_local.y, pPt_local.x);
-          // dAngle_z is read as the old value before it is overwritten, so the stored result is
-          // the new angle minus the previous dAngle_z, not the absolute angle.
-          dAngle_z = angle_1.z - angle_0.z;
+          // The current angle becomes the rest angle, so Link_GetAngle reads 0 however often
+          // this runs.
+          dAngle_z = angle_1.z;
 
           dz = 0;
           dz1 = 0;
@@ -81,10 +81,10 @@ namespace sonar
           }
           angle_1.z = 0;
 
-          // Same pattern: stored as the difference from the previous dAngle_x/dAngle_y, read
-          // before it is replaced. dAngle_z is forced to zero for bend links.
-          dAngle_x = angle_1.x - angle_0.x;
-          dAngle_y = angle_1.y - angle_0.y;
+          // Same pattern: the current tilts become the rest angles. dAngle_z is forced to zero
+          // for bend links.
+          dAngle_x = angle_1.x;
+          dAngle_y = angle_1.y;
           dAngle_z = 0;
 
           dx = 0;
@@ -114,7 +114,7 @@ namespace sonar
           //assuming that rotation is about local z-axis of m1 (not displayed to user but assumed to be)
           angle_0.z = dAngle_z;
           angle_1.z = Math.Atan2(pPt_local.y, pPt_local.x);
-          dAngle_z = angle_1.z - angle_0.z;
+          dAngle_z = angle_1.z;
 
           dz = 0;
           dz1 = 0;

@@ -324,9 +324,57 @@ namespace sonar.Tests
             int spring = Model.lastLink;
             Assert.Equal(Math.PI / 2, Math.Abs(AngleZ(spring)), 9);
 
-            // Functions > Calibrate All Link Angles to Zero
-            typeof(Model).GetMethod("menuFunctions_ResetAllLinkAngles_Click", Any).Invoke(TestApp.Start(), new object[] { null, EventArgs.Empty });
+            CalibrateAllLinkAngles();
             Assert.Equal(0.0, AngleZ(spring), 9);
+        }
+
+        // Functions > Calibrate All Link Angles to Zero (Bending, Torsion)
+        private static void CalibrateAllLinkAngles()
+        {
+            typeof(Model).GetMethod("menuFunctions_ResetAllLinkAngles_Click", Any).Invoke(TestApp.Start(), new object[] { null, EventArgs.Empty });
+        }
+
+        [Fact]
+        public void CalibratingAnglesTwiceStillZeroesBendAndTorsionLinks()
+        {
+            TestApp.Start();
+            Model.DeselectAll();
+            int[] c = new int[2];
+            for (int n = 0; n < 2; n++)
+            {
+                Model.objM.Add(new Microbe(++Model.microbeID));
+                Model.lastMicrobe = Model.objM.Count - 1;
+                Microbe m = Model.objM[Model.lastMicrobe];
+                m.setupNewCylinder();
+                m.primData.radius = 0.1;
+                m.primData.basisPt = new ext3D(0, 0, -0.5);
+                m.primData.topPt = new ext3D(0, 0, 0.5);
+                m.bPt = new ext3D(0, 0, 1.1 * n);
+                c[n] = Model.lastMicrobe;
+            }
+            // the upper cylinder is tilted and turned against the lower one
+            Model.objM[c[1]].RT.RotXYZ(0.3, 0.2, 0.5);
+            Model.objM[c[1]].RT_INV = Model.objM[c[1]].RT.Clone();
+            Model.objM[c[1]].RT_INV.Invert();
+            int l0 = Model.lastLink;
+            foreach (linkType t in new[] { linkType.BEND, linkType.BEND_Z, linkType.TORSION })
+            {
+                Assert.True(Model.objK[0].CreateNew_FromParameters(t, objectClass.OBJECT, objectClass.OBJECT, c[0], c[1], 0.0, 0.0, 0.55));
+            }
+            Assert.Equal(l0 + 3, Model.lastLink);
+
+            for (int run = 0; run < 2; run++)
+            {
+                CalibrateAllLinkAngles();
+                for (int k = l0 + 1; k <= l0 + 3; k++)
+                {
+                    double ax, ay, az;
+                    Model.objK[k].Link_GetAngle(k, out ax, out ay, out az);
+                    Assert.Equal(0.0, ax, 9);
+                    Assert.Equal(0.0, ay, 9);
+                    Assert.Equal(0.0, az, 9);
+                }
+            }
         }
 
         [Fact]
