@@ -256,7 +256,7 @@ namespace sonar
         {
           modelIdx = m1Idx;
         }
-        else if (grp_mode == 1 && Model.objM[m2Idx].objGroupNr == gNr)
+        else if (grp_mode == 1 && Model.objK[lNr].class2 == objectClass.OBJECT && Model.objM[m2Idx].objGroupNr == gNr)
         {
           modelIdx = m2Idx;
         }
@@ -264,7 +264,7 @@ namespace sonar
         {
           modelIdx = m1Idx;
         }
-        else if (grp_mode == 2 && Model.objM[m2Idx].objGroupNr_S1 == gNr)
+        else if (grp_mode == 2 && Model.objK[lNr].class2 == objectClass.OBJECT && Model.objM[m2Idx].objGroupNr_S1 == gNr)
         {
           modelIdx = m2Idx;
         }
@@ -340,7 +340,7 @@ namespace sonar
       {
         modelIdx = m1Idx;
       }
-      else if (grp_mode == 1 && Model.objM[m2Idx].objGroupNr == gNr)
+      else if (grp_mode == 1 && class2 == objectClass.OBJECT && Model.objM[m2Idx].objGroupNr == gNr)
       {
         modelIdx = m2Idx;
       }
@@ -348,7 +348,7 @@ namespace sonar
       {
         modelIdx = m1Idx;
       }
-      else if (grp_mode == 2 && Model.objM[m2Idx].objGroupNr_S1 == gNr)
+      else if (grp_mode == 2 && class2 == objectClass.OBJECT && Model.objM[m2Idx].objGroupNr_S1 == gNr)
       {
         modelIdx = m2Idx;
       }
@@ -418,7 +418,7 @@ namespace sonar
 
         bool bothPartsInGroups = false;
 
-        if (grp_mode == 1)
+        if (grp_mode == 1 && Model.objK[lNr].class2 == objectClass.OBJECT)
         {
           if (Model.objM[m1Idx].objGroupNr == gNr1 && Model.objM[m2Idx].objGroupNr == gNr2)
           {
@@ -429,7 +429,7 @@ namespace sonar
             bothPartsInGroups = true;
           }
         }
-        else if (grp_mode == 2)
+        else if (grp_mode == 2 && Model.objK[lNr].class2 == objectClass.OBJECT)
         {
           if (Model.objM[m1Idx].objGroupNr_S1 == gNr1 && Model.objM[m2Idx].objGroupNr_S1 == gNr2)
           {
@@ -531,7 +531,7 @@ namespace sonar
             {
               idx = m1Idx;
             }
-            else if (grp_mode == 1 && Model.objM[m2Idx].objGroupNr == gNr)
+            else if (grp_mode == 1 && Model.objK[i].class2 == objectClass.OBJECT && Model.objM[m2Idx].objGroupNr == gNr)
             {
               idx = m2Idx;
             }
@@ -539,7 +539,7 @@ namespace sonar
             {
               idx = m1Idx;
             }
-            else if (grp_mode == 2 && Model.objM[m2Idx].objGroupNr_S1 == gNr)
+            else if (grp_mode == 2 && Model.objK[i].class2 == objectClass.OBJECT && Model.objM[m2Idx].objGroupNr_S1 == gNr)
             {
               idx = m2Idx;
             }
@@ -724,7 +724,7 @@ namespace sonar
             {
               idx = m1Idx;
             }
-            else if (grp_mode == 1 && Model.objM[m2Idx].objGroupNr == gNr)
+            else if (grp_mode == 1 && Model.objK[i].class2 == objectClass.OBJECT && Model.objM[m2Idx].objGroupNr == gNr)
             {
               idx = m2Idx;
             }
@@ -732,7 +732,7 @@ namespace sonar
             {
               idx = m1Idx;
             }
-            else if (grp_mode == 2 && Model.objM[m2Idx].objGroupNr_S1 == gNr)
+            else if (grp_mode == 2 && Model.objK[i].class2 == objectClass.OBJECT && Model.objM[m2Idx].objGroupNr_S1 == gNr)
             {
               idx = m2Idx;
             }

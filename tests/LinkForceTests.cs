@@ -378,6 +378,30 @@ namespace sonar.Tests
         }
 
         [Fact]
+        public void GroupMaterialLeavesTheFixpointLinkOfABodyOutsideTheGroup()
+        {
+            TestApp.Start();
+            int f = NewFixpoint(0);
+            while (Model.objM.Count <= f) TestApp.NewSphere(0, 5, 0, 0.1);
+            // the body whose index is f is a member of the group; the ball hung from f is not
+            int g = ++Model.lastMicrobeGroupNr;
+            Model.objM[f].objGroupNr = g;
+            int ball = TestApp.NewSphere(0, 0, 1, 0.5);
+            Assert.True(Model.objK[0].CreateNew_FromParameters(linkType.NORMAL, objectClass.OBJECT, objectClass.FIXPOINT, ball, f, 0.0, 0.0, 0.0));
+            Link k = Model.objK[Model.lastLink];
+            k.strength_0 = 7.0;
+
+            // the calls of the material dialog for group g
+            using (new MessageBoxes())
+            {
+                Model.objK[0].Link_SetMaterialModel(1, g, (int)materialModel.MATMODEL_003_LINEAR_ELASTIC_LIMITED_STRESS);
+                k.Link_setStrength(1, g, (int)macro_code_parameter.MACRO_SPECIFIC, 4.0, 1);
+            }
+            Assert.Equal(materialModel.MATMODEL_001_DEFAULT_MATMODEL, k.matModel);
+            Assert.Equal(7.0, k.strength_0);
+        }
+
+        [Fact]
         public void NewFixpointsFromTheDialogGetTheirOwnIds()
         {
             TestApp.Start();
