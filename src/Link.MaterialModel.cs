@@ -609,6 +609,7 @@ namespace sonar
                       area = area + a * d - c * b;
                     }
 
+                    area = Math.Abs(area) / 2;
                     gamma = value / area;
                   }
                   else
@@ -642,6 +643,7 @@ namespace sonar
                       area = area + a * d - c * b;
                     }
 
+                    area = Math.Abs(area) / 2;
                     gamma = value / area;
                   }
                   else
