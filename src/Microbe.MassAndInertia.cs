@@ -782,10 +782,10 @@ namespace sonar
                 {
                     for (k = 0; k < nab; k++)
                     {
-                        // Ring bounds are measured from the outer radius r with a step of (r -
-                        // rr)/nr.
-                        double rlo = r + (i - 1) * dr,
-                               rhi = r + (i) * dr,
+                        // Ring bounds run from the inner radius rr to the outer radius r with a
+                        // step of (r - rr)/nr.
+                        double rlo = rr + (i) * dr,
+                               rhi = rr + (i + 1) * dr,
                                rMid = 0.5 * (rlo + rhi);
                         // Each cell's volume is the ring area times its angular fraction dalpha/2π
                         // times dz.

@@ -164,4 +164,39 @@ namespace sonar.Tests
             Assert.Equal(0, Model.selectedObj);
         }
     }
+
+    [Collection("Model")]
+    public class ShapeDataTests
+    {
+        // a tube segment as Create > Profile makes one: radii, sweep angle and a height centred on z = 0
+        private static Microbe TubeSegment(double r, double rr, double sweep, double h)
+        {
+            TestApp.Start();
+            Model.objM.Add(new Microbe(++Model.microbeID));
+            Model.lastMicrobe = Model.objM.Count - 1;
+            Microbe t = Model.objM[Model.lastMicrobe];
+            t.setupNew();
+            t.primType = primitiveType.TUBE_SEGMENT;
+            t.primData.radius = r;
+            t.primData.radius2 = rr;
+            t.primData.sweepAngle = sweep;
+            t.primData.basisPt.z = -h / 2.0;
+            t.primData.topPt.z = h / 2.0;
+            t.ro = 1.0;
+            t.setCenterOfMass();
+            t.setMomentOfInertia();
+            t.inUse = false;
+            return t;
+        }
+
+        [Fact]
+        public void ATubeSegmentOfAFullTurnHasTheMomentsOfATube()
+        {
+            double r = 1.0, rr = 0.5, h = 2.0;
+            Microbe t = TubeSegment(r, rr, 2.0 * Math.PI, h);
+            double M = (r * r - rr * rr) * Math.PI * h;
+            Assert.Equal(M, t.M, 9);
+            Assert.InRange(t.tta.z / (0.5 * M * (r * r + rr * rr)), 0.995, 1.005);
+        }
+    }
 }
