@@ -794,7 +794,7 @@ namespace sonar
                         dM = ro * dV;
                         pt.x = rMid * Math.Cos(alpha + (j + 0.5) * dbeta);
                         pt.y = rMid * Math.Sin(alpha + (j + 0.5) * dbeta);
-                        pt.z = (k + 0.5) * dz;
+                        pt.z = min.z + (k + 0.5) * dz;
                         pt.inUse = true;
 
                         xyy += dM * (pt.y * pt.y + pt.z * pt.z);
@@ -806,10 +806,12 @@ namespace sonar
 
             tm.x = xyy;
             tm.y = xzz;
-            // delta is the whole segment mass. The axial moment is shifted by delta·cPt.y², which
-            // moves it by the parallel-axis amount for the centroid offset along y.
+            // delta is the whole segment mass. The cells are measured from the axis, which lies
+            // at cPt.y from the centre of mass, so the x and z moments are shifted by the
+            // parallel-axis amount delta·cPt.y² onto the centre of mass.
             delta = ro * (r * r - rr * rr) * Math.PI * (Model.objM[oNr].primData.sweepAngle / (2.0 * Math.PI)) * (max.z - min.z);
-            tm.z = xxz + delta * (Model.objM[oNr].cPt.y * Model.objM[oNr].cPt.y);
+            tm.x -= delta * (Model.objM[oNr].cPt.y * Model.objM[oNr].cPt.y);
+            tm.z = xxz - delta * (Model.objM[oNr].cPt.y * Model.objM[oNr].cPt.y);
 
             return (true);
         }

@@ -197,6 +197,21 @@ namespace sonar.Tests
             double M = (r * r - rr * rr) * Math.PI * h;
             Assert.Equal(M, t.M, 9);
             Assert.InRange(t.tta.z / (0.5 * M * (r * r + rr * rr)), 0.995, 1.005);
+            Assert.InRange(t.tta.x / (M * (3.0 * (r * r + rr * rr) + h * h) / 12.0), 0.995, 1.005);
+            Assert.InRange(t.tta.y / t.tta.x, 0.999, 1.001);
+        }
+
+        [Fact]
+        public void AHalfTubeSegmentHasItsMomentsAboutItsCentreOfMass()
+        {
+            double r = 1.0, rr = 0.5, h = 2.0;
+            Microbe t = TubeSegment(r, rr, Math.PI, h);
+            double M = 0.5 * (r * r - rr * rr) * Math.PI * h;
+            double ys = 4.0 * (r * r * r - rr * rr * rr) / (3.0 * Math.PI * (r * r - rr * rr));
+            Assert.Equal(-ys, t.cPt.y, 9);
+            Assert.InRange(t.tta.x / (M * (r * r + rr * rr) / 4.0 + M * h * h / 12.0 - M * ys * ys), 0.995, 1.005);
+            Assert.InRange(t.tta.y / (M * (r * r + rr * rr) / 4.0 + M * h * h / 12.0), 0.995, 1.005);
+            Assert.InRange(t.tta.z / (M * (r * r + rr * rr) / 2.0 - M * ys * ys), 0.995, 1.005);
         }
     }
 }
