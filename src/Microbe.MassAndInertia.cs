@@ -1037,6 +1037,7 @@ namespace sonar
                     break;
 
                 case (int)macro_code_parameter.MACRO_ABSOLUTE:
+                    ext3D off = new ext3D(vec.x - bPt.x, vec.y - bPt.y, vec.z - bPt.z);
                     pt.x = vec.x;
                     pt.y = vec.y;
                     pt.z = vec.z;
@@ -1051,11 +1052,11 @@ namespace sonar
                             {
                                 for (j = 0; j < Model.objGD[gridDataIdx].nx; j++)
                                 {
-                                    // In absolute mode every grid point is set to the same
-                                    // position vec.
-                                    Model.objGD[gridDataIdx].pt[i, j].x = vec.x;
-                                    Model.objGD[gridDataIdx].pt[i, j].y = vec.y;
-                                    Model.objGD[gridDataIdx].pt[i, j].z = vec.z;
+                                    // In absolute mode every grid point moves by the same
+                                    // offset as the base point.
+                                    Model.objGD[gridDataIdx].pt[i, j].x += off.x;
+                                    Model.objGD[gridDataIdx].pt[i, j].y += off.y;
+                                    Model.objGD[gridDataIdx].pt[i, j].z += off.z;
                                 }
                             }
                             break;

@@ -213,5 +213,35 @@ namespace sonar.Tests
             Assert.InRange(t.tta.y / (M * (r * r + rr * rr) / 4.0 + M * h * h / 12.0), 0.995, 1.005);
             Assert.InRange(t.tta.z / (M * (r * r + rr * rr) / 2.0 - M * ys * ys), 0.995, 1.005);
         }
+
+        [Fact]
+        public void AbsoluteTranslateOfAGridMovesItsPointsWithTheBasePoint()
+        {
+            TestApp.Start();
+            Model.objGD.Add(new GridData(0));
+            int g = Model.lastobjGD = Model.objGD.Count - 1;
+            Model.objGD[g].nx = 2;
+            Model.objGD[g].ny = 2;
+            Model.objGD[g].pt = new ext3D[2, 2];
+            for (int i = 0; i < 2; i++)
+                for (int j = 0; j < 2; j++)
+                    Model.objGD[g].pt[i, j] = new ext3D(1.0 + j, 2.0 + i, 3.0);
+            int n = TestApp.NewSphere(1.0, 2.0, 3.0, 1.0);
+            Model.objM[n].primType = primitiveType.GRID4;
+            Model.objM[n].gridDataIdx = g;
+
+            // TRANSLATE OBJECT (O<n>, ABSOLUTE, 5, 6, 7)
+            Model.objM[n].translate((int)macro_code_parameter.MACRO_ABSOLUTE, new ext3D(5.0, 6.0, 7.0));
+
+            Assert.Equal(5.0, Model.objM[n].bPt.x);
+            for (int i = 0; i < 2; i++)
+                for (int j = 0; j < 2; j++)
+                {
+                    Assert.Equal(5.0 + j, Model.objGD[g].pt[i, j].x, 12);
+                    Assert.Equal(6.0 + i, Model.objGD[g].pt[i, j].y, 12);
+                    Assert.Equal(7.0, Model.objGD[g].pt[i, j].z, 12);
+                }
+            Model.objM[n].inUse = false;
+        }
     }
 }
