@@ -796,9 +796,9 @@ namespace sonar
             {
                 tmpNr = Model.groupProp.Count;
             }
-            // Every group property whose grpNr matches this object's group is switched back on,
-            // including group 0 when objGroupNr is 0. Slots run from 1 to lastGroupProperty.
-            if (Model.lastGroupProperty > 0)
+            // Every group property whose grpNr matches this object's group is switched back on;
+            // an object in no group (objGroupNr 0) has none. Slots run from 1 to lastGroupProperty.
+            if (objGroupNr > 0 && Model.lastGroupProperty > 0)
             {
                 int tmpGrpNr = objGroupNr;
                 for (i = 1; i <= Model.lastGroupProperty; i++)

@@ -62,6 +62,21 @@ namespace sonar.Tests
         }
 
         [Fact]
+        public void UndoOfClearingAnUngroupedBodyLeavesGroupPropertiesOfGroupZeroAlone()
+        {
+            TestApp.Start();
+            Model.groupProp[0].CreateNew(0);          // a group property record with group number 0
+            int gp = Model.lastGroupProperty;
+            Model.groupProp[gp].inUse = false;        // deleted
+            int n = NewSphere();                      // objGroupNr 0: in no group
+            SelectOnly(n);
+            Model.DoClear();
+            Undo.ExecuteEventLine();
+            Assert.True(Model.objM[n].inUse);
+            Assert.False(Model.groupProp[gp].inUse);
+        }
+
+        [Fact]
         public void ResetAllRotationsSetsTheRotationBackToIdentity()
         {
             TestApp.Start();
