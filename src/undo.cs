@@ -725,13 +725,14 @@ namespace sonar
 							for (oIdx = Model.lastGroupProperty; oIdx >= 1; oIdx--)
 								{
 									// Group properties whose number matches the group of the
-									// object at objNr1 are disabled. That object has already been
-									// cut off by the line above, but its data is still read here.
+									// object at objNr1 are disabled; an object in no group (0) has
+									// none. That object has already been cut off by the line
+									// above, but its data is still read here.
 									int prop = Model.groupProp[oIdx].grpNr;
 									int posNr = Model.evtList[0].objNr1;
 									int grp = Model.objM[posNr].objGroupNr;
 
-									if (prop == grp)
+									if (prop == grp && grp > 0)
 										Model.groupProp[oIdx].inUse = false;
 								}
 							Model.DeselectAll();

@@ -62,7 +62,7 @@ namespace sonar.Tests
         }
 
         [Fact]
-        public void UndoOfClearingAnUngroupedBodyLeavesGroupPropertiesOfGroupZeroAlone()
+        public void UndoOfClearingOrPastingAnUngroupedBodyLeavesGroupPropertiesOfGroupZeroAlone()
         {
             TestApp.Start();
             Model.groupProp[0].CreateNew(0);          // a group property record with group number 0
@@ -74,6 +74,16 @@ namespace sonar.Tests
             Undo.ExecuteEventLine();
             Assert.True(Model.objM[n].inUse);
             Assert.False(Model.groupProp[gp].inUse);
+
+            Model.groupProp[gp].inUse = true;
+            SelectOnly(n);
+            Model.DoCopy(false);
+            Model.DoPaste(false);
+            int pasted = Model.lastMicrobe;
+            Undo.ExecuteEventLine();                  // undo of pasting the body in no group
+            Assert.Equal(pasted - 1, Model.lastMicrobe);
+            Assert.True(Model.groupProp[gp].inUse);
+            Model.groupProp[gp].inUse = false;
         }
 
         [Fact]
