@@ -365,8 +365,10 @@ namespace sonar
 			// mirror acts as a mirror across the line; a 30° line needs a 60° turn.
 			double ang = 1.5707963267948966 - num;
 			// Rotation centre: where the line meets the Y axis, passed as the line from (0,0) to
-			// (0,1).
+			// (0,1). A vertical line does not meet it; a half turn about the point halfway between
+			// the line and the Y axis brings it there instead.
 			ext3D cpt = Model.calc2D.Line_d_Line_2D(p1.x, p1.y, p2.x, p2.y, 0.0, 0.0, 0.0, 1.0);
+			if (!cpt.inUse) { cpt.x = p1.x / 2; ang = 3.141592653589793; }
 			// Rotate onto the Y axis, mirror, then rotate back by the opposite angle; the two
 			// rotations must stay paired with opposite signs.
 			EditRotation.rotateObjectSelection(cpt, 3, -ang);

@@ -403,5 +403,28 @@ namespace sonar.Tests
             Near(P(4, 0, 0), Model.objM[a].bPt);
             Near(P(3, 0, 0), Model.objF[f].bPt);
         }
+
+        [Fact]
+        public void MirrorOnSelectedLineMirrorsAcrossHorizontalAndVerticalLines()
+        {
+            // lines that do and do not meet the y axis, the vertical one in both directions
+            double[,] lines = { { 0, 2, 4, 2 }, { 1, 0, 1, 2 }, { 1, 2, 1, 0 } };
+            ext3D[] images = { P(3, 3, 0), P(-1, 1, 0), P(-1, 1, 0) };
+            for (int n = 0; n < 3; n++)
+            {
+                StartUp();
+                int a = AddSphere(3, 1, 0, true);
+                Model.objED.Add(new ElemData(++Model.elemDataID));
+                Model.selectedElem = Model.lastobjED = Model.objED.Count - 1;
+                Model.objED[Model.selectedElem].setupNewLine(lines[n, 0], lines[n, 1], 0, lines[n, 2], lines[n, 3], 0);
+                using (EditObjectMirror dlg = new EditObjectMirror())
+                {
+                    Get<RadioButton>(dlg, "radio_line").Checked = true;
+                    TestApp.Click(dlg, "btn_OK_Click");
+                }
+                Near(images[n], Model.objM[a].bPt);
+                Model.objM[a].inUse = false;
+            }
+        }
     }
 }
