@@ -869,6 +869,7 @@ namespace sonar
 
                     sysFact = SystemFactor.SysFactor(m.calcSystem, dlgUnitSystem, (int)UnitType.MOMENT);
                     fld_frictionConst.Text = ((float)(sysFact * moment_friction_C)).ToString();
+                    sysFact = SystemFactor.SysFactor(m.calcSystem, dlgUnitSystem, (int)oVar.oMOF_PROP_OMEGA);
                     fld_frictionOmg.Text =    ((float)(sysFact * moment_friction_Omg)).ToString();
             }
         }
@@ -1088,7 +1089,7 @@ namespace sonar
             if (!loadActive)
             {
                 double rExt, sysFact;
-                sysFact = SystemFactor.SysFactor(dlgUnitSystem, m.calcSystem, (int)UnitType.MOMENT);
+                sysFact = SystemFactor.SysFactor(dlgUnitSystem, m.calcSystem, (int)oVar.oMOF_PROP_OMEGA);
                 if (Double.TryParse(fld_frictionOmg.Text, out rExt)) { moment_friction_Omg = sysFact * rExt; }
             }
         }

@@ -426,5 +426,35 @@ namespace sonar.Tests
                 Model.objM[a].inUse = false;
             }
         }
+
+        [Fact]
+        public void CableStiffnessShowsLinkConstantsAndFrictionInDialogUnits()
+        {
+            StartUp();
+            int a = AddSphere(0, 0, 0, false);
+            int b = AddSphere(1, 0, 0, false);
+            linkFunction[] fct = { linkFunction.CTR120_1, linkFunction.CTR120_2, linkFunction.CTR120_3, linkFunction.CTR120_4 };
+            foreach (linkFunction f in fct)
+            {
+                Assert.True(Model.objK[0].CreateNew_FromParameters(linkType.NORMAL, objectClass.OBJECT, objectClass.OBJECT, a, b, 2.0, 0.0, 0.0));
+                Model.objK[Model.lastLink].fct = f;
+                Model.objK[Model.lastLink].kc = 0.25;
+            }
+            Link k = Model.objK[Model.selectedLink = Model.lastLink - 3];
+            k.M_propOmg = 2;
+            Model.Pref_userUnitSystem = 0;      // SI, the model in g, cm, µs
+            using (EditNNNNcableStiffness dlg = new EditNNNNcableStiffness())
+            {
+                dlg.Show();
+                Assert.Equal("[N/m]", Get<Label>(dlg, "txt_unit_cL").Text);
+                Assert.Equal(0.25 * SystemFactor.SysFactor(Model.calcSystem, 0, 19), double.Parse(Get<TextBox>(dlg, "fld_C0").Text), 0);
+                Assert.Equal(2 * SystemFactor.SysFactor(Model.calcSystem, 0, 21), double.Parse(Get<TextBox>(dlg, "fld_frictionOmg").Text), 6);
+                Get<TextBox>(dlg, "fld_frictionOmg").Text = "0.1";
+                Get<TextBox>(dlg, "fld_central").Text = "97";
+                Get<TextBox>(dlg, "fld_lateral").Text = "1";
+                TestApp.Click(dlg, "btn_ok_Click");
+            }
+            Assert.Equal(0.1 * SystemFactor.SysFactor(0, Model.calcSystem, 21), k.M_propOmg, 9);
+        }
     }
 }
