@@ -146,6 +146,13 @@ namespace sonar
             Model.objK[L1Nr].dc = Model.objK[0].dc;
             Model.objK[L2Nr].dc = Model.objK[0].dc;
             Model.objK[L3Nr].dc = Model.objK[0].dc;
+
+            // The member links keep their ratio and take the record 0 sum, e.g. three links of
+            // 0.01/3 and a chosen 0.0001 give 0.0001/3 each. An unchanged sum gives factor 1.
+            double kcFactor = Model.objK[0].kc / (Model.objK[L1Nr].kc + Model.objK[L2Nr].kc + Model.objK[L3Nr].kc);
+            Model.objK[L1Nr].kc *= kcFactor;
+            Model.objK[L2Nr].kc *= kcFactor;
+            Model.objK[L3Nr].kc *= kcFactor;
         }
 
         private void loadAllVariables()
@@ -399,8 +406,8 @@ namespace sonar
             }
             // A preset is shown as three equal thirds of the sum. For example, 0.01 gives
             // 0.00333333 per link. Because 0.333333 is not exactly one third, the three shown
-            // values add up to slightly less than the preset. These fields only feed the display,
-            // and Transfer_toLink never writes kc back to the member links.
+            // values add up to slightly less than the preset. These fields only feed the display;
+            // Transfer_toLink scales the member links to the sum in record 0.
             kc_L1 = 0.333333 * Model.objK[0].kc;
             kc_L2 = 0.333333 * Model.objK[0].kc;
             kc_L3 = 0.333333 * Model.objK[0].kc;

@@ -418,6 +418,30 @@ namespace sonar.Tests
             }
         }
 
+        [Fact]
+        public void Excl120DialogWritesTheChosenLinkRateToItsThreeLinks()
+        {
+            // a cable of two elements along x at y = 700: one EXCL120 triple
+            int l0 = Model.lastLink;
+            Draht.CreateDrahtLine_NNN(new ext3D(0, 700, 0), new ext3D(4, 700, 0), 2, 0.2, 1.0, 1.0, 0.35, 1.0, 1.0);
+            Assert.Equal(l0 + 3, Model.lastLink);
+            Model.objK[l0 + 1].kc = 0.2;
+            Model.objK[l0 + 2].kc = 0.3;
+            Model.objK[l0 + 3].kc = 0.5;
+
+            // "normal" is 1e-4 for the three links together, in the ratio they had
+            EditLinkEXCL120 dlg = Shown(new EditLinkEXCL120(l0 + 2));
+            TestApp.Ctl<ComboBox>(dlg, "cbo_LinkConst").SelectedIndex = 5;
+            TestApp.Click(dlg, "btnOK_Click");
+            Assert.Equal(0.2e-4, Model.objK[l0 + 1].kc, 12);
+            Assert.Equal(0.3e-4, Model.objK[l0 + 2].kc, 12);
+            Assert.Equal(0.5e-4, Model.objK[l0 + 3].kc, 12);
+
+            // OK without a choice leaves them as they are
+            TestApp.Click(Shown(new EditLinkEXCL120(l0 + 1)), "btnOK_Click");
+            Assert.Equal(0.3e-4, Model.objK[l0 + 2].kc, 12);
+        }
+
         private static int CountCylinders()
         {
             int n = 0;
