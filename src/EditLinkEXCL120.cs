@@ -246,10 +246,10 @@ namespace sonar
             // the unit system chosen in the dialog. Values are narrowed to float before they are
             // shown.
             factor = SystemFactor.SysFactor(Model.calcSystem, dlgUnitSystem, 3);
-            // The six endpoints of the three links are added and scaled, with no division applied.
-            fld_PosX.Text = ((float)(factor * (p1.x + p2.x + p3.x + p4.x + p5.x + p6.x))).ToString();
-            fld_PosY.Text = ((float)(factor * (p1.y + p2.y + p3.y + p4.y + p5.y + p6.y))).ToString();
-            fld_PosZ.Text = ((float)(factor * (p1.z + p2.z + p3.z + p4.z + p5.z + p6.z))).ToString();
+            // The position shown is the mean of the six endpoints of the three links, scaled.
+            fld_PosX.Text = ((float)(factor * (p1.x + p2.x + p3.x + p4.x + p5.x + p6.x) / 6)).ToString();
+            fld_PosY.Text = ((float)(factor * (p1.y + p2.y + p3.y + p4.y + p5.y + p6.y) / 6)).ToString();
+            fld_PosZ.Text = ((float)(factor * (p1.z + p2.z + p3.z + p4.z + p5.z + p6.z) / 6)).ToString();
 
             fld_LinkType.Text = Model.objK[0].lType.ToString();
             fld_LinkFct.Text = "EXCL120";

@@ -442,6 +442,18 @@ namespace sonar.Tests
             Assert.Equal(0.3e-4, Model.objK[l0 + 2].kc, 12);
         }
 
+        [Fact]
+        public void Excl120DialogShowsTheMeanPositionOfItsLinks()
+        {
+            // one EXCL120 triple at x = 2, y = 800
+            int l0 = Model.lastLink;
+            Draht.CreateDrahtLine_NNN(new ext3D(0, 800, 0), new ext3D(4, 800, 0), 2, 0.2, 1.0, 1.0, 0.35, 1.0, 1.0);
+            EditLinkEXCL120 dlg = Shown(new EditLinkEXCL120(l0 + 1));
+            double f = SystemFactor.SysFactor(Model.calcSystem, Model.Pref_userUnitSystem, 3);
+            Assert.Equal(2 * f, double.Parse(TestApp.Ctl<TextBox>(dlg, "fld_PosX").Text, CultureInfo.InvariantCulture), 4);
+            Assert.Equal(800 * f, double.Parse(TestApp.Ctl<TextBox>(dlg, "fld_PosY").Text, CultureInfo.InvariantCulture), 2);
+        }
+
         private static int CountCylinders()
         {
             int n = 0;
