@@ -470,10 +470,11 @@ namespace sonar
                     ro = this.ro;
                     omega = primData.sweepAngle;
                     // Segment volume is tube cross-section times arc length r·ω, with ω in
-                    // radians. For ω = 2π this equals the full torus. tta is not set in this case.
+                    // radians. For ω = 2π this equals the full torus.
                     V = V = rr * rr * Math.PI * r * omega;
                     M = M = ro * V;
                     groupIdx = this.index();
+                    CreateTorusSegment.calc_SP_TM(groupIdx, r, rr, omega);
                     break;
 
                 case primitiveType.TORUS_SEGMENT_2:

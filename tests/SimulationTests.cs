@@ -215,6 +215,25 @@ namespace sonar.Tests
         }
 
         [Fact]
+        public void ATorusSegmentSweptWiderGetsTheMomentsOfItsNewAngle()
+        {
+            TestApp.Start();
+            CreateTorusSegment.CreateTorusSegmentFromParam(3.0, 0.5, 180.0);
+            Microbe wide = Model.objM[Model.lastMicrobe];
+            CreateTorusSegment.CreateTorusSegmentFromParam(3.0, 0.5, 90.0);
+            Microbe t = Model.objM[Model.lastMicrobe];
+
+            // as Model.Sweep stores a new angle
+            t.primData.sweepAngle = Math.PI;
+            t.setCenterOfMass();
+            t.setMomentOfInertia();
+
+            Assert.Equal(wide.tta.x, t.tta.x, 9);
+            Assert.Equal(wide.tta.z, t.tta.z, 9);
+            t.inUse = wide.inUse = false;
+        }
+
+        [Fact]
         public void AbsoluteTranslateOfAGridMovesItsPointsWithTheBasePoint()
         {
             TestApp.Start();
