@@ -2172,6 +2172,7 @@ namespace sonar
 							Model.objK[Model.lastLink-2].kc=avgC;
 							Model.objK[Model.lastLink-3].kc=avgC;
 						}
+					}
 						// From the second ring on, each element is also linked to the element
 						// directly below it in Z.
 						if(j>0)
@@ -2211,7 +2212,6 @@ namespace sonar
 							Model.objK[Model.lastLink-2].kc=avgC;
 							Model.objK[Model.lastLink-3].kc=avgC;
 						}
-					}
 
 				}
 			} // end 'for each tube piece'

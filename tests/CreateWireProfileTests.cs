@@ -6,7 +6,8 @@ using Xunit;
 namespace sonar.Tests
 {
     // Create > New Wire (Draht), Construction > Cable > Enhance Cable Resolution and
-    // Module > Fabric > New Yarn > Block Model, each through the dialog's own handlers.
+    // Module > Fabric > New Yarn > Block Model, each through the dialog's own handlers, and the
+    // thin tube profile (CreateProfile.Type_ThinTube).
     [Collection("Model")]
     public class CreateWireProfileTests
     {
@@ -72,6 +73,23 @@ namespace sonar.Tests
             for (int i = m0 + 1; i <= Model.lastMicrobe; i++)
                 if (Model.objM[i].primType == primitiveType.CYLINDER) cylinders++;
             Assert.Equal(12, cylinders);
+        }
+
+        [Fact]
+        public void ThinTubeOfTwoRingsLinksEveryElementToTheOneBelow()
+        {
+            TestApp.Start();
+            int m0 = Model.lastMicrobe, k0 = Model.lastLink;
+
+            // 4 elements around, 2 rings along z
+            Assert.True(CreateProfile.Type_ThinTube(0, 0, 0, 0, 0, 10, 2, 1, 4, 1, 2, 7.8, 2.12, 0.8, 0.1, 0.1, 0, 0, 0, 0));
+            for (int u = 1; u <= 4; u++)
+            {
+                int links = 0;
+                for (int k = k0 + 1; k <= Model.lastLink; k++)
+                    if (Model.objK[k].obj1 == m0 + 4 + u && Model.objK[k].obj2 == m0 + u) links++;
+                Assert.Equal(4, links);
+            }
         }
     }
 }
