@@ -40,6 +40,7 @@ namespace sonar
 		{
 			InitializeComponent();
 			groupNr = nr;
+			attachMode = Mode.FREE_MODE;
 		}
 		
 		//--------------------------------------------------------------

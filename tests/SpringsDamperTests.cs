@@ -8,9 +8,10 @@ using Xunit;
 namespace sonar.Tests
 {
     // Create > New Damper, Edit > Edit Damper > Properties, Create > New Link > Normal (damper
-    // between two bodies), Create > New Spring > Helical Extension / Compression Spring and
-    // Edit > Edit Spring, each through the dialog's own OK logic. The model tables are static
-    // and set up once by the start-up code (Model.Form1_Load, run by showing the main window).
+    // between two bodies), Create > New Spring > Helical Extension / Compression / Math.
+    // Compression Spring and Edit > Edit Spring, each through the dialog's own OK logic. The model
+    // tables are static and set up once by the start-up code (Model.Form1_Load, run by showing the
+    // main window).
     [Collection("Model")]
     public class SpringsDamperTests
     {
@@ -162,6 +163,37 @@ namespace sonar.Tests
                 Assert.Equal(g.grpNr, Model.objM[i].objGroupNr);
                 Assert.True(Model.objM[i].hasGroupProperty);
             }
+        }
+
+        // Create > New Spring > Math. Compression Spring with the test data and the given coil diameter.
+        private static int NewMathCompressionSpring(string D, string name)
+        {
+            CreateSpringCompression_Math dlg = new CreateSpringCompression_Math(0);
+            Fill(dlg);
+            TestApp.Click(dlg, "btn_Test_Click");
+            TestApp.Type(dlg, "fld_D", D);
+            TestApp.Ctl<TextBox>(dlg, "fld_name").Text = name;
+            TestApp.Click(dlg, "btn_OK_Click");
+            return Model.lastGroupProperty;
+        }
+
+        [Fact]
+        public void EditSpringShowsAndRenamesTheSelectedMathCompressionSpring()
+        {
+            TestApp.Start();
+            int a = NewMathCompressionSpring("2", "math A");
+            int b = NewMathCompressionSpring("3", "math B");
+            Assert.Equal(a + 1, b);
+
+            // Edit > Edit Spring with spring A selected
+            CreateSpringCompression_Math edit = new CreateSpringCompression_Math(a);
+            Fill(edit);
+            Assert.Equal("2", TestApp.Ctl<TextBox>(edit, "fld_D").Text);
+            Assert.Equal("math A", TestApp.Ctl<TextBox>(edit, "fld_name").Text);
+            TestApp.Ctl<TextBox>(edit, "fld_name").Text = "renamed A";
+            TestApp.Click(edit, "btn_OK_Click");
+            Assert.Equal("renamed A", Model.groupProp[a].grpName);
+            Assert.Equal("math B", Model.groupProp[b].grpName);
         }
 
         [Fact]
