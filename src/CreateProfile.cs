@@ -843,7 +843,7 @@ namespace sonar
 			}
 
 			// fit it:
-			if(xLinkEnd>xLinkBeg)
+			if(xLinkEnd>=xLinkBeg)
 			{
 				for(i=xLinkBeg; i<=xLinkEnd; i++)
 				{

@@ -7,7 +7,7 @@ namespace sonar.Tests
 {
     // Create > New Wire (Draht), Construction > Cable > Enhance Cable Resolution and
     // Module > Fabric > New Yarn > Block Model, each through the dialog's own handlers, and the
-    // thin tube profile (CreateProfile.Type_ThinTube).
+    // thin tube and stripe profiles (CreateProfile.Type_ThinTube, Type_Stripes_v2).
     [Collection("Model")]
     public class CreateWireProfileTests
     {
@@ -90,6 +90,28 @@ namespace sonar.Tests
                     if (Model.objK[k].obj1 == m0 + 4 + u && Model.objK[k].obj2 == m0 + u) links++;
                 Assert.Equal(4, links);
             }
+        }
+
+        [Fact]
+        public void StripeOfTwoPiecesGetsTheFittedStiffnessOnItsOneLink()
+        {
+            TestApp.Start();
+            int k0 = Model.lastLink;
+
+            // one stripe, a 1 x 1 x 2 box in one section of two pieces, one link position at its centre
+            var m = typeof(CreateProfile).GetMethod("Type_Stripes_v2");
+            var ps = m.GetParameters();
+            object[] a = new object[ps.Length];
+            for (int i = 0; i < a.Length; i++) a[i] = ps[i].ParameterType == typeof(int) ? (object)0 : 0.0;
+            a[0] = 1; a[1] = 1; a[2] = 7.8; a[3] = 2.12;
+            a[14] = 1.0; a[15] = 1.0; a[16] = 2.0;  // x12, y12, z12
+            a[65] = 2.0; a[66] = 2;                 // z1, n1
+            a[83] = 1; a[84] = 0.5; a[85] = 0.5;    // nLinks, k1x, k1y
+            Assert.True((bool)m.Invoke(null, a));
+
+            // E * A / L with A = 1 x 1 and L = 1
+            Assert.Equal(k0 + 1, Model.lastLink);
+            Assert.Equal(2.12, Model.objK[Model.lastLink].kc, 9);
         }
     }
 }
