@@ -11,8 +11,7 @@ namespace sonar
 
 		private string[] unitSystem = new string[3];
 		/// <summary>
-		/// These fields are static, so their values stay from one dialog instance to the next. The
-		/// one-argument constructor leaves attachMode at whatever the last dialog set.
+		/// These fields are static, so their values stay from one dialog instance to the next.
 		/// </summary>
 		private static Mode attachMode;
 		private static int groupNr;
@@ -34,13 +33,13 @@ namespace sonar
 		#region load/init/dispose form
 
 		/// <summary>
-		/// Does not set attachMode or linkNr, so groupNr &gt; 0 here uses the values left from an
-		/// earlier instance.
+		/// A spring of group nr; linkNr is not used in this mode.
 		/// </summary>
 		public CreateSpringHelical_Math (int nr)
 		{
 			InitializeComponent();
 			groupNr = nr;
+			attachMode = Mode.FREE_MODE;
 		}
 
 		public CreateSpringHelical_Math (int nr, Mode theMode)

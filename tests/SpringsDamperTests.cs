@@ -8,7 +8,7 @@ using Xunit;
 namespace sonar.Tests
 {
     // Create > New Damper, Edit > Edit Damper > Properties, Create > New Link > Normal (damper
-    // between two bodies), Create > New Spring > Helical Extension / Compression / Math.
+    // between two bodies), Create > New Spring > Helical Extension / Compression / Math. Tension / Math.
     // Compression Spring and Edit > Edit Spring, each through the dialog's own OK logic. The model
     // tables are static and set up once by the start-up code (Model.Form1_Load, run by showing the
     // main window).
@@ -175,6 +175,26 @@ namespace sonar.Tests
             TestApp.Ctl<TextBox>(dlg, "fld_name").Text = name;
             TestApp.Click(dlg, "btn_OK_Click");
             return Model.lastGroupProperty;
+        }
+
+        [Fact]
+        public void EditSpringRenamesTheSelectedMathTensionSpring()
+        {
+            TestApp.Start();
+            // Create > New Spring > Math. Tension Spring with the test data
+            CreateSpringHelical_Math dlg = new CreateSpringHelical_Math(0);
+            Fill(dlg);
+            TestApp.Click(dlg, "btn_Test_Click");
+            TestApp.Ctl<TextBox>(dlg, "fld_name").Text = "math T";
+            TestApp.Click(dlg, "btn_OK_Click");
+            int a = Model.lastGroupProperty;
+            Assert.Equal("math T", Model.groupProp[a].grpName);
+
+            // Edit > Edit Spring with it selected
+            CreateSpringHelical_Math edit = new CreateSpringHelical_Math(a);
+            Fill(edit, "fld_name", "renamed T");
+            TestApp.Click(edit, "btn_OK_Click");
+            Assert.Equal("renamed T", Model.groupProp[a].grpName);
         }
 
         [Fact]
