@@ -144,22 +144,8 @@ namespace sonar.Tests
             Assert.Equal(4.0, k.strength_0, 9);
             Assert.Equal(4.0, k.strength, 9);
             Assert.Equal(6.0, k.strength_max, 9);
-        }
 
-        [Fact]
-        public void AbsoluteStrengthOnPrismGroupGivesStrengthPerCrossSectionArea()
-        {
-            TestApp.Start();
-            Model.DeselectAll();
-            Model.Pref_userUnitSystem = Model.calcSystem;
-            int prism = UnitSquarePrism();
-            int sphere = TestApp.NewSphere(0.5, 0.5, -1, 0.5);
-            int g = ++Model.lastMicrobeGroupNr;
-            Model.objM[prism].objGroupNr = g;
-            Assert.True(Model.objK[0].CreateNew_FromParameters(linkType.NORMAL, objectClass.OBJECT, objectClass.OBJECT, sphere, prism, 1.0, 0.0, 0.0));
-            Link k = Model.objK[Model.lastLink];
-
-            // strength 4 on a 1 x 1 cross section is 4 per area
+            // absolute strength 4 on it is 4 per area
             k.Link_setStrength(1, g, (int)macro_code_parameter.MACRO_ABSOLUTE, 4.0, 1);
             Assert.Equal(4.0, k.strength_0, 9);
             Assert.Equal(4.0, k.strengthSpecific, 9);
