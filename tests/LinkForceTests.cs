@@ -77,20 +77,29 @@ namespace sonar.Tests
             }
         }
 
-        [Fact]
-        public void YoungModulusOfAGroupKeepsAZeroCtr120BlockInsteadOfNaN()
+        // a CTR120 block with zero constants between two cylinders of a new group or supergroup: the
+        // Young modulus dialog warns once and keeps the constants; returns the block's first link
+        private static int ZeroCtr120BlockKeptByDialog(bool superGroup, out int c1, out int c2)
         {
             TestApp.Start();
-            int c1, c2;
             int b = Ctr120CylinderPair(out c1, out c2);
-            int g = ++Model.lastMicrobeGroupNr;
-            Model.objM[c1].objGroupNr = g;
-            Model.objM[c2].objGroupNr = g;
+            if (superGroup)
+                Model.objM[c1].objGroupNr_S1 = Model.objM[c2].objGroupNr_S1 = ++Model.lastMicrobeGroupNr_S1;
+            else
+                Model.objM[c1].objGroupNr = Model.objM[c2].objGroupNr = ++Model.lastMicrobeGroupNr;
             for (int n = 0; n < 4; n++) Model.objK[b + n].kc = 0;
 
             int warnings = SetYoungModulusInDialog(c1, 1000);
             for (int n = 0; n < 4; n++) Assert.Equal(0.0, Model.objK[b + n].kc);
             Assert.Equal(1, warnings);
+            return b;
+        }
+
+        [Fact]
+        public void YoungModulusOfAGroupKeepsAZeroCtr120BlockInsteadOfNaN()
+        {
+            int c1, c2;
+            int b = ZeroCtr120BlockKeptByDialog(false, out c1, out c2);
 
             // a block with constants still gets E*A/L in its old ratio 2:1:1:1
             Model.objK[b].kc = 2;
@@ -104,17 +113,8 @@ namespace sonar.Tests
         [Fact]
         public void YoungModulusOfASupergroupOrPairKeepsAZeroCtr120BlockInsteadOfNaN()
         {
-            TestApp.Start();
             int c1, c2;
-            int b = Ctr120CylinderPair(out c1, out c2);
-            int s = ++Model.lastMicrobeGroupNr_S1;
-            Model.objM[c1].objGroupNr_S1 = s;
-            Model.objM[c2].objGroupNr_S1 = s;
-            for (int n = 0; n < 4; n++) Model.objK[b + n].kc = 0;
-
-            int warnings = SetYoungModulusInDialog(c1, 1000);
-            for (int n = 0; n < 4; n++) Assert.Equal(0.0, Model.objK[b + n].kc);
-            Assert.Equal(1, warnings);
+            int b = ZeroCtr120BlockKeptByDialog(true, out c1, out c2);
 
             // the wire dialogs set the modulus of each new CTR120 pair this way
             using (MessageBoxes boxes = new MessageBoxes())
