@@ -31,9 +31,8 @@ namespace sonar.Tests
             return Model.lastMicrobe;
         }
 
-        // two unit cylinders on the z axis joined by a CTR120 block from the Construction menu;
-        // returns the block's first link
-        private static int Ctr120CylinderPair(out int c1, out int c2)
+        // two cylinders of length 1 and radius 0.1 on the z axis, their centres the given distance apart
+        private static int[] TwoCylinders(double distance)
         {
             int[] c = new int[2];
             for (int n = 0; n < 2; n++)
@@ -45,9 +44,17 @@ namespace sonar.Tests
                 m.primData.radius = 0.1;
                 m.primData.basisPt = new ext3D(0, 0, -0.5);
                 m.primData.topPt = new ext3D(0, 0, 0.5);
-                m.bPt = new ext3D(0, 0, 1.2 * n);
+                m.bPt = new ext3D(0, 0, distance * n);
                 c[n] = Model.lastMicrobe;
             }
+            return c;
+        }
+
+        // two unit cylinders on the z axis joined by a CTR120 block from the Construction menu;
+        // returns the block's first link
+        private static int Ctr120CylinderPair(out int c1, out int c2)
+        {
+            int[] c = TwoCylinders(1.2);
             c1 = c[0];
             c2 = c[1];
             Model.DeselectAll();
@@ -344,19 +351,7 @@ namespace sonar.Tests
         {
             TestApp.Start();
             Model.DeselectAll();
-            int[] c = new int[2];
-            for (int n = 0; n < 2; n++)
-            {
-                Model.objM.Add(new Microbe(++Model.microbeID));
-                Model.lastMicrobe = Model.objM.Count - 1;
-                Microbe m = Model.objM[Model.lastMicrobe];
-                m.setupNewCylinder();
-                m.primData.radius = 0.1;
-                m.primData.basisPt = new ext3D(0, 0, -0.5);
-                m.primData.topPt = new ext3D(0, 0, 0.5);
-                m.bPt = new ext3D(0, 0, 1.1 * n);
-                c[n] = Model.lastMicrobe;
-            }
+            int[] c = TwoCylinders(1.1);
             // the upper cylinder is tilted and turned against the lower one
             Model.objM[c[1]].RT.RotXYZ(0.3, 0.2, 0.5);
             Model.objM[c[1]].RT_INV = Model.objM[c[1]].RT.Clone();
