@@ -293,8 +293,8 @@ namespace sonar
 
             // The comparison is exact, so only a sum that equals a preset value bit for bit
             // selects it. Any other sum shows index 0. Setting SelectedIndex raises
-            // cbo_LinkConst_SelectedIndexChanged, which recomputes kc_L1..kc_L3 as thirds and
-            // calls this method again.
+            // cbo_LinkConst_SelectedIndexChanged, which scales kc_L1..kc_L3 to the sum and calls
+            // this method again.
             if (Model.objK[0].kc == 1) cbo_LinkConst.SelectedIndex = 1;
             else if (Model.objK[0].kc == 0.1) cbo_LinkConst.SelectedIndex = 2;
             else if (Model.objK[0].kc == 0.01) cbo_LinkConst.SelectedIndex = 3;
@@ -370,8 +370,8 @@ namespace sonar
 
         private void cbo_LinkConst_SelectedIndexChanged(object sender, EventArgs e)
         {
-            // Index 0 and any index not listed leave kc unchanged, but the three displayed parts
-            // are still reset to thirds of it.
+            // Index 0 and any index not listed leave kc unchanged, and with it the three displayed
+            // parts.
             switch (this.cbo_LinkConst.SelectedIndex)
             {
                 case 1:
@@ -404,13 +404,12 @@ namespace sonar
                 default:
                     break;
             }
-            // A preset is shown as three equal thirds of the sum. For example, 0.01 gives
-            // 0.00333333 per link. Because 0.333333 is not exactly one third, the three shown
-            // values add up to slightly less than the preset. These fields only feed the display;
-            // Transfer_toLink scales the member links to the sum in record 0.
-            kc_L1 = 0.333333 * Model.objK[0].kc;
-            kc_L2 = 0.333333 * Model.objK[0].kc;
-            kc_L3 = 0.333333 * Model.objK[0].kc;
+            // The three displayed parts keep their ratio and take the sum, as Transfer_toLink
+            // writes them; the sum found on load gives factor 1, so the links' own values show.
+            double kcFactor = Model.objK[0].kc / (kc_L1 + kc_L2 + kc_L3);
+            kc_L1 *= kcFactor;
+            kc_L2 *= kcFactor;
+            kc_L3 *= kcFactor;
             setupAllVariables();
         }
 

@@ -429,9 +429,14 @@ namespace sonar.Tests
             Model.objK[l0 + 2].kc = 0.3;
             Model.objK[l0 + 3].kc = 0.5;
 
-            // "normal" is 1e-4 for the three links together, in the ratio they had
+            // the dialog shows each link's own rate, and after "normal" (1e-4 for the three links
+            // together) the rates in the ratio they had
             EditLinkEXCL120 dlg = Shown(new EditLinkEXCL120(l0 + 2));
+            double f = SystemFactor.SysFactor(Model.calcSystem, Model.Pref_userUnitSystem, 19);
+            Assert.Equal(0.2, double.Parse(TestApp.Ctl<TextBox>(dlg, "fld_LinkConst1").Text, CultureInfo.InvariantCulture) / f, 6);
+            Assert.Equal(0.5, double.Parse(TestApp.Ctl<TextBox>(dlg, "fld_LinkConst3").Text, CultureInfo.InvariantCulture) / f, 6);
             TestApp.Ctl<ComboBox>(dlg, "cbo_LinkConst").SelectedIndex = 5;
+            Assert.Equal(0.5e-4, double.Parse(TestApp.Ctl<TextBox>(dlg, "fld_LinkConst3").Text, CultureInfo.InvariantCulture) / f, 9);
             TestApp.Click(dlg, "btnOK_Click");
             Assert.Equal(0.2e-4, Model.objK[l0 + 1].kc, 12);
             Assert.Equal(0.3e-4, Model.objK[l0 + 2].kc, 12);
