@@ -277,7 +277,7 @@ namespace sonar
                    break;
           case 7 : M_density = 11.34;
                    M_Emodul  = 0.17;
-                   M_Gmodul  = 0.6;
+                   M_Gmodul  = 0.06;
                    break;
           case 8 : M_density = 7.29;
                    M_Emodul  = 0.55;

@@ -342,6 +342,10 @@ namespace sonar.Tests
             dlg = Shown(new EditMaterial(ref ro, ref e, ref g, ref color, ref mat));
             TestApp.Type(dlg, "fld_Gmodul", "0.5");
             Assert.Equal(0.5 * SystemFactor.SysFactor(Model.Pref_userUnitSystem, Model.calcSystem, 16), dlg.M_Gmodul, 9);
+
+            // lead: G = E / (2 (1 + 0.44)), about a third of E
+            TestApp.Ctl<ComboBox>(dlg, "cbo_Material").SelectedIndex = 7;
+            Assert.Equal(dlg.M_Emodul / 2.88, dlg.M_Gmodul, 2);
         }
 
         [Fact]
