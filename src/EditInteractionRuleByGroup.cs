@@ -1451,12 +1451,13 @@ namespace sonar{
       else {
       	newLine=(newLine+"·"+startLine).Substring(0, 58)+"¦ "+modus;
       }
-		// The line goes straight after the lines already listed, and the list grows by one.
+		// The line goes straight after the lines already listed, and the list grows by one. The
+		// "\0" entry after it marks the end of the list, as in FindRuleIndex_Groups.
 		if (lastLine<0){
 		   lastLine=0;
 		}
 		lastLine++;
-      newLine=newLine+"\0";
+      theLines[lastLine]="\0";
       theLines[lastLine-1]=newLine;
       setupAllVariables();
 	}

@@ -313,6 +313,14 @@ namespace sonar.Tests
                 Check(dlg, "radio_group2");
                 Check(dlg, "radio_doNotInteract");
                 TestApp.Click(dlg, "btn_Add_Click");
+                // both added lines are listed, and a click on any line of the list does not fail
+                TextBox list = TestApp.Ctl<TextBox>(dlg, "textBox_RuleList");
+                Assert.StartsWith((n0 + 2) + " ", list.Lines[list.Lines.Length - 2]);
+                for (int l = 0; l < list.Lines.Length; l++)
+                {
+                    list.Select(list.GetFirstCharIndexFromLine(l), 0);
+                    TestApp.Click(dlg, "textBox_RuleList_Click");
+                }
                 TestApp.Click(dlg, "btn_OK_Click");
                 Assert.Equal(0, boxes.Count);
             }
