@@ -1246,6 +1246,7 @@ namespace sonar
              {
                  scanBegin = scanIndex;
                  scanState = 71;
+                 scanStart = 0;
              }
              else
              {

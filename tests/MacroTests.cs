@@ -170,6 +170,21 @@ namespace sonar.Tests
         }
 
         [Fact]
+        public void ConditionsWithNestedBracketsAreRead()
+        {
+            int n0 = Model.lastMicrobe;
+            Load("DO IF ((( 1+2 )) > 2)",
+                 "CREATE OBJECT (O1, SPHERE, 0, 0, 0, 1)",
+                 "END IF");
+            using (MessageBoxes boxes = new MessageBoxes())
+            {
+                Assert.True(Model.macroTool.ExecuteMacro());
+                Assert.Equal(0, boxes.Count);
+            }
+            Assert.Equal(n0 + 1, Model.lastMicrobe);
+        }
+
+        [Fact]
         public void SimulationReferencesReadTheObjectsValues()
         {
             int n0 = Model.lastMicrobe;
