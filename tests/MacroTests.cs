@@ -170,18 +170,21 @@ namespace sonar.Tests
         }
 
         [Fact]
-        public void ConditionsWithNestedBracketsAreRead()
+        public void ConditionsWithBracketsAndFunctionsAreRead()
         {
             int n0 = Model.lastMicrobe;
             Load("DO IF ((( 1+2 )) > 2)",
                  "CREATE OBJECT (O1, SPHERE, 0, 0, 0, 1)",
+                 "END IF",
+                 "DO IF (LOG10(100) == 2)",
+                 "CREATE OBJECT (O2, SPHERE, 5, 0, 0, 1)",
                  "END IF");
             using (MessageBoxes boxes = new MessageBoxes())
             {
                 Assert.True(Model.macroTool.ExecuteMacro());
                 Assert.Equal(0, boxes.Count);
             }
-            Assert.Equal(n0 + 1, Model.lastMicrobe);
+            Assert.Equal(n0 + 2, Model.lastMicrobe);
         }
 
         [Fact]
