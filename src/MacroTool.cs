@@ -591,7 +591,7 @@ namespace sonar
                         break;
                     case 52:		// "."
                         c = line[scanIndex++];
-                        if (c == 'X' || c == 'Y')
+                        if (c == 'X' || c == 'Y' || c == 'Z')
                         {
                             scanState = 53;
                         }

@@ -199,16 +199,20 @@ namespace sonar.Tests
                  "DO IF (POS(LAST_OBJECT) > 7)",
                  "CREATE OBJECT (O3, SPHERE, 0, 9, 9, 1)",
                  "END IF",
+                 "DO IF (POS.Z(LAST_OBJECT) == 9)",
+                 "CREATE OBJECT (O4, SPHERE, 9, 0, 9, 1)",
+                 "END IF",
                  "SELECT OBJECT(O1)");
             using (MessageBoxes boxes = new MessageBoxes())
             {
                 Assert.True(Model.macroTool.ExecuteMacro());
                 Assert.Equal(0, boxes.Count);
             }
-            // O2 at (4, 3, |(3, 4, 0)|); the first condition reads O1 (y = 4), the second O2 (|(4, 3, 5)| > 7)
-            Assert.Equal(n0 + 3, Model.lastMicrobe);
+            // O2 at (4, 3, |(3, 4, 0)|); the first condition reads O1 (y = 4), the second O2 (|(4, 3, 5)| > 7), the third O3 (z = 9)
+            Assert.Equal(n0 + 4, Model.lastMicrobe);
             AssertAt(Model.objM[n0 + 2].bPt, 4, 3, 5);
             AssertAt(Model.objM[n0 + 3].bPt, 0, 9, 9);
+            AssertAt(Model.objM[n0 + 4].bPt, 9, 0, 9);
             // a qualifier right before its bracket is no reference
             Assert.True(Model.objM[n0 + 1].selected);
         }
