@@ -805,7 +805,7 @@ namespace sonar
                         break;
                     case 81:
                         c = line[scanIndex++];
-                        if (Macro_isAlpha(c) | Macro_isDigit(c))
+                        if (Macro_isAlpha(c) || Macro_isDigit(c))
                         {
                             scanState = 81;
                         }
