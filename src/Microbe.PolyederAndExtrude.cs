@@ -358,11 +358,12 @@ namespace sonar
 
                     switch (it)
                     {
-                        case (int)inter3D.TO:				// edge in plane
-                        case (int)inter3D.TOP:				// edge in plane, and both endpoints together in halfspace
+                        case (int)inter3D.IM:				// both endpoints in the kept (negative) halfspace
+                        case (int)inter3D.TOM:				// one endpoint kept, the other in plane
                         case (int)inter3D.P:				// normal plane intersection along edge
-                            // The element is copied at the first touching edge; edges before it
-                            // are not marked, so only vertices from that edge on can be kept.
+                            // The element is copied at the first edge with an end on the kept
+                            // side; edges before it have none, and a face wholly on the other
+                            // side is not copied.
                             if (!firstPointFound)
                             {
                                 firstPointFound = true;

@@ -262,5 +262,47 @@ namespace sonar.Tests
                 }
             Model.objM[n].inUse = false;
         }
+
+        [Fact]
+        public void CuttingAPolyederByThePlaneKeepsEachEndFaceOnItsOwnSide()
+        {
+            Model app = TestApp.Start();
+            CreateCuboid dlg = new CreateCuboid(0);
+            dlg.Show();
+            TestApp.Type(dlg, "fld_dx", "20");
+            TestApp.Type(dlg, "fld_dy", "2");
+            TestApp.Type(dlg, "fld_dz", "2");
+            int c = dlg.Transfer_toModel();
+            dlg.Close();
+            double a = Model.objM[c].primData.size.x / 2.0;
+
+            // Custom > Transform Cuboid to Polyeder, then Custom > Cut Polyeder by Plane (x = 0)
+            BindingFlags bf = BindingFlags.NonPublic | BindingFlags.Instance;
+            Model.selectedObj = c;
+            typeof(Model).GetMethod("menuCustom_Cuboid2Polyeder_Click", bf).Invoke(app, new object[] { null, EventArgs.Empty });
+            int p = Model.selectedObj = Model.lastMicrobe;
+            typeof(Model).GetMethod("menuCustom_CutPolyederByPlane_Click", bf).Invoke(app, new object[] { null, EventArgs.Empty });
+            Model.selectedObj = 0;
+
+            // the part on the -x side first, then the part on the +x side
+            for (int half = 1; half <= 2; half++)
+            {
+                double side = half == 1 ? -1.0 : 1.0;
+                int endFaces = 0;
+                for (int e = Model.objM[p + half].primData.crossSectionIdx; e > 0; e = Model.objED[e].nextElemIdx)
+                {
+                    bool atEnd = true;
+                    for (int i = 0; i < Model.objED[e].elemLength; i++)
+                    {
+                        double x = Model.pData[Model.objED[e].pDataIdx + i].x;
+                        Assert.True(side * x >= 0.0);
+                        atEnd &= x == side * a;
+                    }
+                    if (atEnd) endFaces++;
+                }
+                Assert.Equal(1, endFaces);
+                Model.objM[p + half].inUse = false;
+            }
+        }
     }
 }
