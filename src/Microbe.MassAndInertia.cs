@@ -954,9 +954,9 @@ namespace sonar
                 for (i = 0; i < bottomLength; i++)
                 {
                     pt2 = Model.pData[pt_BottomIdx + i];
-                    // Any point with y = 0, or a twist point with x = 0, stops the twist, since
-                    // the formula divides by those values. Points already shifted stay shifted.
-                    if (Math.Abs(pt2.y) > 0 && Math.Abs(Tpoint.x) > 0)
+                    // Any point with y + bPt.y = 0, or a twist point with x = 0, stops the twist,
+                    // since the formula divides by those values. Points already shifted stay shifted.
+                    if (Math.Abs(pt2.y + bPt.y) > 0 && Math.Abs(Tpoint.x) > 0)
                     {
                         // Each point's z is raised by Tpoint.z plus dz·x·Tpoint.y / ((y +
                         // bPt.y)·Tpoint.x).
@@ -972,7 +972,7 @@ namespace sonar
                 for (i = 0; i < topLength; i++)
                 {
                     pt2 = Model.pData[pt_TopIdx + i];
-                    if (Math.Abs(pt2.y) > 0 && Math.Abs(Tpoint.x) > 0)
+                    if (Math.Abs(pt2.y + bPt.y) > 0 && Math.Abs(Tpoint.x) > 0)
                     {
                         pt2.z = Tpoint.z + dz * (pt2.x * Tpoint.y) / ((pt2.y + bPt.y) * Tpoint.x) + Model.pData[pt_TopIdx + i].z;
                         Model.pData[pt_TopIdx + i] = pt2;

@@ -304,5 +304,29 @@ namespace sonar.Tests
                 Model.objM[p + half].inUse = false;
             }
         }
+
+        [Fact]
+        public void TwistingAPrismRefusesAPointWhereTheTwistDividesByZero()
+        {
+            TestApp.Start();
+            // a closed unit square in the plane z = 0, extruded as the Extrude dialog does: its base
+            // point is (0.5, 0.5), so two corners lie on y = 0
+            ext3D[] q = { new ext3D(0, 1, 0), new ext3D(0, 0, 0), new ext3D(1, 0, 0), new ext3D(1, 1, 0), new ext3D(0, 1, 0) };
+            for (int i = 0; i < q.Length; i++) Model.pointDataBuffer[i + 1] = q[i];
+            Model.objED.Add(new ElemData(++Model.elemDataID));
+            Model.lastobjED = Model.objED.Count - 1;
+            Model.objED[Model.lastobjED].setupNewPolygon(q.Length);
+            Model.selectedElem = Model.lastobjED;
+            using (EditExtrude dlg = new EditExtrude()) Assert.Null(dlg.ApplyExtrude("2"));
+            Microbe m = Model.objM[Model.lastMicrobe];
+
+            using (MessageBoxes boxes = new MessageBoxes())
+            {
+                Assert.False(m.Twist(new ext3D(1, 1, 0), 0.5));
+                Assert.Equal(1, boxes.Count);
+            }
+            Assert.Equal(primitiveType.PRISM, m.primType);
+            m.inUse = false;
+        }
     }
 }
