@@ -913,6 +913,18 @@ namespace sonar
                 int bottomLength = Model.objED[polygonBottomIdx].elemLength;
                 int topLength = Model.objED[polygonTopIdx].elemLength;
 
+                // Every point is checked before anything is copied or shifted, so a refused twist
+                // leaves the prism as it was.
+                for (i = 0; i < bottomLength + topLength; i++)
+                {
+                    ext3D pt = i < bottomLength ? Model.pData[pt_BottomIdx + i] : Model.pData[pt_TopIdx + i - bottomLength];
+                    if (!(Math.Abs(pt.y + bPt.y) > 0 && Math.Abs(Tpoint.x) > 0))
+                    {
+                        System.Windows.Forms.MessageBox.Show("error: unallowed polygon point in twist process");
+                        return false;
+                    }
+                }
+
                 //transfer the data of the outer contour of the cross section(s)
                 Model.objED.Add(new ElemData(++Model.elemDataID));
                 Model.lastobjED = Model.objED.Count - 1;
@@ -955,7 +967,8 @@ namespace sonar
                 {
                     pt2 = Model.pData[pt_BottomIdx + i];
                     // Any point with y + bPt.y = 0, or a twist point with x = 0, stops the twist,
-                    // since the formula divides by those values. Points already shifted stay shifted.
+                    // since the formula divides by those values; the check above has refused them
+                    // before any point was shifted.
                     if (Math.Abs(pt2.y + bPt.y) > 0 && Math.Abs(Tpoint.x) > 0)
                     {
                         // Each point's z is raised by Tpoint.z plus dz·x·Tpoint.y / ((y +

@@ -306,7 +306,7 @@ namespace sonar.Tests
         }
 
         [Fact]
-        public void TwistingAPrismRefusesAPointWhereTheTwistDividesByZero()
+        public void TwistingAPrismRefusesAPointWhereTheTwistDividesByZeroAndLeavesThePrismAsItWas()
         {
             TestApp.Start();
             // a closed unit square in the plane z = 0, extruded as the Extrude dialog does: its base
@@ -319,13 +319,19 @@ namespace sonar.Tests
             Model.selectedElem = Model.lastobjED;
             using (EditExtrude dlg = new EditExtrude()) Assert.Null(dlg.ApplyExtrude("2"));
             Microbe m = Model.objM[Model.lastMicrobe];
+            int elements = Model.objED.Count;
+            ext3D first = Model.pData[Model.objED[m.primData.crossSectionIdx].pDataIdx];
 
             using (MessageBoxes boxes = new MessageBoxes())
             {
                 Assert.False(m.Twist(new ext3D(1, 1, 0), 0.5));
                 Assert.Equal(1, boxes.Count);
             }
+            // the prism is left as it was: no point shifted, no cross-section copied
             Assert.Equal(primitiveType.PRISM, m.primType);
+            Assert.Equal(2, m.primData.sectionLength);
+            Assert.Equal(elements, Model.objED.Count);
+            Assert.Equal(first.z, Model.pData[Model.objED[m.primData.crossSectionIdx].pDataIdx].z);
             m.inUse = false;
         }
     }
