@@ -1705,6 +1705,8 @@ namespace sonar
                                                 objM[idx1].iActNbCount += 1;
                                             }
                                             break;
+                                        case primitiveType.MAIN_PLANE:
+                                            break;
                                         default:
                                             MessageBox.Show("error: method SetObjNeighbours() -> unimplemented case");
                                             return false;

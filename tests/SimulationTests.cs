@@ -125,6 +125,26 @@ namespace sonar.Tests
         }
 
         [Fact]
+        public void TwoSpheresBetweenFloorAndCeilingPushEachOtherApart()
+        {
+            Model.gField.inUse = false;
+            Ground();
+            int ceiling = Ground();
+            Model.objM[ceiling].bPt.y = 10;
+            int a = Sphere(0, 5, 0);
+            int b = Sphere(1.5, 5, 0);
+
+            Model.modelParam.dt = 1;
+            using (MessageBoxes boxes = new MessageBoxes())
+            {
+                for (int n = 0; n < 10; n++) Model.sim.Step();
+                Assert.Equal(0, boxes.Count);
+            }
+            Assert.True(Model.objM[a].u.x < 0);
+            Assert.Equal(-Model.objM[a].u.x, Model.objM[b].u.x, 12);
+        }
+
+        [Fact]
         public void StopEndsARunEarly()
         {
             Sphere(0, 0, 0);
