@@ -1637,11 +1637,10 @@ namespace sonar
                                             }
                                             break;
                                         default:
-                                            // Any unhandled primitive pair stops the whole scan
-                                            // and returns false. Later pairs are then left
-                                            // unlisted until the next rebuild.
+                                            // An unhandled primitive pair is reported and
+                                            // skipped; the scan goes on with the next pair.
                                             MessageBox.Show("error: method SetObjNeighbours() -> unimplemented case");
-                                            return false;
+                                            continue;
                                     }
                                     break;
                                 case primitiveType.CYLINDER:

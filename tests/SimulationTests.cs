@@ -145,6 +145,27 @@ namespace sonar.Tests
         }
 
         [Fact]
+        public void ASphereBeforeACuboidLeavesTheLaterSpheresTheirContact()
+        {
+            Model.gField.inUse = false;
+            Sphere(-10, 0, 0);
+            Model.objM.Add(new Microbe(++Model.microbeID));
+            Model.lastMicrobe = Model.objM.Count - 1;
+            Model.objM[Model.lastMicrobe].setupNewCuboid();
+            Model.objM[Model.lastMicrobe].bPt.x = -20;
+            int a = Sphere(0, 0, 0);
+            int b = Sphere(1.5, 0, 0);
+
+            Model.modelParam.dt = 1;
+            using (new MessageBoxes())
+            {
+                for (int n = 0; n < 10; n++) Model.sim.Step();
+            }
+            Assert.True(Model.objM[a].u.x < 0);
+            Assert.Equal(-Model.objM[a].u.x, Model.objM[b].u.x, 12);
+        }
+
+        [Fact]
         public void StopEndsARunEarly()
         {
             Sphere(0, 0, 0);
