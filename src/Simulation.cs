@@ -1650,7 +1650,7 @@ namespace sonar
                                             break;
                                         default:
                                             MessageBox.Show("error: method SetObjNeighbours() -> unimplemented case");
-                                            return false;
+                                            continue;
                                     }
                                     break;
                                 case primitiveType.TUBE:
@@ -1660,7 +1660,7 @@ namespace sonar
                                             break;
                                         default:
                                             MessageBox.Show("error: method SetObjNeighbours() -> unimplemented case");
-                                            return false;
+                                            continue;
                                     }
                                     break;
                                 case primitiveType.MAIN_PLANE:
@@ -1708,7 +1708,7 @@ namespace sonar
                                             break;
                                         default:
                                             MessageBox.Show("error: method SetObjNeighbours() -> unimplemented case");
-                                            return false;
+                                            continue;
                                     }
                                     break;
                                 case primitiveType.CUBOID:
@@ -1741,7 +1741,7 @@ namespace sonar
                                     break;
                                 default:
                                     MessageBox.Show("error: method SetObjNeighbours() -> unimplemented case");
-                                    return false;
+                                    continue;
                             }
                         }
                     }

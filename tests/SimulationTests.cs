@@ -145,9 +145,10 @@ namespace sonar.Tests
         }
 
         [Fact]
-        public void ASphereBeforeACuboidLeavesTheLaterSpheresTheirContact()
+        public void ASphereOrAWallBeforeACuboidLeavesTheLaterSpheresTheirContact()
         {
             Model.gField.inUse = false;
+            Model.objM[Ground()].bPt.y = -20;
             Sphere(-10, 0, 0);
             Model.objM.Add(new Microbe(++Model.microbeID));
             Model.lastMicrobe = Model.objM.Count - 1;
