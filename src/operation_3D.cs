@@ -206,15 +206,8 @@ namespace sonar
             r1 = Model.objM[k].primData.radius;
             r2 = Model.objM[k].primData.radius2;
 
-            // A positive radius2 is used as the sole radial limit. Otherwise radius is used. The
-            // radius does not vary along z.
-            if (r2 > 0.0)
-            {
-                if (Math.Sqrt(p_sphere.x * p_sphere.x + p_sphere.y * p_sphere.y) <= r2)
-                    return -1;      // interior
-                else
-                    return 1;       // exterior
-            }
+            // The radial limit tapers linearly from radius at basisPt.z to radius2 at topPt.z.
+            r1 += (r2 - r1) * (p_sphere.z - Model.objM[k].primData.basisPt.z) / (Model.objM[k].primData.topPt.z - Model.objM[k].primData.basisPt.z);
 
             if (Math.Sqrt(p_sphere.x * p_sphere.x + p_sphere.y * p_sphere.y) <= r1)
                 return -1;      // interior

@@ -167,6 +167,25 @@ namespace sonar.Tests
         }
 
         [Fact]
+        public void APointBesideTheTaperOfAConeLiesOutsideIt()
+        {
+            // a cone as Create > Cone makes one: radius 1 at the base z = -1, radius2 at the top z = 1
+            Model.objM.Add(new Microbe(++Model.microbeID));
+            int k = Model.lastMicrobe = Model.objM.Count - 1;
+            Model.objM[k].setupNewCone();
+            Model.objM[k].primData.basisPt.z = -1;
+            Model.objM[k].primData.topPt.z = 1;
+            Model.objM[k].primData.radius2 = 0;
+            // pointed: 0.05 wide at z = 0.9, 0.75 wide at z = -0.5
+            Assert.Equal(1, Model.op3D.Point_Relative_Object(new ext3D(0.5, 0, 0.9), k));
+            Assert.Equal(-1, Model.op3D.Point_Relative_Object(new ext3D(0.5, 0, -0.5), k));
+            // frustum: 0.525 wide at z = 0.9, 0.975 wide at z = -0.9
+            Model.objM[k].primData.radius2 = 0.5;
+            Assert.Equal(1, Model.op3D.Point_Relative_Object(new ext3D(0.6, 0, 0.9), k));
+            Assert.Equal(-1, Model.op3D.Point_Relative_Object(new ext3D(0.9, 0, -0.9), k));
+        }
+
+        [Fact]
         public void StopEndsARunEarly()
         {
             Sphere(0, 0, 0);
