@@ -193,14 +193,14 @@ namespace sonar
             p_sphere.z -= Model.objM[k].bPt.z;
             p_sphere = Model.objM[k].RT_INV.TransformCoord(p_sphere);
 
-            // Only |z| is tested, so the solid is taken as symmetric about z = 0, and lies between
-            // basisPt.z and topPt.z in |z|.
+            // The solid lies between basisPt.z and topPt.z, which setCenterOfMass may place
+            // asymmetrically about z = 0.
             alpha = Model.objM[k].primData.topPt.z;
-            if (Math.Abs(p_sphere.z) > alpha)
+            if (p_sphere.z > alpha)
                 return 1;
 
             alpha = Model.objM[k].primData.basisPt.z;
-            if (Math.Abs(p_sphere.z) < alpha)
+            if (p_sphere.z < alpha)
                 return 1;
 
             r1 = Model.objM[k].primData.radius;

@@ -183,6 +183,10 @@ namespace sonar.Tests
             Model.objM[k].primData.radius2 = 0.5;
             Assert.Equal(1, Model.op3D.Point_Relative_Object(new ext3D(0.6, 0, 0.9), k));
             Assert.Equal(-1, Model.op3D.Point_Relative_Object(new ext3D(0.9, 0, -0.9), k));
+            // pointed again, with its centre of mass at the origin: base z = -0.5, tip z = 1.5
+            Model.objM[k].primData.radius2 = 0;
+            Model.objM[k].setCenterOfMass();
+            Assert.Equal(1, Model.op3D.Point_Relative_Object(new ext3D(0, 0, -1), k));
         }
 
         [Fact]
