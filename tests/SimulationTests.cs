@@ -10,14 +10,16 @@ namespace sonar.Tests
     /// <summary>
     /// The simulation the start-up (Model.Form1_Load) keeps in Model.sim, through its own steps
     /// (Step, Run, Stop), with the main window started as Program.Main does (TestApp). Each test
-    /// simulates its own bodies only: the bodies other tests left in Model.objM are taken out of
-    /// the table meanwhile and put back afterwards.
+    /// simulates its own bodies only: the bodies other tests left in Model.objM, and their links in
+    /// Model.objK, are taken out of the tables meanwhile and put back afterwards.
     /// </summary>
     [Collection("Model")]
     public class SimulationTests : IDisposable
     {
         private readonly List<Microbe> others;
         private readonly int lastOthers;
+        private readonly List<Link> otherLinks;
+        private readonly int lastOtherLinks;
         private readonly modelParameter param;
         private readonly gravitationField field;
 
@@ -30,6 +32,11 @@ namespace sonar.Tests
             others = Model.objM.GetRange(1, Model.objM.Count - 1);
             Model.objM.RemoveRange(1, Model.objM.Count - 1);
             Model.lastMicrobe = 0;
+            // a view drawing a link to a body taken out fails
+            lastOtherLinks = Model.lastLink;
+            otherLinks = Model.objK.GetRange(1, Model.objK.Count - 1);
+            Model.objK.RemoveRange(1, Model.objK.Count - 1);
+            Model.lastLink = 0;
             Model.Pref_autoTimestepActive = false;
             Model.Pref_maxTimestepActive = false;
             Model.Pref_interactionCalc = true;
@@ -43,6 +50,9 @@ namespace sonar.Tests
             Model.objM.RemoveRange(1, Model.objM.Count - 1);
             Model.objM.AddRange(others);
             Model.lastMicrobe = lastOthers;
+            Model.objK.RemoveRange(1, Model.objK.Count - 1);
+            Model.objK.AddRange(otherLinks);
+            Model.lastLink = lastOtherLinks;
             Model.modelParam.t = param.t;
             Model.modelParam.dt = param.dt;
             Model.modelParam.cycleNr = param.cycleNr;
