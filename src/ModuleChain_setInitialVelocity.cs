@@ -85,8 +85,8 @@ namespace sonar
                 // objM is indexed from 1 to lastMicrobe inclusive.
                 for (i = 1; i <= Model.lastMicrobe; i++)
                 {
-                    // check of all stakeholders
-                    if (Model.objM[i].objGroupNr == gNr)
+                    // check of all stakeholders; the chain's sprockets are handled below
+                    if (Model.objM[i].objGroupNr == gNr && !(Model.objM[i].name.StartsWith("KETTENRAD") || Model.objM[i].name.StartsWith("Kettenrad")))
                     {
                         // 2D Object: 
                         switch (Model.objM[i].primType)
@@ -188,11 +188,10 @@ namespace sonar
                                 break;
                         }
                     }
-                    else if (Model.objM[i].primType == primitiveType.PRISM_LINE_ARC)
+                    else if (Model.objM[i].objGroupNr == gNr && Model.objM[i].primType == primitiveType.PRISM_LINE_ARC)
                     {
-                        // Only sprockets outside the chain's group get an angular velocity.
-                        // Sprockets inside the group match neither switch case and are left
-                        // unchanged.
+                        // Only sprockets inside the chain's group get an angular velocity.
+                        // Sprockets of other groups are left unchanged.
                         if ((Model.objM[i].name.StartsWith("KETTENRAD") || Model.objM[i].name.StartsWith("Kettenrad")))
                         {
                             // set omega
@@ -209,8 +208,8 @@ namespace sonar
                             // find closest bolzen
                             for (k = 1; k <= Model.lastMicrobe; k++)
                             {
-                                // This search covers bolts of every group, not only the group gNr.
-                                if (Model.objM[k].name.StartsWith("BOLZEN") || Model.objM[k].name.StartsWith("Bolzen"))
+                                // Only the bolts of the chain's group gNr are searched.
+                                if (Model.objM[k].objGroupNr == gNr && (Model.objM[k].name.StartsWith("BOLZEN") || Model.objM[k].name.StartsWith("Bolzen")))
                                 {
                                     pt[0] = Model.objM[k].bPt;
                                     pt[0].z = 0.0;

@@ -282,5 +282,42 @@ namespace sonar.Tests
             Assert.True(circle.inUse);
             Assert.False(line.inUse);
         }
-    }
+    
+        // a chain part as Modules > Chain names it: bolts are cylinders, sprockets prisms
+        private static int ChainPart(string name, int group, double x, double y, double z)
+        {
+            int n = TestApp.NewSphere(x, y, z, 0.01);
+            Model.objM[n].primType = name == "BOLZEN" ? primitiveType.CYLINDER : primitiveType.PRISM_LINE_ARC;
+            Model.objM[n].name = name;
+            Model.objM[n].objGroupNr = group;
+            return n;
+        }
+
+        [Fact]
+        public void ChainVelocityTurnsTheSprocketsOfTheSelectedChainOnly()
+        {
+            TestApp.Start();
+            int gA = ++Model.lastMicrobeGroupNr, gB = ++Model.lastMicrobeGroupNr;
+            // chain A: a sprocket at the origin, two bolts 0.05 from its axis
+            int own = ChainPart("KETTENRAD", gA, 0, 0, 0);
+            int bolt = ChainPart("BOLZEN", gA, 0.05, 0, 0);
+            ChainPart("BOLZEN", gA, 0.05, 0.01, 0);
+            // chain B: its sprocket, and a bolt in another plane but nearer to A's axis
+            int other = ChainPart("KETTENRAD", gB, 1, 0, -1);
+            ChainPart("BOLZEN", gB, 0.03, 0, -1);
+            ChainPart("BOLZEN", gB, 0.03, 0.01, -1);
+
+            // Modules > Chain > Set Velocity on chain A, counterclockwise 2 (applied as 0.0002)
+            Model.selectedObj = bolt;
+            ModuleChain_setInitialVelocity dlg = new ModuleChain_setInitialVelocity();
+            dlg.Show();
+            TestApp.Ctl<TextBox>(dlg, "fld_velocity").Text = "2";
+            TestApp.Click(dlg, "btn_ok_Click");
+            Model.selectedObj = 0;
+
+            Assert.Equal(-0.0002 / 0.05, Model.objM[own].omg.z, 9);
+            Assert.Equal(0.0, Model.objM[other].omg.z);
+            Assert.Equal(0.0, Model.objM[own].u.x);
+        }
+}
 }
