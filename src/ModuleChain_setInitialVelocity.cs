@@ -96,11 +96,12 @@ namespace sonar
                                 bool success = false;
                                 if ((Model.objM[i].name.StartsWith("BOLZEN") || Model.objM[i].name.StartsWith("Bolzen")))
                                 {
-                                    // The neighbour is looked up at i + 1 first and i - 1 second,
+                                    // The neighbour is looked up at i + 1 first (when objM has
+                                    // one) and i - 1 second,
                                     // so bolts are expected next to each other in objM. pt[1]
                                     // always holds the lower index and pt[2] the higher one, which
                                     // keeps the direction consistent along the chain.
-                                    if (Model.objM[i + 1].name.StartsWith("BOLZEN") || Model.objM[i + 1].name.StartsWith("Bolzen"))
+                                    if (i < Model.lastMicrobe && (Model.objM[i + 1].name.StartsWith("BOLZEN") || Model.objM[i + 1].name.StartsWith("Bolzen")))
                                     {
                                         pt[1] = Model.objM[i].bPt;
                                         pt[2] = Model.objM[i + 1].bPt;

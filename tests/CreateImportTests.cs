@@ -318,6 +318,16 @@ namespace sonar.Tests
             Assert.Equal(-0.0002 / 0.05, Model.objM[own].omg.z, 9);
             Assert.Equal(0.0, Model.objM[other].omg.z);
             Assert.Equal(0.0, Model.objM[own].u.x);
+
+            // the same on chain B, whose second bolt is the model's last object
+            Model.selectedObj = other;
+            dlg = new ModuleChain_setInitialVelocity();
+            dlg.Show();
+            TestApp.Ctl<TextBox>(dlg, "fld_velocity").Text = "2";
+            TestApp.Click(dlg, "btn_ok_Click");
+            Model.selectedObj = 0;
+            Assert.Equal(-0.0002 / 0.97, Model.objM[other].omg.z, 9);
+            Assert.Equal(-0.0002, Model.objM[Model.lastMicrobe].u.y, 9);
         }
 }
 }
