@@ -3530,10 +3530,10 @@ namespace sonar
 		    if (mode == 19 && (ni + 1) % 2 == 0) // "mode == 19": polyline, "mode == 14": profile-chain
 		    {
 		    	ni++;
-		    	Model.pointDataBuffer[ni] = Model.pointDataBuffer[ni - 1]; // equalize coordinates
-		    	Model.pointDataBuffer[ni].x += (Model.pointDataBuffer[ni - 1].x - Model.pointDataBuffer[ni - 2].x);
-		    	Model.pointDataBuffer[ni].y += (Model.pointDataBuffer[ni - 1].y - Model.pointDataBuffer[ni - 2].y);
-		    	Model.pointDataBuffer[ni].z += (Model.pointDataBuffer[ni - 1].z - Model.pointDataBuffer[ni - 2].z);
+		    	Model.pointDataBuffer[ni + 1] = Model.pointDataBuffer[ni]; // equalize coordinates
+		    	Model.pointDataBuffer[ni + 1].x += (Model.pointDataBuffer[ni].x - Model.pointDataBuffer[ni - 1].x);
+		    	Model.pointDataBuffer[ni + 1].y += (Model.pointDataBuffer[ni].y - Model.pointDataBuffer[ni - 1].y);
+		    	Model.pointDataBuffer[ni + 1].z += (Model.pointDataBuffer[ni].z - Model.pointDataBuffer[ni - 1].z);
 		    }
 		    
 			Model.objED.Add(new ElemData(Model.elemDataID = Model.elemDataID + 1));

@@ -329,5 +329,43 @@ namespace sonar.Tests
             Assert.Equal(-0.0002 / 0.97, Model.objM[other].omg.z, 9);
             Assert.Equal(-0.0002, Model.objM[Model.lastMicrobe].u.y, 9);
         }
+
+        private static ext3D Pt(ElemData e, int i)
+        {
+            return Model.pData[e.pDataIdx + i];
+        }
+
+        [Fact]
+        public void ClosedElementChainDividedToPolylineKeepsItsPointsAndAddsOneForAnOddCount()
+        {
+            TestApp.Start();
+            // a circle of radius 10 from two grouped half arcs
+            int first = Model.objED.Count;
+            Model.objED.Add(new ElemData(++Model.elemDataID));
+            Model.objED[first].setupNewArc(0, 0, 0, 10, 0, 0, -10, 0, 0, 1);
+            Model.objED.Add(new ElemData(++Model.elemDataID));
+            Model.objED[first + 1].setupNewArc(0, 0, 0, -10, 0, 0, 10, 0, 0, 1);
+            Model.lastobjED = first + 1;
+            Model.objED[first].nextElemIdx = first + 1;
+            Model.objED[first + 1].prevElemIdx = first;
+
+            ElemData chain, poly;
+            using (new MessageBoxes())
+            {
+                // chords of 11.7: 6 points as a profile chain (mode 14); mode 19 adds a 7th
+                chain = Model.objED[Model.objED[first].divideToLineSegments(11.7, 14)];
+                poly = Model.objED[Model.objED[first].divideToLineSegments(11.7, 19)];
+            }
+            Assert.Equal(6, chain.elemLength);
+            Assert.Equal(7, poly.elemLength);
+            for (int i = 0; i < 6; i++)
+            {
+                Assert.Equal(Pt(chain, i).x, Pt(poly, i).x, 9);
+                Assert.Equal(Pt(chain, i).y, Pt(poly, i).y, 9);
+            }
+            // the added point continues the last chord
+            Assert.Equal(2 * Pt(chain, 5).x - Pt(chain, 4).x, Pt(poly, 6).x, 9);
+            Assert.Equal(2 * Pt(chain, 5).y - Pt(chain, 4).y, Pt(poly, 6).y, 9);
+        }
 }
 }
