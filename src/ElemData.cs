@@ -3436,6 +3436,11 @@ namespace sonar
 				if (resultval <= 0)
 				{
 					MessageBox.Show("function divideToLineSegments() -> number of interactions = 0 ?", "sonar", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+					// Without a first point there is nothing to divide.
+					if (ni == 0)
+					{
+						return 0;
+					}
 					break;
 				}
 				if (ni == 0)

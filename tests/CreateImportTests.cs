@@ -366,6 +366,12 @@ namespace sonar.Tests
             // the added point continues the last chord
             Assert.Equal(2 * Pt(chain, 5).x - Pt(chain, 4).x, Pt(poly, 6).x, 9);
             Assert.Equal(2 * Pt(chain, 5).y - Pt(chain, 4).y, Pt(poly, 6).y, 9);
+
+            // chords longer than the diameter meet the circle nowhere: refused, nothing added
+            int count = Model.objED.Count;
+            using (new MessageBoxes())
+                Assert.Equal(0, Model.objED[first].divideToLineSegments(25, 19));
+            Assert.Equal(count, Model.objED.Count);
         }
 }
 }
