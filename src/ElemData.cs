@@ -3615,6 +3615,11 @@ namespace sonar
 				resultval = Model.calc2D.Circle_d_Group_2D_PE(x, y, r, j, out pt1, out pt2);
 				if (resultval <= 0)
 				{
+					// Without a first point there is nothing to divide.
+					if (ni == 0)
+					{
+						return 0;
+					}
 					j = index();
 					while (Model.objED[j].nextElemIdx > 0)
 					{

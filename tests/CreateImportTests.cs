@@ -373,5 +373,19 @@ namespace sonar.Tests
                 Assert.Equal(0, Model.objED[first].divideToLineSegments(25, 19));
             Assert.Equal(count, Model.objED.Count);
         }
+
+        [Fact]
+        public void OpenElementChainDividesUpToItsEndAndRefusesSegmentsLongerThanIt()
+        {
+            TestApp.Start();
+            Model.objED.Add(new ElemData(++Model.elemDataID));
+            ElemData line = Model.objED[Model.lastobjED = Model.objED.Count - 1];
+            line.setupNewLine(0, 0, 0, 10, 0, 0);
+
+            // segments of 20 on a line of 10: refused, nothing added
+            int count = Model.objED.Count;
+            Assert.Equal(0, line.divideToLineSegments_openElemChain(20, 0.5));
+            Assert.Equal(count, Model.objED.Count);
+        }
 }
 }
