@@ -3610,16 +3610,18 @@ namespace sonar
 			ni0 = 0;
 			do
 			{
-				// Open-chain variant: when the circle no longer meets the group, the chain's far
-				// end is used as the final point and the loop ends.
+				// Open-chain variant: when the circle no longer meets the group ahead of the last
+				// point (after the first step its one crossing is the point behind), the chain's
+				// far end is added as the final point and the loop ends.
 				resultval = Model.calc2D.Circle_d_Group_2D_PE(x, y, r, j, out pt1, out pt2);
-				if (resultval <= 0)
+				if (resultval <= 0 || (resultval == 1 && ni > 0))
 				{
 					// Without a first point there is nothing to divide.
 					if (ni == 0)
 					{
 						return 0;
 					}
+					ni++;
 					j = index();
 					while (Model.objED[j].nextElemIdx > 0)
 					{

@@ -386,6 +386,17 @@ namespace sonar.Tests
             int count = Model.objED.Count;
             Assert.Equal(0, line.divideToLineSegments_openElemChain(20, 0.5));
             Assert.Equal(count, Model.objED.Count);
+
+            // segments of 3: 0, 3, 6, 9 and the line's end 10; a rest of 1, below 0.5 x 3,
+            // takes the place of the last point instead
+            ElemData p = Model.objED[line.divideToLineSegments_openElemChain(3, 0.2)];
+            Assert.Equal(5, p.elemLength);
+            Assert.Equal(9.0, Pt(p, 3).x, 9);
+            Assert.Equal(10.0, Pt(p, 4).x, 9);
+            p = Model.objED[line.divideToLineSegments_openElemChain(3, 0.5)];
+            Assert.Equal(4, p.elemLength);
+            Assert.Equal(6.0, Pt(p, 2).x, 9);
+            Assert.Equal(10.0, Pt(p, 3).x, 9);
         }
 }
 }
