@@ -459,7 +459,6 @@ namespace sonar
         #region public bool Reset_iActRuleVar_Microbes()
         /// <summary>
         /// All flags are cleared first, then each in-use rule sets the flag on both of its objects.
-        /// Rule 1 takes no part, because the loop stops above index 1.
         /// </summary>
         public bool Reset_iActRuleVar_Microbes()
         {
@@ -473,9 +472,9 @@ namespace sonar
                 }
             }
 
-            if (lastiActRule > 1)
+            if (lastiActRule > 0)
             {
-                for (i = lastiActRule; i > 1; i--)
+                for (i = lastiActRule; i > 0; i--)
                 {
                     if (iActRule[i].inUse)
                     {

@@ -73,6 +73,31 @@ namespace sonar.Tests
         }
 
         [Fact]
+        public void ResetFlagsTheObjectsOfRuleOne()
+        {
+            System.Collections.Generic.List<InteractionRule> rules = Model.iActRule;
+            int last = Model.lastiActRule;
+            Model.iActRule = new System.Collections.Generic.List<InteractionRule> { rules[0] };
+            Model.lastiActRule = 0;
+            try
+            {
+                int a = Model.selectedObj = NewSphere("A", 0, 1, 0);
+                int b = Model.selectedObj2 = NewSphere("B", 5, 1, 0);
+                Assert.True(Shown(new EditInteractionRule(0)).SetRule(true, false));
+                Assert.Equal(1, Model.lastiActRule);
+
+                Assert.True(Model.fctGeneral.Reset_iActRuleVar_Microbes());
+                Assert.True(Model.objM[a].iActRules);
+                Assert.True(Model.objM[b].iActRules);
+            }
+            finally
+            {
+                Model.iActRule = rules;
+                Model.lastiActRule = last;
+            }
+        }
+
+        [Fact]
         public void InteractionRuleOfAnObjectWithItselfIsRefused()
         {
             Model.selectedObj = Model.selectedObj2 = NewSphere("A", 0, 1, 0);
