@@ -1743,8 +1743,8 @@ namespace sonar
 				case 5:	// Torsion M-Friction...			
 				break;
 				case 6:	// Normal Link Dampkraft...
-					// An empty or unparsable text skips the block without a message, and putValues
-					// returns true. Zero is allowed for damping, unlike stiffness.
+					// An empty or unparsable text, as the multiplier leaves it, is refused with a
+					// message. Zero is allowed for damping, unlike stiffness.
 					if( double.TryParse( fld_abs.Text, out kc ) ) {
 						// Damping is stored as typed, without a unit factor, which matches the
 						// unconverted display in setupCombo_Var.
@@ -1782,10 +1782,13 @@ namespace sonar
 							MessageBox.Show( "error:\runallowed value in field 'abs.value'?" ) ;
 							return false;
 						}
+					} else {
+						MessageBox.Show( "error:\runallowed value in field 'abs.value'?" ) ;
+						return false;
 					}
 				break;
 				case 7:	// Bending Link Dampkraft...
-					// Same rule as for normal damping: unparsable text writes nothing, and 0 is
+					// Same rule as for normal damping: unparsable text is refused, and 0 is
 					// accepted.
 					if( double.TryParse( fld_abs.Text, out kc ) ) {
 						if( kc >= 0 ) {
@@ -1834,10 +1837,13 @@ namespace sonar
 							MessageBox.Show( "error:\runallowed value in field 'abs.value'?" ) ;
 							return false;
 						}
+					} else {
+						MessageBox.Show( "error:\runallowed value in field 'abs.value'?" ) ;
+						return false;
 					}
 				break;
 				case 8:	// Torsion Link Dampkraft...	
-					// Same rule as for normal damping: unparsable text writes nothing, and 0 is
+					// Same rule as for normal damping: unparsable text is refused, and 0 is
 					// accepted.
 					if( double.TryParse( fld_abs.Text, out kc ) ) {
 						if( kc >= 0 ) {
@@ -1874,6 +1880,9 @@ namespace sonar
 							MessageBox.Show( "error:\runallowed value in field 'abs.value'?" ) ;
 							return false;
 						}
+					} else {
+						MessageBox.Show( "error:\runallowed value in field 'abs.value'?" ) ;
+						return false;
 					}
 				break;
 				case 9:	// absolute normal strength

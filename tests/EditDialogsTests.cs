@@ -456,5 +456,28 @@ namespace sonar.Tests
             }
             Assert.Equal(0.1 * SystemFactor.SysFactor(0, Model.calcSystem, 21), k.M_propOmg, 9);
         }
+
+        [Fact]
+        public void CollectiveChangeRefusesTheTimesTenButtonForDampingAndStaysOpen()
+        {
+            StartUp();
+            int a = AddSphere(0, 0, 0, false);
+            int b = AddSphere(1, 0, 0, false);
+            Assert.True(Model.objK[0].CreateNew_FromParameters(linkType.NORMAL, objectClass.OBJECT, objectClass.OBJECT, a, b, 2.0, 0.0, 0.0));
+            foreach (int what in new[] { 6, 7, 8 })     // normal, bend and torsion damping
+            {
+                using (CollectiveChange_Links dlg = new CollectiveChange_Links())
+                using (MessageBoxes boxes = new MessageBoxes())
+                {
+                    dlg.Show();
+                    Get<ComboBox>(dlg, "cbo_What").SelectedIndex = what;
+                    Get<RadioButton>(dlg, "radioBtn_All").Checked = true;
+                    TestApp.Click(dlg, "radioBtn_mult10_Click");
+                    TestApp.Click(dlg, "btn_OK_Click");
+                    Assert.Equal(1, boxes.Count);
+                    Assert.True(dlg.Visible);
+                }
+            }
+        }
     }
 }
