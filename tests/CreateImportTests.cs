@@ -282,7 +282,7 @@ namespace sonar.Tests
             Assert.True(circle.inUse);
             Assert.False(line.inUse);
         }
-    
+
         // a chain part as Modules > Chain names it: bolts are cylinders, sprockets prisms
         private static int ChainPart(string name, int group, double x, double y, double z)
         {
@@ -398,5 +398,5 @@ namespace sonar.Tests
             Assert.Equal(6.0, Pt(p, 2).x, 9);
             Assert.Equal(10.0, Pt(p, 3).x, 9);
         }
-}
+    }
 }
