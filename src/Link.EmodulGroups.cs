@@ -226,9 +226,12 @@ namespace sonar
                     {
                       // the spring direction causes a lower spring constant (or damping), to adjust for unwanted behaviour (e.g. y-spring is weak and causes rotation)
                       li = Model.objK[a].link1;
-                      // Signed components of this kPt entry decide the axis; a negative component
-                      // can never win the comparison here.
+                      // Absolute components of this kPt entry decide the axis, so a negative offset
+                      // can still select its axis.
                       ext3D tmp = Model.objM[o1].kPt[li];
+                      tmp.x = System.Math.Abs(tmp.x);
+                      tmp.y = System.Math.Abs(tmp.y);
+                      tmp.z = System.Math.Abs(tmp.z);
 
                       switch(Model.objK[a].fct)
                       {
@@ -590,7 +593,7 @@ namespace sonar
                 // please read this in 2D only, z-coordinate needs extra care!
                 ext3D tmp = Model.objM[o1].kPt[li];
                 // Absolute values are compared here, so a negative offset can still select its
-                // axis. setEmodul_Group and setEmodul_Obj_Obj compare signed values.
+                // axis.
                 tmp.x = System.Math.Abs(tmp.x);
                 tmp.y = System.Math.Abs(tmp.y);
                 tmp.z = System.Math.Abs(tmp.z);

@@ -132,6 +132,45 @@ namespace sonar.Tests
             }
         }
 
+        // a cuboid of size 1 x 2 x 4 at the origin and one at the given offset, with faces as the
+        // Create Cuboid dialog gives them, both in a new group, joined by a plain link halfway
+        // between them; returns the link
+        private static Link CuboidPairLink(double x, double y, double z, out int b1, out int b2)
+        {
+            int[] b = new int[2];
+            for (int n = 0; n < 2; n++)
+            {
+                Model.objM.Add(new Microbe(++Model.microbeID));
+                Model.lastMicrobe = Model.objM.Count - 1;
+                Microbe m = Model.objM[Model.lastMicrobe];
+                m.setupNew();
+                m.primType = m.primData.primType = primitiveType.CUBOID;
+                m.primData.size = new ext3D(1, 2, 4);
+                m.bPt = new ext3D(x * n, y * n, z * n);
+                CreatePrimitive_NullPos.setNormVectors_External(Model.lastMicrobe);
+                b[n] = Model.lastMicrobe;
+            }
+            b1 = b[0];
+            b2 = b[1];
+            Model.objM[b1].objGroupNr = Model.objM[b2].objGroupNr = ++Model.lastMicrobeGroupNr;
+            Assert.True(Model.objK[0].CreateNew_FromParameters(linkType.NORMAL, objectClass.OBJECT, objectClass.OBJECT, b1, b2, x / 2, y / 2, z / 2));
+            return Model.objK[Model.lastLink];
+        }
+
+        [Fact]
+        public void YoungModulusOfCuboidsLinkedAlongNegativeYOrZUsesThatAxis()
+        {
+            TestApp.Start();
+            int b1, b2;
+            // E * area / length of a 1 x 2 x 4 cuboid along y and along z
+            foreach (double[] d in new[] { new[] { 0, 3, 0, 2.0 }, new[] { 0, -3, 0, 2.0 }, new[] { 0, 0, -5, 0.5 } })
+            {
+                Link k = CuboidPairLink(d[0], d[1], d[2], out b1, out b2);
+                Assert.Equal(0, SetYoungModulusInDialog(b1, 1000));
+                Assert.Equal(1000 * d[3], k.kc, 9);
+            }
+        }
+
         [Fact]
         public void StressOnPrismGroupGivesStrengthOfTheCrossSectionArea()
         {
