@@ -794,8 +794,11 @@ namespace sonar
                     {
                       // the spring direction causes a lower spring constant (or damping), to adjust for unwanted behaviour (e.g. y-spring is weak and causes rotation)
                       li = Model.objK[a].link1;
-                      // Signed components decide the axis here; ties default to x.
+                      // Absolute components decide the axis here; ties default to x.
                       ext3D tmp = Model.objM[o1].kPt[li];
+                      tmp.x = System.Math.Abs(tmp.x);
+                      tmp.y = System.Math.Abs(tmp.y);
+                      tmp.z = System.Math.Abs(tmp.z);
                       za = 1; // please read this in 2D only, z-coordinate needs extra care!
                       if(tmp.y > tmp.x && tmp.y > tmp.z)
                         za = 2;

@@ -168,6 +168,15 @@ namespace sonar.Tests
                 Link k = CuboidPairLink(d[0], d[1], d[2], out b1, out b2);
                 Assert.Equal(0, SetYoungModulusInDialog(b1, 1000));
                 Assert.Equal(1000 * d[3], k.kc, 9);
+
+                // the pair call of the wire dialogs
+                k.kc = 0;
+                using (MessageBoxes boxes = new MessageBoxes())
+                {
+                    Model.objK[0].setEmodul_Obj_Obj(1000, b1, b2, 1.0);
+                    Assert.Equal(0, boxes.Count);
+                }
+                Assert.Equal(1000 * d[3], k.kc, 9);
             }
         }
 
