@@ -147,12 +147,11 @@ namespace sonar
             Model.objK[L2Nr].dc = Model.objK[0].dc;
             Model.objK[L3Nr].dc = Model.objK[0].dc;
 
-            // The member links keep their ratio and take the record 0 sum, e.g. three links of
-            // 0.01/3 and a chosen 0.0001 give 0.0001/3 each. An unchanged sum gives factor 1.
-            double kcFactor = Model.objK[0].kc / (Model.objK[L1Nr].kc + Model.objK[L2Nr].kc + Model.objK[L3Nr].kc);
-            Model.objK[L1Nr].kc *= kcFactor;
-            Model.objK[L2Nr].kc *= kcFactor;
-            Model.objK[L3Nr].kc *= kcFactor;
+            // The member links take the shown parts, which keep their ratio and the record 0 sum,
+            // e.g. three links of 0.01/3 and a chosen 0.0001 give 0.0001/3 each.
+            Model.objK[L1Nr].kc = kc_L1;
+            Model.objK[L2Nr].kc = kc_L2;
+            Model.objK[L3Nr].kc = kc_L3;
         }
 
         private void loadAllVariables()
@@ -404,7 +403,7 @@ namespace sonar
                 default:
                     break;
             }
-            // The three displayed parts keep their ratio and take the sum, as Transfer_toLink
+            // The three displayed parts keep their ratio and take the sum, and Transfer_toLink
             // writes them; the sum found on load gives factor 1, so the links' own values show.
             double kcFactor = Model.objK[0].kc / (kc_L1 + kc_L2 + kc_L3);
             kc_L1 *= kcFactor;
