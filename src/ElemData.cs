@@ -3830,6 +3830,7 @@ namespace sonar
 					}
 					break;
 					
+				case elementType.ARC:
 				case elementType.ARC2:
 					// get data
 					xs = Model.pData[idx].x;
@@ -3838,7 +3839,7 @@ namespace sonar
 					ye = Model.pData[idx + 1].y;
 					cx = Model.pData[idx + 2].x;
 					cy = Model.pData[idx + 2].y;
-					// For ARC2 this reads the points as centre, start and end. The radius is the
+					// Both arc types hold the points as centre, start and end. The radius is the
 					// distance from the centre to the start point, and the angle range depends on
 					// elemOrient.
 					r = Math.Sqrt((xe - xs) * (xe - xs) + (ye - ys) * (ye - ys));

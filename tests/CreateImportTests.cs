@@ -375,6 +375,34 @@ namespace sonar.Tests
         }
 
         [Fact]
+        public void ChainOfALineAndAnArcTransformedToAPolygonFollowsTheArc()
+        {
+            TestApp.Start();
+            // a half disc: the line from (-1, 0) to (1, 0), then the arc about the origin back
+            int first = Model.objED.Count;
+            Model.objED.Add(new ElemData(++Model.elemDataID));
+            Model.objED[first].setupNewLine(-1, 0, 0, 1, 0, 0);
+            Model.objED.Add(new ElemData(++Model.elemDataID));
+            Model.objED[first + 1].setupNewArc(0, 0, 0, 1, 0, 0, -1, 0, 0, 1);
+            Model.lastobjED = first + 1;
+            Model.objED[first].nextElemIdx = first + 1;
+            Model.objED[first + 1].prevElemIdx = first;
+
+            // the line's two points, the arc's points from (1, 0) on, and the first point again
+            int n = Model.objED[first + 1].transformToPolygon();
+            Assert.True(n > 6);
+            double top = 0.0;
+            for (int i = 3; i < n; i++)
+            {
+                ext3D p = Model.pointDataBuffer[i];
+                Assert.Equal(1.0, Math.Sqrt(p.x * p.x + p.y * p.y), 9);
+                top = Math.Max(top, p.y);
+            }
+            Assert.True(top > 0.9);
+            Assert.Equal(-1.0, Model.pointDataBuffer[n].x);
+        }
+
+        [Fact]
         public void OpenElementChainDividesUpToItsEndAndRefusesSegmentsLongerThanIt()
         {
             TestApp.Start();
