@@ -327,11 +327,11 @@ namespace sonar
                     objM[a].a.y = objM[a].f.y / objM[a].M;
                     objM[a].a.z = objM[a].f.z / objM[a].M;
                     p = objM[a].dm;
-                    // Torque is first taken through RT_INV and then through the body inverse
-                    // inertia. alfa stays in the frame that results, because no rotation back is
-                    // applied.
+                    // The world torque is taken into the body frame by RT_INV, through the body
+                    // inverse inertia, and back into the world frame of omg by RT.
                     p = objM[a].RT_INV.TransformCoord(p);   // p' = p·R^T
                     p = objM[a].Ibody_INV.TransformCoord(p);  // p'' = p'·I^-1
+                    p = objM[a].RT.TransformCoord(p);   // p''' = p''·R
                     objM[a].alfa.x = p.x;
                     objM[a].alfa.y = p.y;
                     objM[a].alfa.z = p.z;
@@ -408,13 +408,14 @@ namespace sonar
 
                     double omg_z = objM[a].omg.z;
                     m.Reset();
-                    // m is the skew-symmetric matrix of omg, so m * RT is the rate of change of
-                    // the rotation: a body point p turns with p x omg, the sense of the point
-                    // velocity in Velocity_InteractionPoint. RT then takes one explicit Euler step
-                    // of length dt. m44 is 0, so the homogeneous m44 of RT stays 1.
+                    // m is the skew-symmetric matrix of omg, so RT * m is the rate of change of
+                    // the rotation: a body point p, turned into the world by RT, moves with
+                    // p x omg, the sense of the point velocity in Velocity_InteractionPoint. RT
+                    // then takes one explicit Euler step of length dt. m44 is 0, so the
+                    // homogeneous m44 of RT stays 1.
                     m.Coefficients(0, -objM[a].omg.z, objM[a].omg.y, 0, objM[a].omg.z, 0, -objM[a].omg.x, 0, -objM[a].omg.y, objM[a].omg.x, 0, 0, 0, 0, 0, 0);
                     M.Reset();
-                    M = m * objM[a].RT;
+                    M = objM[a].RT * m;
 
                     objM[a].RT.m11 += M.m11 * modelParam.dt;
                     objM[a].RT.m12 += M.m12 * modelParam.dt;

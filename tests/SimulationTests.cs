@@ -177,6 +177,34 @@ namespace sonar.Tests
         }
 
         [Fact]
+        public void ATorqueTurnsARotatedBodyAboutTheWorldAxisOfItsInertia()
+        {
+            Model.gField.inUse = false;
+            Model.Pref_interactionCalc = false;
+            Model.objM.Add(new Microbe(++Model.microbeID));
+            Microbe c = Model.objM[Model.lastMicrobe = Model.objM.Count - 1];
+            c.setupNewCuboid();
+            c.tta = new ext3D(1, 2, 4);
+            // turned 90° about x: body y lies along world z, body z along world -y
+            c.RT.Coefficients(1, 0, 0, 0, 0, 0, 1, 0, 0, -1, 0, 0, 0, 0, 0, 1);
+            c.RT_INV = c.RT.Clone();
+            c.RT_INV.Transpose();
+            Model.modelParam.dt = 1;
+            Model.sim.Step();
+
+            // a torque of 0.2 about world z, the body's y axis with the inertia 2, as the contacts
+            // of a step leave it
+            c.dm = new ext3D(0, 0, 0.2);
+            typeof(Simulation).GetMethod("Simulation_calc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Model.sim, null);
+            Assert.Equal(0.1, c.omg.z, 9);
+            Assert.Equal(0.0, c.omg.y, 9);
+            // it turns about world z: body y stays on it, body x stays in the x-y plane
+            Assert.Equal(1.0, c.RT.m23, 9);
+            Assert.Equal(0.0, c.RT.m13, 9);
+            Assert.True(Math.Abs(c.RT.m12) > 0.05);
+        }
+
+        [Fact]
         public void APointBesideTheTaperOfAConeLiesOutsideIt()
         {
             // a cone as Create > Cone makes one: radius 1 at the base z = -1, radius2 at the top z = 1
